@@ -1,0 +1,36 @@
+using Landmark.Domain.MainModule.Entities;
+
+using System;
+using System.Linq;
+
+namespace belmeTroHelper
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string orderId = "";
+
+            TraceLogging.LogInfo("belmeTroHelper: START");
+
+            if (args != null && args.Count() > 0)
+            {
+                long countyfipsId = 0;
+                // If parsing fails, the value stays 0 and the check below skips the run, so
+                // non-numeric, zero or negative input only logs START and END.
+                long.TryParse(args[0], out countyfipsId);
+
+                if (countyfipsId > 0)
+                {
+                    // The county number is logged under the label orderid; it stays empty when no
+                    // merge ran.
+                    orderId = countyfipsId.ToString();
+                    TraceLogging.LogInfo("belmeTroHelper: Process  orderid=" + orderId);
+                    belmeTroHelper.Main.Instance().BelmeTroService.ProcessDorvovelMergeDocs(countyfipsId);
+                }
+            }
+
+            TraceLogging.LogInfo("belmeTroHelper: END  orderid=" + orderId);
+        }
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity.SqlServer;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Transactions;
+using Landmark.Domain.MainModule;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Infrastructure.Data.MainModule.Properties;
+using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
+using FENRIZA.Domain.Core.Entities;
+using FENRIZA.Infrastructure.CrossCutting.Logging;
+using FENRIZA.Infrastructure.Data.Core;
+using FENRIZA.Infrastructure.Data.Core.Extensions;
+
+namespace Landmark.Infrastructure.Data.MainModule.Repositories
+{
+    /// <summary>
+    /// Repository for DocumentReference rows; every lookup eager-loads both Document and
+    /// DocumentLink and starts change tracking on each entity it returns.
+    /// </summary>
+    public class DocumentReferenceRepository : Repository<DocumentReference>, IDocumentReferenceRepository
+    {
+        #region Constructors and Destructors
+
+        public DocumentReferenceRepository(IMainModuleUnitOfWork unitOfWork, ITraceManager traceManager)
+            : base(unitOfWork, traceManager)
+        {
+
+        }
+
+        #endregion
+
+        public DocumentReference ById(int id)
+        {
+            var context = UnitOfWork as IMainModuleUnitOfWork;
+            if (context != null)
+            {
+                // Both navigations load in the same query. SingleOrDefault returns null when no
+                // row has this id and throws if the id matches several rows.
+                var result = context.DocumentReferences.Include(x => x.Document).Include(x => x.DocumentLink).SingleOrDefault(x => x.Id == id);
+                if (result != null)
+                    result.StartTracking();
+                return result;
+            }
+            else
+            {
+                throw new InvalidOperationException(String.Format(System.Globalization.CultureInfo.InvariantCulture, "Invalid Store Context", GetType().Name));
+            }
+        }
+
+        public DocumentReference ByIdWithNoLock(int id)
+        {
+            // Read-uncommitted isolation avoids blocking on locks held by writers; uncommitted
+            // changes made by others can be returned.
+            var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            try
+            {
+                return ById(id);
+            }
+            catch (Exception)
+            {
+                RollBackTransaction(transaction);
+                throw;
+            }
+            finally
+            {
+                // Commit runs in finally, so it also follows the rollback when ById throws.
+                CommitTransaction(transaction);
+            }
+        }
+
+        #region IDocumentReferenceRepository Members
+
+        public override IEnumerable<DocumentReference> GetAll()
+        {
+            var context = UnitOfWork as IMainModuleUnitOfWork;
+            IQueryable<DocumentReference> result;
+            if (context != null)
+            {
+                // This query is deferred: the tracking loop runs it once, and the caller's
+                // enumeration runs it again and gets fresh results.
+                result = context.DocumentReferences.Include(x => x.Document).Include(x => x.DocumentLink);
+                if (result != null)
+                    foreach (var item in result)
+                        item.StartTracking();
+            }
+            else
+            {
+                throw new InvalidOperationException(String.Format(System.Globalization.CultureInfo.InvariantCulture, "Invalid Store Context", GetType().Name));
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// The filter is required; when nothing matches, the result is an empty list, not null.
+        /// </summary>
+        public override IEnumerable<DocumentReference> ByFilter(Expression<Func<DocumentReference, Boolean>> filter)
+        {
+            if (filter == null)
+                throw new ArgumentNullException("filter", Resources.exception_FilterCannotBeNull);
+
+            var context = UnitOfWork as IMainModuleUnitOfWork;
+            var result = new List<DocumentReference>();
+
+            IQueryable<DocumentReference> queryableRe;
+
+            if (context != null)
+            {
+                queryableRe = context.DocumentReferences.Include(x => x.Document).Include(x => x.DocumentLink);
+                if (queryableRe != null)
+                {
+                    // The filter is applied after the includes, so matching rows still come with
+                    // Document and DocumentLink loaded.
+                    result = queryableRe.Where(filter).ToList();
+                    foreach (var item in result)
+                        item.StartTracking();
+                }
+            }
+            else
+            {
+                throw new InvalidOperationException(String.Format(System.Globalization.CultureInfo.InvariantCulture, "Invalid Store Context", GetType().Name));
+            }
+            return result;
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,169 @@
+using System.Windows;
+using System.Windows.Input;
+using Landmark.Wpf.Client.ViewModels;
+using System;
+using System.Security;
+
+namespace Landmark.Wpf.Client.Views.Main
+{
+    /// <summary>
+    /// Interaction logic for ChangePassword.xaml
+    /// </summary>
+    public partial class ChangePassword : Window, IModalWindow
+    {
+        /// <summary>
+        /// Raised from winclosed; IModalWindow.Closed subscribers receive it with this window as
+        /// sender.
+        /// </summary>
+        private EventHandler _closed;
+        /// <summary>
+        /// True once any of the three boxes has been edited since the last time NewPassword was
+        /// pushed to the view model.
+        /// </summary>
+        private bool PasswordChanged = false;
+
+        public ChangePassword()
+        {
+            InitializeComponent();
+        }
+
+        System.Nullable<bool> IModalWindow.DialogResult
+        {
+            get
+            {
+                return this.DialogResult;
+            }
+            set
+            {
+                this.DialogResult = value;
+            }
+        }
+
+        event EventHandler IModalWindow.Closed
+        {
+            add
+            {
+                this._closed += value;
+            }
+            remove
+            {
+                this._closed -= value;
+            }
+        }
+
+        /// <summary>
+        /// Shows modally, so the caller is blocked until the dialog closes.
+        /// </summary>
+        void IModalWindow.Show()
+        {
+            this.ShowDialog();
+        }
+
+        object IModalWindow.DataContext
+        {
+            get
+            {
+                return this.DataContext;
+            }
+            set
+            {
+                this.DataContext = value;
+            }
+        }
+
+        void IModalWindow.Close()
+        {
+            this.Close();
+        }
+
+        private void winclosed(object sender, EventArgs e)
+        {
+            _closed(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// Closes only when the view model accepts the old, new and confirm passwords; otherwise
+        /// the dialog stays open for another try.
+        /// </summary>
+        private void btnOverride_Click(object sender, RoutedEventArgs e)
+        {
+            var viewModel = this.DataContext as ViewModelChangePassword;
+            if (viewModel.ChangeThePassword(txtPasswordold.Password, txtPassword.Password, txtPasswordconfirm.Password))
+            {
+                this.Close();
+            }
+
+
+        }
+
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.DialogResult = false;
+            this.Close();
+
+        }
+
+        /// <summary>
+        /// Enter tries the change and closes only if it succeeds; Escape always cancels.
+        /// </summary>
+        private void win_keydown(object sender, KeyEventArgs e)
+        {
+
+            if ((e.Key == Key.Return) && (((ViewModelChangePassword)this.DataContext).ChangeThePassword(txtPasswordold.Password, txtPassword.Password, txtPasswordconfirm.Password)))
+            {
+                e.Handled = true;
+                this.DialogResult = true;
+                Close();
+            }
+            if (e.Key == Key.Escape)
+            {
+                e.Handled = true;
+                this.DialogResult = false;
+                Close();
+            }
+
+        }
+
+        private void Image_MouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
+        {
+            DragMove();
+        }
+
+        /// <summary>
+        /// In admin mode the old password is not asked for first, so focus starts on the new
+        /// password.
+        /// </summary>
+        private void form_loaded(object sender, RoutedEventArgs e)
+        {
+            var viewModel = this.DataContext as ViewModelChangePassword;
+            if (viewModel.AdminMode)
+                txtPassword.Focus();
+            else
+                txtPasswordold.Focus();
+        }
+
+        /// <summary>
+        /// PasswordBox.Password cannot be bound, so edits are flagged here and copied on focus
+        /// loss.
+        /// </summary>
+        private void Password_Changed(object sender, EventArgs e)
+        {
+            PasswordChanged = true;
+        }
+        /// <summary>
+        /// Pushes the new password to the view model once per round of edits; any box losing focus
+        /// triggers it.
+        /// </summary>
+        private void Password_LostFocus(object sender, EventArgs e)
+        {
+            if (PasswordChanged)
+            {
+                PasswordChanged = false;
+                var viewModel = this.DataContext as ViewModelChangePassword;
+                if (viewModel != null)
+                    viewModel.NewPassword = txtPassword.Password;
+            }
+        }
+
+    }
+}

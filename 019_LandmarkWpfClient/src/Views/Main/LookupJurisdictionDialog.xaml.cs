@@ -1,0 +1,184 @@
+using Landmark.Wpf.Client.Commands;
+using Landmark.Wpf.Client.ViewModels.Orders;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.GridView;
+using Telerik.Windows.Data;
+
+namespace Landmark.Wpf.Client.Views.Main
+{
+    /// <summary>
+    /// Interaction logic for LookupJurisdiction.xaml
+    /// </summary>
+    public partial class LookupJurisdictionDialog : Window, IModalWindow
+    {
+        /// <summary>
+        /// Raised from winclosed so callers of IModalWindow.Closed learn when the dialog has gone
+        /// away.
+        /// </summary>
+        private EventHandler _closed;
+
+        public LookupJurisdictionDialog()
+        {
+            InitializeComponent();
+
+            // Replaces the grid's default key handling so keys inside the grid follow this
+            // dialog's rules.
+            JurisdictionsGrid.KeyboardCommandProvider = new MyCustomKeyboardCommandProvider(JurisdictionsGrid);
+       }
+
+        #region IModalWindow implmentation
+        bool? IModalWindow.DialogResult
+        {
+            get
+            {
+                return this.DialogResult;
+            }
+            set
+            {
+                this.DialogResult = value;
+            }
+        }
+
+        event EventHandler IModalWindow.Closed
+        {
+            add
+            {
+                _closed += value;
+            }
+            remove { _closed -= value; }
+        }
+
+        /// <summary>
+        /// ShowDialog blocks until the window closes, so IModalWindow.Show returns only after the
+        /// user confirms or cancels.
+        /// </summary>
+        void IModalWindow.Show()
+        {
+            this.ShowDialog();
+        }
+
+        object IModalWindow.DataContext
+        {
+            get
+            {
+                return this.DataContext;
+            }
+            set
+            {
+                this.DataContext = value;
+            }
+        }
+
+        void IModalWindow.Close()
+        {
+            this.Close();
+        }
+
+        #endregion
+
+        private void winclosed(object sender, EventArgs e)
+        {
+            // Invoked with no null check, so this throws if nothing has subscribed to
+            // IModalWindow.Closed.
+            _closed(this, new EventArgs());
+        }
+
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+            Close();
+        }
+
+        private void button2_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = false;
+            Close();
+        }
+
+        /// <summary>
+        /// Enter confirms and Escape cancels from anywhere in the window; marking the key handled
+        /// keeps it from reaching other controls.
+        /// </summary>
+        private void win_keydown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Return)
+            {
+                e.Handled = true;
+                DialogResult = true;
+                Close();
+            }
+            if (e.Key == Key.Escape)
+            {
+                e.Handled = true;
+                DialogResult = false;
+                Close();
+            }
+        }
+        private void grid_keydown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Return)
+            {
+                e.Handled = true;
+                DialogResult = true;
+                Close();
+            }
+        }
+
+        private void txtSearch_KeyUp(object sender, KeyEventArgs e)
+        {
+            // Tab and Shift keys do not change the text, so they leave the current filter
+            // untouched.
+            if (e.Key == Key.Tab || e.Key == Key.LeftShift
+                || e.Key == Key.RightShift) return;
+
+            // Filters on every column are cleared as one batch so the grid refreshes once instead
+            // of once per column.
+            this.JurisdictionsGrid.FilterDescriptors.SuspendNotifications();
+            foreach (GridViewColumn column in this.JurisdictionsGrid.Columns)
+            {
+                column.ClearFilters();
+            }
+            this.JurisdictionsGrid.FilterDescriptors.ResumeNotifications();
+
+            // Blank or whitespace-only text leaves the grid unfiltered and focus unmoved.
+            if ((txtSearch.Text ?? "").Trim() != "")
+            {
+                // Unlike the other lookups, the Description must start with the typed text, so
+                // typing "Ka" matches "Kansas" but not "Arkansas".
+                GridViewColumn column = this.JurisdictionsGrid.
+                     Columns["Description"];
+                IColumnFilterDescriptor descriptor =
+                     column.ColumnFilterDescriptor;
+                descriptor.SuspendNotifications();
+                descriptor.FieldFilter.Filter1.Operator =
+                     FilterOperator.StartsWith;
+                descriptor.FieldFilter.Filter1.Value = txtSearch.Text;
+                descriptor.ResumeNotifications();
+                SetFocusToFirstRow();
+            }
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            txtSearch.Focus();
+        }
+
+        /// <summary>
+        /// Throws a NullReferenceException if DataContext is not a ViewModelLookupJurisdiction.
+        /// </summary>
+        private void SetFocusToFirstRow()
+        {
+            (this.DataContext as ViewModelLookupJurisdiction).SetFocusToFirstItem();
+        }
+
+        private void Window_Loaded_1(object sender, RoutedEventArgs e)
+        {
+
+        }
+
+    }
+}

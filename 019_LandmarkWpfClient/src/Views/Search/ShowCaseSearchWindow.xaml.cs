@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+using Landmark.Wpf.Client.ViewModels.Search;
+using ViewModelSubdivisionSearch = Landmark.Wpf.Client.ViewModels.Search.ViewModelSubdivisionSearch;
+
+namespace Landmark.Wpf.Client.Views.Search
+{
+    /// <summary>
+    /// Interaction logic for ShowCaseSearchWindow.xaml
+    /// </summary>
+    public partial class ShowCaseSearchWindow : Window
+    {
+        public ShowCaseSearchWindow()
+        {
+
+            InitializeComponent();
+
+            // Gives the embedded case view a reference to its host window.
+            ShowCaseView.ViewModel.Window = this;
+
+        }
+    
+    }
+}

@@ -1,0 +1,615 @@
+namespace Landmark.Application.MainModule.ExportManagementService
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Windows;
+    using System.Windows.Media.Imaging;
+    using Landmark.Domain.MainModule;
+    using Landmark.Domain.MainModule.Entities;
+    using Landmark.Infrastructure.CrossCutting.Utility;
+    using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
+    using Landmark.Infrastructure.CrossCutting.Utility.TimeDelay;
+    using FENRIZA.Domain.Core;
+    public partial class ExportService : IExportService, IInitLandmarkConnection
+    {
+        /// <summary>
+        /// Loads every user once and caches the list for the life of this service instance, so
+        /// later reads never see users added after the first access.
+        /// </summary>
+        private List<Landmark.Domain.MainModule.Entities.User> Users
+        {
+            get
+            {
+                if (_users == null)
+                {
+                    _users = Enumerable.ToList(_userRepository.GetAll());
+                }
+                return _users;
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the FTP staging folder and the summary manifest from scratch, writes one TIFF
+        /// per page, and then optionally uploads every file in that folder.
+        /// </summary>
+        public void ExportTalnofenImages(TalnofenExportFilter filter)
+        {
+            string path = string.Empty;
+            List<ExportContent> list = _exportRepository.GetDocumentsForImageExport(filter);
+            string text = filter.DirectoryLocation + "ImageExport_" + filter.BookType.Replace("'", "") + ".txt";
+            // Everything inside this folder is deleted below, so it must hold only files produced
+            // by this export.
+            path = filter.DirectoryLocation + "FTP\\";
+            if (!System.IO.Directory.Exists(path))
+            {
+                System.IO.Directory.CreateDirectory(path);
+            }
+            System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(path);
+            FileInfo[] files = directoryInfo.GetFiles();
+            foreach (FileInfo fileInfo in files)
+            {
+                fileInfo.Delete();
+            }
+            DirectoryInfo[] directories = directoryInfo.GetDirectories();
+            foreach (DirectoryInfo directoryInfo2 in directories)
+            {
+                directoryInfo2.Delete(true);
+            }
+            if (System.IO.File.Exists(text))
+            {
+                System.IO.File.Delete(text);
+            }
+            // A document can come back on several rows. This keeps only the first row for each
+            // DocumentId, so every document is exported once and counted once in the manifest.
+            List<ExportContent> list2 = list.GroupBy((ExportContent i) => i.DocumentId, (long key, IEnumerable<ExportContent> group) => group.First()).ToList();
+            // This is passed in as null. Each call to ExpGAImage fetches its own page images.
+            byte[][] documentbytes = null;
+            bool? original = filter.Original;
+            int imageType = 0;
+            if (original == true)
+            {
+                imageType = 1;
+            }
+            else
+            {
+                imageType = 0;
+            }
+            string text2 = "";
+            long num = 0L;
+            long num2 = 0L;
+            long num3 = 0L;
+            for (int j = 0; j < list2.Count; j++)
+            {
+                filter.RaiseMessage("Document " + (j + 1) + " of " + list2.Count);
+                ExportContent exportContent = list2[j];
+                // The media label year comes from the first document, in list order, that has a
+                // real filing date. If none has one, the year part of the label stays empty.
+                if (text2.IsEmpty() && exportContent.GetFilingDate() != DateTime.MinValue)
+                {
+                    text2 = exportContent.GetFilingDate().Year.ToString();
+                }
+                // Zero doubles as "not set yet", so a book value of zero never survives as the
+                // starting book.
+                if (num == 0L || num > exportContent.GetBookValue())
+                {
+                    num = exportContent.GetBookValue();
+                }
+                if (exportContent.GetBookValue() > num2)
+                {
+                    num2 = exportContent.GetBookValue();
+                }
+                // Adds the number of pages written for this document. A document that has no
+                // images, or that fails part way, adds 0.
+                num3 = num3 + ExpGAImage(filter, 0, path, "/FTP/", list2, documentbytes, imageType, j, out Document _, out var _, out var _);
+            }
+            long num4 = 0L;
+            List<SequenceNumber> list3 = _globalSequencNumberRepository.GetAll().ToList();
+            SequenceNumber sequenceNumber = null;
+            foreach (SequenceNumber item in list3)
+            {
+                if (item.Code.NullSafeTrim().ToLower() == "imageexportnumber")
+                {
+                    sequenceNumber = item;
+                    break;
+                }
+            }
+            // If no "imageexportnumber" sequence row exists, the label number stays 0 and prints
+            // as 000000.
+            if (sequenceNumber != null)
+            {
+                Exception ex = null;
+                bool flag = false;
+                // The row is reloaded inside a transaction on every attempt, so a retry advances
+                // the latest stored value rather than a stale copy. Only the last exception is
+                // kept for the error message.
+                for (int k = 0; k < TimeDelay.DefaultNumberofRetries; k++)
+                {
+                    try
+                    {
+                        sequenceNumber = _globalSequencNumberRepository.ByIdWithTransaction(sequenceNumber.Id);
+                        num4 = sequenceNumber.GetAndAdvanceSequenceNumber();
+                        _globalSequencNumberRepository.Modify(sequenceNumber);
+                        _globalSequencNumberRepository.UnitOfWork.CommitAndRefreshChanges();
+                        flag = true;
+                        break;
+                    }
+                    catch (Exception ex2)
+                    {
+                        ex = ex2;
+                        continue;
+                    }
+                }
+                if (!flag)
+                {
+                    if (ex != null)
+                    {
+                        throw new Exception("Could not get next image export number. For this reason : " + ex.ToString(), ex);
+                    }
+                    throw new Exception("Could not get next image export number.");
+                }
+            }
+            List<string> list4 = new List<string>();
+            list4.Add("Vendor=\"Sample Imaging Vendor\"");
+            list4.Add("Creation Date=\"" + DateTime.Now.ToString("MM/dd/yyyy") + "\"");
+            list4.Add("County=\"" + Setting.GetCountyNumber().PadLeft(3, '0') + "\"");
+            // For example, year "2019", county "7" and sequence number 42 give Media
+            // Label="2019-007-000042".
+            list4.Add("Media Label=\"" + text2 + "-" + Setting.GetCountyNumber().PadLeft(3, '0') + "-" + num4.ToString().PadLeft(6, '0') + "\"");
+            list4.Add("BookType=\"" + filter.BookType.Replace("'", "") + "\"");
+            // Book values are zero-padded to five digits. For example, 123 becomes "00123".
+            list4.Add("Starting Book=\"" + num.ToString().PadLeft(5, '0') + "\"");
+            list4.Add("Ending Book=\"" + num2.ToString().PadLeft(5, '0') + "\"");
+            list4.Add("Number of Docs=\"" + list2.Count().ToString() + "\"");
+            list4.Add("Number of Pages=\"" + num3.ToString() + "\"");
+            System.IO.File.WriteAllLines(text, list4.ToArray());
+            string arg = "Export Files Generated in " + filter.DirectoryLocation + "FTP, would you like to try to automatically send the results to the FTP site?";
+            // The upload runs only if there is something to send and an image FTP URL is
+            // configured. This check uses the non-historic URL even when historic credentials are
+            // chosen below.
+            if (list2.Count > 0 && !Setting.GAFtpImageURL.IsEmpty())
+            {
+                // With auto-FTP turned on, the user is not asked first.
+                if (Setting.GAAutoFtpImages || filter.RaiseShowMessage(arg, "FTP Images"))
+                {
+                    string text3 = Setting.GAFtpImageFolder;
+                    // Normalises the remote folder to start and end with "/". For example,
+                    // "images" becomes "/images/". An empty folder means the files go to the login
+                    // root.
+                    if (!text3.IsEmpty())
+                    {
+                        if (!text3.StartsWith("/"))
+                        {
+                            text3 = "/" + text3;
+                        }
+                        if (!text3.EndsWith("/"))
+                        {
+                            text3 += "/";
+                        }
+                    }
+                    // This counts consecutive failures. It is reset after each file that uploads,
+                    // so every file gets the full retry budget.
+                    int num5 = 0;
+                    filter.RaiseMessage("FTP Images");
+                    string text4 = "";
+                    int num6 = 0;
+                    directoryInfo = new System.IO.DirectoryInfo(path);
+                    // The file list is taken once. A retry uploads the whole list again from the
+                    // first file over a new connection.
+                    FileInfo[] files2 = directoryInfo.GetFiles();
+                    while (true)
+                    {
+                        try
+                        {
+                            string fTPhost;
+                            string fTPUserName;
+                            string fTPPassword;
+                            // Historic exports use their own host and credentials. These are read
+                            // again on every attempt.
+                            if (filter.TalnofenExportType == TalnofenExportModeType.Historic)
+                            {
+                                fTPhost = Setting.GAFtpHistoricImageURL;
+                                fTPUserName = Setting.GAFtpHistoricImageLogin;
+                                fTPPassword = Setting.GAFtpHistoricImagePassword;
+                            }
+                            else
+                            {
+                                fTPhost = Setting.GAFtpImageURL;
+                                fTPUserName = Setting.GAFtpImageLogin;
+                                fTPPassword = Setting.GAFtpImagePassword;
+                            }
+                            using (Landmark.Infrastructure.CrossCutting.Utility.FTP.FTPclient fTPclient = new Landmark.Infrastructure.CrossCutting.Utility.FTP.FTPclient(fTPhost, fTPUserName, fTPPassword))
+                            {
+                                if (!text3.IsEmpty() && !fTPclient.DirectoryExists(text3))
+                                {
+                                    fTPclient.FtpCreateDirectory(text3);
+                                }
+                                FileInfo[] array = files2;
+                                foreach (FileInfo fileInfo2 in array)
+                                {
+                                    num6++;
+                                    filter.RaiseMessage("FTP Image " + num6.ToString() + " of " + files2.Length.ToString());
+                                    text4 = fileInfo2.Name;
+                                    fTPclient.Upload(path + fileInfo2.Name, text3 + fileInfo2.Name);
+                                    num5 = 0;
+                                }
+                                break;
+                            }
+                        }
+                        catch (Exception ex3)
+                        {
+                            // The wait grows with the retry count through ProcessTimeDelay. Once
+                            // the retries run out, the user decides whether to start another round
+                            // or give up.
+                            if (num5 < TimeDelay.DefaultNumberofRetries)
+                            {
+                                TraceLogging.LogInfo("FTP GA Data File: " + text4 + "Retries= " + num5.ToString() + " Exception=" + ex3.ToString());
+                                num5++;
+                                TimeDelay.ProcessTimeDelay(num5);
+                                continue;
+                            }
+                            TraceLogging.LogInfo("FTP GA Data File: " + text4 + " Exception=" + ex3.ToString());
+                            if (filter.RaiseShowMessage("FTP failed for " + text4 + "\nDo you want to try to FTP this file again?", "FTP Failed"))
+                            {
+                                num5 = 0;
+                            }
+                            else
+                            {
+                                // Giving up leaves the files in the staging folder for a manual
+                                // upload.
+                                filter.RaiseShowMessage("Please manually FTP the files in this folder: " + filter.DirectoryLocation + "\\FTP\n\nFTP Error:" + ex3.ToString(), "FTP Failed");
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            if (list2.Count > 0)
+            {
+                filter.RaiseShowMessage("The export images process has completed.", "Export Complete");
+            }
+            else
+            {
+                filter.RaiseShowMessage("No Images Found to export.", "Export Complete - No Images Found");
+            }
+        }
+
+        /// <summary>
+        /// Writes the page TIFFs for the document at position i and returns how many pages were
+        /// written. It returns 0 when the document has no images or no clerk file number, or when
+        /// writing fails.
+        /// </summary>
+        private long ExpGAImage(TalnofenExportFilter filter, int useFtp, string path, string ftpImagesDir, List<ExportContent> listDistinct, byte[][] documentbytes, int imageType, int i, out Document document, out string cfn, out byte[] byteArray)
+        {
+            long num = 0L;
+            Dictionary<string, string> dictionary = new Dictionary<string, string>();
+            IEnumerable<ExportFile> all = _exportFileRepository.GetAll();
+            List<ExportFile> list = null;
+            if (all != null && all.Count() > 0)
+            {
+                list = all.ToList();
+            }
+            // Maps each book type listed on a Talnofen authority export entry to that entry's
+            // format description. Quotes are stripped so the keys match the book types on the
+            // images. Dictionary.Add throws if two entries list the same book type.
+            foreach (ExportFile item in list.Where((ExportFile t) => !t.BookTypes.IsEmpty() && t.IsTalnofenAuthorityExport))
+            {
+                string[] array = item.BookTypes.Split(',');
+                foreach (string text in array)
+                {
+                    dictionary.Add(text.Replace("'", ""), item.ExportFormatDesc);
+                }
+            }
+            ExportContent exportContent = listDistinct[i];
+            KeyValuePair<Document, List<DocumentImage>> fullDocument = GetFullDocument(exportContent.DocumentId);
+            document = fullDocument.Key;
+            // In a normal export, only administratively confidential documents get their security
+            // overridden, and only when confidential documents are included. Any other export
+            // overrides every document except expunged and deleted ones.
+            if (filter.Normal == true)
+            {
+                if (document.DocSecurity > DocumentSecurity.Normal && filter.IncludeConfidential && document.DocSecurity == DocumentSecurity.AdministrativelyConfidential)
+                {
+                    document.OverrideSecurity = true;
+                }
+            }
+            else if (document.DocSecurity != DocumentSecurity.Expunged && document.DocSecurity != DocumentSecurity.Deleted)
+            {
+                document.OverrideSecurity = true;
+            }
+            // Saves the security value so it can be restored after the temporary change made
+            // below.
+            int security = document.Security;
+            if (document.DocumentImages.Count > 0 && document.ClerkFileNumber != null)
+            {
+                cfn = document.ClerkFileNumber;
+                int num2 = 0;
+                bool flag = false;
+                // Setting 1 exports originals and clears the document security. Setting 0 fetches
+                // images for every restricted document. Any other value fetches images only for
+                // Confidential documents.
+                switch (Setting.GAExportImageType)
+                {
+                    case 1:
+                        imageType = 1;
+                        document.Security = 0;
+                        break;
+                    case 0:
+                        imageType = 0;
+                        flag = true;
+                        break;
+                    default:
+                        imageType = 0;
+                        if (document.DocSecurity == DocumentSecurity.Confidential)
+                        {
+                            flag = true;
+                        }
+                        break;
+                }
+                string text3;
+                string text4;
+                string text5;
+                string text6;
+                DocumentImage documentImage;
+                DocumentImage docImage;
+                DocumentImage docImage2;
+                // When originals are requested but none are stored, the normal images are used
+                // instead.
+                if (document.DocSecurity <= DocumentSecurity.Normal)
+                {
+                    documentbytes = _orderService.GetDocumentImagePages(document, imageType, ImageRequestLocation.OnlyDatabase, 0L, 0L);
+                    if (documentbytes == null && imageType == 1)
+                    {
+                        documentbytes = _orderService.GetDocumentImagePages(document, 0, ImageRequestLocation.OnlyDatabase, 0L, 0L);
+                    }
+                }
+                else if (flag)
+                {
+                    documentbytes = _orderService.GetDocumentImagePages(document, imageType, ImageRequestLocation.OnlyDatabase, 0L, 0L);
+                    if (documentbytes == null && imageType == 1)
+                    {
+                        documentbytes = _orderService.GetDocumentImagePages(document, 0, ImageRequestLocation.OnlyDatabase, 0L, 0L);
+                    }
+                    // Both watermarks are applied before the security switch. Their result
+                    // survives only for Confidential documents, because the other cases replace
+                    // the pages with stamps.
+                    if (documentbytes != null && filter.WatermarkImage)
+                    {
+                        documentbytes = GetWatermarkedImages(documentbytes);
+                    }
+                    if (documentbytes != null && filter.BestCopyPossibleWatermark)
+                    {
+                        documentbytes = AddBestCopyPossibleWatermark(documentbytes, from x in fullDocument.Value
+                                                                                    where x.ImageType == ((DocumentImageType)imageType).ToString()
+                                                                                    select x into x
+                                                                                    orderby x.ImageSequence
+                                                                                    select x);
+                    }
+                    // For these security levels, each source page is replaced by a stamp drawn on
+                    // a blank page, one for each matching endorsement. So two endorsements produce
+                    // twice as many pages.
+                    List<byte[]> list2 = new List<byte[]>();
+                    switch (document.DocSecurity)
+                    {
+                        case DocumentSecurity.AdministrativelyConfidential:
+                            {
+                                foreach (Endorsement item2 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Confidential").ToList())
+                                {
+                                    string stampText = item2.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{BOOK}", document.BookNumber).Replace("{PAGE}", document.BookPage);
+                                    stampText = stampText.Replace("{BOOK}", document.BookNumber);
+                                    num2 = 0;
+                                    byte[][] array = documentbytes;
+                                    foreach (byte[] array2 in array)
+                                    {
+                                        num2++;
+                                        // The stamped page number is the document's starting page
+                                        // plus the page offset. For example, PageNumber "12" gives
+                                        // 12, 13, 14 for three pages. A value that is not a number
+                                        // starts at 0.
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result);
+                                        result += num2 - 1;
+                                        string text7 = stampText.Replace("{PAGE}", result.ToString());
+                                        text7 = Stamps.ReplaceStampVariables(text7, document, Setting.Prefs);
+                                        using (Annotation annotation = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item2, text7).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        {
+                                            list2.Add(annotation.ApplyAnnotation(1));
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        case DocumentSecurity.Expunged:
+                            {
+                                foreach (Endorsement item3 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Expunged").ToList())
+                                {
+                                    string stampText2 = item3.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
+                                    stampText2 = stampText2.Replace("{BOOK}", document.BookNumber);
+                                    num2 = 0;
+                                    byte[][] array = documentbytes;
+                                    foreach (byte[] array2 in array)
+                                    {
+                                        num2++;
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result2);
+                                        result2 += num2 - 1;
+                                        string text8 = stampText2.Replace("{PAGE}", result2.ToString());
+                                        text8 = Stamps.ReplaceStampVariables(text8, document, Setting.Prefs);
+                                        using (Annotation annotation2 = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item3, text8).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        {
+                                            list2.Add(annotation2.ApplyAnnotation(1));
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        case DocumentSecurity.Sealed:
+                            {
+                                foreach (Endorsement item4 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Sealed").ToList())
+                                {
+                                    string stampText3 = item4.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
+                                    stampText3 = stampText3.Replace("{BOOK}", document.BookNumber);
+                                    num2 = 0;
+                                    byte[][] array = documentbytes;
+                                    foreach (byte[] array2 in array)
+                                    {
+                                        num2++;
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result3);
+                                        result3 += num2 - 1;
+                                        string text9 = stampText3.Replace("{PAGE}", result3.ToString());
+                                        text9 = Stamps.ReplaceStampVariables(text9, document, Setting.Prefs);
+                                        using (Annotation annotation3 = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item4, text9).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        {
+                                            list2.Add(annotation3.ApplyAnnotation(1));
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        // The Void endorsement fills {PAGE} with the running page number, not
+                        // BookPage, because BookPage is not substituted first here.
+                        case DocumentSecurity.Deleted:
+                            {
+                                foreach (Endorsement item5 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Void").ToList())
+                                {
+                                    string stampText4 = item5.EndorsementText.Replace("{CFN}", document.ClerkFileNumber);
+                                    stampText4 = stampText4.Replace("{BOOK}", document.BookNumber);
+                                    num2 = 0;
+                                    byte[][] array = documentbytes;
+                                    foreach (byte[] array2 in array)
+                                    {
+                                        num2++;
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result4);
+                                        result4 += num2 - 1;
+                                        string text10 = stampText4.Replace("{PAGE}", result4.ToString());
+                                        text10 = Stamps.ReplaceStampVariables(text10, document, Setting.Prefs);
+                                        using (Annotation annotation4 = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item5, text10).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        {
+                                            list2.Add(annotation4.ApplyAnnotation(1));
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        // Confidential pages pass through unchanged, apart from any watermark
+                        // added above.
+                        case DocumentSecurity.Confidential:
+                            list2.AddRange(documentbytes);
+                            break;
+                    }
+                    documentbytes = list2.ToArray();
+                    list2 = null;
+                }
+                text3 = "";
+                text4 = "";
+                text5 = "";
+                text6 = "";
+                documentImage = null;
+                docImage = null;
+                docImage2 = null;
+                num2 = 0;
+                try
+                {
+                    if (documentbytes != null)
+                    {
+                        byte[][] array = documentbytes;
+                        foreach (byte[] array3 in array)
+                        {
+                            // Output pages are matched to the document's normal images by
+                            // position.
+                            documentImage = document.NormalImages[num2];
+                            docImage = GetDocImage(num2, document, true);
+                            docImage2 = GetDocImage(num2, document, false);
+                            num2++;
+                            string text11 = path;
+                            // The county number is read from stored settings for each page and
+                            // padded to three digits.
+                            string text12 = Enumerable.First(_settingRepository.ByFilter((Setting x) => x.SettingKey == "CountyNumber")).SettingValue.PadLeft(3, '0');
+                            // Tag path format: "<format>\<county>\<book>\<page>". For example,
+                            // "DEED\007\00123\00045".
+                            text3 = dictionary[documentImage.BookType] + "\\" + text12 + "\\" + documentImage.BookNumber.PadLeft(5, '0') + "\\" + documentImage.PageNumber.PadLeft(5, '0');
+                            text4 = "Sample Imaging Vendor";
+                            text5 = dictionary[docImage.BookType] + "\\" + text12 + "\\" + docImage.BookNumber.PadLeft(5, '0') + "\\" + docImage.PageNumber.PadLeft(5, '0');
+                            text6 = dictionary[docImage2.BookType] + "\\" + text12 + "\\" + docImage2.BookNumber.PadLeft(5, '0') + "\\" + docImage2.PageNumber.PadLeft(5, '0');
+                            byte[] buffer = ModifyTags(array3, new TalnofenTiffTags(text3, text4, text5, text6));
+                            // The file name is the same parts run together, for example
+                            // "DEED0070012300045" plus the TIFF extension. Two pages with the same
+                            // book type, book and page share one file.
+                            string str = dictionary[documentImage.BookType] + text12 + documentImage.BookNumber.PadLeft(5, '0') + documentImage.PageNumber.PadLeft(5, '0') + TifExtension;
+                            string imagePath = text11 + str;
+                            if (!System.IO.Directory.Exists(text11))
+                            {
+                                System.IO.Directory.CreateDirectory(text11);
+                            }
+                            TiffBitmapEncoder tiffBitmapEncoder = new TiffBitmapEncoder();
+                            // CCITT Group 4 compression works only with bilevel images, which is
+                            // why resized pages are built as BlackWhite.
+                            tiffBitmapEncoder.Compression = TiffCompressOption.Ccitt4;
+                            BitmapMetadata bitmapMetadata = new BitmapMetadata("tiff");
+                            // Tag 269 is DocumentName and tag 315 is Artist under the TIFF
+                            // standard. The same values are written into the tag-modified buffer
+                            // above.
+                            bitmapMetadata.SetQuery("/ifd/{ushort=269}", text3);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=315}", text4);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=37572}", text5);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=37574}", text6);
+                            // This first write stores the tag-modified bytes. The encoder output
+                            // below is then written to the same path.
+                            using (System.IO.FileStream fileStream = new System.IO.FileStream(imagePath, System.IO.FileMode.OpenOrCreate))
+                            {
+                                fileStream.Write(buffer, 0, buffer.Length);
+                            }
+                            MemoryStream memoryStream = new MemoryStream();
+                            memoryStream.Write(array3, 0, array3.Length);
+                            BitmapImage source = new BitmapImage();
+                            source.BeginInit();
+                            source.StreamSource = memoryStream;
+                            source.EndInit();
+                            // Pages not at 200 dpi keep their pixels and are only relabelled as
+                            // 200 by 200 dpi, so the physical page size changes but no resampling
+                            // happens.
+                            if (source.DpiX != 200.0)
+                            {
+                                GetBytesPerPixel(source);
+                                int strideFromeBitmapSource = GetStrideFromeBitmapSource(source);
+                                BitmapSource source2 = BitmapSource.Create(source.PixelWidth, source.PixelHeight, 200.0, 200.0, System.Windows.Media.PixelFormats.BlackWhite, null, GetBytesFromBitmapSource(source), strideFromeBitmapSource);
+                                tiffBitmapEncoder.Frames.Add(BitmapFrame.Create(source2, null, bitmapMetadata, null));
+                            }
+                            else
+                            {
+                                tiffBitmapEncoder.Frames.Add(BitmapFrame.Create(source, null, bitmapMetadata, null));
+                            }
+                            using (System.IO.FileStream stream = new System.IO.FileStream(imagePath, System.IO.FileMode.OpenOrCreate))
+                            {
+                                tiffBitmapEncoder.Save(stream);
+                            }
+                        }
+                        // Set only after every page is written, so a failure part way returns 0.
+                        num = documentbytes.Length;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // On failure, document is set to null. Because of that, the restore step below
+                    // is skipped for this document.
+                    TraceLogging.LogInfo("Exporting Image Exception: " + ex.Message, null, document);
+                    document = null;
+                }
+            }
+            if (document != null)
+            {
+                // Restores the security value changed by GAExportImageType setting 1.
+                document.Security = security;
+                document = null;
+                byteArray = null;
+                documentbytes = null;
+                exportContent = null;
+            }
+            cfn = null;
+            documentbytes = null;
+            byteArray = null;
+            return num;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Steps of ACH receipt and GL processing.
+    /// </summary>
+    public enum ACHProcess
+    {
+
+        GetHeldReceipts,
+
+        GetReleasedReceipts,
+
+        PostGL,
+
+        UnPostGL,
+    }
+}

@@ -1,0 +1,15 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// What to do with a linked accounting record.
+    /// </summary>
+    public enum AccountingLinkType
+    {
+
+        DoNothing,
+
+        UpdateCheckNumberAndDate,
+
+        Void,
+    }
+}

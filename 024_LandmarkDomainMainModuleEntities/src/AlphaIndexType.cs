@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Index kinds for alpha indexing.
+    /// </summary>
+    public enum AlphaIndexType
+    {
+
+        DEED,
+
+        MORTGAGE,
+    }
+}

@@ -1,0 +1,15 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Items that can wait in an approval queue.
+    /// </summary>
+    public enum ApprovalQueueType
+    {
+
+        Refund,
+
+        TransferBond,
+
+        CondoDeposit,
+    }
+}

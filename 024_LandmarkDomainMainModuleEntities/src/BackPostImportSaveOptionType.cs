@@ -1,0 +1,15 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// When a back-post import is saved.
+    /// </summary>
+    public enum BackPostImportSaveOptionType
+    {
+
+        SaveAlways,
+
+        SaveOnlyWhenChangesDetected,
+
+        SaveOnlyWhenUserChooses,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    public class BinFilter
+    {
+        public BinFilter()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+{
+    /// <summary>
+    /// Identifies one image of the submitted document.
+    /// </summary>
+    public class SubmitRequestDocumentImage
+    {
+        public long DocumentImageId { get; set; }
+
+        public int ImageType { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Nine positions in a three by three grid on the page.
+    /// </summary>
+    public enum DefaultStampLocation
+    {
+
+        TopLeft,
+
+        TopCenter,
+
+        TopRight,
+
+        CenterLeft,
+
+        CenterCenter,
+
+        CenterRight,
+
+        BottomLeft,
+
+        BottomCenter,
+
+        BottomRight,
+    }
+}

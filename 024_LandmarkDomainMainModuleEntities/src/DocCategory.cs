@@ -1,0 +1,27 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Category of a document, including a search document.
+    /// </summary>
+    public enum DocCategory
+    {
+
+        Recordable,
+
+        Misc,
+
+        Payment,
+
+        SearchDocument,
+
+        Marriage,
+
+        Project,
+
+        LegalField,
+        
+        TransferBond,
+        
+        CondoDeposit,
+    }
+}

@@ -1,0 +1,21 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Actions chosen when selecting images for a document.
+    /// </summary>
+    public enum DocSelectImageAction
+    {
+
+        Append,
+
+        Replace,
+
+        ReplaceAll,
+        
+        Insert,
+
+        Cancel,
+        
+        Load,
+    }
+}

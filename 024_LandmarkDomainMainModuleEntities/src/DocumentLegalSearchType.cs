@@ -1,0 +1,19 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Ways to search document legals.
+    /// </summary>
+    public enum DocumentLegalSearchType
+    {
+
+        ParcelID,
+
+        Address,
+
+        SectionTownshipRange,
+
+        SubDivisionLotBlock,
+
+        PlatBookPage,
+    }
+}

@@ -1,0 +1,15 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Whether a document is a re-record or a correction.
+    /// </summary>
+    public enum DocumentRbelmeTroCorrectedStatus
+    {
+
+        Normal,
+
+        RbelmeTro,
+
+        Correction,
+    }
+}

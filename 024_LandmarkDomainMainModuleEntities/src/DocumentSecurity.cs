@@ -1,0 +1,23 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Security level of a document, numbered 0 to 6 by position.
+    /// </summary>
+    public enum DocumentSecurity
+    {
+
+        NORMAL,
+
+        CONFIDENTIAL,
+        
+        EXPUNGED,
+        
+        SEALED_DATA,
+        
+        SEALED_DATA_AND_IMAGES,
+
+        VOID,
+
+        HIDE_NAMES_AND_IMAGES,
+    }
+}

@@ -1,0 +1,38 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    public enum EndorsementStampType
+    {
+
+        FirstPage,
+
+        MiddlePage,
+
+        LastPage,
+
+        Label,
+
+        Check,
+
+        Confidential,
+
+        Expunged,
+        
+        Sealed,
+        
+        Void,
+        
+        Deleted,
+        
+        HideFromWeb,
+        
+        NotRedacted,
+        
+        /// <summary>
+        /// Null is pinned to 11, the value it would get by position anyway. TransferFormLabel is
+        /// pinned to 12, so new members must follow it.
+        /// </summary>
+        Null = 11,
+
+        TransferFormLabel = 12
+    }
+}

@@ -1,0 +1,35 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    #region Namespaces
+
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Runtime.Serialization;
+
+    #endregion Namespaces
+
+    [GeneratedCode("STE-EF", ".NET 4.0")]
+    public interface ILoginHistory
+    {
+        [DataMember]
+        long Id { get; set; }
+
+        [DataMember]
+        string HostAddress { get; set; }
+
+        [DataMember]
+        string LoginSource { get; set; }
+
+        [DataMember]
+        long CreateByUserId { get; set; }
+
+        [DataMember]
+        DateTime CreateDate { get; set; }
+
+        [DataMember]
+        long? ModifyByUserId { get; set; }
+
+        [DataMember]
+        DateTime? ModifyDate { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Values are implicit from zero in declared order, so inserting a member shifts every later
+    /// value.
+    /// </summary>
+    public enum ImageRequestLocation
+    {
+        ExternalWeb,
+        WindowsClient,
+        InternalWeb
+    }
+}

@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Numbered implicitly from zero; appending keeps stored values stable, inserting does not.
+    /// </summary>
+    public enum IndexingBackPostOption
+    {
+        BackPostIndexQueue,
+        Indexing1Queue,
+        PromptForQueue
+    }
+}

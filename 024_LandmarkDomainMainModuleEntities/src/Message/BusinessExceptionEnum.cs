@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities.Message
+{
+
+    /// <summary>
+    /// Default is zero, the default for an unset field.
+    /// </summary>
+    public enum BusinessExceptionEnum
+    {
+        Default,
+        Validation,
+        Operational
+    }
+}

@@ -1,0 +1,12 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Cashier is zero, the default for an unset field.
+    /// </summary>
+    public enum PaperQueueType
+    {
+        Cashier,
+        Return
+    }
+}

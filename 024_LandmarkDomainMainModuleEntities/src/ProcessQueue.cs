@@ -1,0 +1,29 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Values are implicit from zero in declared order; inserting a member shifts every later
+    /// value, so new queues belong at the end.
+    /// </summary>
+    public enum ProcessQueue
+    {
+        FullService,
+        Scan,
+        Return,
+        Search,
+        Cashier,
+        DocPrep,
+        QC,
+        BelmeTro,
+        ElectronicRequest,
+        PaperRequest,
+        Marriage,
+        FTPSubscription,
+        ServiceRequest,
+        ServiceRequestPosted,
+        Passport,
+        Deferred,
+        TransferBond,
+        CondoDeposit
+    }
+}

@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// AfterScan is zero, the default for an unset field.
+    /// </summary>
+    public enum QCProcessPositionType
+    {
+        AfterScan,
+        AfterDocPrep,
+        AfterCashier
+    }
+}

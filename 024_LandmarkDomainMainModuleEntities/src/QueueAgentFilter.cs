@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// All is zero, so an unset filter reads as All.
+    /// </summary>
+    public enum QueueAgentFilter
+    {
+        All,
+        GovtOnly,
+        NonGovtOnly
+    }
+}

@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// BlackAndWhite is zero, the default for an unset field.
+    /// </summary>
+    public enum SaveFormat
+    {
+        BlackAndWhite,
+        GrayScale,
+        Color
+    }
+}

@@ -1,0 +1,24 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Both is zero, so an unset party type searches both direct and reversed names.
+    /// </summary>
+    public enum SearchPartyTypeEnum
+    {
+        /// <summary>
+        /// Default to search both normal and reversed
+        /// </summary>
+        Both,
+
+        /// <summary>
+        /// Search only on Direct Name
+        /// </summary>
+        DirectName,
+
+        /// <summary>
+        /// Search only on Reversed Name
+        /// </summary>
+        ReverseName
+    }
+}

@@ -1,0 +1,33 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Values are explicit and 19 is skipped, so a cast from 19 yields an unnamed value.
+    /// </summary>
+    public enum SearchTypeEnum
+    {
+        NameSearch = 0,
+        BookPage = 1,
+        Legal = 2,
+        Instrument = 3,
+        DocTypeSearch = 4,
+        Consideration = 5,
+        DateRangeSearch = 6,
+        ParcelID = 7,
+        CaseNumber = 8,
+        DocIDList = 9,
+        QuickSearch = 10,
+        PrevNextNavigation = 11,
+        InstrumentExact = 12,
+        DocLegalSearch = 13,
+        Marriage = 14,
+        Location = 15,
+        DocSearch = 16,
+        DynamicDocTypeSearch = 17,
+        GlobalSearch = 18,
+        /// <summary>
+        /// Abstract is 20, not the next value after GlobalSearch.
+        /// </summary>
+        Abstract = 20
+    }
+}

@@ -1,0 +1,13 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+
+    /// <summary>
+    /// Explicit values, so reordering members does not change their numbers.
+    /// </summary>
+    public enum SplitJoinDocAction
+    {
+        Split = 0,
+        Join = 1,
+        LookupPrevDoc = 2
+    }
+}

@@ -1,0 +1,27 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Document types for the Talnofen export.
+    /// </summary>
+    public enum TalnofenExportDocumentTypeEnum
+    {
+
+        DEED,
+
+        PLAT,
+
+        LIEN,
+
+        UCC,
+
+        CIVIL,
+
+        NONAuthority,
+
+        SKIP,
+
+        HISTORICDEED,
+
+        HISTORICNONAUTHROITY,
+    }
+}

@@ -1,0 +1,17 @@
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Item sets in the Talnofen export.
+    /// </summary>
+    public enum TalnofenExportModeType
+    {
+
+        GAItems,
+
+        NonGAItems,
+
+        GAHistoricItems,
+
+        NonGAHistoricItems,
+    }
+}
