@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Utilities;
 
 
 namespace Landmark.Domain.MainModule.Entities

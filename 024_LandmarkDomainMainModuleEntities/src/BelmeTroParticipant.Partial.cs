@@ -7,11 +7,7 @@ namespace Landmark.Domain.MainModule.Entities
     using System.Linq;
     using System.Reflection;
     using System.Runtime.Serialization;
-    using FENRIZA.Core;
-    using FENRIZA.Domain.Core.EFSupport;
     using FENRIZA.Domain.Core.Entities;
-    using FENRIZA.Domain.Core.Extensions;
-    using FENRIZA.Utilities.Extensions.CS;
 
     // CompositeKey Start <- Don't Remove.
     public partial class BelmeTroParticipant: IObjectWithChangeTracker, INotifyPropertyChanged, IPublisher, IBelmeTroParticipant

@@ -1,6 +1,4 @@
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Extensions;
-using FENRIZA.Utilities.Extensions.CS;
 using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;

@@ -1,6 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.Core.Entities;
-using Landmark.Domain.MainModule.Interfaces;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using System;
 using System.Linq;

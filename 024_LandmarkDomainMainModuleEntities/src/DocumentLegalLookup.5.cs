@@ -4,11 +4,10 @@ using System.Runtime.Serialization;
 using System.ComponentModel;
 using System.CodeDom.Compiler;
 using FENRIZA.Domain.Core.Entities;
-using Landmark.Base;
 
 namespace Landmark.Domain.MainModule.Entities
 {
-    public partial class DocumentLegalLookup : Landmark.Domain.Core.Entities.Publisher, IObjectWithChangeTracker, INotifyPropertyChanged, Landmark.Domain.Core.Entities.IPublisher, IDocumentLegalLookup
+    public partial class DocumentLegalLookup : Publisher, IObjectWithChangeTracker, INotifyPropertyChanged, IPublisher, IDocumentLegalLookup
     {
         /// <summary>
         /// Every property in this class follows the same setter order: compare, publish, record the

@@ -4,8 +4,6 @@ using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using Landmark.Domain.Core.Validation;
-using Landmark.Domain.Core;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.AccessControl;
 using System.CodeDom.Compiler;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Validation;
 using System.Runtime.Serialization;
 using Landmark.Domain.MainModule.Entities.Business;
 using System.Diagnostics.CodeAnalysis;

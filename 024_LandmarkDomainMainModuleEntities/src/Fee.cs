@@ -5,9 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Helpers;
 using ExpressMath;
-using FENRIZA.Domain.Core.Extensions;
 using System.Text;
 
 namespace Landmark.Domain.MainModule.Entities

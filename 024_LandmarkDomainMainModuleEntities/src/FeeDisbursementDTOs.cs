@@ -3,14 +3,8 @@ using System.IO;
 
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
-using Landmark.Domain.MainModule.Entities.DTOs.Business;
-using FENRIZA.Framework.Entities;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.UseCaseResult;
 using System.Linq.Expressions;
-using FENRIZA.Framework.Entities.Interfaces;
-using Landmark.Domain.MainModule.Entities.Extensions;
-using Landmark.Domain.MainModule.Entities.Enum;
 
 namespace Landmark.Domain.MainModule.Entities
 {

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.CustomValidators;
-using FENRIZA.Domain.Core.ComplexDataTypes.Standard;
 
 
 

@@ -1,4 +1,3 @@
-using FENRIZA.Landmark;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Extensions;
 
 namespace Landmark.Domain.MainModule.Entities
 {

@@ -1,7 +1,5 @@
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Interface.Entities;
 using Landmark.Domain.MainModule.Entities;
-using TypeExtensions = FENRIZA.Domain.Core.Entities.TypeExtensions;
 
 namespace Landmark.Domain.MainModule.Entities
 {

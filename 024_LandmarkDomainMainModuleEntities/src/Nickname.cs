@@ -1,5 +1,4 @@
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Interface.Entities;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;

@@ -3,9 +3,6 @@ using System.CodeDom.Compiler;
 using FENRIZA.Domain.Core.Entities;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
-using FENRIZA.Domain.Core.Entities.CustomAttribute;
-using FENRIZA.Domain.Core.Entities.Internal;
-using TypeExtensions = FENRIZA.Domain.Core.Entities.Internal.TypeExtensions;
 
 namespace Landmark.Domain.MainModule.Entities
 {

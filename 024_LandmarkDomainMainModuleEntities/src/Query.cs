@@ -11,8 +11,6 @@ namespace Landmark.Domain.MainModule.Entities
     using System.CodeDom.Compiler;
     using System.Diagnostics.CodeAnalysis;
     using FENRIZA.Domain.Core.Entities;
-    using Landmark.Domain.MainModule.Common;
-    using Landmark.Domain.MainModule.Contracts.DataServices;
     using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 
     [GeneratedCode("STE-EF", ".NET 4.0")]

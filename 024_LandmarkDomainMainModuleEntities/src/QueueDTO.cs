@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections;
-using LandmarkWebAPIService;
 using System.Collections.Concurrent;
 
 namespace Landmark.Domain.MainModule.Entities

@@ -5,7 +5,6 @@ using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Landmark.Infrastructure.CrossCutting.Utility.Security.Cryptography;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
-using LandmarkWebAPIService;
 using System.Collections.Concurrent;
 
 namespace Landmark.Domain.MainModule.Entities

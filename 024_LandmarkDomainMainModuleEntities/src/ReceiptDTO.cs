@@ -6,7 +6,6 @@ using Landmark.Infrastructure.CrossCutting.Utility.Security.Cryptography;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using LandmarkWebAPIService;
 using System.Collections.Concurrent;
 
 namespace Landmark.Domain.MainModule.Entities

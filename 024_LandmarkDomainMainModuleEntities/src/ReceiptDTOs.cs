@@ -3,8 +3,6 @@ using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Landmark.Infrastructure.CrossCutting.Utility.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using LandmarkWebAPIService;
-using Landmark.Domain.Security;
 using System.Collections;
 namespace Landmark.Domain.MainModule.Entities
 {

@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using System.Runtime.Serialization;
 using FENRIZA.Domain;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Services;
 using System.Diagnostics.CodeAnalysis;
 using System.CodeDom.Compiler;
 using Landmark.Domain;

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using FENRIZA.Domain.Core.Entities;
 using System.Runtime.Serialization;
-using Landmark.Domain.Core.Entities;
 
 #endregion
 

@@ -1,7 +1,4 @@
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.DataObject.Data;
-using Landmark.Domain.MainModule.Entities.DataObject.Data.Impl.Enumerations;
-using Landmark.Domain.MainModule.Entities.DataObject.Search;
 using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 using System;
 using System.Collections.Generic;

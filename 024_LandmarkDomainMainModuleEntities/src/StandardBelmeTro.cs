@@ -11,7 +11,6 @@ using FENRIZA.Domain.Core.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.Pria_2_4_1;
-using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.ThompsonReuters;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using FENRIZA.Domain.Core.Entities;
-using Landmark.Base;
 
 namespace Landmark.Domain.MainModule.Entities
 {

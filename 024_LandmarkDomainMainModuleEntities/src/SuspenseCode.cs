@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Entities.Extensions;
 
 namespace Landmark.Domain.MainModule.Entities
 {

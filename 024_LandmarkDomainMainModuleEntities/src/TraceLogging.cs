@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Settings;
 using Landmark.Infrastructure.CrossCutting.Utility;
 
 namespace Landmark.Domain.MainModule.Entities

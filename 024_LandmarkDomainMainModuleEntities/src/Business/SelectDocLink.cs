@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Microsoft.Practices.Prism.Events;
 
 namespace Landmark.Domain.MainModule.Entities.Business
 {

@@ -1,6 +1,6 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Domain.MainModule.Entities.Setting;
+using static Landmark.Domain.MainModule.Entities.Setting;
 
 namespace Landmark.Domain.MainModule
 {

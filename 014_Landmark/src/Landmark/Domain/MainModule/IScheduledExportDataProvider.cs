@@ -1,5 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Business.Services.ScheduledExports;
 using System.Collections.Generic;
 using System.Data;
 

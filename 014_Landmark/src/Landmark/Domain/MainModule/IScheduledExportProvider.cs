@@ -1,5 +1,4 @@
 using System.Data;
-using Landmark.Domain.MainModule.Entities.Business.Services.ScheduledExports;
 
 namespace Landmark.Domain.MainModule
 {

@@ -27,8 +27,8 @@ public class REETA {
             this.aFFIDAVITField = value;
         }
     }
-    Landmark.Domain.MainModule.Entities.Business.Setting.Retriever _retriever;
-	private Landmark.Domain.MainModule.Entities.Business.Setting.Retriever Setting
+    Landmark.Domain.MainModule.Entities.Setting.Retriever _retriever;
+	private Landmark.Domain.MainModule.Entities.Setting.Retriever Setting
 	{
 		get
 		{
@@ -68,7 +68,7 @@ public class REETA {
 	/// jurisdiction lookup read them. AFFIDAVIT must already be set on reeta. When the document has
 	/// no legals, only the summary amounts are filled and both totals are written as 0.
 	/// </summary>
-	public void UpdateWorksheets(REETA reeta, Document doc, string legalDesc, Landmark.Domain.MainModule.Entities.Business.Setting.Retriever retriever, List<Jurisdiction> jurisdictions)
+	public void UpdateWorksheets(REETA reeta, Document doc, string legalDesc, Landmark.Domain.MainModule.Entities.Setting.Retriever retriever, List<Jurisdiction> jurisdictions)
 	{
 		_retriever = retriever;
 		_jurisidictions = jurisdictions;

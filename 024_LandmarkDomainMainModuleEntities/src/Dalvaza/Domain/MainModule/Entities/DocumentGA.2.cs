@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     using System;
     using System.Collections.Specialized;
@@ -7,7 +7,7 @@ namespace Dalvaza.Domain.MainModule.Entities
     using System.Runtime.Serialization;
     using FENRIZA.Domain.Core.Entities;
     using Newtonsoft.Json;
-    using Dalvaza.Infrastructure.CrossCutting.Utility;
+    using Landmark.Infrastructure.CrossCutting.Utility;
 
     public partial class DocumentGA : Publisher, FENRIZA.Domain.Core.Entities.IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, IPublisher, IDocumentGA
     {

@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
   using System;
   using System.Runtime.Serialization;

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Serializer;
+using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System.IO;
-using Dalvaza.Infrastructure.CrossCutting.Utility.DataStructures;
 using System.Security.Cryptography;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     /// <summary>
     /// Wraps a list of OrderDTO so the whole collection serializes as one XML document.

@@ -1,8 +1,8 @@
-using Dalvaza.Infrastructure.CrossCutting.Utility.Serializer;
+using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System;
 using System.IO;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     /// <summary>
     /// email subscription to the order workflow

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Serializer;
+using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System.IO;
-using Dalvaza.Infrastructure.CrossCutting.Utility.DataStructures;
 using System.Security.Cryptography;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
 	/// <summary>
 	/// Collection wrapper so a list of subscriptions serializes as one XML document with a single

@@ -1,8 +1,8 @@
-using Dalvaza.Infrastructure.CrossCutting.Utility.Serializer;
+using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System;
 using System.IO;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     /// <summary>
     /// Miscellaneous order document; OrderId and DocumentTypeId are nullable, so a document may

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Serializer;
+using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System.IO;
-using Dalvaza.Infrastructure.CrossCutting.Utility.DataStructures;
 using System.Security.Cryptography;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     /// <summary>
     /// Holds OrderMiscellaneouDTO items so the set serializes and loads as one XML document.

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using FENRIZA.Domain.Core.Entities;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     [DataContract(IsReference = true)]
     [GeneratedCodeAttribute("STE-EF", ".NET 4.0")]

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Dalvaza.Domain.MainModule.Entities;
+namespace Landmark.Domain.MainModule.Entities;
 
 using System;
 using System.Runtime.Serialization;

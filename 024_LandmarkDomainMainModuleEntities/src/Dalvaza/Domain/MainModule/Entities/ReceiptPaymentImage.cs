@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using FENRIZA.Domain.Core.Entities;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     [DataContract(IsReference = true)]
     [KnownType(typeof(ReceiptPayment))]

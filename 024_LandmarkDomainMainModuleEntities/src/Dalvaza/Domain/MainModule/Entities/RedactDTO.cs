@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     /// <summary>
     /// Transfer object for one redaction record, holding its image paths, status, check and error

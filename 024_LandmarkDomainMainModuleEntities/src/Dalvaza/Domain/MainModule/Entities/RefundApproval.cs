@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 using FENRIZA.Domain.Core.Entities;
 using System.ComponentModel;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     /// <summary>
     /// IsReference keeps shared objects as one instance, so the cycle between a refund, its

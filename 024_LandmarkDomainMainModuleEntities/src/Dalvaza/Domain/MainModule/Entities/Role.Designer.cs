@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
@@ -6,7 +6,6 @@ namespace Dalvaza.Domain.MainModule.Entities
     using System.Collections.Specialized;
     using System.ComponentModel;
     using FENRIZA.Domain.Core.Entities;
-    using Dalvaza.Domain.MainModule.Utility;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("STE-EF", ".NET 4.0")]
     public partial class Role : FENRIZA.Domain.Core.Entities.IObjectWithChangeTracker, INotifyPropertyChanged

@@ -2,11 +2,10 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using System.Transactions;
-using Dalvaza.Domain.MainModule.Utility;
 using FENRIZA.Domain.Core.Entities;
 
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     [ExcludeFromCodeCoverage]
     [DataContract(IsReference = true)]

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using FENRIZA.Domain.Core.Entities;
 using System.Diagnostics.CodeAnalysis;
 
-namespace Dalvaza.Domain.MainModule.Entities
+namespace Landmark.Domain.MainModule.Entities
 {
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("STE-EF", ".NET 4.0")]

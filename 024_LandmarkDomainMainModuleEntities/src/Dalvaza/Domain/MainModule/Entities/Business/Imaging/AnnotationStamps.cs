@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Serializer;
+using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Imaging
+namespace Landmark.Domain.MainModule.Entities.Business.Imaging
 {
     /// <summary>
     /// List of annotation stamps stored as XML through the shared Serializer.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Imaging
+namespace Landmark.Domain.MainModule.Entities.Business.Imaging
 {
 	public class PrintImage
 	{

@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Accounting
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Accounting
 {
     /// <summary>
     /// Connection details and batch identifier for one finance export submission.

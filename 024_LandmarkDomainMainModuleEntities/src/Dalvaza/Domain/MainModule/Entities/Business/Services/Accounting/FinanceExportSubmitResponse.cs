@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Accounting
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Accounting
 {
     /// <summary>
     /// Returns the batch identifier of the submitted export.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
 {
     /// <summary>
     /// Assessor connection settings, serializable through DataContract.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
 {
     /// <summary>
     /// Query sent to the assessor for one parcel as of a sale date.

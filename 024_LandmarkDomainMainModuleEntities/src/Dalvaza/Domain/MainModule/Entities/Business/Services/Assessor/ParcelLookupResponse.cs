@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
 {
     public class ParcelLookupResponse
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
 {
     /// <summary>
     /// Document data submitted to the assessor.

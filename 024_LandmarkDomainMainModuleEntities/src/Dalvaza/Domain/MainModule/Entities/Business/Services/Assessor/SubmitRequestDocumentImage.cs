@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
 {
     /// <summary>
     /// Identifies one image of the submitted document.

@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.Assessor
+namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
 {
     /// <summary>
     /// Assessor reply; AssessorDocumentId is the assessor's own identifier for the document.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Dalvaza.Infrastructure.CrossCutting.Utility.Common;
 
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.CreditCard
+namespace Landmark.Domain.MainModule.Entities.Business.Services.CreditCard
 {
     /// <summary>
     /// Carries a gateway message in ProcessMessage; the base exception Message is left at its

@@ -1,6 +1,6 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro.Business
+namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.Business
 {
-    using Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision;
+    using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision;
     using System;
     using System.IO;
     using System.Xml;

@@ -1,7 +1,7 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro.Business
+namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.Business
 {
-	using Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.Pria;
-	using Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro.Proxies.OnCore;
+	using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.Pria;
+	using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.Proxies.OnCore;
 	using System;
 	using System.Collections.Generic;
 	using System.Data;

@@ -1,4 +1,4 @@
-namespace Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision
+namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision
 {
     using System.Xml.Serialization;
 

@@ -1,0 +1,16 @@
+using FENRIZA.Domain.Core;
+using Landmark.Domain.MainModule.Entities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Landmark.Domain.MainModule
+{
+    /// <summary>
+    /// Repository of AppVersion rows; the data layer's AppVersionRepository implements it.
+    /// </summary>
+    public interface IAppVersionRepository : IRepository<AppVersion>
+    {
+        AppVersion ByIdWithNoLock(int id);
+    }
+}

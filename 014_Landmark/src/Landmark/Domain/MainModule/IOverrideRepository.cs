@@ -1,0 +1,18 @@
+using FENRIZA.Domain.Core;
+using Landmark.Domain.MainModule.Entities;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Transactions;
+
+namespace Landmark.Domain.MainModule
+{
+    /// <summary>
+    /// Repository of Override rows; the data layer's OverrideRepository implements it.
+    /// </summary>
+    public interface IOverrideRepository : IRepository<Override>
+    {
+        Override ByIdWithNoLock(int id);
+    }
+}

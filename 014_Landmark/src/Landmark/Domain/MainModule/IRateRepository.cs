@@ -1,0 +1,21 @@
+using FENRIZA.Domain.Core;
+using FENRIZA.Domain.Core.Entities;
+using Landmark.Domain.MainModule.Entities;
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Transactions;
+
+namespace Landmark.Domain.MainModule
+{
+    /// <summary>
+    /// Repository of Rate rows; the data layer's RateRepository implements it.
+    /// </summary>
+    public interface IRateRepository : IRepository<Rate>
+    {
+        Rate ByIdWithNoLock(int id);
+    }
+}

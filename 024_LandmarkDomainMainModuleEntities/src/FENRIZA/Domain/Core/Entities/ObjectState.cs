@@ -1,0 +1,34 @@
+namespace FENRIZA.Domain.Core.Entities
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// The state of a self-tracking entity; Unchanged | Deleted marks a deleted entity already saved.
+    /// </summary>
+    [Flags]
+    [DataContract]
+    public enum ObjectState
+    {
+        [EnumMember] Unchanged = 0x1,
+        [EnumMember] Added = 0x2,
+        [EnumMember] Modified = 0x4,
+        [EnumMember] Deleted = 0x8
+    }
+
+    /// <summary>
+    /// Raised by <see cref="ObjectChangeTracker"/> before its state changes.
+    /// </summary>
+    public class ObjectStateChangingEventArgs : EventArgs
+    {
+        public ObjectState NewState { get; set; }
+    }
+
+    /// <summary>
+    /// An entity that carries its own change tracker.
+    /// </summary>
+    public interface IObjectWithChangeTracker
+    {
+        ObjectChangeTracker ChangeTracker { get; }
+    }
+}

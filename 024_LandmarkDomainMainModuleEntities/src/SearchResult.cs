@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Landmark.Domain.MainModule.Entities
+{
+    public class SearchResult : ISearchResult
+    {
+        public long DocumentId { get; set; }
+        public bool Viewed { get; set; }
+    }
+}
