@@ -3,13 +3,13 @@
 using System;
 using System.IO;
 using WebSupergoo.ABCpdf11;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Content;
+using Landmark.Infrastructure.CrossCutting.Utility.Content;
 using Aspose.Pdf.Devices;
 
 using Aspose.Pdf;
 using System.Diagnostics;
 
-namespace Dalvaza.Infrastructure.CrossCutting.Utility.PDFToTif
+namespace Landmark.Infrastructure.CrossCutting.Utility.PDFToTif
 {
     /// <summary>
     /// Renders PDF pages to TIFF bytes or files through ABCpdf or Aspose.PDF. A saveFormat of 0

@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 
-namespace Dalvaza.Infrastructure.CrossCutting.Utility.Serializer
+namespace Landmark.Infrastructure.CrossCutting.Utility.Serializer
 {
     public static class FileOperations
     {

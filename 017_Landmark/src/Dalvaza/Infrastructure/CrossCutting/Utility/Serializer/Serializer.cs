@@ -10,7 +10,7 @@ using System.Diagnostics;
 using Newtonsoft.Json;
 using System.Xml.Xsl;
 
-namespace Dalvaza.Infrastructure.CrossCutting.Utility.Serializer
+namespace Landmark.Infrastructure.CrossCutting.Utility.Serializer
 {
     /// <summary>
     /// Carries result bytes, a message and an error flag.

@@ -8,7 +8,7 @@ using System.Diagnostics;
 
 using Newtonsoft.Json;
 
-namespace Dalvaza.Infrastructure.CrossCutting.Utility.Serializer
+namespace Landmark.Infrastructure.CrossCutting.Utility.Serializer
 {
     public static class SerializerExtensionMethods
     {

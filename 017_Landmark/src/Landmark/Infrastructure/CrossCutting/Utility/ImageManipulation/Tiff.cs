@@ -1,4 +1,4 @@
-namespace PrintDoc
+namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
 {
     using System;
     using System.Collections.Generic;
@@ -12,7 +12,6 @@ namespace PrintDoc
     using System.Windows;
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
-    using ProductConstants;
     using Color = System.Drawing.Color;
     using Point = System.Windows.Point;
 
@@ -31,7 +30,7 @@ namespace PrintDoc
             }
         }
 
-        public static byte[] CreateCustomMsg(string text, ImageFormat format)
+        public static byte[] CreateCustomMsg(string text, ImageFormat format, bool wrapText = false)
         {
             byte[] retImage = null;
 
@@ -46,7 +45,10 @@ namespace PrintDoc
                         dc.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
                         dc.SmoothingMode = SmoothingMode.AntiAlias;
                         dc.FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, newImage.Width, newImage.Height));
-                        dc.DrawString(text, new Font("Tahoma", 15), System.Drawing.Brushes.Red, 2, 3);
+                        if (wrapText)
+                            dc.DrawString(text, new Font("Tahoma", 15), System.Drawing.Brushes.Red, new RectangleF(2, 3, cx - 4, cy - 6));
+                        else
+                            dc.DrawString(text, new Font("Tahoma", 15), System.Drawing.Brushes.Red, 2, 3);
                         newImage.Save(ms, format);
 
                         retImage = ms.ToArray();
@@ -60,6 +62,14 @@ namespace PrintDoc
         public static byte[] CreateCustomMsgTiff(string text)
         {
             return CreateCustomMsg(text, ImageFormat.Tiff);
+        }
+
+        /// <summary>
+        /// With wrapText the message is wrapped within the page, for long texts such as errors.
+        /// </summary>
+        public static byte[] CreateCustomMsgTiff(string text, bool wrapText)
+        {
+            return CreateCustomMsg(text, ImageFormat.Tiff, wrapText);
         }
 
         public static byte[] CreateCustomMsgPNG(string text)
