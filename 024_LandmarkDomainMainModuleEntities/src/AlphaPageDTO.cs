@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System.IO;
-using Landmark.Infrastructure.CrossCutting.Utility.DataTypeConverter;
 using Landmark.Domain.MainModule.Entities;
 
 namespace Landmark.Domain.MainModule.Entities

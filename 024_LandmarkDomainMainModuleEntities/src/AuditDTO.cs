@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 
 namespace Landmark.Domain.MainModule.Entities

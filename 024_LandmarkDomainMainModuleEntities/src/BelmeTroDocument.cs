@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Landmark.Infrastructure.CrossCutting.Utility.ExtensionMethods;
 
 namespace Landmark.Domain.MainModule.Entities
 {

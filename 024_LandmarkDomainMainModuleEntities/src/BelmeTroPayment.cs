@@ -1,4 +1,3 @@
-using Landmark.Infrastructure.CrossCutting.Utility.ExtensionMethods;
 
 namespace Landmark.Domain.MainModule.Entities
 {

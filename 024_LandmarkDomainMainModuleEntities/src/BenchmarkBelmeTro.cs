@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Landmark.Infrastructure.CrossCutting.Utility.ExtensionMethods;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 using System.Windows;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;

@@ -1,5 +1,4 @@
 using System;
-using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 
 
 namespace Landmark.Domain.MainModule.Entities

@@ -1,5 +1,3 @@
-using Landmark.Infrastructure.CrossCutting.Utility.ErrorHandling;
-using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using FENRIZA.Domain.Core.Entities;
 using System.Runtime.Serialization;
 using Landmark.Domain.MainModule.Entities.Business;
 using System.Diagnostics.CodeAnalysis;
-using Landmark.Infrastructure.CrossCutting.Utility.ExtensionMethods;
 using System.Windows;
 
 namespace Landmark.Domain.MainModule.Entities

@@ -1,5 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.CrossCutting.Utility.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

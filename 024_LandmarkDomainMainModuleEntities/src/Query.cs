@@ -11,7 +11,6 @@ namespace Landmark.Domain.MainModule.Entities
     using System.CodeDom.Compiler;
     using System.Diagnostics.CodeAnalysis;
     using FENRIZA.Domain.Core.Entities;
-    using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 
     [GeneratedCode("STE-EF", ".NET 4.0")]
     [ExcludeFromCodeCoverage]

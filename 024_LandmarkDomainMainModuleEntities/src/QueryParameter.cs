@@ -6,8 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Runtime.Serialization;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.Infrastructure.CrossCutting.Utility.Helpers;
-using Landmark.Infrastructure.CrossCutting.Utility.Models;
 using FENRIZA.Domain.Core.Entities;
 
 // ReSharper disable InconsistentNaming

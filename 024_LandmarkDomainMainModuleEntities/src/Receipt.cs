@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
-using Landmark.Infrastructure.CrossCutting.Utility.ClientOperations;
 using FENRIZA.Domain.Core.Entities;
 
 namespace Landmark.Domain.MainModule.Entities

@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
-using Landmark.Infrastructure.CrossCutting.Utility.Security.Cryptography;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
-using Landmark.Infrastructure.CrossCutting.Utility.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using System.Collections;

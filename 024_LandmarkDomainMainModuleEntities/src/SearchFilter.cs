@@ -1,5 +1,4 @@
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Infrastructure.CrossCutting.Utility.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;

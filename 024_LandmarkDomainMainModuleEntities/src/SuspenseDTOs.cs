@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
-using Landmark.Infrastructure.CrossCutting.Utility.ExceptionTypes;
 using System.Xml.Serialization;
 using System.IO;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
-using Landmark.Infrastructure.CrossCutting.Utility.ExceptionTypes;
 using System.Xml.Serialization;
 using System.IO;
 

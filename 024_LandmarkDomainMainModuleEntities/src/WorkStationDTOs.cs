@@ -2,7 +2,6 @@ namespace Landmark.Domain.MainModule.Entities
 {
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using Landmark.Infrastructure.CrossCutting.Utility.EntityDTOCloning;
     using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
     
     /// <summary>

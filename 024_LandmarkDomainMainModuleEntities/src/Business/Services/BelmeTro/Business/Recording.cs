@@ -1,6 +1,5 @@
 using System;
 using ExpressMath;
-using LegalDox.Scripts;
 using Environment = LegalDox.Environment;
 using System.Security.Cryptography;
 

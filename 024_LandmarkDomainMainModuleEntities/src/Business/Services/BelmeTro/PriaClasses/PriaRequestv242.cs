@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
 
-namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses
+namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242
 {
-    public class PriaRequestv242
-    {
-        public PriaRequestv242() { }
 
         // ── Document Root ──────────────────────────────────────────────────────────
 
@@ -2240,5 +2237,4 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
         {
             RecordDocuments, StatusUpdate, FeeQuote, Other
         }
-    }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dalvaza.Infrastructure.CrossCutting.Utility.Common;
 
 namespace Landmark.Domain.MainModule.Entities.Business.Services.CreditCard
 {

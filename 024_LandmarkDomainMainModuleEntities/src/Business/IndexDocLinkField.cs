@@ -1,0 +1,15 @@
+namespace Landmark.Domain.MainModule.Entities.Business
+{
+    /// <summary>
+    /// A link to another recorded document as keyed on the index screen: its clerk file number or
+    /// its book type, book and page, within a group of links.
+    /// </summary>
+    public class IndexDocLinkField
+    {
+        public int GroupNumber { get; set; }
+        public string CFNKeyPunch { get; set; }
+        public string BookTypeKeyPunch { get; set; }
+        public string BookKeyPunch { get; set; }
+        public string PageKeyPunch { get; set; }
+    }
+}
