@@ -41,27 +41,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _bookNumber.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("BookNumber", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("BookNumber", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("BookNumber", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("BookNumber", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("BookNumber", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("BookNumber", decimal.Zero);
 					}
@@ -95,27 +95,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _pageNumber.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("PageNumber", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("PageNumber", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("PageNumber", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("PageNumber", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("PageNumber", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("PageNumber", decimal.Zero);
 					}
@@ -145,27 +145,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _clerkFileNumber.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ClerkFileNumber", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ClerkFileNumber", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ClerkFileNumber", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ClerkFileNumber", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ClerkFileNumber", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ClerkFileNumber", decimal.Zero);
 					}
@@ -198,30 +198,30 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 					// nullable date maps to DateTime.MinValue, so the tracker never holds a null
 					// for this property as long as that branch matches.
 					Type declaredType = _recordDate.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						// DateTime.MinValue stands for "no previous date" in the tracker; code
 						// that reads the original value has to treat it as empty, not as a real
 						// date.
 						ChangeTracker.RecordOriginalValue("RecordDate", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("RecordDate", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("RecordDate", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("RecordDate", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("RecordDate", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("RecordDate", decimal.Zero);
 					}
@@ -258,30 +258,30 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _directDocumentNameId.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("DirectDocumentNameId", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("DirectDocumentNameId", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("DirectDocumentNameId", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						// A null previous long id is recorded as 0L when the declared type is the
 						// nullable long, so an original of 0 in the tracker can mean either 0 or
 						// "was empty".
 						ChangeTracker.RecordOriginalValue("DirectDocumentNameId", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("DirectDocumentNameId", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("DirectDocumentNameId", decimal.Zero);
 					}
@@ -315,27 +315,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _reverseDocumentNameId.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReverseDocumentNameId", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReverseDocumentNameId", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReverseDocumentNameId", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReverseDocumentNameId", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReverseDocumentNameId", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReverseDocumentNameId", decimal.Zero);
 					}
@@ -365,27 +365,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _returnName.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnName", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnName", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnName", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnName", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnName", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnName", decimal.Zero);
 					}
@@ -415,27 +415,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _returnAddress1.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress1", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress1", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress1", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress1", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress1", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress1", decimal.Zero);
 					}
@@ -465,27 +465,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _returnAddress2.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress2", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress2", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress2", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress2", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress2", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnAddress2", decimal.Zero);
 					}
@@ -515,27 +515,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _returnCity.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnCity", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnCity", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnCity", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnCity", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnCity", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnCity", decimal.Zero);
 					}
@@ -565,27 +565,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _returnState.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnState", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnState", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnState", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnState", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnState", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnState", decimal.Zero);
 					}
@@ -670,27 +670,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _modifyByUserId.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyByUserId", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyByUserId", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyByUserId", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyByUserId", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyByUserId", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyByUserId", decimal.Zero);
 					}
@@ -730,27 +730,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _modifyDate.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyDate", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyDate", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyDate", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyDate", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyDate", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ModifyDate", decimal.Zero);
 					}
@@ -780,27 +780,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _returnZip.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnZip", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnZip", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnZip", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnZip", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnZip", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("ReturnZip", decimal.Zero);
 					}
@@ -830,27 +830,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _notes.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("Notes", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("Notes", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("Notes", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("Notes", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("Notes", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("Notes", decimal.Zero);
 					}
@@ -886,29 +886,29 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _documentSequence.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("DocumentSequence", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("DocumentSequence", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						// A null previous sequence declared as a nullable int is recorded as 0, so
 						// a tracked original of 0 may stand for "no sequence".
 						ChangeTracker.RecordOriginalValue("DocumentSequence", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("DocumentSequence", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("DocumentSequence", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("DocumentSequence", decimal.Zero);
 					}
@@ -938,27 +938,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _bookType.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("BookType", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("BookType", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("BookType", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("BookType", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("BookType", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("BookType", decimal.Zero);
 					}
@@ -990,27 +990,27 @@ public partial class DocumentGA : Publisher, IObjectWithChangeTracker, INotifyPr
 				else
 				{
 					Type declaredType = _status.GetDeclaredType();
-					if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDate())
+					if (declaredType == TypeExtensions.GetNullableDate())
 					{
 						ChangeTracker.RecordOriginalValue("Status", DateTime.MinValue);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableBool())
+					else if (declaredType == TypeExtensions.GetNullableBool())
 					{
 						ChangeTracker.RecordOriginalValue("Status", false);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt())
+					else if (declaredType == TypeExtensions.GetNullableInt())
 					{
 						ChangeTracker.RecordOriginalValue("Status", 0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableLong())
+					else if (declaredType == TypeExtensions.GetNullableLong())
 					{
 						ChangeTracker.RecordOriginalValue("Status", 0L);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableInt16())
+					else if (declaredType == TypeExtensions.GetNullableInt16())
 					{
 						ChangeTracker.RecordOriginalValue("Status", (short)0);
 					}
-					else if (declaredType == Infrastructure.CrossCutting.Utility.TypeExtensions.GetNullableDecimal())
+					else if (declaredType == TypeExtensions.GetNullableDecimal())
 					{
 						ChangeTracker.RecordOriginalValue("Status", decimal.Zero);
 					}

@@ -8,7 +8,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// Returns the compile-time type, so a derived object passed as its base type reports the
         /// base type.
         /// </summary>
-        public static Type GetDeclaredType<TSelf>(TSelf self)
+        public static Type GetDeclaredType<TSelf>(this TSelf self)
         {
             return typeof(TSelf);
         }
