@@ -55,7 +55,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// </summary>
         public string ToXML()
         {
-            return Serializer.SerializeResponse<object>(this, GetType(), false, string.Empty);
+            return Serializer.SerializeResponse(this, GetType(), false, string.Empty);
         }
         /// <summary>
         /// Writes the whole text to a temp file before moving it into place. File.Move throws if

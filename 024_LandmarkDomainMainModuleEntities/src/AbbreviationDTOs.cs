@@ -53,7 +53,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
         public string ToXML()
         {
-            return Serializer.SerializeResponse<object>(this, GetType(), false, string.Empty);
+            return Serializer.SerializeResponse(this, GetType(), false, string.Empty);
         }
         /// <summary>
         /// Same temp-file-then-move scheme as the single DTO, so an existing target file makes the

@@ -159,7 +159,7 @@ namespace Landmark.Domain.MainModule.Entities
         public static Boolean PerformTest(AdminFee adminFee)
         {
             //Method to check the conversion both directions
-            return AreFeesEqual(Fee.GetFeeFromAdminFee(adminFee), adminFee);
+            return AreFeesEqual(GetFeeFromAdminFee(adminFee), adminFee);
         }
 
         /// <summary>

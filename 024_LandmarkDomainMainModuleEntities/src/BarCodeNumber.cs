@@ -83,7 +83,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 // The reversed first 19 digits are the service code, DUNS and sequence number; the
                 // MOD10 check digit is appended to make 20 digits.
-                return String.Join("", this.PIC.Reverse()).Substring(0, 19) + this.MOD10.ToString();
+                return String.Join("", Enumerable.Reverse(this.PIC)).Substring(0, 19) + this.MOD10.ToString();
             }
         }
 

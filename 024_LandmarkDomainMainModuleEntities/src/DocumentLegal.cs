@@ -3722,6 +3722,15 @@ namespace Landmark.Domain.MainModule.Entities
 
             return GetReetStep3PercentofSale(transTotal)* totalStateReetTax;
         }
+
+        /// <summary>
+        /// Without a state tax total the share is zero; the affidavit takes the parcel's state tax
+        /// from its fee's statecip1 line instead.
+        /// </summary>
+        public decimal GetReetStep3StateReetTax(decimal transTotal)
+        {
+            return GetReetStep3StateReetTax(transTotal, decimal.Zero);
+        }
     }
 
     public partial class DocumentLegal

@@ -23,7 +23,6 @@ namespace Landmark.Domain.MainModule.Entities
                 switch (ExportFileFormat.NullSafeTrimToLower())
                 {
                     case "melvalia":
-                    case "melvalia":
                         return ExportFileFormatEumType.MelvaLia;
                     default:
                         return ExportFileFormatEumType.Regular;

@@ -60,6 +60,23 @@ namespace Landmark.Domain.MainModule.Entities
             return false;
         }
 
+        /// <summary>
+        /// Puts an amount (an overpayment, say) on the fee's first line; an overridden amount is kept
+        /// when the fee is worked out.
+        /// </summary>
+        public void ChangeFee(decimal amount, bool overriden)
+        {
+            var line = FeeDisbursements.FirstOrDefault();
+            if (line == null)
+                return;
+            line.BaseValue = amount;
+            if (overriden)
+            {
+                line.Overriden = true;
+                line.OverridenAmount = amount;
+            }
+        }
+
         public string Name { get; set; }
 
         public string Type { get; set; }

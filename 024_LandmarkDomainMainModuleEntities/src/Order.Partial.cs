@@ -222,13 +222,13 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 // Category.Value throws InvalidOperationException when a document has no Category.
                 // With no documents, this returns true.
-                if (!Documents.Any(t => t.Category.Value == (int)Document.DocumentCategory.Marriage))
+                if (!Documents.Any(t => t.Category.Value == (int)DocumentCategory.Marriage))
                     return true;
 
-                if (Documents.Any(t => t.Category.Value == (int)Document.DocumentCategory.Marriage && t.ClerkFileNumber.IsEmpty()))
+                if (Documents.Any(t => t.Category.Value == (int)DocumentCategory.Marriage && t.ClerkFileNumber.IsEmpty()))
                     return true;
 
-                if (Documents.All(t => t.Category.Value == (int)Document.DocumentCategory.Marriage && (t.DocType.MarriageAssignCfnAtPost ?? false)))
+                if (Documents.All(t => t.Category.Value == (int)DocumentCategory.Marriage && (t.DocType.MarriageAssignCfnAtPost ?? false)))
                     return true;
 
                 return false;
@@ -241,7 +241,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 // This can be true together with PrintRecordedDocLabelsForMarriageTransaction, for
                 // example when one marriage document has a CFN and another does not.
-                if (Documents.Any(t => t.Category.Value == (int)Document.DocumentCategory.Marriage && !t.ClerkFileNumber.IsEmpty()))
+                if (Documents.Any(t => t.Category.Value == (int)DocumentCategory.Marriage && !t.ClerkFileNumber.IsEmpty()))
                     return true;
 
                 return false;
@@ -1059,7 +1059,7 @@ namespace Landmark.Domain.MainModule.Entities
             try
             {
                 // A null TransactionType is compared as 0.
-                return ((OrderTransactionType)(this.TransactionType ?? 0) == OrderTransactionType.Deferred);
+                return ((OrderTransactionType)(this.TransactionType ?? 0) == OrderTransactionType.DeferredPayment);
             }
             catch
             {
@@ -1599,7 +1599,7 @@ namespace Landmark.Domain.MainModule.Entities
         {
             Document doc = AddDocument();
             doc.SearchDocumentId = searchDocumentId;
-            doc.Category = (int)Document.DocumentCategory.Other;
+            doc.Category = (int)DocumentCategory.Other;
             return doc;
         }
 

@@ -11,6 +11,11 @@ namespace Landmark.Domain.MainModule.Entities
         VisibleAndOptionalAtFullService,
         NOTVisibleAtFullServiceAddToQCImageQueue,
         NOTVisibleAtFullServiceDoNothing,
-        VisibleAndRequiredAtFullServiceAndShowReturnProcess
+        VisibleAndRequiredAtFullServiceAndShowReturnProcess,
+        VisibleAndNOTRequiredAtFullServiceAndShowReturnProcess,
+        CannotSubmitUnlessQCedAndShowReturnProcess,
+        CanSubscribeButCannotSubmitUnlessQCed,
+        NOTVisibleAtFullServiceAndShowAtQCProcess,
+        VisibleAndNotRequiredAtFullService
     }
 }

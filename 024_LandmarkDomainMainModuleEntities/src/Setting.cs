@@ -1414,7 +1414,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             /// <summary>
             /// requires Landmark 8 QC Queues
-            /// QueueItemType.paper          defaults to belmeTro if not 5
+            /// QueueItemType.paperRequest          defaults to belmeTro if not 5
             /// </summary>
             public QueueItemType BelmeTroQueueType
             {
@@ -1422,9 +1422,9 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     try
                     {
-                        if (GetBelmeTroQueueType() == (int)QueueItemType.paper)
+                        if (GetBelmeTroQueueType() == (int)QueueItemType.paperRequest)
                         {
-                            return QueueItemType.paper;
+                            return QueueItemType.paperRequest;
                         }
                         return QueueItemType.belmetro;
                     }
@@ -6214,7 +6214,6 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     switch (DefaultExportFileFormat.NullSafeTrimToLower())
                     {
-                        case "melvalia":
                         case "melvalia":
                             return ExportFileFormatEumType.MelvaLia;
                         default:

@@ -84,6 +84,11 @@ namespace Landmark.Domain.MainModule.Entities
             return NullSafeTrim(inString) == string.Empty;
         }
 
+        public static bool IsNotEmpty(this string inString)
+        {
+            return !IsEmpty(inString);
+        }
+
 
         /// <summary>
         /// Replaces the last occurance of a string in this string.  

@@ -34,8 +34,8 @@ namespace Landmark.Domain.MainModule.Entities
         /// <returns></returns>
 	    public SuspenseCode Copy()
         {
-            return DTOEntityMapping.SuspenseCodeDTO.GetDomainEntityFromDTO(
-                DTOEntityMapping.SuspenseCodeDTO.GetDTOFromDomainEntity(this));
+            return SuspenseCodeDTO.GetDomainEntityFromDTO(
+                SuspenseCodeDTO.GetDTOFromDomainEntity(this));
         }
     }
 }

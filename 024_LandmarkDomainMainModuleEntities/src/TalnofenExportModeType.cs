@@ -13,5 +13,7 @@ namespace Landmark.Domain.MainModule.Entities
         GAHistoricItems,
 
         NonGAHistoricItems,
+
+        Default,
     }
 }

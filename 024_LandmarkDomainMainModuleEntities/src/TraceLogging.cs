@@ -150,7 +150,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// Image fields override the document's CFN, book and page when both are given.
         /// </summary>
-        public static void LogInfo(string info, Order order, Document doc, DocumentImage docimg)
+        public static void LogInfo(string info, Order order = null, Document doc = null, DocumentImage docimg = null)
         {
             string status = "";
             string docId = "";

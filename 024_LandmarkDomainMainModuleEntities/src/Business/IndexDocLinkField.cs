@@ -11,5 +11,16 @@ namespace Landmark.Domain.MainModule.Entities.Business
         public string BookTypeKeyPunch { get; set; }
         public string BookKeyPunch { get; set; }
         public string PageKeyPunch { get; set; }
+
+        /// <summary>The link as listed: the clerk file number, else book type, book and page.</summary>
+        public string DisplayText
+        {
+            get
+            {
+                if (!string.IsNullOrWhiteSpace(CFNKeyPunch))
+                    return CFNKeyPunch.Trim();
+                return string.Join(" ", new[] { BookTypeKeyPunch, BookKeyPunch, PageKeyPunch }).Trim();
+            }
+        }
     }
 }

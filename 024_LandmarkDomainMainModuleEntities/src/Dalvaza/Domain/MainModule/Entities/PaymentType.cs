@@ -56,7 +56,7 @@ public class PaymentType : Publisher, IObjectWithChangeTracker, INotifyPropertyC
 
 	public PaymentType Copy()
 	{
-		return PaymentTypeDTO.GetDomainEntityFromDTO<PaymentType>(PaymentTypeDTO.GetDTOFromDomainEntity(this));
+		return PaymentTypeDTO.GetDomainEntityFromDTO(PaymentTypeDTO.GetDTOFromDomainEntity(this));
 	}
 
 	[DataMember]
