@@ -1,5 +1,4 @@
 using ImageGear.Core;
-using ImageGear.Core.LowLevel;
 using ImageGear.Formats;
 using ImageGear.Formats.DICOM;
 

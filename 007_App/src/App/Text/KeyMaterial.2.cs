@@ -2,10 +2,6 @@ namespace App.Text
 {
 	internal sealed partial class KeyMaterial
 	{
-		private static readonly char[] Separators;
-
-		private static readonly string[] Keywords;
-
 		static KeyMaterial()
 		{
 			byte[] publicKeyToken;

@@ -1,0 +1,227 @@
+// Stand-in for the ImageGear toolkit's core API (namespace ImageGear.Core): pages, the DIB that holds
+// their pixels, colour spaces, pixels, geometry, errors and the licence entry points. Only members the
+// program and the toolkit parts call; pixels are kept as packed rows (TIFF layout; in 1-bit rows a set bit is black, as in fax TIFFs).
+using System;
+using System.Collections.Generic;
+
+namespace ImageGear.Core
+{
+    public enum ImGearColorSpaceIDs { I = 1, Gy = 2, RGB = 3 }
+
+    public enum ImGearErrorCodes { GeneralError = 1, InvalidArg = 2, UnsupportedFormat = 3 }
+
+    public enum ImGearResolutionUnits { NONE = 1, INCHES = 2, CENTIMETERS = 3 }
+
+    public class ImGearException : Exception
+    {
+        public ImGearException(ImGearErrorCodes code, string message) : base(message) { ErrorCode = code; }
+
+        public ImGearErrorCodes ErrorCode { get; private set; }
+
+        public static void ThrowError(ImGearErrorCodes code, string message)
+        {
+            throw new ImGearException(code, message);
+        }
+    }
+
+    /// <summary>Licence entry points. No key unlocks anything: the toolkit stays in evaluation mode.</summary>
+    public static class ImGearLicense
+    {
+        public static string SolutionName { get; private set; }
+
+        public static void SetSolutionName(string name) { SolutionName = name; }
+
+        public static void SetSolutionKey(uint key1, uint key2, uint key3, uint key4) { }
+    }
+
+    public class ImGearColorSpace
+    {
+        public ImGearColorSpace(ImGearColorSpaceIDs value) { Value = value; }
+
+        public ImGearColorSpaceIDs Value { get; private set; }
+    }
+
+    public class ImGearResolution
+    {
+        public ImGearResolution(int xNumerator, int xDenominator, int yNumerator, int yDenominator, ImGearResolutionUnits units)
+        {
+            XNumerator = xNumerator; XDenominator = xDenominator; YNumerator = yNumerator; YDenominator = yDenominator; Units = units;
+        }
+
+        public int XNumerator { get; private set; }
+        public int XDenominator { get; private set; }
+        public int YNumerator { get; private set; }
+        public int YDenominator { get; private set; }
+        public ImGearResolutionUnits Units { get; private set; }
+    }
+
+    public class ImGearRGBQuad
+    {
+        public ImGearRGBQuad(int red, int green, int blue) { Red = red; Green = green; Blue = blue; }
+
+        public int Red { get; private set; }
+        public int Green { get; private set; }
+        public int Blue { get; private set; }
+    }
+
+    public class ImGearPixel
+    {
+        private readonly int[] values;
+
+        public ImGearPixel(int channelCount, int depth) { values = new int[channelCount]; Depth = depth; }
+
+        public int Depth { get; private set; }
+
+        public int ChannelCount => values.Length;
+
+        public int this[int channel] { get => values[channel]; set => values[channel] = value; }
+    }
+
+    public class ImGearPoint
+    {
+        public ImGearPoint(int x, int y) { X = x; Y = y; }
+
+        public int X { get; set; }
+        public int Y { get; set; }
+    }
+
+    public class ImGearRectangle
+    {
+        public ImGearRectangle(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+        public int Width => Right - Left;
+        public int Height => Bottom - Top;
+    }
+
+    /// <summary>Pixels of a raster page: packed rows, ChannelDepths bits per channel, channels interleaved.</summary>
+    public class ImGearDIB
+    {
+        internal ImGearDIB(int width, int height, ImGearColorSpace colorSpace, int[] channelDepths)
+        {
+            Width = width; Height = height; ColorSpace = colorSpace; ChannelDepths = channelDepths;
+            ImageResolution = new ImGearResolution(200, 1, 200, 1, ImGearResolutionUnits.INCHES);
+            Data = new byte[Stride * height];
+        }
+
+        public int Width { get; private set; }
+        public int Height { get; private set; }
+        public ImGearColorSpace ColorSpace { get; private set; }
+        public int[] ChannelDepths { get; private set; }
+        public int ChannelCount => ChannelDepths.Length;
+        public int BitsPerChannel => ChannelDepths[0];
+        public int BitDepth { get { int sum = 0; foreach (int d in ChannelDepths) sum += d; return sum; } }
+        public ImGearRGBQuad[] Palette { get; set; }
+        public ImGearResolution ImageResolution { get; set; }
+
+        internal int Stride => (Width * BitDepth + 7) / 8;
+        internal byte[] Data { get; private set; }
+
+        /// <summary>Row y of the pixels: the DIB's own buffer and the row's offset in it.</summary>
+        public ImGearArrayRef GetRaster(int y) => new ImGearArrayRef(Data, y * Stride);
+
+        internal ImGearDIB Copy()
+        {
+            var copy = new ImGearDIB(Width, Height, ColorSpace, (int[])ChannelDepths.Clone());
+            copy.Palette = Palette; copy.ImageResolution = ImageResolution;
+            Buffer.BlockCopy(Data, 0, copy.Data, 0, Data.Length);
+            return copy;
+        }
+
+        /// <summary>Red, green, blue of one pixel (8-bit channels, 1-bit and grey expanded).</summary>
+        internal void GetRgb(int x, int y, out int r, out int g, out int b)
+        {
+            int row = y * Stride;
+            if (BitDepth == 1)
+            {
+                r = g = b = (Data[row + x / 8] >> (7 - x % 8) & 1) == 1 ? 0 : 255;
+            }
+            else if (BitDepth == 8)
+            {
+                int v = Data[row + x];
+                if (Palette != null && v < Palette.Length) { r = Palette[v].Red; g = Palette[v].Green; b = Palette[v].Blue; }
+                else r = g = b = v;
+            }
+            else
+            {
+                int i = row + x * 3;
+                r = Data[i]; g = Data[i + 1]; b = Data[i + 2];
+            }
+        }
+
+        internal void SetRgb(int x, int y, int r, int g, int b)
+        {
+            int row = y * Stride;
+            if (BitDepth == 1)
+            {
+                int mask = 0x80 >> (x % 8);
+                if ((r * 299 + g * 587 + b * 114) / 1000 < 128) Data[row + x / 8] |= (byte)mask;
+                else Data[row + x / 8] &= (byte)~mask;
+            }
+            else if (BitDepth == 8) Data[row + x] = (byte)((r * 299 + g * 587 + b * 114) / 1000);
+            else { int i = row + x * 3; Data[i] = (byte)r; Data[i + 1] = (byte)g; Data[i + 2] = (byte)b; }
+        }
+    }
+
+    /// <summary>A record of a metadata dictionary (tag number and name).</summary>
+    public interface IImGearMetadataDictRecord
+    {
+    }
+
+    /// <summary>Look-up table: Table[input] is the output value.</summary>
+    public class ImGearLUT
+    {
+        public ImGearLUT(int length) { Table = new int[length]; }
+
+        public int[] Table { get; private set; }
+
+        public ImGearLUT Clone()
+        {
+            var copy = new ImGearLUT(Table.Length);
+            Table.CopyTo(copy.Table, 0);
+            return copy;
+        }
+    }
+
+    public class ImGearArrayRef
+    {
+        public ImGearArrayRef(object content, int offset) { Content = content; Offset = offset; }
+
+        public object Content { get; private set; }
+        public int Offset { get; private set; }
+    }
+
+    /// <summary>Transparency of a bitmap handed to a renderer; the parts only pass it on.</summary>
+    public class ImGearTransparency
+    {
+    }
+
+    public abstract class ImGearPage
+    {
+        public ImGearDIB DIB { get; internal set; }
+
+        public abstract ImGearPage Clone();
+    }
+
+    public class ImGearRasterPage : ImGearPage
+    {
+        public ImGearRasterPage(int width, int height, ImGearColorSpace colorSpace, int[] channelDepths, bool allocate)
+        {
+            DIB = new ImGearDIB(width, height, colorSpace, channelDepths);
+        }
+
+        internal ImGearRasterPage(ImGearDIB dib) { DIB = dib; }
+
+        public override ImGearPage Clone() => new ImGearRasterPage(DIB.Copy());
+    }
+
+    public class ImGearDocument
+    {
+        public ImGearDocument() { Pages = new List<ImGearPage>(); }
+
+        public List<ImGearPage> Pages { get; private set; }
+    }
+}

@@ -1,0 +1,206 @@
+// Stand-in for the ImageGear toolkit's file-format API (namespace ImageGear.Formats): the filter list,
+// format registration and loading/saving of documents and pages. TIFF reading and writing hand on to
+// BitMiracle.LibTiff.NET; only the members the program and the toolkit parts call.
+using System.Collections.Generic;
+using System.IO;
+using BitMiracle.LibTiff.Classic;
+using ImageGear.Core;
+
+namespace ImageGear.Formats
+{
+    public interface IImGearFormat
+    {
+        bool Detect(Stream stream);
+        ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount);
+        void SavePage(ImGearPage page, Stream stream, ImGearSavingFormats format);
+    }
+
+    public enum ImGearSavingFormats { TIF_G3 = 1, TIF_G4 = 2, TIF_LZW = 3 }
+
+    public enum ImGearSavingModes { OVERWRITE = 0 }
+
+    public static class ImGearCommonFormats
+    {
+        public static void Initialize() => TiffFormat.Register();
+    }
+
+    public static class ImGearAdvancedFormats
+    {
+        public static void Initialize() => TiffFormat.Register();
+    }
+
+    public static class ImGearFileFormats
+    {
+        public static List<IImGearFormat> Filters { get; } = new List<IImGearFormat>();
+
+        public static ImGearDocument LoadDocument(Stream stream) => LoadDocument(stream, 0, -1);
+
+        /// <summary>Loads pageCount pages from firstPage on; -1 loads all remaining pages.</summary>
+        public static ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount)
+            => FindFilter(stream).LoadDocument(stream, firstPage, pageCount);
+
+        public static int GetPageCount(Stream stream) => LoadDocument(stream).Pages.Count;
+
+        public static void SavePage(ImGearPage page, Stream stream, int pageIndex, ImGearSavingModes savingMode, ImGearSavingFormats format)
+        {
+            foreach (IImGearFormat filter in Filters)
+            {
+                if (filter is TiffFormat)
+                {
+                    filter.SavePage(page, stream, format);
+                    return;
+                }
+            }
+            ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "No filter is registered for the saving format " + format + ".");
+        }
+
+        private static IImGearFormat FindFilter(Stream stream)
+        {
+            foreach (IImGearFormat filter in Filters)
+            {
+                long position = stream.Position;
+                bool found = filter.Detect(stream);
+                stream.Position = position;
+                if (found) return filter;
+            }
+            ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "The stream holds no format a registered filter reads.");
+            return null;
+        }
+    }
+
+    /// <summary>The TIFF filter: bitonal, 8-bit grey/palette and 24-bit RGB pages through LibTiff.</summary>
+    internal sealed class TiffFormat : IImGearFormat
+    {
+        internal static void Register()
+        {
+            foreach (IImGearFormat filter in ImGearFileFormats.Filters)
+                if (filter is TiffFormat) return;
+            ImGearFileFormats.Filters.Add(new TiffFormat());
+        }
+
+        public bool Detect(Stream stream)
+        {
+            var head = new byte[4];
+            if (stream.Read(head, 0, 4) < 4) return false;
+            return (head[0] == 'I' && head[1] == 'I' && head[2] == 42 && head[3] == 0)
+                || (head[0] == 'M' && head[1] == 'M' && head[2] == 0 && head[3] == 42);
+        }
+
+        public ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount)
+        {
+            var document = new ImGearDocument();
+            using (Tiff tiff = Tiff.ClientOpen("stream", "r", stream, new KeepOpenStream()))
+            {
+                if (tiff == null) ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "The TIFF stream cannot be read.");
+                int index = 0;
+                do
+                {
+                    if (index >= firstPage && (pageCount < 0 || index < firstPage + pageCount))
+                        document.Pages.Add(ReadPage(tiff));
+                    index++;
+                } while (tiff.ReadDirectory());
+            }
+            return document;
+        }
+
+        private static ImGearPage ReadPage(Tiff tiff)
+        {
+            int width = tiff.GetField(TiffTag.IMAGEWIDTH)[0].ToInt();
+            int height = tiff.GetField(TiffTag.IMAGELENGTH)[0].ToInt();
+            int bits = tiff.GetFieldDefaulted(TiffTag.BITSPERSAMPLE)[0].ToInt();
+            int samples = tiff.GetFieldDefaulted(TiffTag.SAMPLESPERPIXEL)[0].ToInt();
+            FieldValue[] field = tiff.GetField(TiffTag.PHOTOMETRIC);
+            Photometric photometric = field == null ? Photometric.MINISWHITE : (Photometric)field[0].ToInt();
+
+            ImGearRasterPage page;
+            if (bits == 1 && samples == 1)
+                page = new ImGearRasterPage(width, height, new ImGearColorSpace(ImGearColorSpaceIDs.I), new[] { 1 }, true);
+            else if (bits == 8 && samples == 1)
+                page = new ImGearRasterPage(width, height, new ImGearColorSpace(photometric == Photometric.PALETTE ? ImGearColorSpaceIDs.I : ImGearColorSpaceIDs.Gy), new[] { 8 }, true);
+            else if (bits == 8 && samples == 3 && photometric == Photometric.RGB)
+                page = new ImGearRasterPage(width, height, new ImGearColorSpace(ImGearColorSpaceIDs.RGB), new[] { 8, 8, 8 }, true);
+            else
+            {
+                ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "TIFF pages of " + samples + " x " + bits + " bits are not read.");
+                return null;
+            }
+
+            ImGearDIB dib = page.DIB;
+            int stride = dib.Stride;
+            var row = new byte[tiff.ScanlineSize()];
+            for (int y = 0; y < height; y++)
+            {
+                tiff.ReadScanline(row, y);
+                Buffer(row, dib.Data, y * stride, stride, bits == 1 && photometric == Photometric.MINISBLACK);
+            }
+            if (photometric == Photometric.PALETTE)
+            {
+                FieldValue[] map = tiff.GetField(TiffTag.COLORMAP);
+                short[] red = map[0].ToShortArray(), green = map[1].ToShortArray(), blue = map[2].ToShortArray();
+                dib.Palette = new ImGearRGBQuad[red.Length];
+                for (int i = 0; i < red.Length; i++)
+                    dib.Palette[i] = new ImGearRGBQuad((red[i] >> 8) & 0xFF, (green[i] >> 8) & 0xFF, (blue[i] >> 8) & 0xFF);
+            }
+            FieldValue[] xres = tiff.GetField(TiffTag.XRESOLUTION), yres = tiff.GetField(TiffTag.YRESOLUTION);
+            if (xres != null && yres != null)
+                dib.ImageResolution = new ImGearResolution((int)(xres[0].ToFloat() + 0.5f), 1, (int)(yres[0].ToFloat() + 0.5f), 1, ImGearResolutionUnits.INCHES);
+            return page;
+        }
+
+        private static void Buffer(byte[] source, byte[] target, int offset, int count, bool invert)
+        {
+            for (int i = 0; i < count; i++) target[offset + i] = invert ? (byte)~source[i] : source[i];
+        }
+
+        public void SavePage(ImGearPage page, Stream stream, ImGearSavingFormats format)
+        {
+            ImGearDIB dib = page.DIB;
+            Compression compression = format == ImGearSavingFormats.TIF_G3 ? Compression.CCITTFAX3
+                : format == ImGearSavingFormats.TIF_G4 ? Compression.CCITTFAX4 : Compression.LZW;
+            if (compression != Compression.LZW && dib.BitDepth != 1)
+                ImGearException.ThrowError(ImGearErrorCodes.InvalidArg, "Fax compression needs a 1-bit page, this page has " + dib.BitDepth + " bits.");
+
+            stream.SetLength(0);
+            using (Tiff tiff = Tiff.ClientOpen("stream", "w", stream, new KeepOpenStream()))
+            {
+                tiff.SetField(TiffTag.IMAGEWIDTH, dib.Width);
+                tiff.SetField(TiffTag.IMAGELENGTH, dib.Height);
+                tiff.SetField(TiffTag.BITSPERSAMPLE, dib.BitsPerChannel);
+                tiff.SetField(TiffTag.SAMPLESPERPIXEL, dib.ChannelCount);
+                tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tiff.SetField(TiffTag.ROWSPERSTRIP, dib.Height);
+                tiff.SetField(TiffTag.COMPRESSION, compression);
+                tiff.SetField(TiffTag.PHOTOMETRIC, dib.BitDepth == 1 ? Photometric.MINISWHITE
+                    : dib.ChannelCount == 3 ? Photometric.RGB : dib.Palette != null ? Photometric.PALETTE : Photometric.MINISBLACK);
+                if (dib.BitDepth == 8 && dib.Palette != null)
+                {
+                    var red = new short[256]; var green = new short[256]; var blue = new short[256];
+                    for (int i = 0; i < dib.Palette.Length && i < 256; i++)
+                    {
+                        red[i] = (short)(dib.Palette[i].Red * 257); green[i] = (short)(dib.Palette[i].Green * 257); blue[i] = (short)(dib.Palette[i].Blue * 257);
+                    }
+                    tiff.SetField(TiffTag.COLORMAP, red, green, blue);
+                }
+                ImGearResolution resolution = dib.ImageResolution;
+                tiff.SetField(TiffTag.XRESOLUTION, (float)resolution.XNumerator / resolution.XDenominator);
+                tiff.SetField(TiffTag.YRESOLUTION, (float)resolution.YNumerator / resolution.YDenominator);
+                tiff.SetField(TiffTag.RESOLUTIONUNIT, resolution.Units == ImGearResolutionUnits.CENTIMETERS ? ResUnit.CENTIMETER : ResUnit.INCH);
+
+                var row = new byte[dib.Stride];
+                for (int y = 0; y < dib.Height; y++)
+                {
+                    System.Buffer.BlockCopy(dib.Data, y * dib.Stride, row, 0, row.Length);
+                    tiff.WriteScanline(row, y);
+                }
+                tiff.WriteDirectory();
+            }
+            stream.Flush();
+        }
+
+        /// <summary>Leaves the caller's stream open when LibTiff closes the image.</summary>
+        private sealed class KeepOpenStream : TiffStream
+        {
+            public override void Close(object clientData) { }
+        }
+    }
+}
