@@ -10,6 +10,9 @@ namespace ImageGear.Core
 
     public enum ImGearErrorCodes { GeneralError = 1, InvalidArg = 2, UnsupportedFormat = 3 }
 
+    /// <summary>Where row 0 and column 0 of the stored image lie (the TIFF orientation values 1 to 8).</summary>
+    public enum ImGearOrientationModes { TopLeft = 1, TopRight, BottomRight, BottomLeft, LeftTop, RightTop, RightBottom, LeftBottom }
+
     public enum ImGearResolutionUnits { NONE = 1, INCHES = 2, CENTIMETERS = 3 }
 
     public class ImGearException : Exception
@@ -87,6 +90,8 @@ namespace ImageGear.Core
 
     public class ImGearRectangle
     {
+        public ImGearRectangle() { }
+
         public ImGearRectangle(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
 
         public int Left { get; set; }
@@ -95,6 +100,16 @@ namespace ImageGear.Core
         public int Bottom { get; set; }
         public int Width => Right - Left;
         public int Height => Bottom - Top;
+    }
+
+    public class ImGearDoubleRectangle
+    {
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+        public double Width => Right - Left;
+        public double Height => Bottom - Top;
     }
 
     /// <summary>Pixels of a raster page: packed rows, ChannelDepths bits per channel, channels interleaved.</summary>
