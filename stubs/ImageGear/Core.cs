@@ -106,10 +106,8 @@ namespace ImageGear.Core
     {
         public double Left { get; set; }
         public double Top { get; set; }
-        public double Right { get; set; }
-        public double Bottom { get; set; }
-        public double Width => Right - Left;
-        public double Height => Bottom - Top;
+        public double Width { get; set; }
+        public double Height { get; set; }
     }
 
     /// <summary>Pixels of a raster page: packed rows, ChannelDepths bits per channel, channels interleaved.</summary>
