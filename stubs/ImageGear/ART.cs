@@ -3,7 +3,6 @@
 // members the program calls.
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using ImageGear.Core;
 
 namespace ImageGear.ART
@@ -63,27 +62,13 @@ namespace ImageGear.ART
         {
             ImGearDIB from = page.DIB;
             var result = new ImGearRasterPage(from.Width, from.Height, new ImGearColorSpace(ImGearColorSpaceIDs.RGB), new[] { 8, 8, 8 }, true);
-            ImGearDIB to = result.DIB;
-            to.ImageResolution = from.ImageResolution;
-            using (var bitmap = new Bitmap(from.Width, from.Height, PixelFormat.Format24bppRgb))
+            result.DIB.ImageResolution = from.ImageResolution;
+            using (Bitmap bitmap = from.ToBitmap())
             {
-                for (int y = 0; y < from.Height; y++)
-                    for (int x = 0; x < from.Width; x++)
-                    {
-                        from.GetRgb(x, y, out int r, out int g, out int b);
-                        bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb(r, g, b));
-                    }
-                ImGearResolution resolution = from.ImageResolution;
-                bitmap.SetResolution((float)resolution.XNumerator / resolution.XDenominator, (float)resolution.YNumerator / resolution.YDenominator);
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                     foreach (ImGearARTMark mark in marks ?? artPage.Marks)
                         mark.Draw(graphics);
-                for (int y = 0; y < from.Height; y++)
-                    for (int x = 0; x < from.Width; x++)
-                    {
-                        System.Drawing.Color color = bitmap.GetPixel(x, y);
-                        to.SetRgb(x, y, color.R, color.G, color.B);
-                    }
+                result.DIB.CopyFrom(bitmap);
             }
             return result;
         }

@@ -3,6 +3,9 @@
 // program and the toolkit parts call; pixels are kept as packed rows (TIFF layout; in 1-bit rows a set bit is black, as in fax TIFFs).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace ImageGear.Core
 {
@@ -135,6 +138,40 @@ namespace ImageGear.Core
 
         /// <summary>Row y of the pixels: the DIB's own buffer and the row's offset in it.</summary>
         public ImGearArrayRef GetRaster(int y) => new ImGearArrayRef(Data, y * Stride);
+
+        /// <summary>The pixels as a 24-bit bitmap at the DIB's resolution.</summary>
+        internal Bitmap ToBitmap()
+        {
+            var bitmap = new Bitmap(Width, Height, PixelFormat.Format24bppRgb);
+            bitmap.SetResolution((float)ImageResolution.XNumerator / ImageResolution.XDenominator, (float)ImageResolution.YNumerator / ImageResolution.YDenominator);
+            BitmapData data = bitmap.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            var row = new byte[Math.Abs(data.Stride)];
+            for (int y = 0; y < Height; y++)
+            {
+                for (int x = 0; x < Width; x++)
+                {
+                    GetRgb(x, y, out int r, out int g, out int b);
+                    row[x * 3] = (byte)b; row[x * 3 + 1] = (byte)g; row[x * 3 + 2] = (byte)r;
+                }
+                Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
+            }
+            bitmap.UnlockBits(data);
+            return bitmap;
+        }
+
+        /// <summary>Sets every pixel from a bitmap of the DIB's size.</summary>
+        internal void CopyFrom(Bitmap bitmap)
+        {
+            BitmapData data = bitmap.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            var row = new byte[Math.Abs(data.Stride)];
+            for (int y = 0; y < Height; y++)
+            {
+                Marshal.Copy(data.Scan0 + y * data.Stride, row, 0, row.Length);
+                for (int x = 0; x < Width; x++)
+                    SetRgb(x, y, row[x * 3 + 2], row[x * 3 + 1], row[x * 3]);
+            }
+            bitmap.UnlockBits(data);
+        }
 
         internal ImGearDIB Copy()
         {

@@ -12,7 +12,12 @@ namespace ImageGear.Formats
     {
         bool Detect(Stream stream);
         ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount);
-        void SavePage(ImGearPage page, Stream stream, ImGearSavingFormats format);
+        void SavePages(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format);
+    }
+
+    /// <summary>Options of a save; the TIFF filter needs none beyond the saving format.</summary>
+    public class ImGearSaveOptions
+    {
     }
 
     public enum ImGearSavingFormats { TIF_G3 = 1, TIF_G4 = 2, TIF_LZW = 3 }
@@ -42,12 +47,21 @@ namespace ImageGear.Formats
         public static int GetPageCount(Stream stream) => LoadDocument(stream).Pages.Count;
 
         public static void SavePage(ImGearPage page, Stream stream, int pageIndex, ImGearSavingModes savingMode, ImGearSavingFormats format)
+            => Save(new[] { page }, stream, format);
+
+        public static void SaveDocument(ImGearDocument document, Stream stream, int pageIndex, ImGearSavingModes savingMode, ImGearSavingFormats format, ImGearSaveOptions options)
+            => Save(document.Pages, stream, format);
+
+        /// <summary>The page as a 24-bit System.Drawing bitmap.</summary>
+        public static System.Drawing.Bitmap ExportPageToBitmap(ImGearPage page) => page.DIB.ToBitmap();
+
+        private static void Save(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format)
         {
             foreach (IImGearFormat filter in Filters)
             {
                 if (filter is TiffFormat)
                 {
-                    filter.SavePage(page, stream, format);
+                    filter.SavePages(pages, stream, format);
                     return;
                 }
             }
@@ -131,7 +145,7 @@ namespace ImageGear.Formats
             for (int y = 0; y < height; y++)
             {
                 tiff.ReadScanline(row, y);
-                Buffer(row, dib.Data, y * stride, stride, bits == 1 && photometric == Photometric.MINISBLACK);
+                Buffer(row, dib.Data, y * stride, stride, bits == 1 ? photometric == Photometric.MINISBLACK : photometric == Photometric.MINISWHITE);
             }
             if (photometric == Photometric.PALETTE)
             {
@@ -152,49 +166,55 @@ namespace ImageGear.Formats
             for (int i = 0; i < count; i++) target[offset + i] = invert ? (byte)~source[i] : source[i];
         }
 
-        public void SavePage(ImGearPage page, Stream stream, ImGearSavingFormats format)
+        public void SavePages(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format)
         {
-            ImGearDIB dib = page.DIB;
             Compression compression = format == ImGearSavingFormats.TIF_G3 ? Compression.CCITTFAX3
                 : format == ImGearSavingFormats.TIF_G4 ? Compression.CCITTFAX4 : Compression.LZW;
-            if (compression != Compression.LZW && dib.BitDepth != 1)
-                ImGearException.ThrowError(ImGearErrorCodes.InvalidArg, "Fax compression needs a 1-bit page, this page has " + dib.BitDepth + " bits.");
+            foreach (ImGearPage page in pages)
+                if (compression != Compression.LZW && page.DIB.BitDepth != 1)
+                    ImGearException.ThrowError(ImGearErrorCodes.InvalidArg, "Fax compression needs 1-bit pages, a page has " + page.DIB.BitDepth + " bits.");
 
             stream.SetLength(0);
             using (Tiff tiff = Tiff.ClientOpen("stream", "w", stream, new KeepOpenStream()))
             {
-                tiff.SetField(TiffTag.IMAGEWIDTH, dib.Width);
-                tiff.SetField(TiffTag.IMAGELENGTH, dib.Height);
-                tiff.SetField(TiffTag.BITSPERSAMPLE, dib.BitsPerChannel);
-                tiff.SetField(TiffTag.SAMPLESPERPIXEL, dib.ChannelCount);
-                tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
-                tiff.SetField(TiffTag.ROWSPERSTRIP, dib.Height);
-                tiff.SetField(TiffTag.COMPRESSION, compression);
-                tiff.SetField(TiffTag.PHOTOMETRIC, dib.BitDepth == 1 ? Photometric.MINISWHITE
-                    : dib.ChannelCount == 3 ? Photometric.RGB : dib.Palette != null ? Photometric.PALETTE : Photometric.MINISBLACK);
-                if (dib.BitDepth == 8 && dib.Palette != null)
-                {
-                    var red = new short[256]; var green = new short[256]; var blue = new short[256];
-                    for (int i = 0; i < dib.Palette.Length && i < 256; i++)
-                    {
-                        red[i] = (short)(dib.Palette[i].Red * 257); green[i] = (short)(dib.Palette[i].Green * 257); blue[i] = (short)(dib.Palette[i].Blue * 257);
-                    }
-                    tiff.SetField(TiffTag.COLORMAP, red, green, blue);
-                }
-                ImGearResolution resolution = dib.ImageResolution;
-                tiff.SetField(TiffTag.XRESOLUTION, (float)resolution.XNumerator / resolution.XDenominator);
-                tiff.SetField(TiffTag.YRESOLUTION, (float)resolution.YNumerator / resolution.YDenominator);
-                tiff.SetField(TiffTag.RESOLUTIONUNIT, resolution.Units == ImGearResolutionUnits.CENTIMETERS ? ResUnit.CENTIMETER : ResUnit.INCH);
-
-                var row = new byte[dib.Stride];
-                for (int y = 0; y < dib.Height; y++)
-                {
-                    System.Buffer.BlockCopy(dib.Data, y * dib.Stride, row, 0, row.Length);
-                    tiff.WriteScanline(row, y);
-                }
-                tiff.WriteDirectory();
+                foreach (ImGearPage page in pages)
+                    WritePage(tiff, page.DIB, compression);
             }
             stream.Flush();
+        }
+
+        private static void WritePage(Tiff tiff, ImGearDIB dib, Compression compression)
+        {
+            tiff.SetField(TiffTag.IMAGEWIDTH, dib.Width);
+            tiff.SetField(TiffTag.IMAGELENGTH, dib.Height);
+            tiff.SetField(TiffTag.BITSPERSAMPLE, dib.BitsPerChannel);
+            tiff.SetField(TiffTag.SAMPLESPERPIXEL, dib.ChannelCount);
+            tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+            tiff.SetField(TiffTag.ROWSPERSTRIP, dib.Height);
+            tiff.SetField(TiffTag.COMPRESSION, compression);
+            tiff.SetField(TiffTag.PHOTOMETRIC, dib.BitDepth == 1 ? Photometric.MINISWHITE
+                : dib.ChannelCount == 3 ? Photometric.RGB : dib.Palette != null ? Photometric.PALETTE : Photometric.MINISBLACK);
+            if (dib.BitDepth == 8 && dib.Palette != null)
+            {
+                var red = new short[256]; var green = new short[256]; var blue = new short[256];
+                for (int i = 0; i < dib.Palette.Length && i < 256; i++)
+                {
+                    red[i] = (short)(dib.Palette[i].Red * 257); green[i] = (short)(dib.Palette[i].Green * 257); blue[i] = (short)(dib.Palette[i].Blue * 257);
+                }
+                tiff.SetField(TiffTag.COLORMAP, red, green, blue);
+            }
+            ImGearResolution resolution = dib.ImageResolution;
+            tiff.SetField(TiffTag.XRESOLUTION, (float)resolution.XNumerator / resolution.XDenominator);
+            tiff.SetField(TiffTag.YRESOLUTION, (float)resolution.YNumerator / resolution.YDenominator);
+            tiff.SetField(TiffTag.RESOLUTIONUNIT, resolution.Units == ImGearResolutionUnits.CENTIMETERS ? ResUnit.CENTIMETER : ResUnit.INCH);
+
+            var row = new byte[dib.Stride];
+            for (int y = 0; y < dib.Height; y++)
+            {
+                System.Buffer.BlockCopy(dib.Data, y * dib.Stride, row, 0, row.Length);
+                tiff.WriteScanline(row, y);
+            }
+            tiff.WriteDirectory();
         }
 
         /// <summary>Leaves the caller's stream open when LibTiff closes the image.</summary>
