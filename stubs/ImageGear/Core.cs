@@ -11,7 +11,7 @@ namespace ImageGear.Core
 {
     public enum ImGearColorSpaceIDs { I = 1, Gy = 2, RGB = 3 }
 
-    public enum ImGearErrorCodes { GeneralError = 1, InvalidArg = 2, UnsupportedFormat = 3 }
+    public enum ImGearErrorCodes { InvalidArg = 1, UnsupportedFormat = 2 }
 
     /// <summary>Where row 0 and column 0 of the stored image lie (the TIFF orientation values 1 to 8).</summary>
     public enum ImGearOrientationModes { TopLeft = 1, TopRight, BottomRight, BottomLeft, LeftTop, RightTop, RightBottom, LeftBottom }
@@ -33,9 +33,9 @@ namespace ImageGear.Core
     /// <summary>Licence entry points. No key unlocks anything: the toolkit stays in evaluation mode.</summary>
     public static class ImGearLicense
     {
-        public static string SolutionName { get; private set; }
+        private static string solutionName;
 
-        public static void SetSolutionName(string name) { SolutionName = name; }
+        public static void SetSolutionName(string name) { solutionName = name; }
 
         public static void SetSolutionKey(uint key1, uint key2, uint key3, uint key4) { }
     }
@@ -47,7 +47,16 @@ namespace ImageGear.Core
         public ImGearColorSpaceIDs Value { get; private set; }
     }
 
-    public class ImGearResolution
+    public interface IImGearResolution
+    {
+        int XNumerator { get; }
+        int XDenominator { get; }
+        int YNumerator { get; }
+        int YDenominator { get; }
+        ImGearResolutionUnits Units { get; }
+    }
+
+    public class ImGearResolution : IImGearResolution
     {
         public ImGearResolution(int xNumerator, int xDenominator, int yNumerator, int yDenominator, ImGearResolutionUnits units)
         {
@@ -61,7 +70,14 @@ namespace ImageGear.Core
         public ImGearResolutionUnits Units { get; private set; }
     }
 
-    public class ImGearRGBQuad
+    public interface IImGearRGBQuad
+    {
+        int Red { get; }
+        int Green { get; }
+        int Blue { get; }
+    }
+
+    public class ImGearRGBQuad : IImGearRGBQuad
     {
         public ImGearRGBQuad(int red, int green, int blue) { Red = red; Green = green; Blue = blue; }
 
