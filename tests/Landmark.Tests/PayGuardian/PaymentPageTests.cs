@@ -1,0 +1,59 @@
+using PayGuardian;
+using PayGuardianDevice;
+using Xunit;
+
+namespace Landmark.Tests.PayGuardian
+{
+    public class PaymentPageTests
+    {
+        private static PaymentPage Page(DeviceHost device)
+        {
+            var page = new PaymentPage();
+            page.PaymentRequest = new PaymentRequest
+            {
+                PaylinkHostName = device.HostName,
+                TenderType = TenderType.CREDIT,
+                TransType = TransType.SALE,
+                Amount = "12.50",
+                InvNum = "INV-7",
+                Username = "clerk"
+            };
+            return page;
+        }
+
+        [Fact]
+        public void ShowPage_PostsTheRequest_AndReadsTheDeviceDecline()
+        {
+            using (var device = new DeviceHost())
+            {
+                var page = Page(device);
+
+                ShowPageResult result = page.ShowPage();
+
+                Assert.Equal("12.50", device.LastRequest["amount"]);
+                Assert.Equal("CREDIT", device.LastRequest["tenderType"]);
+                Assert.Contains("\"invNum\":\"INV-7\"", device.LastRequest["jsonData"]);
+                Assert.Equal(ShowPageResultCode.ERROR, result.code);
+                Assert.Equal("DECLINED", page.PaymentResponse.ResultTxt);
+                Assert.Equal("0.00", page.PaymentResponse.ApprovedAmount);
+            }
+        }
+
+        [Fact]
+        public void ShowPage_ReadsAnApproval()
+        {
+            using (var device = new DeviceHost { Approve = true })
+            {
+                var page = Page(device);
+
+                ShowPageResult result = page.ShowPage();
+
+                Assert.Equal(ShowPageResultCode.OK, result.code);
+                Assert.Equal("APPROVED", result.msg);
+                Assert.Equal("12.50", page.PaymentResponse.ApprovedAmount);
+                Assert.Equal("INV-7", page.PaymentResponse.InvNum);
+                Assert.False(string.IsNullOrEmpty(page.PaymentResponse.AuthCode));
+            }
+        }
+    }
+}
