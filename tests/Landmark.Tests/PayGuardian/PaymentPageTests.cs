@@ -55,5 +55,21 @@ namespace Landmark.Tests.PayGuardian
                 Assert.False(string.IsNullOrEmpty(page.PaymentResponse.AuthCode));
             }
         }
+
+        [Fact]
+        public void ShowPage_RejectsAnInvalidTenderType_WithoutCallingTheDevice()
+        {
+            using (var device = new DeviceHost { Approve = true })
+            {
+                var page = Page(device);
+                page.PaymentRequest.TenderType = TenderType.INVALID;
+
+                ShowPageResult result = page.ShowPage();
+
+                Assert.Equal(ShowPageResultCode.ERROR, result.code);
+                Assert.Equal("E1806", page.PaymentResponse.ResultCode);
+                Assert.Null(device.LastRequest);
+            }
+        }
     }
 }
