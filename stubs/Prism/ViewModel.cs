@@ -1,0 +1,33 @@
+// Stand-in for Prism 4's NotificationObject (Microsoft.Practices.Prism.ViewModel), which is not
+// served here: INotifyPropertyChanged with RaisePropertyChanged by name, by several names, and
+// by a property expression such as () => Reconciled.
+using System;
+using System.ComponentModel;
+using System.Linq.Expressions;
+
+namespace Microsoft.Practices.Prism.ViewModel
+{
+    public abstract class NotificationObject : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void RaisePropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected void RaisePropertyChanged(params string[] propertyNames)
+        {
+            if (propertyNames == null) throw new ArgumentNullException(nameof(propertyNames));
+            foreach (var name in propertyNames) RaisePropertyChanged(name);
+        }
+
+        protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
+        {
+            if (propertyExpression == null) throw new ArgumentNullException(nameof(propertyExpression));
+            if (!(propertyExpression.Body is MemberExpression member))
+                throw new ArgumentException("The expression is not a member access expression.", nameof(propertyExpression));
+            RaisePropertyChanged(member.Member.Name);
+        }
+    }
+}
