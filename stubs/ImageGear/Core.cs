@@ -1,6 +1,7 @@
 // Stand-in for the ImageGear toolkit's core API (namespace ImageGear.Core): pages, the DIB that holds
 // their pixels, colour spaces, pixels, geometry, errors and the licence entry points. Only members the
-// program and the toolkit parts call; pixels are kept as packed rows (TIFF layout; in 1-bit rows a set bit is black, as in fax TIFFs).
+// program and the toolkit parts call. Pixels are kept as packed rows (TIFF layout; in 1-bit rows a set
+// bit is black, as in fax TIFFs).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,7 +17,7 @@ namespace ImageGear.Core
     /// <summary>Where row 0 and column 0 of the stored image lie (the TIFF orientation values 1 to 8).</summary>
     public enum ImGearOrientationModes { TopLeft = 1, TopRight, BottomRight, BottomLeft, LeftTop, RightTop, RightBottom, LeftBottom }
 
-    public enum ImGearResolutionUnits { NONE = 1, INCHES = 2, CENTIMETERS = 3 }
+    public enum ImGearResolutionUnits { INCHES = 1, CENTIMETERS = 2 }
 
     public class ImGearException : Exception
     {
