@@ -12,7 +12,7 @@ namespace TheArtOfDev.HtmlRenderer.WPF
     {
         public static void AddFontFamily(FontFamily fontFamily) { }
 
-        public static BitmapFrame RenderToImage(string html, Size minSize, Size maxSize)
+        public static BitmapFrame RenderToImage(string html, Size minSize, Size maxSize = default(Size))
         {
             int width = Math.Max(1, (int)Math.Max(minSize.Width, maxSize.Width));
             int height = Math.Max(1, (int)(minSize.Height > 0 ? minSize.Height : maxSize.Height));
