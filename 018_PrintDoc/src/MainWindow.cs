@@ -22,6 +22,8 @@ using ImageGear.Formats;
 using System.Reflection;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.Printing;
+using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
+using Landmark.Wpf.Client;
 
 namespace PrintDoc
 {

@@ -16,6 +16,9 @@ namespace ImageGear.ART
 
     public abstract class ImGearARTMark
     {
+        public object UserData { get; set; }
+        public bool Visible { get; set; } = true;
+
         internal abstract void Draw(Graphics graphics);
     }
 
@@ -43,13 +46,17 @@ namespace ImageGear.ART
         }
     }
 
-    public class ImGearARTPage
+    public class ImGearARTPage : IEnumerable<ImGearARTMark>
     {
         private readonly List<ImGearARTMark> marks = new List<ImGearARTMark>();
 
         public IList<ImGearARTMark> Marks => marks;
 
         public void AddMark(ImGearARTMark mark, ImGearARTCoordinatesType coordinatesType) => marks.Add(mark);
+
+        public IEnumerator<ImGearARTMark> GetEnumerator() => marks.GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => marks.GetEnumerator();
     }
 
     public static class ImGearART

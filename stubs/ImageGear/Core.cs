@@ -19,6 +19,24 @@ namespace ImageGear.Core
 
     public enum ImGearResolutionUnits { INCHES = 1, CENTIMETERS = 2 }
 
+    /// <summary>The file format a document was read from.</summary>
+    public enum ImGearMetadataFormats { TIF = 1 }
+
+    public class ImGearMetadataTree
+    {
+        public ImGearMetadataTree(ImGearMetadataFormats format) { Format = format; }
+
+        public ImGearMetadataFormats Format { get; private set; }
+    }
+
+    public delegate void ImGearAddWarningHandler(ImGearErrorCodes code, string message);
+
+    /// <summary>Warnings raised while reading; AddWarning is the handler a host sets.</summary>
+    public static class ImGearWarning
+    {
+        public static ImGearAddWarningHandler AddWarning = delegate { };
+    }
+
     public class ImGearException : Exception
     {
         public ImGearException(ImGearErrorCodes code, string message) : base(message) { ErrorCode = code; }
@@ -120,6 +138,8 @@ namespace ImageGear.Core
         public int Bottom { get; set; }
         public int Width => Right - Left;
         public int Height => Bottom - Top;
+
+        public void Empty() { Left = Top = Right = Bottom = 0; }
     }
 
     public class ImGearDoubleRectangle
@@ -290,5 +310,6 @@ namespace ImageGear.Core
         public ImGearDocument() { Pages = new List<ImGearPage>(); }
 
         public List<ImGearPage> Pages { get; private set; }
+        public ImGearMetadataTree Metadata { get; set; }
     }
 }

@@ -1,6 +1,11 @@
 // Stand-in for the ImageGear toolkit's display API (namespace ImageGear.Display): the scale-settings
-// types a view's render settings hold and the scrollable-view interface. Only the members the toolkit
-// parts call.
+// types a view's render settings hold, the scrollable-view interface and the page display that shows
+// and prints a page (WPF). Only the members the toolkit parts and the program call.
+using System;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using ImageGear.ART;
 using ImageGear.Core;
 
 namespace ImageGear.Display
@@ -17,5 +22,161 @@ namespace ImageGear.Display
 
     public class ImGearNativeDisplayScaleSettings : ImGearDisplayScaleSettings
     {
+    }
+}
+
+namespace ImageGear.Display
+{
+    public enum ImGearFitModes { FIT_NONE = 0, FIT_WIDTH = 1 }
+
+    public enum ImGearAliasModes { NONE = 0, SCALE_TO_GRAY = 1 }
+
+    public enum ImGearColorAliasModes { NONE = 0, Bitmap = 1 }
+
+    public class ImGearAntiAliasOptions
+    {
+        public ImGearAliasModes Method { get; set; }
+    }
+
+    public class ImGearColorAntiAliasOptions
+    {
+        public ImGearColorAliasModes Method { get; set; }
+    }
+
+    public class ImGearLayout
+    {
+        public ImGearFitModes FitMode { get; set; }
+        public ImGearRectangle DeviceRect { get; } = new ImGearRectangle();
+        public ImGearRectangle ClipRect { get; } = new ImGearRectangle();
+    }
+
+    public class ImGearZoomValue
+    {
+        public double Value { get; set; } = 1;
+        public bool Fixed { get; set; }
+    }
+
+    public class ImGearZoomInfo
+    {
+        public ImGearZoomValue Horizontal { get; } = new ImGearZoomValue();
+        public ImGearZoomValue Vertical { get; } = new ImGearZoomValue();
+    }
+
+    /// <summary>The page point shown at the view's top left.</summary>
+    public class ImGearScrollInfo
+    {
+        public int X { get; set; }
+        public int Y { get; set; }
+
+        public void InitToDefault() { X = 0; Y = 0; }
+    }
+
+    /// <summary>How a page is scaled onto a render target.</summary>
+    public class ImGearRenderSettings
+    {
+        public ImGearDisplayScaleSettings ImageScaleSettings { get; set; }
+    }
+
+    public class ImGearPageDisplay
+    {
+    }
+
+    /// <summary>
+    /// A page and its annotation page as shown or printed: fit mode, zoom and scroll position.
+    /// Drawing renders the page's pixels with the visible marks burned in.
+    /// </summary>
+    public class ImGearPresentationPageDisplay : ImGearPageDisplay
+    {
+        private ImGearZoomInfo zoom = new ImGearZoomInfo();
+        private ImGearScrollInfo scroll = new ImGearScrollInfo();
+
+        public ImGearPresentationPageDisplay() { }
+
+        public ImGearPresentationPageDisplay(ImGearPage page, ImGearARTPage artPage) { Page = page; ARTPage = artPage; }
+
+        public ImGearPage Page { get; set; }
+        public ImGearARTPage ARTPage { get; set; }
+        public ImGearAntiAliasOptions AntiAliasing { get; private set; } = new ImGearAntiAliasOptions();
+        public ImGearColorAntiAliasOptions ColorAntiAliasing { get; private set; } = new ImGearColorAntiAliasOptions();
+        public ImGearLayout Layout { get; private set; } = new ImGearLayout();
+
+        public ImGearPresentationPageDisplay Clone()
+        {
+            var copy = new ImGearPresentationPageDisplay(Page, ARTPage);
+            copy.AntiAliasing.Method = AntiAliasing.Method;
+            copy.ColorAntiAliasing.Method = ColorAntiAliasing.Method;
+            copy.Layout.FitMode = Layout.FitMode;
+            copy.UpdateZoomFrom(zoom);
+            copy.scroll = new ImGearScrollInfo { X = scroll.X, Y = scroll.Y };
+            return copy;
+        }
+
+        public ImGearZoomInfo GetZoomInfo(IImGearScrollableView view)
+        {
+            var copy = new ImGearZoomInfo();
+            copy.Horizontal.Value = zoom.Horizontal.Value; copy.Horizontal.Fixed = zoom.Horizontal.Fixed;
+            copy.Vertical.Value = zoom.Vertical.Value; copy.Vertical.Fixed = zoom.Vertical.Fixed;
+            return copy;
+        }
+
+        public void UpdateZoomFrom(ImGearZoomInfo zoomInfo) => zoom = zoomInfo;
+
+        public ImGearScrollInfo GetScrollInfo(IImGearScrollableView view) => new ImGearScrollInfo { X = scroll.X, Y = scroll.Y };
+
+        public void UpdateScrollFrom(IImGearScrollableView view, ImGearScrollInfo scrollInfo) => scroll = scrollInfo;
+
+        /// <summary>Scrolls so the page point (x, y) is at the view's top left, kept inside the page.</summary>
+        public void ScrollTo(IImGearScrollableView view, int x, int y)
+        {
+            scroll.X = Math.Max(0, Math.Min(x, Page == null ? 0 : Page.DIB.Width));
+            scroll.Y = Math.Max(0, Math.Min(y, Page == null ? 0 : Page.DIB.Height));
+        }
+
+        /// <summary>
+        /// Adds the page to the canvas: fitted to the canvas width, or at the zoom, in WPF units
+        /// (1/96 inch from the page resolution) when the scale settings are WPF ones.
+        /// </summary>
+        public void DrawToCanvas(Canvas canvas, ImGearRenderSettings renderSettings)
+        {
+            ImGearDIB dib = Page.DIB;
+            double scaleX, scaleY;
+            if (Layout.FitMode == ImGearFitModes.FIT_WIDTH)
+                scaleX = scaleY = canvas.Width / dib.Width;
+            else
+            {
+                bool wpfUnits = renderSettings != null && renderSettings.ImageScaleSettings is ImageGear.Windows.ImGearWpfDisplayScaleSettings;
+                ImGearResolution resolution = dib.ImageResolution;
+                scaleX = zoom.Horizontal.Value * (wpfUnits ? 96.0 * resolution.XDenominator / resolution.XNumerator : 1);
+                scaleY = zoom.Vertical.Value * (wpfUnits ? 96.0 * resolution.YDenominator / resolution.YNumerator : 1);
+            }
+            var image = new Image { Source = Render(), Stretch = Stretch.Fill, Width = dib.Width * scaleX, Height = dib.Height * scaleY };
+            RenderOptions.SetBitmapScalingMode(image, AntiAliasing.Method == ImGearAliasModes.SCALE_TO_GRAY ? BitmapScalingMode.HighQuality : BitmapScalingMode.NearestNeighbor);
+            Canvas.SetLeft(image, -scroll.X * scaleX);
+            Canvas.SetTop(image, -scroll.Y * scaleY);
+            canvas.Children.Add(image);
+        }
+
+        /// <summary>The page as a 24-bit WPF bitmap with the visible marks of the annotation page drawn on it.</summary>
+        internal BitmapSource Render()
+        {
+            using (System.Drawing.Bitmap bitmap = Page.DIB.ToBitmap())
+            {
+                if (ARTPage != null)
+                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+                        foreach (ImGearARTMark mark in ARTPage)
+                            if (mark.Visible) mark.Draw(graphics);
+                var data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                try
+                {
+                    return BitmapSource.Create(bitmap.Width, bitmap.Height, bitmap.HorizontalResolution, bitmap.VerticalResolution,
+                        PixelFormats.Bgr24, null, data.Scan0, data.Stride * bitmap.Height, data.Stride);
+                }
+                finally
+                {
+                    bitmap.UnlockBits(data);
+                }
+            }
+        }
     }
 }

@@ -20,7 +20,7 @@ namespace ImageGear.Formats
     {
     }
 
-    public enum ImGearSavingFormats { TIF_G3 = 1, TIF_G4 = 2, TIF_LZW = 3 }
+    public enum ImGearSavingFormats { TIF_G3 = 1, TIF_G4 = 2, TIF_LZW = 3, TIF_JPG = 0x90014 }
 
     public enum ImGearSavingModes { OVERWRITE = 0 }
 
@@ -32,6 +32,40 @@ namespace ImageGear.Formats
     public static class ImGearAdvancedFormats
     {
         public static void Initialize() => TiffFormat.Register();
+    }
+
+    /// <summary>No camera raw filter is part of this stand-in; TIFF-based raw files go through the TIFF filter.</summary>
+    public static class ImGearCameraRawFormats
+    {
+        public static void Initialize() { }
+    }
+
+    /// <summary>A filter that knows its format by the first bytes but neither reads nor writes it here.</summary>
+    internal sealed class SignatureOnlyFormat : IImGearFormat
+    {
+        private readonly string name;
+        private readonly byte[] signature;
+
+        internal SignatureOnlyFormat(string name, string signature)
+        {
+            this.name = name;
+            this.signature = System.Text.Encoding.ASCII.GetBytes(signature);
+        }
+
+        public bool Detect(Stream stream)
+        {
+            var head = new byte[signature.Length];
+            return stream.Read(head, 0, head.Length) == head.Length && System.Linq.Enumerable.SequenceEqual(head, signature);
+        }
+
+        public ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount)
+        {
+            ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, name + " documents are not read by this stand-in.");
+            return null;
+        }
+
+        public void SavePages(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format)
+            => ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, name + " documents are not written by this stand-in.");
     }
 
     public static class ImGearFileFormats
@@ -102,7 +136,7 @@ namespace ImageGear.Formats
 
         public ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount)
         {
-            var document = new ImGearDocument();
+            var document = new ImGearDocument { Metadata = new ImGearMetadataTree(ImGearMetadataFormats.TIF) };
             using (Tiff tiff = Tiff.ClientOpen("stream", "r", stream, new KeepOpenStream()))
             {
                 if (tiff == null) ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "The TIFF stream cannot be read.");
@@ -222,5 +256,27 @@ namespace ImageGear.Formats
         {
             public override void Close(object clientData) { }
         }
+    }
+}
+
+namespace ImageGear.Formats.PDF
+{
+    /// <summary>PDF and PostScript filters: recognised by signature, not rendered here.</summary>
+    public static class ImGearPDF
+    {
+        public static void Initialize() { }
+
+        public static IImGearFormat CreatePDFFormat() => new SignatureOnlyFormat("PDF", "%PDF");
+
+        public static IImGearFormat CreatePSFormat() => new SignatureOnlyFormat("PostScript", "%!PS");
+    }
+}
+
+namespace ImageGear.Formats.Office
+{
+    /// <summary>The Word filter: a DOCX (zip) document is recognised, not rendered here.</summary>
+    public static class ImGearOffice
+    {
+        public static IImGearFormat CreateWordFormat() => new SignatureOnlyFormat("DOCX", "PK\u0003\u0004");
     }
 }
