@@ -123,11 +123,10 @@ namespace Atalasoft.Imaging.ImageProcessing
         public override ImageResults Apply(AtalaImage image)
         {
             using (Graphics g = Graphics.FromImage(image.Bitmap))
-            using (var attributes = new ImageAttributes())
+            using (var top = new Bitmap(overlay.Bitmap))
             {
-                attributes.SetColorKey(transparentColor, transparentColor);
-                g.DrawImage(overlay.Bitmap, new Rectangle(location, overlay.Bitmap.Size), 0, 0,
-                    overlay.Width, overlay.Height, GraphicsUnit.Pixel, attributes);
+                top.MakeTransparent(transparentColor);
+                g.DrawImage(top, new Rectangle(location, top.Size));
             }
             return new ImageResults { Image = image, IsImageSourceImage = true };
         }
