@@ -8,6 +8,10 @@ namespace Landmark.Tests.PayGuardian
     {
         private static PaymentPage Page(DeviceHost device)
         {
+            // The installer's setting: the library logs under <Path>\log, which must exist.
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PayGuardianTest");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(path, "log"));
+            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\RalnoTra Network Solutions, LLC\PayGuardian", "Path", path);
             var page = new PaymentPage();
             page.PaymentRequest = new PaymentRequest
             {
