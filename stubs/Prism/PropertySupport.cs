@@ -1,22 +1,9 @@
-// Stands in for Prism 4's Microsoft.Practices.Prism.ViewModel.NotificationObject (not served here).
+// Stands in for Prism 4's Microsoft.Practices.Prism.ViewModel.PropertySupport (not served here).
 using System;
-using System.ComponentModel;
 using System.Linq.Expressions;
 
 namespace Microsoft.Practices.Prism.ViewModel
 {
-    /// <summary>Base class that raises PropertyChanged for its derived view models.</summary>
-    [Serializable]
-    public abstract class NotificationObject : INotifyPropertyChanged
-    {
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        protected virtual void RaisePropertyChanged(string propertyName)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
-    }
-
     /// <summary>Reads the property name out of a () => Property expression.</summary>
     public static class PropertySupport
     {
