@@ -4920,8 +4920,17 @@ namespace Landmark.Domain.MainModule.Entities
                 return;
             }
 
+            if (previousValue != null && previousValue.Documents.Contains(this))
+            {
+                previousValue.Documents.Remove(this);
+            }
+
             if (Redact != null)
             {
+                if (!Redact.Documents.Contains(this))
+                {
+                    Redact.Documents.Add(this);
+                }
                 RedactId = Redact.Id;
             }
             else
@@ -4997,8 +5006,17 @@ namespace Landmark.Domain.MainModule.Entities
                 return;
             }
 
+            if (previousValue != null && previousValue.Documents1.Contains(this))
+            {
+                previousValue.Documents1.Remove(this);
+            }
+
             if (TransferFormRedact != null)
             {
+                if (!TransferFormRedact.Documents1.Contains(this))
+                {
+                    TransferFormRedact.Documents1.Add(this);
+                }
                 TransferFormRedactId = TransferFormRedact.Id;
             }
             else
@@ -5152,6 +5170,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 foreach (DocumentReference item in e.NewItems)
                 {
+                    item.Document = this;
                     if (ChangeTracker.ChangeTrackingEnabled)
                     {
                         if (!item.ChangeTracker.ChangeTrackingEnabled)
@@ -5167,6 +5186,10 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 foreach (DocumentReference item in e.OldItems)
                 {
+                    if (ReferenceEquals(item.Document, this))
+                    {
+                        item.Document = null;
+                    }
                     if (ChangeTracker.ChangeTrackingEnabled)
                     {
                         ChangeTracker.RecordRemovalFromCollectionProperties("DocumentReferences", item);

@@ -916,6 +916,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 foreach (BelmeTro item in e.NewItems)
                 {
+                    item.User = this;
                     if (ChangeTracker.ChangeTrackingEnabled)
                     {
                         if (!item.ChangeTracker.ChangeTrackingEnabled)
@@ -931,6 +932,10 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 foreach (BelmeTro item in e.OldItems)
                 {
+                    if (ReferenceEquals(item.User, this))
+                    {
+                        item.User = null;
+                    }
                     if (ChangeTracker.ChangeTrackingEnabled)
                     {
                         ChangeTracker.RecordRemovalFromCollectionProperties("BelmeTros", item);
@@ -950,6 +955,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 foreach (BelmeTro item in e.NewItems)
                 {
+                    item.User1 = this;
                     if (ChangeTracker.ChangeTrackingEnabled)
                     {
                         if (!item.ChangeTracker.ChangeTrackingEnabled)
@@ -965,6 +971,10 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 foreach (BelmeTro item in e.OldItems)
                 {
+                    if (ReferenceEquals(item.User1, this))
+                    {
+                        item.User1 = null;
+                    }
                     if (ChangeTracker.ChangeTrackingEnabled)
                     {
                         ChangeTracker.RecordRemovalFromCollectionProperties("BelmeTros1", item);
