@@ -43,22 +43,54 @@ namespace Landmark.Domain.MainModule.Entities
             };
         }
 
-        /// <summary>Copies the source's stored values (not its keys, order or rows) into target.</summary>
+        /// <summary>
+        /// Copies what was keyed on the source (type, counts, amounts, return address, index fields,
+        /// names, legals and links) into target; keys, order, sequence, recording results and work
+        /// stamps are not copied.
+        /// </summary>
         public static void CreateACopyOfSource(Document source, Document target, bool bulk)
         {
-            foreach (var p in typeof(IDocument).GetProperties())
-            {
-                if (p.Name == "Id" || p.Name == "OrderId" || p.Name == "DocumentSequence")
-                    continue;
-                if (p.CanRead && p.CanWrite && (p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
-                    p.SetValue(target, p.GetValue(source));
-            }
+            CopyKeyedValues(typeof(IDocument), source, target);
             target.DocType = source.DocType;
-            if (!bulk)
+            target.IsACopy = true;
+            foreach (var name in source.DocumentNames)
             {
-                target.CopyCfnDocumentId = source.Id;
+                var copy = new DocumentName();
+                CopyKeyedValues(typeof(IDocumentName), name, copy);
+                target.DocumentNames.Add(copy);
+            }
+            foreach (var legal in source.DocumentLegals)
+            {
+                var copy = new DocumentLegal();
+                CopyKeyedValues(typeof(IDocumentLegal), legal, copy);
+                target.DocumentLegals.Add(copy);
+            }
+            foreach (var reference in source.DocumentReferences)
+            {
+                var copy = new DocumentReference();
+                CopyKeyedValues(typeof(IDocumentReference), reference, copy);
+                target.DocumentReferences.Add(copy);
             }
         }
+
+        private static readonly string[] NotCopied = { "Id", "OrderId", "DocumentId", "DocumentSequence", "ClerkFileNumber", "BookNumber",
+            "PageNumber", "RecordDate", "FilingDate", "AcknowledgementDate", "Status", "ReleaseDate", "SentToAssessorDate" };
+
+        private static void CopyKeyedValues(Type contract, object source, object target)
+        {
+            foreach (var p in contract.GetProperties())
+            {
+                if (!p.CanRead || !p.CanWrite || !(p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
+                    continue;
+                if (NotCopied.Contains(p.Name) || p.Name.EndsWith("ByUserId") || p.Name.EndsWith("Date") && !p.Name.StartsWith("DateField")
+                    || p.Name.EndsWith("Location") || p.Name.EndsWith("Duration") || p.Name.Contains("Redact"))
+                    continue;
+                p.SetValue(target, p.GetValue(source));
+            }
+        }
+
+        /// <summary>Made by copying another document of the order.</summary>
+        public bool IsACopy { get; set; }
 
         public static bool IsNumeric(string value)
         {
