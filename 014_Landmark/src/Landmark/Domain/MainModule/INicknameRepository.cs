@@ -1,0 +1,20 @@
+using FENRIZA.Domain.Core;
+using FENRIZA.Domain.Core.Entities;
+using Landmark.Domain.MainModule.Entities;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Transactions;
+
+namespace Landmark.Domain.MainModule
+{
+    /// <summary>
+    /// Repository of Nickname rows; the data layer's NicknameRepository implements it.
+    /// </summary>
+    public interface INicknameRepository : IRepository<Nickname>
+    {
+        Nickname ByIdWithNoLock(int id);
+    }
+}
