@@ -1,8 +1,5 @@
 using FENRIZA.Domain.Core;
 using Landmark.Domain.MainModule.Entities;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace Landmark.Domain.MainModule
 {

@@ -1,11 +1,6 @@
-using FENRIZA.Domain.Core;
-using FENRIZA.Domain.Core.Entities;
-using Landmark.Domain.MainModule.Entities;
 using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Linq;
-using System.Transactions;
+using FENRIZA.Domain.Core;
+using Landmark.Domain.MainModule.Entities;
 
 namespace Landmark.Domain.MainModule
 {

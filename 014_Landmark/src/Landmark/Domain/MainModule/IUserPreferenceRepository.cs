@@ -1,11 +1,5 @@
 using FENRIZA.Domain.Core;
-using FENRIZA.Domain.Core.Entities;
 using Landmark.Domain.MainModule.Entities;
-using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Linq;
-using System.Transactions;
 
 namespace Landmark.Domain.MainModule
 {
