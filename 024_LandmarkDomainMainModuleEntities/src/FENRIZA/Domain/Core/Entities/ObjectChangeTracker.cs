@@ -39,18 +39,21 @@ namespace FENRIZA.Domain.Core.Entities
         public OriginalValuesDictionary OriginalValues
         {
             get { return _originalValues ?? (_originalValues = new OriginalValuesDictionary()); }
+            private set { _originalValues = value; }
         }
 
         [DataMember]
         public ObjectsAddedToCollectionProperties ObjectsAddedToCollectionProperties
         {
             get { return _objectsAddedToCollections ?? (_objectsAddedToCollections = new ObjectsAddedToCollectionProperties()); }
+            private set { _objectsAddedToCollections = value; }
         }
 
         [DataMember]
         public ObjectsRemovedFromCollectionProperties ObjectsRemovedFromCollectionProperties
         {
             get { return _objectsRemovedFromCollections ?? (_objectsRemovedFromCollections = new ObjectsRemovedFromCollectionProperties()); }
+            private set { _objectsRemovedFromCollections = value; }
         }
 
         [OnDeserializing]

@@ -32,13 +32,6 @@ namespace FENRIZA.Domain.Core.Entities
             trackingItem.ChangeTracker.ChangeTrackingEnabled = true;
         }
 
-        public static void StopTracking(this IObjectWithChangeTracker trackingItem)
-        {
-            if (trackingItem == null)
-                throw new ArgumentNullException("trackingItem");
-            trackingItem.ChangeTracker.ChangeTrackingEnabled = false;
-        }
-
         public static void AcceptChanges(this IObjectWithChangeTracker trackingItem)
         {
             if (trackingItem == null)
