@@ -133,6 +133,14 @@ namespace Landmark.Application.Services.Assessor.KCAssessor
 			return retVal;
 		}
 
+		/// <summary>
+		/// This provider only looks parcels up; submitting to it is not offered.
+		/// </summary>
+		public SubmitResponse Submit(SubmitRequest request)
+		{
+			throw new NotSupportedException();
+		}
+
 		private ChannelFactory<IParcelSoap> GetChannelFactory()
 		{
 			return ServiceUtilities.GetChannelFactory<IParcelSoap>(_settings.Endpoint, 5);

@@ -3,18 +3,12 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
   using System;
   using Domain.MainModule;
   using System.Xml.Serialization;
-  using Domain.MainModule.Entities.Base;
   using System.Security.Cryptography.X509Certificates;
-  using Application.CrossCuttingUtility;
   using Infrastructure.CrossCutting.Utility;
   using System.IO;
   using System.Linq;
-  using Domain.MainModule.Entities.Business.Ops;
   using Domain.MainModule.Entities.Business.Services.Redaction;
-  using Domain.MainModule.Entities.Redaction.Subscribers.LandaNo;
-  using Domain.MainModule.Entities.IoC;
   using Landmark.Infrastructure.Data.MainModule.Repositories.Redaction.CSI;
-  using Domain.MainModule.Entities.Services.Redaction;
 
   /// <summary>
   /// Subscriber settings read from the provider-settings XML. The class name is the expected root

@@ -2,7 +2,7 @@ using AutoMapper;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Domain.MainModule.Entities.Setting;
+using static Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Application.Services.Redaction.CSIRedaction.Models;
 using Newtonsoft.Json;
 using FENRIZA.Domain.Core;

@@ -3,7 +3,7 @@ using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Domain.MainModule.Entities.Setting;
+using static Landmark.Domain.MainModule.Entities.Setting;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Domain.MainModule.Entities.Setting;
+using static Landmark.Domain.MainModule.Entities.Setting;
 
 namespace Landmark.Application.Services.Redaction.CSIRedaction
 {

@@ -1,4 +1,4 @@
-namespace Dalvaza.Application.Services.Redaction.ExtractRedaction
+namespace Landmark.Application.Services.Redaction.ExtractRedaction
 {
     /// <summary>
     /// Numbering starts at 1, so an unset default of 0 matches no named state.

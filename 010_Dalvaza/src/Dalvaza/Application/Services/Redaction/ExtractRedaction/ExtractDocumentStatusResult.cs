@@ -1,4 +1,4 @@
-namespace Dalvaza.Application.Services.Redaction.ExtractRedaction
+namespace Landmark.Application.Services.Redaction.ExtractRedaction
 {
     /// <summary>
     /// Tracks indexing and redaction separately, so each keeps its own status.

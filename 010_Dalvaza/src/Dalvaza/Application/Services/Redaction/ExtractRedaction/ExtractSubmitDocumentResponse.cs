@@ -1,4 +1,4 @@
-namespace Dalvaza.Application.Services.Redaction.ExtractRedaction
+namespace Landmark.Application.Services.Redaction.ExtractRedaction
 {
     public class ExtractSubmitDocumentResponse
     {

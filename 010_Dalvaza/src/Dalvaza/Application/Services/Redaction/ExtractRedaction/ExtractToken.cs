@@ -1,6 +1,6 @@
 using System;
 
-namespace Dalvaza.Application.Services.Redaction.ExtractRedaction
+namespace Landmark.Application.Services.Redaction.ExtractRedaction
 {
     public class ExtractToken
     {

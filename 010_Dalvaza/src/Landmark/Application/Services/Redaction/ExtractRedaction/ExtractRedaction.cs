@@ -1,7 +1,7 @@
 using FastMember;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Setting;
+using static Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using RestSharp;
 using System;

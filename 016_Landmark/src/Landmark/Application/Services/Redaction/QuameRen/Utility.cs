@@ -1,9 +1,7 @@
 using System.ServiceModel;
 using LL = Landmark.Infrastructure.CrossCutting.Utility;
-using LangEx = Landmark.Infrastructure.CrossCutting.Utility.LanguageExtension;
 using LD = Landmark.Domain.MainModule;
-using Landmark.Domain.MainModule.Entities.Setting;
-using Landmark.Domain.MainModule.Entities.RenderFile;
+using static Landmark.Domain.MainModule.Entities.Setting;
 
 namespace Landmark.Application.Services.Redaction.QuameRen
 {
