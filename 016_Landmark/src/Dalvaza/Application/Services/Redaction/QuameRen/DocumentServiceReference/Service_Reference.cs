@@ -1,4 +1,4 @@
-namespace Dalvaza.Application.Services.Redaction.QuameRen.DocumentServiceReference {
+namespace Landmark.Application.Services.Redaction.QuameRen.DocumentServiceReference {
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
