@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using Dalvaza.Domain.MainModule.Entities;
-using Dalvaza.Domain.MainModule.Entities.Business.Services.BelmeTro;
-using Dalvaza.Domain.MainModule.BelmeTroProvider;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
+using Landmark.Domain.MainModule.BelmeTroProvider;
 using GSCCCA.RealEstate;
 using PRIALibraryV24;
+using DocumentImage = GSCCCA.RealEstate.DocumentImage;
 
-namespace Dalvaza.Application.Services.BelmeTro.GSCCCABelmeTro
+namespace Landmark.Application.Services.BelmeTro.GSCCCABelmeTro
 {
     /// <summary>
     /// Adapter between the back office and the clerks' recording service. It turns pending packages
@@ -118,7 +119,7 @@ namespace Dalvaza.Application.Services.BelmeTro.GSCCCABelmeTro
         /// <param name="number"></param>
         /// <param name="belmeTro"></param>
         /// <returns></returns>
-        public PT61Validation GetPT61Status(string number, Dalvaza.Domain.MainModule.Entities.BelmeTro belmeTro)
+        public PT61Validation GetPT61Status(string number, Landmark.Domain.MainModule.Entities.BelmeTro belmeTro)
         {
             // Only the listed fields are copied into the domain result. RawXML is kept so the full
             // service reply stays available.
@@ -140,7 +141,7 @@ namespace Dalvaza.Application.Services.BelmeTro.GSCCCABelmeTro
         /// <summary>
         /// Rejects a pending package in the Esales system.
         /// </summary>
-        public bool RejectPendingPackage(string id, IEnumerable<string> rejectionReasons, Dalvaza.Domain.MainModule.Entities.BelmeTro belmeTro, out GSCCCAReturn gSCCCAReturn)
+        public bool RejectPendingPackage(string id, IEnumerable<string> rejectionReasons, Landmark.Domain.MainModule.Entities.BelmeTro belmeTro, out GSCCCAReturn gSCCCAReturn)
         {
             gSCCCAReturn = new GSCCCAReturn();
             // Description stays "NotCalled" until the handler replaces gSCCCAReturn through its
