@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Landmark.Application.Services.Assessor.KCAssessor;
 using Landmark.Application.Services.Assessor.TylerEagleAssessor;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.Assessor;
@@ -9,7 +10,7 @@ using Xunit;
 
 namespace Landmark.Tests.Plugins
 {
-    public class TylerEagleAssessorTests
+    public class AssessorProviderTests
     {
         private static Setting Setting(string key, string value)
         {
@@ -19,17 +20,20 @@ namespace Landmark.Tests.Plugins
             return setting;
         }
 
+        // No service listens on port 1 of this machine, so every call fails at the connection.
+        private static AssessorRepositorySetting Settings(string share) => new AssessorRepositorySetting(new[]
+        {
+            Setting("AssessorEndpoint", "http://localhost:1/assessor"), Setting("AssessorFileShare", share),
+            Setting("AssessorUsername", "clerk"), Setting("AssessorPassword", "pw"),
+            Setting("AssessorServiceId", "12"), Setting("AssessorToken", "")
+        });
+
         [Fact]
         public void Submit_WritesTheDocumentXmlBeforeTheServiceCall_AndReportsTheFailedCall()
         {
             var share = Path.Combine(Path.GetTempPath(), "assessor-" + Guid.NewGuid().ToString("N"));
             var assessor = new TylerEagleAssessor();
-            assessor.Init(new AssessorRepositorySetting(new[]
-            {
-                Setting("AssessorEndpoint", "http://localhost:1/assessor"), Setting("AssessorFileShare", share),
-                Setting("AssessorUsername", "clerk"), Setting("AssessorPassword", "pw"),
-                Setting("AssessorServiceId", "12"), Setting("AssessorToken", "")
-            }));
+            assessor.Init(Settings(share));
 
             var response = assessor.Submit(new SubmitRequest
             {
@@ -53,6 +57,21 @@ namespace Landmark.Tests.Plugins
             Assert.Equal(new[] { "SMITH JOHN", "SMITH MARY" }, document.Elements("Grantee").Select(x => x.Value));
             Assert.Equal("100", document.Element("BookPage").Element("book").Value);
             Directory.Delete(share, true);
+        }
+
+        [Fact]
+        public void ParcelLookup_UnreachableAssessor_GivesOneErrorNamingTheParcel()
+        {
+            var assessor = new KCAssessor();
+            assessor.Init(Settings(Path.GetTempPath()));
+
+            var response = assessor.GetParcelInfo(new ParcelLookupRequest { ParcelId = "1234567890", SaleDate = new DateTime(2024, 3, 1) });
+
+            Assert.False(response.ParcelNotFound);
+            var error = Assert.Single(response.Errors);
+            Assert.StartsWith("The Assessor lookup for parcel: 1234567890 resulted in the following error: ", error);
+            Assert.EndsWith(".", error);
+            Assert.False(error.EndsWith(".."));
         }
     }
 }
