@@ -1,0 +1,126 @@
+// Stand-in for Telerik UI for WPF's basic controls (Telerik.Windows.Controls), which is not
+// served here. Each control derives from the nearest WPF control and adds only the properties,
+// events and methods that the desk client (code and XAML) uses; themes are empty markers that
+// StyleManager records on an element.
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+
+
+namespace Telerik.Windows.Controls
+{
+    public class Theme
+    {
+    }
+
+    public class Expression_DarkTheme : Theme { }
+    public class SummerTheme : Theme { }
+    public class VistaTheme : Theme { }
+    public class TransparentTheme : Theme { }
+
+    public static class StyleManager
+    {
+        public static readonly DependencyProperty ThemeProperty =
+            DependencyProperty.RegisterAttached("Theme", typeof(Theme), typeof(StyleManager), new PropertyMetadata(null));
+
+        public static Theme GetTheme(DependencyObject element) => (Theme)element.GetValue(ThemeProperty);
+
+        public static void SetTheme(DependencyObject element, Theme value) => element.SetValue(ThemeProperty, value);
+    }
+
+    // An ICommand over Action<object>, with an optional predicate for CanExecute.
+    public class DelegateCommand : ICommand
+    {
+        private readonly Action<object> execute;
+        private readonly Predicate<object> canExecute;
+
+        public DelegateCommand(Action<object> execute) : this(execute, null) { }
+
+        public DelegateCommand(Action<object> execute, Predicate<object> canExecute)
+        {
+            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
+
+        public void Execute(object parameter) => execute(parameter);
+
+        public void InvalidateCanExecute() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public class RadButton : Button { }
+
+    public class RadToggleButton : ToggleButton { }
+
+    public class RadRibbonButton : RadButton
+    {
+        public static readonly DependencyProperty TextProperty =
+            DependencyProperty.Register(nameof(Text), typeof(string), typeof(RadRibbonButton), new PropertyMetadata(null));
+
+        public string Text
+        {
+            get => (string)GetValue(TextProperty);
+            set => SetValue(TextProperty, value);
+        }
+    }
+
+    public class RadComboBox : ComboBox { }
+
+    public class RadBusyIndicator : ContentControl
+    {
+        public static readonly DependencyProperty IsBusyProperty =
+            DependencyProperty.Register(nameof(IsBusy), typeof(bool), typeof(RadBusyIndicator), new PropertyMetadata(false));
+
+        public bool IsBusy
+        {
+            get => (bool)GetValue(IsBusyProperty);
+            set => SetValue(IsBusyProperty, value);
+        }
+    }
+
+    public class RadExpander : Expander { }
+
+    public class RadSlider : Slider { }
+
+    public class RadListBox : ListBox { }
+
+    public class RadTileList : ListBox { }
+
+    // An ItemsControl with a SelectedItem; changing it raises the Telerik-style SelectionChanged.
+    public class RadCarousel : ItemsControl
+    {
+        public static readonly DependencyProperty SelectedItemProperty =
+            DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadCarousel),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) =>
+                    ((RadCarousel)d).SelectionChanged?.Invoke(d, new SelectionChangeEventArgs(
+                        e.OldValue == null ? new object[0] : new[] { e.OldValue }, e.NewValue == null ? new object[0] : new[] { e.NewValue }))));
+
+        public object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        public event EventHandler<SelectionChangeEventArgs> SelectionChanged;
+
+        public void Rebind() => Items.Refresh();
+
+        public RadCarouselPanel FindCarouselPanel() => this.ChildrenOfType<RadCarouselPanel>().FirstOrDefault();
+    }
+
+    public class RadCarouselPanel : VirtualizingStackPanel
+    {
+        public void BringDataItemIntoView(object dataItem)
+        {
+            var owner = ItemsControl.GetItemsOwner(this);
+            int index = owner == null ? -1 : owner.Items.IndexOf(dataItem);
+            if (index >= 0) BringIndexIntoViewPublic(index);
+        }
+    }
+}

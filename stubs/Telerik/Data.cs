@@ -1,0 +1,116 @@
+// Stand-in for Telerik.Windows.Data (Telerik UI for WPF's data layer), which is not served here:
+// the descriptor types and collections that the desk client builds, copies and clears, and
+// QueryableCollectionView as a plain WPF CollectionView over the source. The descriptors are
+// kept as data; nothing here evaluates them against the items.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Windows.Data;
+
+
+namespace Telerik.Windows.Data
+{
+    // An ObservableCollection whose change notifications can be held back and sent once, as a
+    // Reset, when they are resumed.
+    public class RadObservableCollection<T> : ObservableCollection<T>
+    {
+        private int suspended;
+        private bool changedWhileSuspended;
+
+        public void SuspendNotifications() => suspended++;
+
+        public void ResumeNotifications()
+        {
+            if (suspended > 0 && --suspended == 0 && changedWhileSuspended)
+            {
+                changedWhileSuspended = false;
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            }
+        }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            SuspendNotifications();
+            try { foreach (var item in items) Add(item); }
+            finally { ResumeNotifications(); }
+        }
+
+        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        {
+            if (suspended > 0) { changedWhileSuspended = true; return; }
+            base.OnCollectionChanged(e);
+        }
+
+        protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+        {
+            if (suspended == 0) base.OnPropertyChanged(e);
+        }
+    }
+
+    public interface IFilterDescriptor { }
+
+    public interface ISortDescriptor { }
+
+    public interface IGroupDescriptor { }
+
+    public enum FilterOperator
+    {
+        IsEqualTo,
+        StartsWith,
+        Contains
+    }
+
+    public enum FilterCompositionLogicalOperator
+    {
+        And,
+        Or
+    }
+
+    public class FilterDescriptor : IFilterDescriptor
+    {
+        public FilterDescriptor() { }
+
+        public FilterDescriptor(string member, FilterOperator filterOperator, object filterValue)
+        {
+            Member = member;
+            Operator = filterOperator;
+            Value = filterValue;
+        }
+
+        public string Member { get; set; }
+        public FilterOperator Operator { get; set; }
+        public object Value { get; set; }
+    }
+
+    public class FilterDescriptorCollection : RadObservableCollection<IFilterDescriptor> { }
+
+    public class CompositeFilterDescriptor : IFilterDescriptor
+    {
+        public FilterCompositionLogicalOperator LogicalOperator { get; set; }
+        public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
+    }
+
+    public class SortDescriptor : ISortDescriptor
+    {
+        public string Member { get; set; }
+        public ListSortDirection SortDirection { get; set; }
+    }
+
+    public class SortDescriptorCollection : RadObservableCollection<ISortDescriptor> { }
+
+    public class GroupDescriptorCollection : RadObservableCollection<IGroupDescriptor> { }
+
+    // A WPF CollectionView over any sequence (a list, a DataRowCollection, ...).
+    public class QueryableCollectionView : CollectionView
+    {
+        public QueryableCollectionView(IEnumerable sourceCollection) : base(sourceCollection) { }
+
+        // The source as a list; the desk client reads it by name through reflection.
+        internal IList InternalList => SourceCollection as IList ?? new List<object>(System.Linq.Enumerable.Cast<object>(SourceCollection));
+
+        public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
+    }
+}

@@ -1,0 +1,77 @@
+// Stand-in for smaller parts of Telerik UI for WPF that the desk client uses (docking, data
+// form, gauge and data pager in Telerik.Windows.Controls and their sub-namespaces), which are
+// not served here: each control derives from the nearest WPF control, with the events and
+// properties its callers name. The data form does not generate fields.
+using System;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using Telerik.Windows.Controls.Data.DataForm;
+using Telerik.Windows.Controls.Docking;
+
+namespace Telerik.Windows.Controls
+{
+    public class RadDocking : ContentControl
+    {
+        public event EventHandler<StateChangeEventArgs> Close;
+
+    }
+
+    public class RadSplitContainer : ItemsControl { }
+
+    public class RadPaneGroup : TabControl { }
+
+    public class RadPane : TabItem { }
+
+    public class RadDataForm : Control
+    {
+        public DataTemplate EditTemplate { get; set; }
+
+        public event EventHandler<AutoGeneratingFieldEventArgs> AutoGeneratingField;
+    }
+
+    public class DataFormDataField : ContentControl { }
+
+    public class DataFormComboBoxField : DataFormDataField { }
+
+    public class RadRadialGauge : ItemsControl { }
+
+    public class PageIndexChangingEventArgs : CancelEventArgs
+    {
+        public PageIndexChangingEventArgs(int oldPageIndex, int newPageIndex)
+        {
+            OldPageIndex = oldPageIndex;
+            NewPageIndex = newPageIndex;
+        }
+
+        public int OldPageIndex { get; }
+        public int NewPageIndex { get; }
+    }
+
+    public class RadDataPager : Control
+    {
+        public event EventHandler<PageIndexChangingEventArgs> PageIndexChanging;
+    }
+}
+
+namespace Telerik.Windows.Controls.Docking
+{
+    public class StateChangeEventArgs : RoutedEventArgs { }
+}
+
+namespace Telerik.Windows.Controls.Data.DataForm
+{
+    public class AutoGeneratingFieldEventArgs : CancelEventArgs
+    {
+        public string PropertyName { get; set; }
+    }
+}
+
+namespace Telerik.Windows.Controls.Gauge
+{
+    public class RadialScale : Control
+    {
+        public double Min { get; set; }
+        public double Max { get; set; } = 100;
+    }
+}

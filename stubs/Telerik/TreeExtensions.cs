@@ -1,0 +1,37 @@
+// Stand-in for the visual-tree helpers of Telerik UI for WPF (ChildrenOfType, ParentOfType,
+// FindChildByType in Telerik.Windows.Controls), which are not served here: they walk the WPF
+// visual tree with VisualTreeHelper.
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+
+namespace Telerik.Windows.Controls
+{
+    public static class ChildrenOfTypeExtensions
+    {
+        public static IEnumerable<T> ChildrenOfType<T>(this DependencyObject element)
+        {
+            if (element == null) yield break;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
+            {
+                var child = VisualTreeHelper.GetChild(element, i);
+                if (child is T match) yield return match;
+                foreach (var descendant in child.ChildrenOfType<T>()) yield return descendant;
+            }
+        }
+
+        public static T FindChildByType<T>(this DependencyObject element) where T : DependencyObject =>
+            element.ChildrenOfType<T>().FirstOrDefault();
+    }
+
+    public static class ParentOfTypeExtensions
+    {
+        public static T ParentOfType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            for (var parent = element == null ? null : VisualTreeHelper.GetParent(element); parent != null; parent = VisualTreeHelper.GetParent(parent))
+                if (parent is T match) return match;
+            return null;
+        }
+    }
+}
