@@ -3,6 +3,8 @@
 // here: each derives from the nearest WPF control. RadContextMenu.ContextMenu is an attached
 // property that opens the menu on a right click of the element it is attached to.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -32,11 +34,100 @@ namespace Telerik.Windows.Controls
 
     public class RadMenu : Menu { }
 
-    public class RadMenuItem : MenuItem { }
+    // Raises its own SubmenuClosed routed event, with RadRoutedEventArgs.
+    public class RadMenuItem : MenuItem
+    {
+        public static new readonly RoutedEvent SubmenuClosedEvent = EventManager.RegisterRoutedEvent(
+            "SubmenuClosed", RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadMenuItem));
 
-    public class RadTreeView : System.Windows.Controls.TreeView { }
+        public new event Telerik.Windows.RadRoutedEventHandler SubmenuClosed
+        {
+            add => AddHandler(SubmenuClosedEvent, value);
+            remove => RemoveHandler(SubmenuClosedEvent, value);
+        }
 
-    public class RadOutlookBar : TabControl { }
+        protected override void OnSubmenuClosed(RoutedEventArgs e)
+        {
+            base.OnSubmenuClosed(e);
+            RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(SubmenuClosedEvent, this));
+        }
+    }
+
+    public enum BringIntoViewMode
+    {
+        Header,
+        HeaderAndItems
+    }
+
+    public enum DropPosition
+    {
+        Before,
+        Inside,
+        After
+    }
+
+    public enum DropAction
+    {
+        None,
+        Move,
+        Copy
+    }
+
+    public class RadTreeView : System.Windows.Controls.TreeView
+    {
+        public BringIntoViewMode BringIntoViewMode { get; set; }
+        public string PathSeparator { get; set; } = "\\";
+        public ScrollViewer ScrollViewer => this.ChildrenOfType<ScrollViewer>().FirstOrDefault();
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
+
+        // Walks the generated items level by level; a segment names an item by its text
+        // (TextSearch.Text, else the item's ToString()).
+        public RadTreeViewItem GetItemByPath(string path)
+        {
+            ItemsControl level = this;
+            RadTreeViewItem found = null;
+            foreach (var segment in path.Split(new[] { PathSeparator }, StringSplitOptions.None))
+            {
+                found = level.Items.Cast<object>()
+                    .Select(item => level.ItemContainerGenerator.ContainerFromItem(item) as RadTreeViewItem)
+                    .FirstOrDefault(c => c != null && ItemText(c) == segment);
+                if (found == null) return null;
+                level = found;
+            }
+            return found;
+        }
+
+        public void BringPathIntoView(string path) => GetItemByPath(path)?.BringIntoView();
+
+        private static string ItemText(RadTreeViewItem container) =>
+            TextSearch.GetText(container) is string text && text.Length > 0 ? text : Convert.ToString(container.DataContext ?? container.Header);
+    }
+
+    public class RadTreeViewItem : TreeViewItem
+    {
+        public RadTreeViewItem ParentItem => ItemsControlFromItemContainer(this) as RadTreeViewItem;
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
+    }
+
+    // What a drag over a RadTreeView carries; the stand-in tree starts no drags itself.
+    public class TreeViewDragDropOptions
+    {
+        public const string Key = "TreeViewDragDropOptions";
+
+        public IEnumerable<object> DraggedItems { get; set; } = new object[0];
+        public DropPosition DropPosition { get; set; }
+        public RadTreeViewItem DropTargetItem { get; set; }
+        public DropAction DropAction { get; set; }
+
+        public void UpdateDragVisual() { }
+    }
+
+    public class RadOutlookBar : TabControl
+    {
+        public int ActiveItemsCount { get; set; }
+    }
 
     public class RadOutlookBarItem : TabItem { }
 

@@ -1,7 +1,8 @@
 // Stand-in for Telerik UI for WPF's basic controls (Telerik.Windows.Controls), which is not
 // served here. Each control derives from the nearest WPF control and adds only the properties,
 // events and methods that the desk client (code and XAML) uses; themes are empty markers that
-// StyleManager records on an element.
+// StyleManager records on an element; the global animation and UI-automation switches are plain
+// settings.
 using System;
 using System.Linq;
 using System.Windows;
@@ -20,6 +21,11 @@ namespace Telerik.Windows.Controls
     public class SummerTheme : Theme { }
     public class VistaTheme : Theme { }
     public class TransparentTheme : Theme { }
+    public class Windows7Theme : Theme { }
+    public class Windows8Theme : Theme { }
+    public class Office_BlackTheme : Theme { }
+    public class Office_BlueTheme : Theme { }
+    public class Office_SilverTheme : Theme { }
 
     public static class StyleManager
     {
@@ -122,5 +128,28 @@ namespace Telerik.Windows.Controls
             int index = owner == null ? -1 : owner.Items.IndexOf(dataItem);
             if (index >= 0) BringIndexIntoViewPublic(index);
         }
+    }
+}
+
+namespace Telerik.Windows.Controls.Animation
+{
+    public static class AnimationManager
+    {
+        public static bool IsGlobalAnimationEnabled { get; set; } = true;
+    }
+}
+
+namespace Telerik.Windows.Automation.Peers
+{
+    public enum AutomationMode
+    {
+        Disabled,
+        Basic,
+        Advanced
+    }
+
+    public static class AutomationManager
+    {
+        public static AutomationMode AutomationMode { get; set; } = AutomationMode.Advanced;
     }
 }

@@ -74,11 +74,17 @@ namespace Telerik.Windows.Data
         public FilterDescriptor() { }
 
         public FilterDescriptor(string member, FilterOperator filterOperator, object filterValue)
+            : this(member, filterOperator, filterValue, false) { }
+
+        public FilterDescriptor(string member, FilterOperator filterOperator, object filterValue, bool isCaseSensitive)
         {
             Member = member;
             Operator = filterOperator;
             Value = filterValue;
+            IsCaseSensitive = isCaseSensitive;
         }
+
+        public bool IsCaseSensitive { get; set; }
 
         public string Member { get; set; }
         public FilterOperator Operator { get; set; }

@@ -1,19 +1,24 @@
 // Stand-in for Telerik UI for WPF's RadGridView (Telerik.Windows.Controls and
 // Telerik.Windows.Controls.GridView), which is not served here. The grid is a WPF MultiSelector
-// (an ItemsControl with single and multiple selection) that carries Telerik's column, sort,
-// group and filter collections as data; it draws its items as a plain items list, not as a
-// table, and does not apply the descriptors.
+// (an ItemsControl with single and multiple selection) whose item containers are GridViewRows;
+// it carries Telerik's column, sort, group and filter collections and switches as data, draws
+// each row as one content item (not as cells) and does not apply the descriptors. Export writes
+// the items' column values as CSV or an HTML table; Excel export is not available.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
-
 
 namespace Telerik.Windows.Controls
 {
@@ -24,17 +29,102 @@ namespace Telerik.Windows.Controls
         Descending
     }
 
-    public class GridViewColumn : FrameworkContentElement
+    public enum ExportFormat
     {
-        public string UniqueName { get; set; }
-        public object Header { get; set; }
-        public SortingState SortingState { get; set; }
-        public IColumnFilterDescriptor ColumnFilterDescriptor { get; } = new ColumnFilterDescriptor();
-
-        public void ClearFilters() => ((ColumnFilterDescriptor)ColumnFilterDescriptor).Clear();
+        Csv,
+        Html
     }
 
-    public class GridViewBoundColumnBase : GridViewColumn { }
+    public class GridViewExportOptions
+    {
+        public ExportFormat Format { get; set; }
+        public bool ShowColumnHeaders { get; set; }
+        public bool ShowColumnFooters { get; set; }
+        public bool ShowGroupFooters { get; set; }
+    }
+
+    public class GridViewCsvExportOptions : GridViewExportOptions
+    {
+        public string ColumnDelimiter { get; set; } = ",";
+        public string RowDelimiter { get; set; } = Environment.NewLine;
+    }
+
+    public class GridViewDocumentExportOptions
+    {
+        public bool ShowColumnHeaders { get; set; }
+        public bool ShowColumnFooters { get; set; }
+        public bool ShowGroupFooters { get; set; }
+    }
+
+    public class GridViewColumn : FrameworkContentElement
+    {
+        public GridViewColumn() => ColumnFilterDescriptor = new MemberColumnFilterDescriptor(this);
+
+        public string UniqueName { get; set; }
+        public object Header { get; set; }
+        public object Footer { get; set; }
+        public double Width { get; set; } = double.NaN;
+        public double ActualWidth => double.IsNaN(Width) ? 0 : Width;
+        public int DisplayIndex { get; set; }
+        public bool IsVisible { get; set; } = true;
+        public string FilterMemberPath { get; set; }
+        public SortingState SortingState { get; set; }
+        public IColumnFilterDescriptor ColumnFilterDescriptor { get; }
+
+        public void ClearFilters() => ((MemberColumnFilterDescriptor)ColumnFilterDescriptor).Clear();
+
+        public virtual void CopyPropertiesFrom(GridViewColumn source)
+        {
+            UniqueName = source.UniqueName;
+            Header = source.Header;
+            Footer = source.Footer;
+            Width = source.Width;
+            DisplayIndex = source.DisplayIndex;
+            IsVisible = source.IsVisible;
+            FilterMemberPath = source.FilterMemberPath;
+        }
+
+        public virtual FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => new TextBlock { Text = Convert.ToString(ValueOf(dataItem), CultureInfo.CurrentCulture) };
+
+        public virtual FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => null;
+
+        internal virtual object ValueOf(object dataItem) => null;
+    }
+
+    public class GridViewBoundColumnBase : GridViewColumn
+    {
+        public Binding DataMemberBinding { get; set; }
+        public string DataFormatString { get; set; }
+        public TextAlignment TextAlignment { get; set; }
+        public DependencyProperty BindingTarget { get; set; }
+
+        public override void CopyPropertiesFrom(GridViewColumn source)
+        {
+            base.CopyPropertiesFrom(source);
+            if (source is GridViewBoundColumnBase bound)
+            {
+                DataMemberBinding = bound.DataMemberBinding;
+                DataFormatString = bound.DataFormatString;
+                TextAlignment = bound.TextAlignment;
+            }
+        }
+
+        public virtual IList<string> UpdateSourceWithEditorValue(GridViewCell gridViewCell)
+        {
+            var editor = gridViewCell.GetEditingElement();
+            if (editor != null && BindingTarget != null) BindingOperations.GetBindingExpression(editor, BindingTarget)?.UpdateSource();
+            return new List<string>();
+        }
+
+        // The value at DataMemberBinding's path (dotted property names), formatted by DataFormatString.
+        internal override object ValueOf(object dataItem)
+        {
+            object value = dataItem;
+            foreach (var name in (DataMemberBinding?.Path?.Path ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+                value = value?.GetType().GetProperty(name)?.GetValue(value);
+            return string.IsNullOrEmpty(DataFormatString) || value == null ? value : string.Format(CultureInfo.CurrentCulture, DataFormatString, value);
+        }
+    }
 
     public class GridViewDataColumn : GridViewBoundColumnBase { }
 
@@ -43,21 +133,83 @@ namespace Telerik.Windows.Controls
         public GridViewColumn this[string uniqueName] => this.FirstOrDefault(c => c.UniqueName == uniqueName);
     }
 
+    public class GridViewGroupedEventArgs : EventArgs { }
+
     public class RadGridView : GridViewDataControl { }
+
+    public class RadRowItem : ContentControl
+    {
+        public object Item { get; set; }
+    }
+
+    public class ColumnGroupDescriptor : IGroupDescriptor
+    {
+        public GridViewColumn Column { get; set; }
+    }
 }
 
 namespace Telerik.Windows.Controls.GridView
 {
     public class GridViewDataControl : MultiSelector
     {
-        public GridViewDataControl() => CanSelectMultipleItems = true;
-
         public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public IKeyboardCommandProvider KeyboardCommandProvider { get; set; }
         public GridViewCell CurrentCell { get; set; }
+        public bool AutoGenerateColumns { get; set; } = true;
+        public bool ShowGroupPanel { get; set; } = true;
+        public Visibility RowIndicatorVisibility { get; set; }
+        public bool IsFilteringAllowed { get; set; } = true;
+        public bool CanUserFreezeColumns { get; set; } = true;
+        public bool AutoExpandGroups { get; set; }
+        public SelectionMode SelectionMode
+        {
+            get => CanSelectMultipleItems ? SelectionMode.Extended : SelectionMode.Single;
+            set => CanSelectMultipleItems = value != SelectionMode.Single;
+        }
+
+        public event EventHandler<GridViewCellEditEndedEventArgs> CellEditEnded;
+        public event EventHandler<GridViewFilteredEventArgs> Filtered;
+        public event EventHandler<GridViewGroupedEventArgs> Grouped;
+
+        // Nothing is edited in place, so there is never a pending edit to commit.
+        public bool CommitEdit() => true;
+
+        public void ScrollIntoView(object dataItem) => (ItemContainerGenerator.ContainerFromItem(dataItem) as FrameworkElement)?.BringIntoView();
+
+        public void Export(Stream stream, GridViewExportOptions options)
+        {
+            var columns = Columns.Where(c => c.IsVisible).ToList();
+            var writer = new StreamWriter(stream, Encoding.UTF8);
+            bool html = options.Format == ExportFormat.Html;
+            Func<object, string> cell = v => html ? WebUtility.HtmlEncode(Convert.ToString(v, CultureInfo.CurrentCulture))
+                : "\"" + Convert.ToString(v, CultureInfo.CurrentCulture)?.Replace("\"", "\"\"") + "\"";
+            var csv = options as GridViewCsvExportOptions ?? new GridViewCsvExportOptions();
+            Action<IEnumerable<object>, string> row = (values, tag) => writer.Write(html
+                ? "<tr>" + string.Concat(values.Select(v => "<" + tag + ">" + cell(v) + "</" + tag + ">")) + "</tr>" + Environment.NewLine
+                : string.Join(csv.ColumnDelimiter, values.Select(cell)) + csv.RowDelimiter);
+            if (html) writer.WriteLine("<table>");
+            if (options.ShowColumnHeaders) row(columns.Select(c => c.Header), "th");
+            foreach (var item in Items) row(columns.Select(c => c.ValueOf(item)), "td");
+            if (options.ShowColumnFooters) row(columns.Select(c => c.Footer), "td");
+            if (html) writer.WriteLine("</table>");
+            writer.Flush();
+        }
+
+        public void ExportToXlsx(Stream stream, GridViewDocumentExportOptions options) =>
+            throw new NotSupportedException("Excel export of the grid is not available in this stand-in.");
+
+        protected override DependencyObject GetContainerForItemOverride() => new GridViewRow();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is GridViewRow;
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            ((GridViewRow)element).Item = item;
+        }
     }
 
     public interface IKeyboardCommandProvider
@@ -80,7 +232,10 @@ namespace Telerik.Windows.Controls.GridView
         public static RoutedUICommand MoveRight { get; } = new RoutedUICommand("Move Right", nameof(MoveRight), typeof(RadGridViewCommands));
     }
 
-    public class GridViewCellBase : ContentControl { }
+    public class GridViewCellBase : ContentControl
+    {
+        public GridViewColumn Column { get; set; }
+    }
 
     public class GridViewCell : GridViewCellBase
     {
@@ -90,11 +245,27 @@ namespace Telerik.Windows.Controls.GridView
         public FrameworkElement GetEditingElement() => EditingElement;
     }
 
-    public class GridViewRow : ContentControl { }
+    public class GridViewRow : RadRowItem
+    {
+        public IList<GridViewCellBase> Cells { get; } = new List<GridViewCellBase>();
+    }
 
     public class GridViewNewRow : GridViewRow { }
 
     public class GridViewScrollViewer : ScrollViewer { }
+
+    public class GridViewCellEditEndedEventArgs : EventArgs
+    {
+        public GridViewCell Cell { get; set; }
+        public object OldData { get; set; }
+        public object NewData { get; set; }
+    }
+
+    public class GridViewFilteredEventArgs : EventArgs
+    {
+        public IEnumerable<IFilterDescriptor> Added { get; set; } = new IFilterDescriptor[0];
+        public IEnumerable<IFilterDescriptor> Removed { get; set; } = new IFilterDescriptor[0];
+    }
 
     public interface IColumnFilterDescriptor : IFilterDescriptor
     {
@@ -103,10 +274,14 @@ namespace Telerik.Windows.Controls.GridView
         FieldFilterDescriptor FieldFilter { get; }
     }
 
-    public class ColumnFilterDescriptor : IColumnFilterDescriptor
+    public class MemberColumnFilterDescriptor : IColumnFilterDescriptor
     {
+        private readonly GridViewColumn column;
         private int suspended;
 
+        public MemberColumnFilterDescriptor(GridViewColumn column) => this.column = column;
+
+        public string Member => column.FilterMemberPath ?? (column as GridViewBoundColumnBase)?.DataMemberBinding?.Path?.Path ?? column.UniqueName;
         public FieldFilterDescriptor FieldFilter { get; } = new FieldFilterDescriptor();
 
         public void SuspendNotifications() => suspended++;

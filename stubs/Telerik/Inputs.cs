@@ -10,7 +10,16 @@ using System.Windows.Data;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadNumericUpDown : RangeBase { }
+    public enum SelectionOnFocus
+    {
+        Unchanged,
+        SelectAll
+    }
+
+    public class RadNumericUpDown : RangeBase
+    {
+        public System.Globalization.NumberFormatInfo NumberFormatInfo { get; set; }
+    }
 
     public class RadDateTimePicker : Control
     {
@@ -30,6 +39,11 @@ namespace Telerik.Windows.Controls
             set => SelectedDate = value;
         }
 
+        public DateTime? DisplayDateStart { get; set; }
+        public DateTime? SelectableDateStart { get; set; }
+        public System.Globalization.CultureInfo Culture { get; set; }
+        public SelectionOnFocus SelectionOnFocus { get; set; }
+
         public event SelectionChangedEventHandler SelectionChanged;
 
         private static void OnSelectedDateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -43,7 +57,14 @@ namespace Telerik.Windows.Controls
 
     public class RadDatePicker : RadDateTimePicker { }
 
-    public class RadMaskedTextInput : TextBox { }
+    public class RadMaskedTextInput : TextBox
+    {
+        public string Value
+        {
+            get => Text;
+            set => Text = value;
+        }
+    }
 
     public class RadMaskedCurrencyInput : TextBox { }
 

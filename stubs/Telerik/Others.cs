@@ -21,7 +21,15 @@ namespace Telerik.Windows.Controls
 
     public class RadPaneGroup : TabControl { }
 
-    public class RadPane : TabItem { }
+    public class RadPane : TabItem
+    {
+        // A hidden pane is collapsed.
+        public bool IsHidden
+        {
+            get => Visibility != Visibility.Visible;
+            set => Visibility = value ? Visibility.Collapsed : Visibility.Visible;
+        }
+    }
 
     public class RadDataForm : Control
     {

@@ -9,6 +9,8 @@ using System.Windows.Controls;
 
 namespace Telerik.Windows
 {
+    public delegate void RadRoutedEventHandler(object sender, RadRoutedEventArgs e);
+
     public class RadRoutedEventArgs : RoutedEventArgs
     {
         public RadRoutedEventArgs() { }

@@ -1,6 +1,7 @@
 // Stand-in for the visual-tree helpers of Telerik UI for WPF (ChildrenOfType, ParentOfType,
-// FindChildByType in Telerik.Windows.Controls), which are not served here: they walk the WPF
-// visual tree with VisualTreeHelper.
+// FindChildByType in Telerik.Windows.Controls) and its drag-and-drop helpers
+// (Telerik.Windows.DragDrop), which are not served here: they walk the WPF visual tree with
+// VisualTreeHelper and use WPF's own drag events and data objects.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -33,5 +34,21 @@ namespace Telerik.Windows.Controls
                 if (parent is T match) return match;
             return null;
         }
+    }
+}
+
+namespace Telerik.Windows.DragDrop
+{
+    // Drag-and-drop helpers over WPF's own drag events and data objects.
+    public static class DragDropManager
+    {
+        public static void AddDragOverHandler(UIElement element, DragEventHandler handler, bool handledEventsToo) =>
+            element.AddHandler(UIElement.DragOverEvent, handler, handledEventsToo);
+    }
+
+    public static class DragDropPayloadManager
+    {
+        public static object GetDataFromObject(IDataObject draggedObject, string format) =>
+            draggedObject != null && draggedObject.GetDataPresent(format) ? draggedObject.GetData(format) : null;
     }
 }
