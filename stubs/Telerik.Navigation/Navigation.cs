@@ -66,13 +66,6 @@ namespace Telerik.Windows.Controls
         After
     }
 
-    public enum DropAction
-    {
-        None,
-        Move,
-        Copy
-    }
-
     public class RadTreeView : System.Windows.Controls.TreeView
     {
         public BringIntoViewMode BringIntoViewMode { get; set; }
@@ -111,19 +104,6 @@ namespace Telerik.Windows.Controls
         protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
     }
 
-    // What a drag over a RadTreeView carries; the stand-in tree starts no drags itself.
-    public class TreeViewDragDropOptions
-    {
-        public const string Key = "TreeViewDragDropOptions";
-
-        public IEnumerable<object> DraggedItems { get; set; } = new object[0];
-        public DropPosition DropPosition { get; set; }
-        public RadTreeViewItem DropTargetItem { get; set; }
-        public DropAction DropAction { get; set; }
-
-        public void UpdateDragVisual() { }
-    }
-
     public class RadOutlookBar : TabControl
     {
         public int ActiveItemsCount { get; set; }
@@ -154,5 +134,28 @@ namespace Telerik.Windows.Controls
             menu.PlacementTarget = (UIElement)sender;
             menu.IsOpen = true;
         }
+    }
+}
+
+namespace Telerik.Windows.Controls.TreeView
+{
+    public enum DropAction
+    {
+        None,
+        Move,
+        Copy
+    }
+
+    // What a drag over a RadTreeView carries; the stand-in tree starts no drags itself.
+    public class TreeViewDragDropOptions
+    {
+        public const string Key = "TreeViewDragDropOptions";
+
+        public IEnumerable<object> DraggedItems { get; set; } = new object[0];
+        public DropPosition DropPosition { get; set; }
+        public RadTreeViewItem DropTargetItem { get; set; }
+        public DropAction DropAction { get; set; }
+
+        public void UpdateDragVisual() { }
     }
 }

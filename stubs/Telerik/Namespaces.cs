@@ -1,7 +1,6 @@
 // Stand-in for Telerik UI for WPF namespaces that the desk client names in using lines only:
 // nothing in them is called, so each holds one empty interface that lets the namespace exist.
 namespace Telerik.Windows.Data.DataProcessing { public interface IDataProcessingHolder { } }
-namespace Telerik.Windows.Controls.TreeView { public interface ITreeViewHolder { } }
 namespace Telerik.Windows.Controls.RichTextBoxUI { public interface IRichTextBoxUIHolder { } }
 namespace Telerik.Windows.Controls.Internal { public interface IInternalHolder { } }
 namespace Telerik.Windows.Controls.GridView.StateManagement { public interface IStateManagementHolder { } }

@@ -4,6 +4,7 @@
 // RadRoutedEventArgs by Telerik routed events.
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -29,6 +30,18 @@ namespace Telerik.Windows.Controls
 
         protected override void InvokeEventHandler(Delegate genericHandler, object genericTarget) =>
             ((RadSelectionChangedEventHandler)genericHandler)(genericTarget, this);
+    }
+
+    public class SelectionChangingEventArgs : CancelEventArgs
+    {
+        public SelectionChangingEventArgs(IList removedItems, IList addedItems)
+        {
+            RemovedItems = removedItems;
+            AddedItems = addedItems;
+        }
+
+        public IList AddedItems { get; }
+        public IList RemovedItems { get; }
     }
 
     public class SelectionChangeEventArgs : EventArgs

@@ -40,10 +40,28 @@ namespace Telerik.Windows.Controls
 namespace Telerik.Windows.DragDrop
 {
     // Drag-and-drop helpers over WPF's own drag events and data objects.
+    public delegate void DragEventHandler(object sender, DragEventArgs e);
+
+    // Wraps WPF's DragEventArgs.
+    public class DragEventArgs : RoutedEventArgs
+    {
+        private readonly System.Windows.DragEventArgs inner;
+
+        public DragEventArgs(System.Windows.DragEventArgs inner) : base(inner.RoutedEvent, inner.Source) => this.inner = inner;
+
+        public IDataObject Data => inner.Data;
+
+        public DragDropEffects Effects
+        {
+            get => inner.Effects;
+            set => inner.Effects = value;
+        }
+    }
+
     public static class DragDropManager
     {
         public static void AddDragOverHandler(UIElement element, DragEventHandler handler, bool handledEventsToo) =>
-            element.AddHandler(UIElement.DragOverEvent, handler, handledEventsToo);
+            element.AddHandler(UIElement.DragOverEvent, new System.Windows.DragEventHandler((s, e) => handler(s, new DragEventArgs(e))), handledEventsToo);
     }
 
     public static class DragDropPayloadManager
