@@ -79,7 +79,22 @@ namespace Telerik.Windows.Controls.Gauge
 {
     public class RadialScale : Control
     {
-        public double Min { get; set; }
-        public double Max { get; set; } = 100;
+        public static readonly DependencyProperty MinProperty =
+            DependencyProperty.Register(nameof(Min), typeof(double), typeof(RadialScale), new PropertyMetadata(0.0));
+
+        public static readonly DependencyProperty MaxProperty =
+            DependencyProperty.Register(nameof(Max), typeof(double), typeof(RadialScale), new PropertyMetadata(100.0));
+
+        public double Min
+        {
+            get => (double)GetValue(MinProperty);
+            set => SetValue(MinProperty, value);
+        }
+
+        public double Max
+        {
+            get => (double)GetValue(MaxProperty);
+            set => SetValue(MaxProperty, value);
+        }
     }
 }
