@@ -3,7 +3,7 @@
 // (an ItemsControl with single and multiple selection) whose item containers are GridViewRows;
 // it carries Telerik's column, sort, group and filter collections and switches as data, draws
 // each row as one content item (not as cells) and does not apply the descriptors. Export writes
-// the items' column values as CSV or an HTML table; Excel export is not available.
+// the items' column values as CSV or an HTML table, ExportToXlsx as a workbook (ClosedXML).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,6 +13,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows;
+using ClosedXML.Excel;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
@@ -181,25 +182,53 @@ namespace Telerik.Windows.Controls.GridView
 
         public void Export(Stream stream, GridViewExportOptions options)
         {
-            var columns = Columns.Where(c => c.IsVisible).ToList();
             var writer = new StreamWriter(stream, Encoding.UTF8);
-            bool html = options.Format == ExportFormat.Html;
-            Func<object, string> cell = v => html ? WebUtility.HtmlEncode(Convert.ToString(v, CultureInfo.CurrentCulture))
-                : "\"" + Convert.ToString(v, CultureInfo.CurrentCulture)?.Replace("\"", "\"\"") + "\"";
-            var csv = options as GridViewCsvExportOptions ?? new GridViewCsvExportOptions();
-            Action<IEnumerable<object>, string> row = (values, tag) => writer.Write(html
-                ? "<tr>" + string.Concat(values.Select(v => "<" + tag + ">" + cell(v) + "</" + tag + ">")) + "</tr>" + Environment.NewLine
-                : string.Join(csv.ColumnDelimiter, values.Select(cell)) + csv.RowDelimiter);
-            if (html) writer.WriteLine("<table>");
-            if (options.ShowColumnHeaders) row(columns.Select(c => c.Header), "th");
-            foreach (var item in Items) row(columns.Select(c => c.ValueOf(item)), "td");
-            if (options.ShowColumnFooters) row(columns.Select(c => c.Footer), "td");
-            if (html) writer.WriteLine("</table>");
+            if (options.Format == ExportFormat.Html)
+            {
+                writer.WriteLine("<table>");
+                bool header = options.ShowColumnHeaders;
+                foreach (var values in ExportRows(options.ShowColumnHeaders, options.ShowColumnFooters))
+                {
+                    string tag = header ? "th" : "td";
+                    header = false;
+                    writer.WriteLine("<tr>" + string.Concat(values.Select(v => "<" + tag + ">" + WebUtility.HtmlEncode(Text(v)) + "</" + tag + ">")) + "</tr>");
+                }
+                writer.WriteLine("</table>");
+            }
+            else
+            {
+                var csv = options as GridViewCsvExportOptions ?? new GridViewCsvExportOptions();
+                foreach (var values in ExportRows(options.ShowColumnHeaders, options.ShowColumnFooters))
+                    writer.Write(string.Join(csv.ColumnDelimiter, values.Select(v => "\"" + Text(v).Replace("\"", "\"\"") + "\"")) + csv.RowDelimiter);
+            }
             writer.Flush();
         }
 
-        public void ExportToXlsx(Stream stream, GridViewDocumentExportOptions options) =>
-            throw new NotSupportedException("Excel export of the grid is not available in this stand-in.");
+        // Written with ClosedXML: one worksheet, one row per exported row.
+        public void ExportToXlsx(Stream stream, GridViewDocumentExportOptions options)
+        {
+            using (var workbook = new XLWorkbook())
+            {
+                var sheet = workbook.Worksheets.Add("Sheet1");
+                int row = 1;
+                foreach (var values in ExportRows(options.ShowColumnHeaders, options.ShowColumnFooters))
+                {
+                    for (int i = 0; i < values.Length; i++) sheet.Cell(row, i + 1).Value = XLCellValue.FromObject(values[i]);
+                    row++;
+                }
+                workbook.SaveAs(stream);
+            }
+        }
+
+        private IEnumerable<object[]> ExportRows(bool headers, bool footers)
+        {
+            var columns = Columns.Where(c => c.IsVisible).ToList();
+            if (headers) yield return columns.Select(c => c.Header).ToArray();
+            foreach (var item in Items) yield return columns.Select(c => c.ValueOf(item)).ToArray();
+            if (footers) yield return columns.Select(c => c.Footer).ToArray();
+        }
+
+        private static string Text(object value) => Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty;
 
         protected override DependencyObject GetContainerForItemOverride() => new GridViewRow();
 
