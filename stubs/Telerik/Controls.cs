@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
-
 namespace Telerik.Windows.Controls
 {
     public class Theme
@@ -37,27 +36,18 @@ namespace Telerik.Windows.Controls
         public static void SetTheme(DependencyObject element, Theme value) => element.SetValue(ThemeProperty, value);
     }
 
-    // An ICommand over Action<object>, with an optional predicate for CanExecute.
+    // An ICommand over Action<object>; the desk client gives no CanExecute predicate, so it can always run.
     public class DelegateCommand : ICommand
     {
         private readonly Action<object> execute;
-        private readonly Predicate<object> canExecute;
 
-        public DelegateCommand(Action<object> execute) : this(execute, null) { }
+        public DelegateCommand(Action<object> execute) => this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
 
-        public DelegateCommand(Action<object> execute, Predicate<object> canExecute)
-        {
-            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            this.canExecute = canExecute;
-        }
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
+        public bool CanExecute(object parameter) => true;
 
         public void Execute(object parameter) => execute(parameter);
-
-        public void InvalidateCanExecute() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
     public class RadButton : Button { }

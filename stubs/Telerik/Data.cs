@@ -99,12 +99,6 @@ namespace Telerik.Windows.Data
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
     }
 
-    public class SortDescriptor : ISortDescriptor
-    {
-        public string Member { get; set; }
-        public ListSortDirection SortDirection { get; set; }
-    }
-
     public class SortDescriptorCollection : RadObservableCollection<ISortDescriptor> { }
 
     public class GroupDescriptorCollection : RadObservableCollection<IGroupDescriptor> { }
@@ -116,7 +110,5 @@ namespace Telerik.Windows.Data
 
         // The source as a list; the desk client reads it by name through reflection.
         internal IList InternalList => SourceCollection as IList ?? new List<object>(System.Linq.Enumerable.Cast<object>(SourceCollection));
-
-        public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
     }
 }

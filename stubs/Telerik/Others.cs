@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Telerik.Windows.Controls.Data.DataForm;
 using Telerik.Windows.Controls.Docking;
 
 namespace Telerik.Windows.Controls
@@ -14,7 +13,6 @@ namespace Telerik.Windows.Controls
     public class RadDocking : ContentControl
     {
         public event EventHandler<StateChangeEventArgs> Close;
-
     }
 
     public class RadSplitContainer : ItemsControl { }
@@ -34,8 +32,6 @@ namespace Telerik.Windows.Controls
     public class RadDataForm : Control
     {
         public DataTemplate EditTemplate { get; set; }
-
-        public event EventHandler<AutoGeneratingFieldEventArgs> AutoGeneratingField;
     }
 
     public class DataFormDataField : ContentControl { }
