@@ -5,9 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Helpers;
 using ExpressMath;
-using FENRIZA.Domain.Core.Extensions;
 using System.Text;
 
 namespace Landmark.Domain.MainModule.Entities
@@ -60,6 +58,23 @@ namespace Landmark.Domain.MainModule.Entities
             if (fd.VariableName.NullSafeTrimToLower() == "total") return true;
             if (FeeDisbursements.Count() == 1) return true;
             return false;
+        }
+
+        /// <summary>
+        /// Puts an amount (an overpayment, say) on the fee's first line; an overridden amount is kept
+        /// when the fee is worked out.
+        /// </summary>
+        public void ChangeFee(decimal amount, bool overriden)
+        {
+            var line = FeeDisbursements.FirstOrDefault();
+            if (line == null)
+                return;
+            line.BaseValue = amount;
+            if (overriden)
+            {
+                line.Overriden = true;
+                line.OverridenAmount = amount;
+            }
         }
 
         public string Name { get; set; }

@@ -2,13 +2,11 @@ using System;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
-using Landmark.Infrastructure.CrossCutting.Utility.Security.Cryptography;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections;
-using LandmarkWebAPIService;
 using System.Collections.Concurrent;
 
 namespace Landmark.Domain.MainModule.Entities

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-using FENRIZA.Domain.Core.Entities.Extensions;
 
 
 namespace Landmark.Domain.MainModule.Entities
@@ -35,8 +34,8 @@ namespace Landmark.Domain.MainModule.Entities
         /// <returns></returns>
 	    public SuspenseCode Copy()
         {
-            return DTOEntityMapping.SuspenseCodeDTO.GetDomainEntityFromDTO(
-                DTOEntityMapping.SuspenseCodeDTO.GetDTOFromDomainEntity(this));
+            return SuspenseCodeDTO.GetDomainEntityFromDTO(
+                SuspenseCodeDTO.GetDTOFromDomainEntity(this));
         }
     }
 }

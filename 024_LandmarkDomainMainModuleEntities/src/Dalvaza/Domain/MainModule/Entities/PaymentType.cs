@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Dalvaza.Domain.MainModule.Entities;
+namespace Landmark.Domain.MainModule.Entities;
 
 using System;
 using System.Runtime.Serialization;
@@ -56,7 +56,7 @@ public class PaymentType : Publisher, IObjectWithChangeTracker, INotifyPropertyC
 
 	public PaymentType Copy()
 	{
-		return PaymentTypeDTO.GetDomainEntityFromDTO<PaymentType>(PaymentTypeDTO.GetDTOFromDomainEntity(this));
+		return PaymentTypeDTO.GetDomainEntityFromDTO(PaymentTypeDTO.GetDTOFromDomainEntity(this));
 	}
 
 	[DataMember]
