@@ -22,12 +22,7 @@ namespace Microsoft.Practices.Prism.ViewModel
             foreach (var name in propertyNames) RaisePropertyChanged(name);
         }
 
-        protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
-        {
-            if (propertyExpression == null) throw new ArgumentNullException(nameof(propertyExpression));
-            if (!(propertyExpression.Body is MemberExpression member))
-                throw new ArgumentException("The expression is not a member access expression.", nameof(propertyExpression));
-            RaisePropertyChanged(member.Member.Name);
-        }
+        protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression) =>
+            RaisePropertyChanged(PropertySupport.ExtractPropertyName(propertyExpression));
     }
 }
