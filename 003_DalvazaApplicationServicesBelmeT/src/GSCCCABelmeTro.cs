@@ -9,6 +9,7 @@ using Landmark.Domain.MainModule.BelmeTroProvider;
 using GSCCCA.RealEstate;
 using PRIALibraryV24;
 using DocumentImage = GSCCCA.RealEstate.DocumentImage;
+using Package = GSCCCA.RealEstate.Package;
 
 namespace Landmark.Application.Services.BelmeTro.GSCCCABelmeTro
 {
