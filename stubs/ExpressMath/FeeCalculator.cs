@@ -28,7 +28,7 @@ namespace ExpressMath
         /// <summary>Evaluates an arithmetic formula whose names are replaced by the given values.</summary>
         public static decimal Evaluate(string formula, IDictionary<string, decimal> variables)
         {
-            string expression = Regex.Replace(formula, @"\[?([A-Za-z_][A-Za-z0-9_ ]*?)\]?(?=\s*($|[-+*/()<>=,]))", m =>
+            string expression = Regex.Replace(formula, @"\[?([A-Za-z_][A-Za-z0-9_ ]*?)\]?(?=\s*($|[-+*/)<>=,]))", m =>
             {
                 decimal value;
                 string name = m.Groups[1].Value.Trim();
