@@ -157,6 +157,77 @@ namespace Landmark.Domain.MainModule.Entities
             get { return IsRecordableDoc(); }
         }
 
+        /// <summary>Indexed once it has an index date.</summary>
+        public bool IsIndexed()
+        {
+            return IndexDate.GetValueOrDefault() != DateTime.MinValue;
+        }
+
+        /// <summary>Verified once it has a verify date.</summary>
+        public bool IsVerified()
+        {
+            return VerifyDate.GetValueOrDefault() != DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// Automatic indexing may write over a document not yet verified; an indexed one only when
+        /// that is allowed.
+        /// </summary>
+        public bool AllowAutoIndexToUpdate(bool allowIndexedNotVerified)
+        {
+            return !IsVerified() && (allowIndexedNotVerified || !IsIndexed());
+        }
+
+        public DateTime FileDateOrCreateDate
+        {
+            get { return FilingDate ?? CreateDate; }
+        }
+
+        /// <summary>The direct names still on the document, one a line.</summary>
+        public string DirectNamesNotDeleted
+        {
+            get { return NamesNotDeleted(NameTypes.DIRECT); }
+        }
+
+        /// <summary>The reverse names still on the document, one a line.</summary>
+        public string ReverseNamesNotDeleted
+        {
+            get { return NamesNotDeleted(NameTypes.REVERSE); }
+        }
+
+        private string NamesNotDeleted(NameTypes side)
+        {
+            return string.Join("\n", DocumentNames
+                .Where(n => n.NameType.GetValueOrDefault() == (int)side && !n.DeletedAfterVerify)
+                .OrderBy(n => n.NameSequence.GetValueOrDefault())
+                .Select(n => n.FullName.NullSafeTrim()));
+        }
+
+        public string BookPage
+        {
+            get { return BookNumber.IsEmpty() && PageNumber.IsEmpty() ? "" : BookNumber.NullSafeTrim() + "/" + PageNumber.NullSafeTrim(); }
+        }
+
+        /// <summary>An export may include the document whatever its security.</summary>
+        public bool OverrideSecurity { get; set; }
+
+        /// <summary>Document type the blind verifier keyed, 0 before the verify keying.</summary>
+        public long BlindKeyDocumentTypeID { get; set; }
+
+        /// <summary>What the blind verifier decided about the keyed type.</summary>
+        public string BlindKeyVerifierAction { get; set; }
+
+        /// <summary>Which indexing pass the document is in.</summary>
+        public enum IndexingStateEnum
+        {
+            None,
+            Indexing1,
+            Indexing2,
+            Indexing3,
+        }
+
+        public IndexingStateEnum IndexingState { get; set; }
+
         /// <summary>Recorded once it has a record date.</summary>
         public bool IsRecorded()
         {
@@ -210,19 +281,14 @@ namespace Landmark.Domain.MainModule.Entities
             get { return FeeAmountByProgramControlString("intangibletax"); }
         }
 
-        public IEnumerable<DocumentImage> NormalImages
-        {
-            get { return DocumentImages.Where(i => i.IsNormalImage && !i.Deleted.GetValueOrDefault()); }
-        }
-
         public int NormalPageCount
         {
-            get { return NormalImages.Count(); }
+            get { return NormalImages.Count; }
         }
 
         public int TransferPageCount
         {
-            get { return DocumentImages.Count(i => i.IsTransferForm && !i.Deleted.GetValueOrDefault()); }
+            get { return TransferFormImages.Count; }
         }
 
         /// <summary>Names of the direct (grantor) side, as the index screen keys them.</summary>
