@@ -11,11 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
     {
         private List<DocumentImage> Pages(DocumentImageType type)
         {
-            string name = type.ToString().ToLower();
-            return DocumentImages
-                .Where(i => i.ImageType.NullSafeTrimToLower() == name && !i.Deleted.GetValueOrDefault())
-                .OrderBy(i => i.ImageSequence.GetValueOrDefault())
-                .ToList();
+            return ImagesOfType(type, true).ToList();
         }
 
         public List<DocumentImage> NormalImages => Pages(DocumentImageType.normal);
