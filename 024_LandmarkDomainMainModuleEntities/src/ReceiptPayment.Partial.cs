@@ -24,6 +24,30 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>Set while an NSF check is recorded or taken back, so posting revises the receipt.</summary>
         public bool ProcessNSFOrUnNSFCheck { get; set; }
 
+        /// <summary>Paid on the web site, so the card provider's web credentials apply.</summary>
+        public bool WebPayment
+        {
+            get { return CreditInfo != null && CreditInfo.Channel == CreditCardInformation.cChannelWeb; }
+        }
+
+        /// <summary>The payment's type (the same row as PaymentType).</summary>
+        public PaymentType PayType
+        {
+            get { return PaymentType; }
+        }
+
+        /// <summary>Taken outside the card provider, so it is not charged again.</summary>
+        public bool ExternalPayment { get; set; }
+
+        /// <summary>The card was charged before the order was posted.</summary>
+        public bool PaidCreditCardPaidBeforePost { get; set; }
+
+        // The cashier taking the payment, sent to the card provider.
+        public long LoggedInUserID { get; set; }
+        public string LoggedInUserName { get; set; }
+        public string LoggedInUserFirstName { get; set; }
+        public string LoggedInUserLastName { get; set; }
+
         /// <summary>The payment type holds ACH payments until they clear.</summary>
         public bool ACHHold
         {
