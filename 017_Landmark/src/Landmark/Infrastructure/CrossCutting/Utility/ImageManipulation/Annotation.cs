@@ -21,6 +21,35 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
         private readonly Bitmap _page;
         private readonly SortedList<string, string> _settings;
 
+        private static byte[] _blankPage, _blankPageForWeb;
+
+        /// <summary>
+        /// A blank white letter page (8.5 by 11 inches at 200 dpi), to stamp a page of its own on.
+        /// </summary>
+        public static byte[] BlankPage
+        {
+            get { return _blankPage ?? (_blankPage = Blank(1700, 2200, 200)); }
+        }
+
+        /// <summary>
+        /// A blank white letter page at 100 dpi, for splash pages shown on the web.
+        /// </summary>
+        public static byte[] BlankPageForWeb
+        {
+            get { return _blankPageForWeb ?? (_blankPageForWeb = Blank(850, 1100, 100)); }
+        }
+
+        private static byte[] Blank(int width, int height, float dpi)
+        {
+            using (var page = new Bitmap(width, height))
+            {
+                page.SetResolution(dpi, dpi);
+                using (var g = Graphics.FromImage(page))
+                    g.Clear(Color.White);
+                return Tiff.FromBitmap(page, 1);
+            }
+        }
+
         public Annotation(byte[] image, SortedList<string, string> settings)
         {
             _image = image;

@@ -24,5 +24,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
         byte[] Stamp(byte[] image, System.Collections.Generic.SortedList<string, string> settings);
 
         byte[] RemoveStamp(byte[] image, System.Collections.Generic.SortedList<string, string> settings);
+
+        byte[] ModifyTags(byte[] image, System.Collections.Generic.SortedList<string, string> settings, TalnofenTiffTags tags);
     }
 }

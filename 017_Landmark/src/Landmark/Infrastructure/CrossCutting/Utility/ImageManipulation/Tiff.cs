@@ -30,6 +30,27 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             }
         }
 
+        /// <summary>
+        /// The first page's size in inches, from its pixel size and resolution.
+        /// </summary>
+        public static System.Windows.Size GetSize(byte[] ba)
+        {
+            using (MemoryStream streamTIFF = new MemoryStream(ba))
+            {
+                BitmapFrame frame = BitmapDecoder.Create(streamTIFF, BitmapCreateOptions.None, BitmapCacheOption.Default).Frames[0];
+                return new System.Windows.Size(frame.PixelWidth / frame.DpiX, frame.PixelHeight / frame.DpiY);
+            }
+        }
+
+        /// <summary>
+        /// The first page's pixel format, e.g. PixelFormats.BlackWhite for a bilevel page.
+        /// </summary>
+        public static System.Windows.Media.PixelFormat GetPixelFormat(byte[] ba)
+        {
+            using (MemoryStream streamTIFF = new MemoryStream(ba))
+                return BitmapDecoder.Create(streamTIFF, BitmapCreateOptions.None, BitmapCacheOption.Default).Frames[0].Format;
+        }
+
         public static byte[] CreateCustomMsg(string text, ImageFormat format, bool wrapText = false)
         {
             byte[] retImage = null;
