@@ -6,8 +6,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
     using System.Linq.Expressions;
     using System.Collections.Generic;
 
-    using FENRIZA.Utility;
-    using FENRIZA.Application.Services;
     using FENRIZA.Domain.Core.Entities;
     using FENRIZA.Infrastructure.Data.Core;
     using System.Transactions;

@@ -4,8 +4,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
     using System.Linq;
     using System.Collections.Generic;
 
-    using FENRIZA.Utility;
-    using FENRIZA.Application.Services;
     using FENRIZA.Domain.Core.Entities;
     using FENRIZA.Infrastructure.Data.Core;
     using System.Transactions;

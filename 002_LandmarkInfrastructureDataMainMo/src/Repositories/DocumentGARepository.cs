@@ -1,7 +1,6 @@
 using FENRIZA.Domain.Core.Entities;
 using FENRIZA.Infrastructure.Data.Core;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
-using FENRIZA.Infrastructure.Data.Core.Transaction;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;

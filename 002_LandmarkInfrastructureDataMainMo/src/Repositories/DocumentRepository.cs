@@ -3,19 +3,13 @@ using System.Linq;
 using System.Transactions;
 using System.Data.Entity;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Infrastructure.Core;
-using FENRIZA.Infrastructure.Core.Extensions;
-using FENRIZA.Domain.Core.Entities.Extensions;
 using FENRIZA.Infrastructure.Data.Core;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
-using FENRIZA.Domain.Core.Entities.RecordStatus;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Extensions;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Landmark.Infrastructure.Data.MainModule.Properties;
-using Landmark.Application.MainModule.Messages;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {

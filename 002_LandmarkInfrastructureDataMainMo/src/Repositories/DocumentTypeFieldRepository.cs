@@ -4,7 +4,6 @@ using Landmark.Infrastructure.Data.MainModule.Properties;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using FENRIZA.Domain.Core;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Framework.Extensions;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using FENRIZA.Infrastructure.Data.Core;
 using System;

@@ -1,19 +1,11 @@
-using Landmark.Domain.Core.Entities.BelmeTroing;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.CallBackService;
-using Landmark.Domain.MainModule.Entities.Ftp;
-using Landmark.Domain.MainModule.Entities.Redaction.Request;
-using Landmark.Domain.MainModule.Entities.Redaction.Search;
-using Landmark.Domain.MainModule.Repos;
-using Landmark.Domain.RedactionModule.Entities.Request;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Newtonsoft.Json;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using FENRIZA.Infrastructure.Data.Core;
-using FENRIZA.Infrastructure.Data.Core.Utility;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -23,7 +15,6 @@ using System.Linq;
 using System.Transactions;
 using System.Web.Services;
 using Intrinsics = System.Data.Entity.DbFunctions;
-using Landmark.Domain.RedactionModule.Entities;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {

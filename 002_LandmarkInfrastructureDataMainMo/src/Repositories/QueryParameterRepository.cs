@@ -7,7 +7,6 @@ using System.Transactions;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.Data.MainModule.Properties;
-using Landmark.Infrastructure.Data.MainModule.RepositoryCandidates;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using FENRIZA.Domain.Core.Entities;
 using FENRIZA.Infrastructure.CrossCutting.Logging;

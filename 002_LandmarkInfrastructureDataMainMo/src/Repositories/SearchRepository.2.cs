@@ -4,7 +4,6 @@ using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.Logging;
-using Landmark.Infrastructure.Data.MainModule.StoredProcedures;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using AuthorizeNet;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using PayGuardian;

@@ -5,8 +5,6 @@ using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
-using FENRIZA.Infrastructure.Data.Core.Repositories;
-using FENRIZA.Infrastructure.Data.Sql.Repositories;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +18,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {
     public partial class SearchRepository : ISearchRepository
     {
-        private Dictionary<string, string> _settingValues = null;
 
         private void InstrumentSearch(SearchFilter searchFilter, StringBuilder SQL, StringBuilder OrderByMain, bool searchByDocumentBookType, bool searchClerkFileNumberAlpha)
         {

@@ -6,20 +6,11 @@ using System.Text;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.FullLegalNormalize;
-using Landmark.Domain.MainModule.Entities.Helpers;
-using Landmark.Infrastructure.CrossCutting.Utility.Helpers.DocumentHashHelper;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
-using Landmark.Infrastructure.Data.MainModule.Util.SqlScriptHelper;
 using FENRIZA.Domain.Core;
-using FENRIZA.Domain.Core.SqlServer.InternalHelpers;
 using FastMember;
-using Landmark.Application.Services.Helpers;
-using Landmark.Infrastructure.Data.MainModule.UnitOfWork.EF;
 using System.Collections.Concurrent;
-using Landmark.Application.MainModule.AppServices;
 using Newtonsoft.Json;
-using Landmark.Domain.MainModule.Entities.Messages.MessageUtil;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {

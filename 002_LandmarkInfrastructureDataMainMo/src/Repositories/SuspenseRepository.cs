@@ -12,7 +12,6 @@ using System.Linq;
 using System.Transactions;
 using System.Data.Entity;
 using FENRIZA.Domain.Core;
-using Landmark.Domain.MainModule.Entities.FluentNotification;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories {

@@ -12,8 +12,6 @@ using System.Linq;
 using System.Transactions;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
-using Landmark.Domain.MainModule.Entities.FluentNotification;
-using Landmark.Domain.Core.Entities;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 	public class TaxDistrictMillageRepository : Repository<TaxDistrictMillage>, ITaxDistrictMillageRepository {

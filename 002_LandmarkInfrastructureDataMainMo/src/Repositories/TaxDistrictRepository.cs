@@ -12,8 +12,6 @@ using System.Globalization;
 using System.Linq;
 using System.Transactions;
 using FENRIZA.Domain.Core;
-using Landmark.Domain.MainModule.Entities.FluentNotification;
-using Landmark.Domain.Core.Entities;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 	public class TaxDistrictRepository : Repository<TaxDistrict>, ITaxDistrictRepository {

@@ -11,7 +11,6 @@ using System.Globalization;
 using System.Linq;
 using System.Transactions;
 using FENRIZA.Domain.Core;
-using Landmark.Domain.MainModule.Entities.FluentNotification;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories {

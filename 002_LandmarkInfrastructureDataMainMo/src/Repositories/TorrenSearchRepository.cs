@@ -10,7 +10,6 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using System.Data.SqlClient;
 
-using Landmark.Domain.MainModule.Entities.MainSite;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {

@@ -8,7 +8,6 @@ using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Landmark.Domain.MainModule.Entities;
 using FENRIZA.Domain.Core;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Helpers;
 using FENRIZA.Infrastructure.Data.Core;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
 

@@ -8,7 +8,6 @@ using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Landmark.Domain.MainModule.Entities;
 using FENRIZA.Domain.Core;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Helpers;
 using Landmark.Infrastructure.CrossCutting.Utility.Logging;
 using FENRIZA.Infrastructure.Data.Core;
 
@@ -16,7 +15,6 @@ using System.Transactions;
 using System.Globalization;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Domain.MainModule;
-using Landmark.Infrastructure.CrossCutting.Utility.Helpers;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {

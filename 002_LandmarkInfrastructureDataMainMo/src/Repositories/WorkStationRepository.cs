@@ -6,7 +6,6 @@ using Landmark.Infrastructure.Data.MainModule.Properties;
 using Landmark.Domain.MainModule.Entities;
 using FENRIZA.Domain.Core;
 using FENRIZA.Domain.Core.Entities;
-using FENRIZA.Domain.Core.Helpers;
 using FENRIZA.Infrastructure.Data.Core;
 using FENRIZA.Infrastructure.Data.Core.Extensions;
 
@@ -15,7 +14,6 @@ using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using System.Data;
 using System.Data.SqlClient;
-using FENRIZA.Infrastructure.Data.Core.ExpressionExtension;
 using Landmark.Domain.MainModule;
 using System.Globalization;
 

@@ -60,7 +60,7 @@ namespace Landmark.Infrastructure.Data.MainModule.UnitOfWork
                         audit.NewValue = SerializeObject(entity.Entity, audit.TableName, typeAccess);
                         // For inserts, the creator set above is replaced by ModifyByUserId, or 0
                         // when that is null.
-                        audit.CreateByUserId = audit.ModifyByUserId = entity.Entity.ModifyByUserId.GetValueOrDefault();
+                        audit.ModifyByUserId = audit.CreateByUserId = entity.Entity.ModifyByUserId.GetValueOrDefault();
                         break;
                     case ObjectState.Deleted:
                         audit.Action = ObjectState.Deleted.ToString();
@@ -71,7 +71,7 @@ namespace Landmark.Infrastructure.Data.MainModule.UnitOfWork
 
                         // The delete user replaces both user ids only when it is positive.
                         if (deleteByUser > 0)
-                            audit.CreateByUserId = audit.ModifyByUserId = deleteByUser;
+                            audit.ModifyByUserId = audit.CreateByUserId = deleteByUser;
 
                         break;
 

@@ -9,16 +9,10 @@ using System.IO.Compression;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.CreditCard;
-using Landmark.Domain.MainModule.Entities.Business.Services.IRetrieveBaseData;
-using Landmark.Domain.MainModule.Exceptions;
 using System.Text;
 using System.Net;
 using System.Xml.Serialization;
-using Landmark.Domain.MainModule.Entities.Landmark.Enums;
-using Landmark.Domain.MainModule.Providers;
-using Landmark.Infrastructure.Data.MainModule.Repositories.RetrieveBaseData;
 using Newtonsoft.Json;
-using Landmark.Application.MainModule.Entities;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
 {

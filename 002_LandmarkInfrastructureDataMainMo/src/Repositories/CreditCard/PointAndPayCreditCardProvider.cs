@@ -10,7 +10,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Landmark.Domain.MainModule.Entities.Business.Services.CreditCard;
-using Landmark.Domain.MainModule.Entities.TraceLogging;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using System.Linq;

@@ -1,8 +1,5 @@
-using VELNEDOR.ABT_WS;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Landmark.Domain.MainModule;
-using Landmark.Domain.MainModule.Entities.BelmeTro;
-using Landmark.Domain.MainModule.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -37,7 +37,6 @@ namespace Landmark.Domain.MainModule
         BelmeTro GetBelmeTroFromCrossRefNumber(string crossRef);
         string GetGSCCCAFilingFromCrossRef(string crossref);
         List<GSCCCALog> GetGSCCCALogs(GSCCCASearchFilter filter);
-        void ClearBelmeTroQueueHold(long orderId);
     }
   
 }

@@ -30,5 +30,10 @@ namespace FENRIZA.Domain.Core.Entities
     public interface IObjectWithChangeTracker
     {
         ObjectChangeTracker ChangeTracker { get; }
+
+        // read by the data layer's save and audit (RecordingMainModuleUnitOfWork, AuditHelper)
+        bool Dirty { get; set; }
+        long CreateByUserId { get; set; }
+        long? ModifyByUserId { get; set; }
     }
 }

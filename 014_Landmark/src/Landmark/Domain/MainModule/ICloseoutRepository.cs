@@ -1,0 +1,13 @@
+using FENRIZA.Domain.Core;
+using Landmark.Domain.MainModule.Entities;
+
+namespace Landmark.Domain.MainModule
+{
+    /// <summary>
+    /// Repository of Closeout rows; the data layer's CloseoutRepository implements it.
+    /// </summary>
+    public interface ICloseoutRepository : IRepository<Closeout>
+    {
+        Closeout ByIdWithNoLock(int id);
+    }
+}

@@ -1,0 +1,13 @@
+using FENRIZA.Domain.Core;
+using Landmark.Domain.MainModule.Entities;
+
+namespace Landmark.Domain.MainModule
+{
+    /// <summary>
+    /// Repository of LookupList rows; the data layer's LookupListRepository implements it.
+    /// </summary>
+    public interface ILookupListRepository : IRepository<LookupList>
+    {
+        LookupList ByIdWithNoLock(int id);
+    }
+}
