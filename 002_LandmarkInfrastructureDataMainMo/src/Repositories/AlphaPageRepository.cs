@@ -281,12 +281,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
           
           switch (filter.SearchType)
           {
-              case AlphaSearchType.Addition:
+              case AlphaSearchType.ADDITION:
                   return GetAlphaPageAdditionsFromAlphaPageDirectory(filter.SearchType.ToString(), filter.IndexType.ToString(), filter.Addition);
-              case AlphaSearchType.Land:
+              case AlphaSearchType.LANDS:
                   return GetAlphaPageLandsFromAlphaPageDirectory(filter.SearchType.ToString(), filter.IndexType.ToString(), filter.Section.ToString(), filter.Township.ToString(), filter.Range.ToString());
               // Unlike the other directory searches, the book search ignores the search type.
-              case AlphaSearchType.Book:
+              case AlphaSearchType.BOOK:
                   List<AlphaPage> results = new List<AlphaPage>();
                   string selectStatement = "SELECT * from AlphaPageDirectory WITH(NOLOCK) where    [NbIndexType]=@indexType AND  Book  = @book Order BY RIGHT('00000'+CAST(Page AS VARCHAR(5)),5)";
 
@@ -318,19 +318,19 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
               // empty SQL string.
               switch (filter.SearchType)
               {
-                  case AlphaSearchType.Addition:
+                  case AlphaSearchType.ADDITION:
                       selectStatement = "SELECT * from AlphaPage WITH(NOLOCK) where    [NbIndexType]=@indexType AND  NbAdditions  = @addition Order BY RIGHT('00000'+CAST(NBPage AS VARCHAR(5)),5)";
                       parameters.Add(Parameter("@indexType", filter.IndexType.ToString()));
                       parameters.Add(Parameter("@addition", filter.Addition));
                       break;
-                  case AlphaSearchType.Land:
+                  case AlphaSearchType.LANDS:
                       selectStatement = "SELECT * from AlphaPage WITH(NOLOCK) where    [NbIndexType]=@indexType AND  NbSection  = @section AND  NbTown  = @town AND  NbRange  = @range Order BY RIGHT('00000'+CAST(NBPage AS VARCHAR(5)),5)";
                       parameters.Add(Parameter("@indexType", filter.IndexType.ToString()));
                       parameters.Add(Parameter("@section", filter.Section.ToString()));
                       parameters.Add(Parameter("@town", filter.Township.ToString()));
                       parameters.Add(Parameter("@range", filter.Range.ToString()));
                       break;
-                  case AlphaSearchType.Book:
+                  case AlphaSearchType.BOOK:
                       selectStatement = "SELECT * from AlphaPage WITH(NOLOCK) where    [NbIndexType]=@indexType AND  NbBook  = @book Order BY RIGHT('00000'+CAST(NBPage AS VARCHAR(5)),5)";
                       parameters.Add(Parameter("@indexType", filter.IndexType.ToString()));
                       parameters.Add(Parameter("@book", filter.Book));

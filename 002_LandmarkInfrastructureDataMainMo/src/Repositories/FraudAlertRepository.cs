@@ -320,7 +320,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                             .Distinct(new FraudAlertEmailResultEqualityComparer())
                             .ToList();
 
-                    case FraudAlertMatchType.PID:
+                    case FraudAlertMatchType.ParcelID:
 
                         // Parcel ids are compared exactly as stored. Dashes and spaces are kept
                         // here but stripped in the combined query.
@@ -352,7 +352,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                     DocumentLegals = x.Document.DocumentLegals,
                                     DocumentReferences = x.Document.DocumentReferences,
                                     DocumentNames = x.Document.DocumentNames,
-                                    MatchType = FraudAlertMatchType.PID
+                                    MatchType = FraudAlertMatchType.ParcelID
                                 })
                             .AsEnumerable()
                             .Distinct(new FraudAlertEmailResultEqualityComparer())
@@ -601,7 +601,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                             .Distinct(new FraudAlertEmailResultEqualityComparer())
                             .ToList();
 
-                    case FraudAlertMatchType.PID:
+                    case FraudAlertMatchType.ParcelID:
 
                         return activeContext.DocumentLegals
                             .Include(x => x.Document)
@@ -632,7 +632,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                     DocumentLegals = x.Document.DocumentLegals,
                                     DocumentReferences = x.Document.DocumentReferences,
                                     DocumentNames = x.Document.DocumentNames,
-                                    MatchType = FraudAlertMatchType.PID
+                                    MatchType = FraudAlertMatchType.ParcelID
                                 })
                             .AsEnumerable()
                             .Distinct(new FraudAlertEmailResultEqualityComparer())

@@ -1236,15 +1236,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             switch (filter.SearchType)
             {
-                case DocumentLegalSearchType.ParcelId:
+                case DocumentLegalSearchType.ParcelID:
                     if (!filterSql.IsEmpty()) filterSql += " AND ";
                     filterSql += " ParcelID = '" + filter.ParcelID.Replace("'", "''") + "'";
                     break;
-                case DocumentLegalSearchType.PhyAddress:
+                case DocumentLegalSearchType.Address:
                     if (!filterSql.IsEmpty()) filterSql += " AND ";
                     filterSql += " AddressLine1 like '" + filter.Address1.Replace("'", "''") + "%'";
                     break;
-                case DocumentLegalSearchType.QuarterSectionTownshipRange:
+                case DocumentLegalSearchType.SectionTownshipRange:
                     if (!filter.Section.IsEmpty())
                     {
                         if (!filterSql.IsEmpty()) filterSql += " AND ";
@@ -1261,7 +1261,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                         filterSql += " Range = '" + filter.Range.Replace("'", "''") + " '";
                     }
                     break;
-                case DocumentLegalSearchType.SubdivisionLotBlock:
+                case DocumentLegalSearchType.PlatBookPage:
                     if (!filter.PlatBook.IsEmpty())
                     {
                         if (!filterSql.IsEmpty()) filterSql += " AND ";
@@ -1274,7 +1274,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
 
                     break;
-                case DocumentLegalSearchType.SubdivisionNameLotBlock:
+                case DocumentLegalSearchType.SubDivisionLotBlock:
                     if (!filter.Subdivision.IsEmpty())
                     {
                         if (!filterSql.IsEmpty()) filterSql += " AND ";

@@ -116,9 +116,9 @@ WHERE q.QueueType = {0}
                     ) ";
 
 				command += " AND (not exists(select * from Suspense s with(nolock) where s.orderid = o.id and s.UnsuspendDate is null))";
-				if (agentFilter == QueueAgentFilter.Government)
+				if (agentFilter == QueueAgentFilter.GovtOnly)
 					command += " AND ISNULL(a.IsGovernment, 0) = 1";
-				else if (agentFilter == QueueAgentFilter.Private)
+				else if (agentFilter == QueueAgentFilter.NonGovtOnly)
 					command += " AND ISNULL(a.IsGovernment, 0) = 0";
 
 				if (redactBelmeTrosBeforbelmeTroing)

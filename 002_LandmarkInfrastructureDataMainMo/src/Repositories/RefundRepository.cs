@@ -405,7 +405,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     query = query.Where(x => x.Denied.HasValue && x.Denied.Value == true);
                 }
 
-                if (filter.ApproveType == ApproveType.Void)
+                if (filter.ApproveType == ApproveType.Voided)
                 {
                     query = query.Where(x => x.VoidDate.HasValue);
                 }

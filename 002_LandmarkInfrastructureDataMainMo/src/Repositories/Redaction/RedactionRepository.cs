@@ -3,6 +3,7 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using FENRIZA.Domain.Core;
+using FENRIZA.Domain.Core.Entities;
 using FENRIZA.Domain.Core.Specification;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 

@@ -15,5 +15,6 @@ namespace FENRIZA.Infrastructure.Data.Core
         void CommitTransaction(TransactionScope trans);
         void RollBackTransaction(TransactionScope trans);
         bool PauseUOW { get; set; }
+        bool AddOptionRecompile { get; set; }
     }
 }

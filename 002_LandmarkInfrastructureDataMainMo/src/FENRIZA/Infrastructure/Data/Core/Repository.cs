@@ -208,5 +208,14 @@ namespace FENRIZA.Infrastructure.Data.Core
             get { return _unitOfWork.PauseUOW; }
             set { _unitOfWork.PauseUOW = value; }
         }
+
+        /// <summary>
+        /// While set, the unit of work's select commands run with OPTION (RECOMPILE).
+        /// </summary>
+        public bool AddOptionRecompile
+        {
+            get { return _unitOfWork.AddOptionRecompile; }
+            set { _unitOfWork.AddOptionRecompile = value; }
+        }
     }
 }
