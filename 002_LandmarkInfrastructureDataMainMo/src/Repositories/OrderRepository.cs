@@ -502,8 +502,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId == orderId
                             && x.Order.AgentId == agentId
-                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.ERSR
-                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.SR))
+                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.electronicRequest
+                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.serviceRequest))
                 .ToList()
                 ;
         }
@@ -515,8 +515,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId > 0
                             && x.Order.AgentId == agentId
-                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.ERSR
-                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.SR)
+                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.electronicRequest
+                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.serviceRequest)
                             && x.Order.CreateDate >= from && x.Order.CreateDate <= to
 
                              )
@@ -534,7 +534,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId == orderId
                             && x.Order.AgentId == agentId
-                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.FTPSubscription
+                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.ftpSubscription
                             )
                 .FirstOrDefault()
                 ;
@@ -547,7 +547,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId > 0
                             && x.Order.AgentId == agentId
-                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.FTPSubscription
+                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.ftpSubscription
                              && x.Order.CreateDate >= from && x.Order.CreateDate <= to
                              )
                 .ToList()
@@ -708,7 +708,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                                     && x.CreateDate >= startDate
                                                     && x.CreateDate <= endDate
                                                     && x.Status == "POSTED"
-                                                    && x.TransactionType == (int)TransactionType.Purchase); //ignore quotes
+                                                    && x.TransactionType == (int)OrderTransactionType.Search); //ignore quotes
 
                     // The anonymous projection makes the context load each order's documents that
                     // have a positive SearchDocumentId, plus all the documents' fees. The loaded
@@ -988,7 +988,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // The cart is the user's purchase order whose status is still NULL or empty. 0 means
             // the user has no cart.
-            string strSQL = "select id from [order] with(nolock) where webuserid=" + webUserId.ToString() + " and isnull(status,'')='' and TransactionType=" + ((int)TransactionType.Purchase).ToString();
+            string strSQL = "select id from [order] with(nolock) where webuserid=" + webUserId.ToString() + " and isnull(status,'')='' and TransactionType=" + ((int)OrderTransactionType.Search).ToString();
             IMainModuleUnitOfWork context = UnitOfWork as IMainModuleUnitOfWork;
             return context.ExecuteQuery<long>(strSQL).FirstOrDefault();
         }
@@ -1515,7 +1515,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                             .Include("Documents.DocumentType")
                                             .Include("Documents.DocumentFees")
                                             .Where(x => (x.Status != "posted" || x.Status == null)
-                                            && x.TransactionType == (int)Domain.MainModule.Repos.TransactionType.SubmitForDeferredBilling
+                                            && x.TransactionType == (int)OrderTransactionType.DeferredPayment
                                             && x.AgentId == agentId
                                             && x.Documents.Any(y => y.Amount > 0)
                                             && x.CreateDate < DateTime.Now.AddDays(-30))  //potential order in process;  dont make them wait over 30 days...just go away as shopping cart....no order generated

@@ -11,6 +11,7 @@ using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
+using Landmark.Domain.MainModule.Entities.Spec;
 
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using System.Data.Entity;

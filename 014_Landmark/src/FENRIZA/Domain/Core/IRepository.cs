@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using FENRIZA.Domain.Core;
@@ -32,11 +33,11 @@ namespace FENRIZA.Domain.Core
     /// The NoList forms take includes to load related data, so the result may not be a materialized
     /// list.
     /// </summary>
-    IEnumerable<TEntity> GetFilteredElementsNoList(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes);
+    IQueryable<TEntity> GetFilteredElementsNoList(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes);
     /// <summary>
     /// Same as above but read without locks, so uncommitted rows may show.
     /// </summary>
-    IEnumerable<TEntity> GetFilteredElementsNoListNoLock(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes);
+    IQueryable<TEntity> GetFilteredElementsNoListNoLock(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes);
     IEnumerable<TEntity> GetFilteredElements<S>(Expression<Func<TEntity, bool>> filter, int pageIndex, int pageCount, Expression<Func<TEntity, S>> orderByExpression, bool ascending);
     IEnumerable<TEntity> GetPagedElements<S>(int pageIndex, int pageCount, Expression<Func<TEntity, S>> orderByExpression, ISpecification<TEntity> specification, bool ascending);
     /// <summary>

@@ -100,23 +100,29 @@ namespace FENRIZA.Infrastructure.Data.Core
             return ByFilter(filter);
         }
 
-        public virtual IEnumerable<TEntity> GetFilteredElementsNoList(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes)
+        /// <summary>
+        /// The filtered query with its includes, not yet run.
+        /// </summary>
+        public virtual IQueryable<TEntity> GetFilteredElementsNoList(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes)
         {
             if (filter == null) throw new ArgumentNullException("filter");
             var query = Set;
             foreach (var include in includes ?? new Expression<Func<TEntity, object>>[0])
                 query = query.Include(include);
-            return Track(query.Where(filter).ToList());
+            return query.Where(filter);
         }
 
-        public virtual IEnumerable<TEntity> GetFilteredElementsNoListNoLock(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes)
+        /// <summary>
+        /// The filtered rows read uncommitted, so rows other transactions hold locked are not waited for.
+        /// </summary>
+        public virtual IQueryable<TEntity> GetFilteredElementsNoListNoLock(Expression<Func<TEntity, bool>> filter, params Expression<Func<TEntity, object>>[] includes)
         {
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
             try
             {
-                var result = GetFilteredElementsNoList(filter, includes);
+                var result = Track(GetFilteredElementsNoList(filter, includes).ToList());
                 CommitTransaction(scope);
-                return result;
+                return result.AsQueryable();
             }
             catch
             {
