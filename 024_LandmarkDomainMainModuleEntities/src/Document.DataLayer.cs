@@ -11,6 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// The document's amount, which the deferred-billing order search requires to be above zero.
         /// </summary>
+        [System.Runtime.Serialization.DataMember]
         public System.Nullable<decimal> Amount { get; set; }
     }
 }

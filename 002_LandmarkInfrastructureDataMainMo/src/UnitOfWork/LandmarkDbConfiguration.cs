@@ -5,8 +5,9 @@ using Landmark.Infrastructure.Data.MainModule.Interceptor;
 namespace Landmark.Infrastructure.Data.MainModule.UnitOfWork
 {
     /// <summary>
-    /// EF configuration of the unit of work: the SQL Server provider, and the command interceptor
-    /// that logs queries and adds the recompile option.
+    /// EF configuration of the unit of work: the SQL Server provider, the command interceptor that
+    /// logs queries and adds the recompile option, and no database initializer: the model is
+    /// database-first, so EF never checks for or creates the database.
     /// </summary>
     public class LandmarkDbConfiguration : DbConfiguration
     {
@@ -14,6 +15,7 @@ namespace Landmark.Infrastructure.Data.MainModule.UnitOfWork
         {
             SetProviderServices(SqlProviderServices.ProviderInvariantName, SqlProviderServices.Instance);
             AddInterceptor(new LandmarkDBInterceptor());
+            SetDatabaseInitializer<RecordingMainModuleUnitOfWork>(null);
         }
     }
 }
