@@ -1,3 +1,4 @@
+using VELNEDOR.ABT_WS;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Landmark.Domain.MainModule;
 using System;

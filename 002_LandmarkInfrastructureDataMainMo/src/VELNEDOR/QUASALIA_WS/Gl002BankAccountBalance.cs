@@ -12,7 +12,7 @@ public delegate void getOrderInfoCompletedEventHandler(object sender, getOrderIn
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
 public delegate void isAuthorizedCompletedEventHandler(object sender, isAuthorizedCompletedEventArgs e);
 
-namespace VELNEDOR.QUASALIA_WS {
+namespace VELNEDOR.ABT_WS {
     using System;
     using System.ServiceModel;
     

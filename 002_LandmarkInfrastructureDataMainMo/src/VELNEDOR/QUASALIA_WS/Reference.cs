@@ -1,4 +1,4 @@
-namespace VELNEDOR.QUASALIA_WS {
+namespace VELNEDOR.ABT_WS {
     
     
     /// <remarks/>
