@@ -8,6 +8,7 @@ using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.CreditCard;
 using Newtonsoft.Json;
+using PasswordSharp;
 using FENRIZA.Domain.Core;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
