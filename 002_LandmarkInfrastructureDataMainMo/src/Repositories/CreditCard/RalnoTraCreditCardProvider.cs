@@ -68,7 +68,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 request.InvNum = payment.ReceiptNumberForCreditCardProvider;
                 // The match is case-insensitive and uses the start of ProgramControl. "Credit
                 // Card" gives CREDIT, and anything else, including empty, gives ECHECK.
-                request.TenderType = payment.PayType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.ECHECK;
+                request.TenderType = payment.PaymentType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.CHECK;
 
                 var assVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace('.', '-');
                 request.softwareVendor = "Landmark-" + assVersion;
@@ -80,7 +80,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 {
                     // Approval needs both a page code of APPROVED and a response ResultCode of
                     // "0". Anything else is recorded as an error with the page message.
-                    if (result.code == ShowPageResultCode.APPROVED && page.PaymentResponse != null && page.PaymentResponse.ResultCode == "0")
+                    if (result.code == ShowPageResultCode.OK && page.PaymentResponse != null && page.PaymentResponse.ResultCode == "0")
                     {
                         payment.Status = "SUCCESS";
                         payment.AuthorizationCode = page.PaymentResponse.AuthCode;
@@ -148,7 +148,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                     request.softwareVendor = "Contoso Labs Landmark-" + assVersion;
                     request.Headless = "TRUE";
                     request.TransType = TransType.VOID;
-                    request.TenderType = payment.PayType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.ECHECK;
+                    request.TenderType = payment.PaymentType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.CHECK;
                     // OrigRefNum identifies the sale to void.
                     request.OrigRefNum = payment.ReferenceNumber;
 
@@ -158,7 +158,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                     {
                         // Only the page code is checked here. The response ResultCode is not read
                         // for voids.
-                        if (eZresult.code == ShowPageResultCode.APPROVED)
+                        if (eZresult.code == ShowPageResultCode.OK)
                         {
                             TraceLogging.LogInfo("RALNOTRA VOID SUCCESS - " + payment.ReferenceNumber);
                         }
