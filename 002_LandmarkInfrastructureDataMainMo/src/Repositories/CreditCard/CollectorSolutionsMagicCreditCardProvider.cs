@@ -1,6 +1,3 @@
-using AuthorizeNet.Api.Contracts.V1;
-using AuthorizeNet.Api.Controllers;
-using AuthorizeNet.Api.Controllers.Bases;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
