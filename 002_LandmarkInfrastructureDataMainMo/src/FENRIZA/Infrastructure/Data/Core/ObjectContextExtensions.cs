@@ -23,15 +23,17 @@ namespace FENRIZA.Infrastructure.Data.Core
             if (entity == null) throw new ArgumentNullException("entity");
             var context = objectSet.Context;
             var graph = new List<IObjectWithChangeTracker>();
-            Collect(entity, graph, new HashSet<object>(ReferenceComparer.Instance));
+            Collect(context, entity, graph, new HashSet<object>(ReferenceComparer.Instance));
 
             // AddObject brings the entity and every untracked entity it reaches in as Added; the
             // second pass moves each to the state its tracker holds.
             foreach (var item in graph)
             {
                 ObjectStateEntry entry;
-                if (!context.ObjectStateManager.TryGetObjectStateEntry(item, out entry))
-                    context.AddObject(EntitySetName(context, item.GetType()), item);
+                if (context.ObjectStateManager.TryGetObjectStateEntry(item, out entry))
+                    continue;
+                var set = EntitySet(context, item.GetType());
+                context.AddObject(set.EntityContainer.Name + "." + set.Name, item);
             }
 
             foreach (var item in graph)
@@ -85,38 +87,44 @@ namespace FENRIZA.Infrastructure.Data.Core
             return entry.EntitySet.ElementType.KeyMembers.Any(k => k.Name == name);
         }
 
-        private static string EntitySetName(ObjectContext context, Type type)
+        private static EntitySet EntitySet(ObjectContext context, Type type)
         {
             var container = context.MetadataWorkspace.GetEntityContainer(context.DefaultContainerName, DataSpace.CSpace);
             for (var t = type; t != null; t = t.BaseType)
             {
                 var set = container.BaseEntitySets.OfType<EntitySet>().FirstOrDefault(s => s.ElementType.Name == t.Name);
                 if (set != null)
-                    return container.Name + "." + set.Name;
+                    return set;
             }
-            throw new InvalidOperationException("No entity set holds " + type.Name);
+            return null;
         }
 
-        private static void Collect(IObjectWithChangeTracker entity, List<IObjectWithChangeTracker> graph, HashSet<object> seen)
+        /// <summary>
+        /// The entity and what it reaches through the navigation properties of its model type (and
+        /// the children taken out of its collections): entities the model holds no set for are not
+        /// stored and are left out.
+        /// </summary>
+        private static void Collect(ObjectContext context, IObjectWithChangeTracker entity, List<IObjectWithChangeTracker> graph, HashSet<object> seen)
         {
             if (entity == null || !seen.Add(entity))
                 return;
+            // Unchanged | Deleted: a delete already saved, whose row is gone
+            var set = EntitySet(context, entity.GetType());
+            if (set == null || entity.ChangeTracker.State == (ObjectState.Unchanged | ObjectState.Deleted))
+                return;
             graph.Add(entity);
-            foreach (var property in entity.GetType().GetProperties())
+            foreach (var navigation in set.ElementType.NavigationProperties)
             {
-                if (property.GetIndexParameters().Length > 0 || property.PropertyType == typeof(string))
-                    continue;
-                if (typeof(IObjectWithChangeTracker).IsAssignableFrom(property.PropertyType))
-                    Collect((IObjectWithChangeTracker)property.GetValue(entity), graph, seen);
-                else if (typeof(IEnumerable).IsAssignableFrom(property.PropertyType)
-                         && property.PropertyType.IsGenericType
-                         && typeof(IObjectWithChangeTracker).IsAssignableFrom(property.PropertyType.GetGenericArguments()[0]))
-                    foreach (var item in (IEnumerable)property.GetValue(entity) ?? new object[0])
-                        Collect(item as IObjectWithChangeTracker, graph, seen);
+                var value = entity.GetType().GetProperty(navigation.Name).GetValue(entity);
+                if (value is IObjectWithChangeTracker)
+                    Collect(context, (IObjectWithChangeTracker)value, graph, seen);
+                else if (value is IEnumerable)
+                    foreach (var item in ((IEnumerable)value).Cast<object>().ToList())
+                        Collect(context, item as IObjectWithChangeTracker, graph, seen);
             }
             // children taken out of a collection and marked deleted are no longer reachable from it
             foreach (var removed in entity.ChangeTracker.ObjectsRemovedFromCollectionProperties.Values.SelectMany(x => x))
-                Collect(removed as IObjectWithChangeTracker, graph, seen);
+                Collect(context, removed as IObjectWithChangeTracker, graph, seen);
         }
 
         private sealed class ReferenceComparer : IEqualityComparer<object>
