@@ -68,7 +68,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 request.InvNum = payment.ReceiptNumberForCreditCardProvider;
                 // The match is case-insensitive and uses the start of ProgramControl. "Credit
                 // Card" gives CREDIT, and anything else, including empty, gives ECHECK.
-                request.TenderType = payment.PaymentType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.CHECK;
+                request.TenderType = payment.PayType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.CHECK;
 
                 var assVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace('.', '-');
                 request.softwareVendor = "Landmark-" + assVersion;
@@ -148,7 +148,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                     request.softwareVendor = "Contoso Labs Landmark-" + assVersion;
                     request.Headless = "TRUE";
                     request.TransType = TransType.VOID;
-                    request.TenderType = payment.PaymentType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.CHECK;
+                    request.TenderType = payment.PayType.ProgramControl.ToLower().StartsWith("credit") ? TenderType.CREDIT : TenderType.CHECK;
                     // OrigRefNum identifies the sale to void.
                     request.OrigRefNum = payment.ReferenceNumber;
 

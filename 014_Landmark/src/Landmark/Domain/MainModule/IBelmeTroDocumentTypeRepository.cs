@@ -8,6 +8,6 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface IBelmeTroDocumentTypeRepository : IRepository<BelmeTroDocumentType>
     {
-        BelmeTroDocumentType ByIdWithNoLock(int id);
+        Entities.BelmeTroDocumentType ByIdWithNoLock(int id);
     }
 }

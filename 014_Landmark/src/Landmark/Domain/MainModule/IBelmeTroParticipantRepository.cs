@@ -8,6 +8,6 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface IBelmeTroParticipantRepository : IRepository<BelmeTroParticipant>
     {
-        BelmeTroParticipant ByIdWithNoLock(int id);
+        Entities.BelmeTroParticipant ByIdWithNoLock(int id);
     }
 }

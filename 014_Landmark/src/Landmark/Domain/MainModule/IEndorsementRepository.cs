@@ -8,6 +8,6 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface IEndorsementRepository : IRepository<Endorsement>
     {
-        Endorsement ByIdWithNoLock(int id);
+        Entities.Endorsement ByIdWithNoLock(int id);
     }
 }
