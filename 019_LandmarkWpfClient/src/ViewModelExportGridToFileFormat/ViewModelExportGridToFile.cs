@@ -8,6 +8,7 @@ using System.Windows.Documents;
 using System.Printing;
 
 using Telerik.Windows.Controls;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 using Telerik.Windows.Controls.GridView;
 using Landmark.Domain.MainModule.Entities;
 using System.Linq;

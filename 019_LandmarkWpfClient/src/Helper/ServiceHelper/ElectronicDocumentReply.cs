@@ -5,7 +5,6 @@ namespace Landmark.Wpf.Client.Helper.ServiceHelper
     using System.ComponentModel;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
-    using Landmark.Wpf.Client.Helper.ServiceHelper.CcisGet;
     
     
     [Serializable()]

@@ -1,4 +1,3 @@
-using Landmark.Wpf.Client.Helper.ServiceHelper.CcisGet;
 using System;
 using System.Net;
 using System.ServiceModel;

@@ -1,5 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.Controls;
 using Landmark.Wpf.Client.Models.Image;
 using Landmark.Wpf.Client.ViewModel;
 using System;

@@ -1,4 +1,3 @@
-using Landmark.Domain.MainModule.Entities.Business.Models;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -7,7 +7,6 @@ using CrystalDecisions.Shared;
 using Landmark.Domain.MainModule.Entities;
 using System.Runtime.ExceptionServices;
 using System.Security;
-using Landmark.Wpf.Client.WpfUserControl;
 
 
 namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Service

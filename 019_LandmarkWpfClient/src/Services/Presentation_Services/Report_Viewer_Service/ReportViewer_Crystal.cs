@@ -10,7 +10,6 @@ using System.IO;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using System.Reflection;
-using Landmark.Wpf.Common.Control;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;

@@ -12,6 +12,7 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.Services.Printing;
 using Newtonsoft.Json;
 using Telerik.Windows.Controls;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls.VirtualGrid;
 using Telerik.Windows.Data;

@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using Landmark.Wpf.Client.Services.Printing;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.VirtualGrid;
-using TaskScheduler = Landmark.Domain.MainModule.Entities.TaskScheduler;
 
 namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Service.SearchReportGrid
 {
