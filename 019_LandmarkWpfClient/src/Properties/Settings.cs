@@ -36,8 +36,8 @@ namespace Landmark.Wpf.Client.Properties
         public bool LicenseForceEval { get { return (bool)this["LicenseForceEval"]; } set { this["LicenseForceEval"] = value; } }
         [UserScopedSetting, DefaultSettingValue("")]
         public string LicenseHKURL { get { return (string)this["LicenseHKURL"]; } set { this["LicenseHKURL"] = value; } }
-        [UserScopedSetting, DefaultSettingValue("")]
-        public string LicenseLaunchURL { get { return (string)this["LicenseLaunchURL"]; } set { this["LicenseLaunchURL"] = value; } }
+        [UserScopedSetting, DefaultSettingValue("False")]
+        public bool LicenseLaunchURL { get { return (bool)this["LicenseLaunchURL"]; } set { this["LicenseLaunchURL"] = value; } }
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool LicensePromptEval { get { return (bool)this["LicensePromptEval"]; } set { this["LicensePromptEval"] = value; } }
         [UserScopedSetting, DefaultSettingValue("False")]

@@ -4,13 +4,19 @@ using System.Windows.Input;
 namespace Landmark.Wpf.Client.ViewModel
 {
     /// <summary>
-    /// Command that runs an action and can always execute; the command parameter is ignored.
+    /// Command that runs an action and can always execute; the action either ignores the command
+    /// parameter or takes it.
     /// </summary>
     public class SimpleDelegateCommand : ICommand
     {
-        private readonly Action execute;
+        private readonly Action<object> execute;
 
         public SimpleDelegateCommand(Action execute)
+        {
+            this.execute = parameter => execute();
+        }
+
+        public SimpleDelegateCommand(Action<object> execute)
         {
             this.execute = execute;
         }
@@ -24,7 +30,7 @@ namespace Landmark.Wpf.Client.ViewModel
 
         public void Execute(object parameter)
         {
-            execute();
+            execute(parameter);
         }
     }
 }

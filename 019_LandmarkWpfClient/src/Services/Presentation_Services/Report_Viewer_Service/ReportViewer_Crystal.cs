@@ -22,6 +22,7 @@ using System.Threading.Tasks;
 using System.Threading;
 using Landmark.Infrastructure.CrossCutting.Utility.EMail;
 using RadRibbonButton = Telerik.Windows.Controls.RadRibbonButton;
+using Image = System.Windows.Controls.Image;
 
 namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Service
 {
@@ -314,9 +315,9 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
 
                 // A WPF element can have only one parent, so the viewer is taken out of its old
                 // grid before it is added to the new one.
-                if(this._crystalViewer != null && this._crystalViewer.Parent != null && this._crystalViewer.Parent is Grid)
+                if(_crystalViewer != null && _crystalViewer.Parent != null && _crystalViewer.Parent is Grid)
                 {
-                    ((this._crystalViewer.Parent as Grid)).Children.Remove(this._crystalViewer);
+                    ((_crystalViewer.Parent as Grid)).Children.Remove(_crystalViewer);
                 }
                 _container.Children.Add(_crystalViewer);
                 Grid.SetRow(sp, 0);
@@ -327,7 +328,7 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
         public void UpdatePageInfo()
         {
             if (ShowCustomToolBar == false) { return; }
-            if (this._crystalViewer == null || this._crystalViewer.ViewerCore == null) { return; }
+            if (_crystalViewer == null || _crystalViewer.ViewerCore == null) { return; }
 
             // A count of 0 means pagination has not finished. Next and Last stay enabled so the
             // user can still move forward.

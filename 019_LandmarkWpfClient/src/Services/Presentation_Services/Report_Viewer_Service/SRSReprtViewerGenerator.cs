@@ -16,6 +16,7 @@ using Landmark.Wpf.Client.Services.User_Information.Activity_Log;
 using Microsoft.Practices.Prism.Events;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Size = System.Windows.Size;
+using Image = System.Windows.Controls.Image;
 
 namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Service
 {
