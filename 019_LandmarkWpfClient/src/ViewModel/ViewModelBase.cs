@@ -32,20 +32,9 @@ namespace Landmark.Wpf.Client.ViewModel
 
         protected bool UseCache { get; }
 
-        protected IEventAggregator EventAggregator
-        {
-            get { return GetService<IEventAggregator>(); }
-        }
+        protected IEventAggregator EventAggregator => ServiceContainer.Instance.GetService<IEventAggregator>();
 
-        protected T GetEvent<T>() where T : EventBase, new()
-        {
-            return EventAggregator.GetEvent<T>();
-        }
-
-        protected T GetService<T>() where T : class
-        {
-            return ServiceContainer.Instance.GetService<T>();
-        }
+        protected T GetEvent<T>() where T : EventBase, new() => EventAggregator.GetEvent<T>();
 
         /// <summary>
         /// Value stored under the property's name, or default(T) before the first set.
