@@ -4,7 +4,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Threading;
 using Landmark.Wpf.Client.ViewModels;
 using Landmark.Wpf.Client.ViewModels.Orders;
