@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using AuthorizeNet;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using PayGuardian;

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
+using Landmark.Application.Services.Assessor.KCAssessor;
 using Landmark.Domain.MainModule.Assessor;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;

@@ -10,7 +10,6 @@ using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Domain.MainModule.Entities.Setting;
 
 using Landmark.Application.Services.Redaction.ExtractRedaction;
 

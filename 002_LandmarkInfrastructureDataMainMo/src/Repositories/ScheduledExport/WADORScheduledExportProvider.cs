@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.REET.Export;
+using Landmark.Infrastructure.Services;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 
 // disable warning for missing XML comments
