@@ -3,7 +3,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Runtime.Serialization;
 
-namespace Dalvaza.Chat
+namespace Landmark.Chat
 {
 	public delegate void ChatEventDelegate(ChatData data);
 
