@@ -49,6 +49,15 @@ namespace ImageGear.Core
         }
     }
 
+    /// <summary>
+    /// Evaluation mode: as no licence key is accepted, every page the toolkit writes or exports
+    /// carries the evaluation watermark, here a black diagonal hatch drawn over the pixels.
+    /// </summary>
+    internal static class EvaluationHatch
+    {
+        internal static bool IsMarked(int x, int y) => (x + y) % 64 < 2;
+    }
+
     /// <summary>Licence entry points. No key unlocks anything: the toolkit stays in evaluation mode.</summary>
     public static class ImGearLicense
     {
@@ -188,6 +197,7 @@ namespace ImageGear.Core
                 for (int x = 0; x < Width; x++)
                 {
                     GetRgb(x, y, out int r, out int g, out int b);
+                    if (EvaluationHatch.IsMarked(x, y)) r = g = b = 0;
                     row[x * 3] = (byte)b; row[x * 3 + 1] = (byte)g; row[x * 3 + 2] = (byte)r;
                 }
                 Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);

@@ -246,6 +246,12 @@ namespace ImageGear.Formats
             for (int y = 0; y < dib.Height; y++)
             {
                 System.Buffer.BlockCopy(dib.Data, y * dib.Stride, row, 0, row.Length);
+                for (int x = 0; x < dib.Width; x++)
+                    if (EvaluationHatch.IsMarked(x, y))
+                    {
+                        if (dib.BitDepth == 1) row[x / 8] |= (byte)(0x80 >> (x % 8));
+                        else System.Array.Clear(row, x * dib.BitDepth / 8, dib.BitDepth / 8);
+                    }
                 tiff.WriteScanline(row, y);
             }
             tiff.WriteDirectory();
