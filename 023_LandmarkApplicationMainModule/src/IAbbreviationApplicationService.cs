@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Repositories;
-using Landmark.Domain.MainModule.Repositories.Contracts;
 
 namespace Landmark.Application.MainModule
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Repositories;
 
 namespace Landmark.Application.MainModule
 {

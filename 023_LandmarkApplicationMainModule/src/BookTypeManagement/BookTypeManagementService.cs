@@ -6,8 +6,6 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.Infrastructure.CrossCutting.Utility.Messaging;
-using Landmark.Infrastructure.CrossCutting.Utility.Template;
 using System.Linq.Dynamic;
 
 namespace Landmark.Application.MainModule.BookTypeManagement

@@ -12,7 +12,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using CrystalDecisions.CrystalReports.Engine;
-using static Landmark.Domain.MainModule.Entities.Constants.Enumerated;
 using CrystalDecisions.Shared;
 using System.Drawing.Imaging;
 

@@ -3,9 +3,6 @@ using Landmark.Domain.MainModule.Entities;
 using System;
 using System.Collections.Generic;
 using System.Transactions;
-using Landmark.Domain.MainModule.ExportManagement.ExportFormatter;
-using Landmark.Domain.MainModule.Repositories;
-using Landmark.Domain.MainModule.Repositories.Contracts;
 using Landmark.Infrastructure.CrossCutting.Utility;
 
 namespace Landmark.Application.MainModule.ExportManagementService

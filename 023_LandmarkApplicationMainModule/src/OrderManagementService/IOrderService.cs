@@ -299,12 +299,12 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// Optional arguments keep their defaults: userId and webuserId of 0, an empty noWaterMark
         /// and a null pageSet.
         /// </summary>
-        byte[][] GetPagesAsPNG(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, int reduceToDpi = 0, String TiffMaxSize = "", String TiffScaleBy = "", bool print = false, string noWaterMark = "", PrintImage imageSettings = null, List<int> pageSet = null);
+        byte[][] GetPagesAsPNG(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, int reduceToDpi = 0, String TiffMaxSize = "", String TiffScaleBy = "", bool print = false, string noWaterMark = "", PrintImage imageSettings = null, List<int> pageSet = null);
 
         /// <summary>
         /// pageSet limits the pages returned; null is the default.
         /// </summary>
-        byte[][] GetDocumentImagePages(Document doc, int docuemntImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
+        byte[][] GetDocumentImagePages(Document doc, int docuemntImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
 
         /// <summary>
         /// Gets the byte array for a singe doc's page number. Useful to get a specific page instead of the whole doc.
@@ -317,23 +317,23 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// <param name="webuserId">supplies the webuserId when called from QAdmin to check print permission</param>
         /// <param name="noWaterMark">supplies any suffix so that the down load image is not given any water marks</param>
         /// <param name="pageSet">supplies a servies of page numbers to download from the singe doc. This is mutually exlusive of imageSequence.</param>
-        byte[] GetSingleDocumentImagePage(Document doc, int imageSequence, int docuemntImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
+        byte[] GetSingleDocumentImagePage(Document doc, int imageSequence, int docuemntImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
 
         /// <summary>
         /// Returns one PDF byte array per page, while GetDocumentAsPDF returns the whole document
         /// as a single array.
         /// </summary>
-        byte[][] GetDocumentPagesAsPDF(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0);
+        byte[][] GetDocumentPagesAsPDF(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0);
 
-        byte[] GetDocumentAsPDF(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
+        byte[] GetDocumentAsPDF(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
 
-        byte[] GetDocumentAsTif(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, string noWaterMark = "");
+        byte[] GetDocumentAsTif(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "");
 
-        byte[] GetPageAsPDF(Document doc, int PageNumber, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0);
+        byte[] GetPageAsPDF(Document doc, int PageNumber, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0);
 
-        byte[] GetPageAsTif(Document doc, int PageNumber, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
+        byte[] GetPageAsTif(Document doc, int PageNumber, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null);
 
-        byte[] GetPageAsPNG(Document doc, int PageNumber, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Default, long userId = 0, long webuserId = 0, int reduceToDpi = 0, String TiffMaxSize = "", String TiffScaleBy = "", bool print = false, string noWaterMark = "", PrintImage imageSettings = null, List<int> pageSet = null);
+        byte[] GetPageAsPNG(Document doc, int PageNumber, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, int reduceToDpi = 0, String TiffMaxSize = "", String TiffScaleBy = "", bool print = false, string noWaterMark = "", PrintImage imageSettings = null, List<int> pageSet = null);
 
         /// <summary>
         /// Purchase is checked across the whole account, so any member's id may be passed.

@@ -7,31 +7,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Transactions;
-using Landmark.Application.MainModule.AxisService;
-using Landmark.Application.MainModule.MetaDataService;
 using Landmark.Application.MainModule.RightsManagementService;
-using Landmark.Application.MainModule.SettingListService;
-using Landmark.Application.MainModule.UserService;
-using Landmark.Application.MainModule.UtilityService;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.DocumentTypeEntity;
-using Landmark.Domain.MainModule.Entities.Filter;
-using Landmark.Domain.MainModule.Entities.ReportDisplayPreference;
-using Landmark.Domain.MainModule.Entities.Sorters;
-using Landmark.Domain.MainModule.Entities.Utility.Enums;
-using Landmark.Domain.MainModule.Enum;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using Landmark.Infrastructure.CrossCutting.Utility.Logging;
-using Landmark.Infrastructure.CrossCutting.Utility.Logging.ContextProvider;
-using Landmark.Infrastructure.CrossCutting.Utility.Logging.Events.Types;
-using Landmark.Infrastructure.CrossCutting.Utility.PDF;
-using Landmark.Infrastructure.CrossCutting.Utility.URL;
 using FENRIZA.Domain.Core;
-using FENRIZA.Infrastructure.FileSystemUtility;
-using FilterCondition = Landmark.Domain.MainModule.Entities.Filter.FilterCondition;
 using Image = System.Drawing.Image;
-using ProvisionalConstants = Landmark.Domain.MainModule.Entities.ProvisionalConstants;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {
@@ -189,7 +171,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// This call never throws. Any failure becomes a TIFF carrying the full exception text, so
         /// callers always receive displayable bytes.
         /// </summary>
-        public byte[] GetSingleDocumentImagePage(Document doc, int imageSequence, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.InWeb, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
+        public byte[] GetSingleDocumentImagePage(Document doc, int imageSequence, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.InternalWeb, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
         {
             byte[] pageBytes = null;
             try

@@ -4,26 +4,17 @@ namespace Landmark.Application.MainModule.OrderManagementService
     using Landmark.Domain.MainModule;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Domain.MainModule.Entities.Business;
-    using Landmark.Domain.MainModule.Entities.Customer;
-    using Landmark.Domain.MainModule.Entities.TableValues;
     using Landmark.Infrastructure.CrossCutting.Utility;
-    using Landmark.Infrastructure.CrossCutting.Utility.Models;
     using MainEntities = Landmark.Domain.MainModule.Entities;
-    using Landmark.Infrastructure.CrossCutting.Utility.Pdf.Options;
-    using Landmark.Application.MainModule.EmployeeService;
-    using Landmark.Application.MainModule.PdfService;
     using Landmark.Application.MainModule.RightsManagementService;
-    using Landmark.Domain.MainModule.Entities.Holiday;
     using FENRIZA.Domain.Core;
     using System.ServiceModel.Activation;
     using System.Collections.Generic;
     using System.Linq;
     using System;
-    using Landmark.Application.MainModule.ReportService;
     using System.ServiceModel;
     using System.Drawing.Drawing2D;
     using System.Drawing.Printing;
-    using Landmark.Domain.MainModule.Entities.Law;
 
 
     public partial class OrderService : IOrderService, IInitLandmarkConnection
@@ -35,7 +26,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// <param name="imageSequence">The page number</param>
         /// <param name="documentImageTypeAsInt">The image type.  Enum DocumentImageType</param>
         /// <returns>The bytes</returns>
-        public byte[] GetSingleDocumentImagePageOrginal(Document doc, int imageSequence, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Instance, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
+        public byte[] GetSingleDocumentImagePageOrginal(Document doc, int imageSequence, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
         {
             DateTime start = DateTime.Now;
             Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("  ");
@@ -65,7 +56,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
             bool cannotSeeWebHidden = this._rightsService.DoesHavePermission(RightConstants.WebHideDocument.ToString(), (int)tempUserId), cannotSeeRedact = this._rightsService.DoesHavePermission(RightConstants.WebRedaction.ToString(), (int)tempUserId), doesNotSeeNormal =   this._rightsService.DoesHavePermission(RightConstants.WebNormalImage.ToString(), (int)tempUserId), seeOriginal =    this._rightsService.DoesHavePermission(RightConstants.WebOriginalImage.ToString(), (int)tempUserId), doesNotSeeAnyPageWebHidden =  this._rightsService.DoesHavePermission(RightConstants.WebHideAnyPage.ToString(), (int)tempUserId), canSeeHiddenDocuments = this._rightsService.DoesHavePermission(RightConstants.ViewHiddenDocuments.ToString(), (int)tempUserId), canSeeRedactedImages = this._rightsService.DoesHavePermission(RightConstants.ViewRedactedImages.ToString(), (int)tempUserId);
 
-            if (!canSeeHiddenDocuments && doc.Security == (int)DocumentSecurity.SecurityStampImage && location != ImageRequestLocation.Instance)
+            if (!canSeeHiddenDocuments && doc.Security == (int)DocumentSecurity.SecurityStampImage && location != ImageRequestLocation.WindowsClient)
             {
                 cannotSeeWebHidden = false;
             }
@@ -155,7 +146,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
             }
 
             bool isChargedForDoc = false;
-            if (location != ImageRequestLocation.Instance && webuserId > 0)
+            if (location != ImageRequestLocation.WindowsClient && webuserId > 0)
             {
                 isChargedForDoc = this._receiptsForOrderRepository.WebUserPurchasedDocument(webuserId, doc.Id);
             }
@@ -490,7 +481,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// <param name="doc">The document</param>
         /// <param name="documentImageTypeAsInt">The Documet image Type As Int.  Enum DocumentImageType</param>
         /// <returns></returns>
-        public byte[][] GetDocumentImagePages(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.Instance, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
+        public byte[][] GetDocumentImagePages(Document doc, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
         {
             byte[][] imageBits = null;
 

@@ -5,15 +5,8 @@ using System.Linq;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Setting;
-using Landmark.Domain.MainModule.Interfaces;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.Domain.MainModule.ClassicPrint.ByDocType;
-using Landmark.Domain.MainModule.Landmark.ClassicPrint.ByDocType;
 using AutoMapper;
-using Landmark.Domain.MainModule.ClassicPrint;
-using Landmark.Domain.MainModule.Entities.Rules;
-using Landmark.Domain.MainModule.Entities.DTO;
 using System.Diagnostics;
 
 namespace Landmark.Application.MainModule.OrderManagementService

@@ -11,6 +11,7 @@ using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule;
 using FENRIZA.Domain.Core;
+using Queue = Landmark.Domain.MainModule.Entities.Queue;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {

@@ -4,16 +4,11 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Web;
-using Landmark.Application.MainModule.LicensesService;
-using Landmark.Application.MainModule.SolidDraftPayments;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Trigger;
-using Landmark.Infrastructure.CrossCutting.Annotate.Utility.AnnotateIntegration;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.EMail;
-using Landmark.Infrastructure.Extensions.Caching;
 using FENRIZA.Domain.Core;
 
 namespace Landmark.Application.MainModule.OrderManagementService

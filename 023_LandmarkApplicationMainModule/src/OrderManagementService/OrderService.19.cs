@@ -6,11 +6,6 @@ using System.Transactions;
 using AutoMapper;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Application.MainModule.Contracts;
-using Landmark.Application.MainModule.Contracts.Requests;
-using Landmark.Application.MainModule.Contracts.Responses;
-using Landmark.Application.MainModule.Contracts.Transfer;
-using Landmark.Application.MainModule.Validators;
 using FENRIZA.Domain.Core;
 using Landmark.Domain.MainModule.Entities.Business.Services.CreditCard;
 
@@ -18,7 +13,6 @@ namespace Landmark.Application.MainModule.OrderManagementService
 {
     public partial class OrderService : IOrderService, IInitLandmarkConnection
     {
-        private readonly IOrderRepository _orderRepository;
 
         public ReceiptPostParams ProcessCreditCardStage(ReceiptPostParams entity)
         {

@@ -12,14 +12,11 @@ using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using FENRIZA.Domain.Core;
-using FENRIZA.Utility;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Transactions;
 using Landmark.Domain.MainModule.Entities.Business.Services.CreditCard;
 using Landmark.Infrastructure.CrossCutting.Annotate;
-using FENRIZA.Infrastructure.CrossCutting.Concurrency.Dependency;
-using ScriptHandler = Landmark.Utility.ScriptHandler;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {

@@ -6,7 +6,7 @@ using Landmark.Domain.MainModule.Entities;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {
-    public class OrderService : IOrderService, IInitLandmarkConnection
+    public partial class OrderService : IOrderService, IInitLandmarkConnection
     {
         private Landmark.Domain.MainModule.Entities.ReceiptPostParams PostTransactionStage(Landmark.Domain.MainModule.Entities.ReceiptPostParams entity, int iNumRetrysPerformed)
         {

@@ -1,46 +1,20 @@
 #region Namespace Directives
 
-using EnumUtils = Landmark.Domain.MainModule.Entities.EnumUtils;
-using EnumGlyph = Landmark.Domain.MainModule.Entities.EnumGlyph;
-using EnumAuxiliaryField = Landmark.Domain.MainModule.Entities.EnumAuxiliaryField;
-using ReceiptsForOrderSorter = Landmark.Domain.MainModule.Entities.ReceiptsForOrderSorter;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
-using EntitiesOrderSummaryRetriever = Landmark.Domain.MainModule.Entities.OrderSummaryRetriever;
-using Landmark.Domain.CitationWsProxy;
 
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.DomainServices;
-using Landmark.Domain.MainModule.Repositories;
-using Landmark.Domain.MainModule.Reporting.OnBase;
-using Landmark.Domain.MainModule.Reporting.Word;
 
 using FENRIZA.Domain.Core;
 using Landmark.Infrastructure.CrossCutting.Utility;
 
-using Address = Landmark.Domain.MainModule.Entities.Address;
-using Account = Landmark.Domain.MainModule.Entities.Account;
 using Setting = Landmark.Domain.MainModule.Entities.Setting;
-using Data = Landmark.Domain.MainModule.Entities.Data;
-using SearchCriteria = Landmark.Domain.MainModule.Entities.SearchCriteria;
-using OrderSummary = Landmark.Domain.MainModule.Entities.OrderSummary;
-using Landmark.Domain.MainModule.Entities.Extensions;
-using EFDbContext = Landmark.Infrastructure.DataPersistence.SqlServerPersistence.EntityPerThreadDbContext2;
 using System.Data.Entity;
-using Landmark.Infrastructure.DataPersistence.FileRepositories;
-using Landmark.Domain.MainModule.DomainServices.DataAccessContracts;
-using Landmark.Domain.MainModule.UnitsOfWork;
-using Landmark.Domain.MainModule.Entities.Exceptions;
 using Landmark.Infrastructure.CrossCutting.Annotate;
-using Landmark.Domain.MainModule.Reporting.Template;
-using Landmark.Domain.MainModule.Reporting.FlatFile;
-using Landmark.Domain.MainModule.Repositories.Readonly;
-using Landmark.Domain.CitationWsProxy.Faults;
 
-using Match = Landmark.Domain.MainModule.Entities.Match;
 
 
 #endregion

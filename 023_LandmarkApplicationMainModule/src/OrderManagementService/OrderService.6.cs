@@ -4,17 +4,9 @@ using System.Linq;
 
 using AutoMapper;
 
-using Landmark.Aegis.Aegis;
-using Landmark.Aegis.Aegis.Reports;
-using Landmark.Aegis.Infrastructure;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Paging;
-using Landmark.Domain.MainModule.Entities.Setting;
-using Landmark.Domain.MainModule.Entities.Utility;
-using Landmark.Domain.MainModule.Validate;
-using Landmark.Infrastructure.CrossCutting.Utility.Document;
 using Landmark.Infrastructure.CrossCutting.Utility.TimeDelay;
 using FENRIZA.Domain.Core;
 

@@ -5,16 +5,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using Landmark.Application.MainModule.RightsManagementService;
 using Landmark.Domain.MainModule;
-using Landmark.Domain.MainModule.DocumentProcess;
-using FENRIZA.Domain.Core.Connections;
 using FENRIZA.Domain.Core.Entities;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Print;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.Infrastructure.CrossCutting.Utility.Imaging;
 using Landmark.Infrastructure.CrossCutting.Annotate;
-using FileSvc = Landmark.Infrastructure.CrossCutting.Utility.Services.FileService;
 using Entities = Landmark.Domain.MainModule.Entities;
 
 namespace Landmark.Application.MainModule.OrderManagementService

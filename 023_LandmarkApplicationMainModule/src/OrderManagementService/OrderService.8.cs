@@ -8,19 +8,13 @@ using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
 using System.ServiceModel;
-using Landmark.Application.MainModule.Data;
-using Landmark.Application.MainModule.OrderManagementService.Security;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.AccessControl;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
-using Landmark.Domain.MainModule.Repositories;
-using Landmark.Domain.MainModule.SystemRepositories;
 using Landmark.Infrastructure.CrossCutting.Annotate;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
-using Support = Landmark.Domain.MainModule.Entities.Support;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {

@@ -9,26 +9,10 @@ using Landmark.Infrastructure.CrossCutting.Utility;
 using System.Linq;
 
 using FENRIZA.Domain;
-using FENRIZA.Utility;
-using Landmark.Domain.MainModule.Entities.DTO;
 
 using Landmark.Domain.MainModule;
-using Landmark.Domain.MainModule.Entities.PaymentGateway;
-using Landmark.Domain.MainModule.Entities.Reporting;
-using Landmark.Domain.MainModule.Resources;
 
-using DigitalRecorder.Integration;
-using d = Landmark.Domain.MainModule.Entities.Document.Retriever;
-using Landmark.Domain.MainModule.Messages;
 
-using Landmark.Domain.MainModule.Connect;
-using d1 = Landmark.Application.MainModule.DigitalReceiptSigning;
-using f = Landmark.Domain.MainModule.Entities.Fee.Retriever;
-using eDoc = Landmark.Domain.MainModule.Entities.Endorsement.Retriever;
-using td = Landmark.Domain.MainModule.Entities.TempDocument.Retriever;
-using r = Landmark.Domain.MainModule.Entities.Receipt.Retriever;
-using o = Landmark.Domain.MainModule.Entities.Order.Retriever;
-using Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Application.MainModule.RightsManagementService;
 #endregion
 

@@ -26,7 +26,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// effect.
         /// </summary>
         public byte[][] GetDocumentImagePagesOriginal(Document doc, int documentImageTypeAsInt,
-            ImageRequestLocation location = ImageRequestLocation.Clerk, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
+            ImageRequestLocation location = ImageRequestLocation.WindowsClient, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
         {
 
             DateTime start = System.DateTime.Now; //Start the timer
@@ -50,7 +50,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
             //This special egde case suppresses case where there are zero DB Images
             //           but we still want to display the original special image for Delinquent Notice
-            var locallySpecialEdgeCase = (doc.ShowImages == false && documentImageTypeAsInt == 1 && location == ImageRequestLocation.Clerk);
+            var locallySpecialEdgeCase = (doc.ShowImages == false && documentImageTypeAsInt == 1 && location == ImageRequestLocation.WindowsClient);
 
             // GA and Chron docs do not have DocumentImages but do not fail out
             if (!doc.IsChildDoc && !doc.IsASearchDoc && doc.DocumentImagesCount((DocumentImageType)documentImageTypeAsInt) == 0)
@@ -70,7 +70,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
             // Documents with Security 6 seen outside the Clerk viewer need the redacted-documents
             // right. Without it, view access is removed here, although later steps (agent match,
             // purchase, free-view type, override right) can still grant it back.
-            if (!_rightsService.DoesHavePermission(RightConstants.WebShowRedactedDocuments.ToString(), (int)broaderUserIdScope) && doc.Security == 6 && location != ImageRequestLocation.Clerk)
+            if (!_rightsService.DoesHavePermission(RightConstants.WebShowRedactedDocuments.ToString(), (int)broaderUserIdScope) && doc.Security == 6 && location != ImageRequestLocation.WindowsClient)
             {
                 userHasViewDocsRight = false;
             }
@@ -131,7 +131,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
             Boolean userHasPurchasedThisDocument = false;
             //========== Capture Previous Purchase Scenario 10 Minute Previous Purchase 
-            if ((location != ImageRequestLocation.Clerk) && (webuserId > 0))
+            if ((location != ImageRequestLocation.WindowsClient) && (webuserId > 0))
             {
                 userHasPurchasedThisDocument = _receiptsForOrderRepository.WebUserPurchasedDocument(webuserId, doc.Id);
             }

@@ -8,7 +8,7 @@ using FENRIZA.Domain.Core;
 using System.IO;
 using Landmark.Domain.MainModule.Entities.Business.Aggregates.BackPost;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Setting;
+using static Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Application.MainModule.OrderManagementService;
 
 namespace Landmark.Application.MainModule.RightsManagementService

@@ -4,7 +4,6 @@ namespace Landmark.Application.MainModule.RightsManagementService
     using Landmark.Domain.MainModule;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Domain.MainModule.Entities.Business;
-    using Landmark.Infrastructure.CrossCutting.Utility.Serializer.Password;
     using System;
     using System.Collections.Generic;
     using System.Linq;

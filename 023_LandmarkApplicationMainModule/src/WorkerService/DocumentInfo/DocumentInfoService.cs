@@ -25,10 +25,7 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
     using Landmark.Application.MainModule.ExportManagementService;
     using System.ServiceModel;
     using Landmark.Application.MainModule.WorkerService.Email;
-    using Landmark.Domain.MainModule.Entities.Setting;
-    using Landmark.Domain.MainModule.Entities.Business.Aggregates.ScheduledTasks;
-    using Report.Core;
-    using Landmark.Infrastructure.CrossCutting.CrystalGdi.CrystalReports.Models;
+    using static Landmark.Domain.MainModule.Entities.Setting;
     using System.Diagnostics;
 
     [Serializable]

@@ -3,7 +3,6 @@ using Landmark.Application.MainModule.RightsManagementService;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Specifications;
 using Landmark.Infrastructure.CrossCutting.Annotate;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;

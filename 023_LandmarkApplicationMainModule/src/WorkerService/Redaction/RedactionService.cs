@@ -1,11 +1,10 @@
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
 using Landmark.Domain;
+using Landmark.Domain.MainModule;
 using System;
 using System.Collections.Generic;
-using Landmark.Application.ModuleServices.BusinessService;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Business.Services.Index.API;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
 using FENRIZA.Domain.Core;
 using System.IO;
@@ -17,9 +16,7 @@ using static Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
 using System.Reflection;
 using Landmark.Application.MainModule.OrderManagementService;
-using static Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.TiffHelper;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
-using Landmark.Domain.MainModule.Entities.Global;
 using System.Linq.Expressions;
 
 namespace Landmark.Application.MainModule.WorkerService.Redaction

@@ -3,7 +3,6 @@ using Landmark.Domain.MainModule;
 using FENRIZA.Domain.Core;
 using Landmark.Application.MainModule.OrderManagementService;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
-using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.Pria;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using System;
 using System.Linq;

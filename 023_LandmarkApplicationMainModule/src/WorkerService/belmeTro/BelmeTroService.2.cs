@@ -1,32 +1,18 @@
-using ABCpdf;
 
-using Landmark.Application.MainModule.FileDownloadService;
-using Landmark.Application.MainModule.FileServices;
-using Landmark.Application.MainModule.InventoryAdjustmentAgentService;
-using Landmark.Application.MainModule.InventoryMaintenanceService;
 using Landmark.Application.MainModule.OrderManagementService;
-using Landmark.Application.MainModule.SearchProvider;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Assessor;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Business.Services.Agent;
 using Landmark.Domain.MainModule.Entities.Business.Services.Assessor;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.Pria_2_4_1;
-using Landmark.Domain.MainModule.Entities.Types;
 using Landmark.Domain.MainModule.BelmeTroProvider;
 using Landmark.Domain.MainModule.BelmeTroValidation;
-using Landmark.Domain.MainModule.Helpers;
-using Landmark.Domain.MainModule.MidnightBatch.Common.Repository;
 using Landmark.Infrastructure.CrossCutting.Annotate;
-using Landmark.Infrastructure.CrossCutting.Date;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
 
-using Microsoft.Reporting.WebForms;
 
 using FENRIZA.Domain.Core;
-using FENRIZA.EntityFramework.Core;
-using FENRIZA.Infrastructure.CrossCutting.IoC;
 
 using System;
 using System.Collections.Generic;
@@ -36,6 +22,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Net.Mail;
+using Microsoft.Reporting.WebForms;
 using System.Text;
 using System.Xml.Serialization;
 using System.Xml.XPath;

@@ -12,15 +12,13 @@ using System.Windows;
 using System.Windows.Media;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 using Landmark.Domain.MainModule.Entities.ExtensionMethods;
 using Landmark.Domain.MainModule.BelmeTroProvider;
 using Landmark.Infrastructure.CrossCutting.Annotate;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
-using Landmark.Infrastructure.CrossCutting.Utility.LandmarkEmail;
-using Landmark.Infrastructure.CrossCutting.Utility.WCF.Client;
 using CrystalDecisions.Shared;
 using Microsoft.CodeAnalysis.CSharp.Scripting;
-using EntityFramework.Extensions;
 using System.ComponentModel.DataAnnotations;
 
 namespace Landmark.Application.MainModule.WorkerService.belmeTro

@@ -1,6 +1,5 @@
 namespace Landmark.Application.MainModule.WorkerService.belmeTro
 {
-    using Document.ADF;
     using Landmark.Domain.MainModule;
     using Landmark.Domain.MainModule.Entities;
     using System;

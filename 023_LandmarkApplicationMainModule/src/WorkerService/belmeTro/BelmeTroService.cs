@@ -4,13 +4,9 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Domain.MainModule.Entities.Business;
     using Landmark.Domain.MainModule.Entities.Business.Services;
-    using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
-    using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.ThompsonReuters;
-    using Landmark.Domain.MainModule.Repositories;
     using Landmark.Infrastructure.CrossCutting.Annotate;
     using Landmark.Infrastructure.CrossCutting.Utility.EMail;
     using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
-    using Landmark.Infrastructure.CrossCutting.Utility.OrderManipulation;
     using FENRIZA.Domain.Core;
     using System;
     using System.Collections.Generic;

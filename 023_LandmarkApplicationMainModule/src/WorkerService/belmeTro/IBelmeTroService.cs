@@ -1,4 +1,5 @@
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 using Landmark.Infrastructure.CrossCutting.Utility.Services;
 using System.Collections.Generic;
 using System.Web;

@@ -2,17 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Dalvaza.Domain.MainModule.Entities;
 using System.Globalization;
 using Strio = System.IO;
-using Dalvaza.Infrastructure.CrossCutting.Utility.FTP;
-using Dalvaza.Domain.MainModule;
 using FENRIZA.Domain.Core;
-using Dalvaza.Infrastructure.CrossCutting.Utility.TimeDelay;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule;
+using Landmark.Infrastructure.CrossCutting.Utility.TimeDelay;
 
-namespace Dalvaza.Application.MainModule.ExportManagementService
+namespace Landmark.Application.MainModule.ExportManagementService
 {
-    public partial class ExportService : IExportService, IInitDalvazaConnection
+    public partial class ExportService : IExportService, IInitLandmarkConnection
     {
         public void SaveExportFileTalnofen(TalnofenExportFilter filter)
         {

@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using Landmark.Application.MainModule.OrderManagementService;
+using Landmark.Application.MainModule.QueryManagementService;
+using Landmark.Domain.MainModule;
+using Landmark.Domain.MainModule.Assessor;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business;
+using static Landmark.Domain.MainModule.Entities.Setting;
+
+namespace Landmark.Application.MainModule.WorkerService.belmeTro
+{
+    /// <summary>
+    /// The service's repositories and state, which the other BelmeTroService files use, and the
+    /// IBelmeTroService members they call on but do not hold.
+    /// </summary>
+    public partial class BelmeTroService
+    {
+        private LandmarkConnection _connection;
+        private readonly ILogInfoRepository _logInfoRepository;
+        private readonly ISettingRepository _settingRepository;
+        private readonly IDocumentTypeRepository _documentTypeRepository;
+        private readonly IBelmeTroRepository _belmetroRepository;
+        private readonly IAgentRepository _agentRepository;
+        private readonly IOrderService _orderService;
+        private readonly IGlobalRepository _globalRepository;
+        private readonly IPaymentTypeRepository _paymentTypeRepository;
+        private readonly IFeeRepository _feeRepository;
+        private readonly IDocumentTypeFeeRepository _documentTypeFeeRepository;
+        private readonly ILookupListRepository _lookupListRepository;
+        private readonly IDocumentTypeFieldRepository _documentTypeFieldRepository;
+        private readonly IBelmeTroDocumentTypeRepository _belmeTroDocumentTypeRepository;
+        private readonly IEmailTypeRepository _emailTypeRepository;
+        private readonly IRateRepository _rateRepository;
+        private readonly IJurisdictionRepository _jurisdictionRepository;
+        private readonly IJurisdictionRateRepository _jurisdictionRateRepository;
+        private readonly IAssessorRepository _assessorRepository;
+        private readonly IGSCCCALogRepository _gSCCCALogRepository;
+        private readonly IQueryManagementservice _queryManagementservice;
+        private readonly IUserRepository _userRepository;
+        private Retriever _retriever;
+        private List<BelmeTroBlackoutTime> _belmeTroBlackoutTimes;
+        private List<DocumentTypeField> _allDocFields;
+        private List<string> _pendingPackageIDs;
+        private string _skipGuid;
+        private long _skipId;
+
+        public BelmeTroService(ILogInfoRepository logInfoRepository, ISettingRepository settingRepository, IDocumentTypeRepository documentTypeRepository,
+            IBelmeTroRepository belmetroRepository, IAgentRepository agentRepository, IOrderService orderService, IGlobalRepository globalRepository,
+            IPaymentTypeRepository paymentTypeRepository, IFeeRepository feeRepository, IDocumentTypeFeeRepository documentTypeFeeRepository,
+            ILookupListRepository lookupListRepository, IDocumentTypeFieldRepository documentTypeFieldRepository,
+            IBelmeTroDocumentTypeRepository belmeTroDocumentTypeRepository, IEmailTypeRepository emailTypeRepository, IRateRepository rateRepository,
+            IJurisdictionRepository jurisdictionRepository, IJurisdictionRateRepository jurisdictionRateRepository, IAssessorRepository assessorRepository,
+            IGSCCCALogRepository gSCCCALogRepository, IQueryManagementservice queryManagementservice, IUserRepository userRepository)
+        {
+            _logInfoRepository = logInfoRepository;
+            _settingRepository = settingRepository;
+            _documentTypeRepository = documentTypeRepository;
+            _belmetroRepository = belmetroRepository;
+            _agentRepository = agentRepository;
+            _orderService = orderService;
+            _globalRepository = globalRepository;
+            _paymentTypeRepository = paymentTypeRepository;
+            _feeRepository = feeRepository;
+            _documentTypeFeeRepository = documentTypeFeeRepository;
+            _lookupListRepository = lookupListRepository;
+            _documentTypeFieldRepository = documentTypeFieldRepository;
+            _belmeTroDocumentTypeRepository = belmeTroDocumentTypeRepository;
+            _emailTypeRepository = emailTypeRepository;
+            _rateRepository = rateRepository;
+            _jurisdictionRepository = jurisdictionRepository;
+            _jurisdictionRateRepository = jurisdictionRateRepository;
+            _assessorRepository = assessorRepository;
+            _gSCCCALogRepository = gSCCCALogRepository;
+            _queryManagementservice = queryManagementservice;
+            _userRepository = userRepository;
+        }
+
+        public List<GSCCCALog> GetGSCCCAResults(GSCCCASearchFilter filter)
+        {
+            return _belmetroRepository.GetGSCCCALogs(filter);
+        }
+
+        /// <summary>
+        /// The logged call's request and response.
+        /// </summary>
+        public string GetGSCCCAXML(GSCCCALog log)
+        {
+            var stored = _gSCCCALogRepository.ByIdWithNoLock((int)log.Id) ?? log;
+            return stored.XMLRequest + stored.XMLResponse;
+        }
+
+        /// <summary>
+        /// Joins every later document of the order into its first one, then lifts the
+        /// "Waiting for Merge..." hold that PutOrderInQIfNeeded put on the order's queue item.
+        /// </summary>
+        public void ProcessDorvovelMergeDocs(long orderId)
+        {
+            var order = _orderService.GetOrder(orderId);
+            if (order == null)
+                return;
+            var docs = order.Documents.OrderBy(d => d.Id).ToList();
+            for (int i = 1; i < docs.Count; i++)
+                _orderService.SplitorJoinDoc(new SplitJoinDocParams { Doc1 = docs[0], Doc2 = docs[i], SplitJoinAction = SplitJoinDocAction.Join });
+            _belmetroRepository.ClearBelmeTroQueueHold(orderId);
+        }
+
+        private void ProcessDorvovelMergeDocs(ReceiptPostParams item)
+        {
+            ProcessDorvovelMergeDocs(item.Order.Id);
+        }
+    }
+}
