@@ -13,5 +13,10 @@ namespace Landmark.Domain.MainModule.Entities
         PostGL,
 
         UnPostGL,
+        // names the application services use
+        UnpostFromGL = UnPostGL,
+        PostToGL = PostGL,
+        GetUnpostedReceipts = GetReleasedReceipts,
+        GetOnHoldReceipts = GetHeldReceipts,
     }
 }

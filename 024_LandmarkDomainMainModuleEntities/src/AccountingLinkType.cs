@@ -11,5 +11,8 @@ namespace Landmark.Domain.MainModule.Entities
         UpdateCheckNumberAndDate,
 
         Void,
+        // names the application services use
+        Comment,
+        Number,
     }
 }

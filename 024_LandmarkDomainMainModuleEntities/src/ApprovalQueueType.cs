@@ -11,5 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
         TransferBond,
 
         CondoDeposit,
+        // names the application services use
+        CheckRequest,
     }
 }

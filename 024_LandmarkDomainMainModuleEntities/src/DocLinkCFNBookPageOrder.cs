@@ -13,5 +13,10 @@ namespace Landmark.Domain.MainModule.Entities
         ShowBothBookPageFirst,
 
         ShowBothKeyPunchedItemFirst,
+        // names the application services use
+        UseCFNandBookPageSeparate,
+        None,
+        CFNBookPage,
+        BookPageCFN,
     }
 }

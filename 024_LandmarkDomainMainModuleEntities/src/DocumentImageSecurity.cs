@@ -8,5 +8,8 @@ namespace Landmark.Domain.MainModule.Entities
         NORMAL = 0,
         EXPUNGED = 2,
         SEALED = 4,
+        // names the application services use
+        None,
+        Normal = NORMAL,
     }
 }

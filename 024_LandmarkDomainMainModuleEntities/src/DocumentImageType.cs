@@ -15,5 +15,20 @@ namespace Landmark.Domain.MainModule.Entities
         originaltransferform,
         
         originalpure,
+        // names the application services use
+        Tif,
+        HistoricallyStampedFile,
+        TransferForm = transferform,
+        Normal = normal,
+        NormalImages = normal,
+        TransferFormImages = transferform,
+        PureImages = originalpure,
+        Original = original,
+        OriginalTransferFormImages = originaltransferform,
+        OriginalTransferForm = originaltransferform,
+        Image = normal,
+        TransferTax = transferform,
+        Main = normal,
+        TransferTaxForm = transferform,
     }
 }

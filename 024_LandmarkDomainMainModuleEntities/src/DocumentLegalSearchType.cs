@@ -15,5 +15,8 @@ namespace Landmark.Domain.MainModule.Entities
         SubDivisionLotBlock,
 
         PlatBookPage,
+        // names the application services use
+        Subdivision = SubDivisionLotBlock,
+        PlatBookPageRange = PlatBookPage,
     }
 }

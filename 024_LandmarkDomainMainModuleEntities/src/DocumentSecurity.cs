@@ -19,5 +19,19 @@ namespace Landmark.Domain.MainModule.Entities
         VOID,
 
         HIDE_NAMES_AND_IMAGES,
+        // names the application services use
+        Generic,
+        Deleted,
+        None,
+        Clerk,
+        AdministrativelyConfidential,
+        VerifyFirstRecord,
+        Unvoided,
+        Normal = NORMAL,
+        Confidential = CONFIDENTIAL,
+        Expunged = EXPUNGED,
+        Voided = VOID,
+        SecurityStampImage = HIDE_NAMES_AND_IMAGES,
+        Sealed = SEALED_DATA,
     }
 }

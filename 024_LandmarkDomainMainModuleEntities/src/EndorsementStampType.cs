@@ -33,6 +33,20 @@ namespace Landmark.Domain.MainModule.Entities
         /// </summary>
         Null = 11,
 
-        TransferFormLabel = 12
+        TransferFormLabel = 12,
+        // names the application services use
+        ReceiptPageStamp,
+        FooterStamp,
+        CheckWatermark,
+        WarrantyDeed,
+        LockedBehind,
+        DeedOfTrust,
+        DeedOfRelease,
+        CollectedFeeOtherThanPayment,
+        Appointment,
+        WebHidden = HideFromWeb,
+        TransferLabel = TransferFormLabel,
+        Original = FirstPage,
+        DeletedOnSite = Deleted,
     }
 }

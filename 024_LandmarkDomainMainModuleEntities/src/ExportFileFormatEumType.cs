@@ -9,5 +9,8 @@ namespace Landmark.Domain.MainModule.Entities
         Regular,
 
         MelvaLia,
+        // names the application services use
+        transferData,
+        dbf,
     }
 }

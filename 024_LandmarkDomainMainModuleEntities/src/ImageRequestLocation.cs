@@ -9,6 +9,13 @@ namespace Landmark.Domain.MainModule.Entities
     {
         ExternalWeb,
         WindowsClient,
-        InternalWeb
+        InternalWeb,
+        // names the application services use
+        OnlyDatabase,
+        Backfile,
+        Normal = WindowsClient,
+        Website = ExternalWeb,
+        PublicSearch = ExternalWeb,
+        PrivateSearch = InternalWeb,
     }
 }

@@ -8,6 +8,9 @@ namespace Landmark.Domain.MainModule.Entities
     {
         BackPostIndexQueue,
         Indexing1Queue,
-        PromptForQueue
+        PromptForQueue,
+        // names the application services use
+        Test,
+        LocalProduction,
     }
 }

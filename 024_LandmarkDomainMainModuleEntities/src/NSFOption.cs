@@ -8,6 +8,9 @@ namespace Landmark.Domain.MainModule.Entities
     {
         None,
         AllowAndUseOrigDate,
-        AllowAndUseTodaysDate
+        AllowAndUseTodaysDate,
+        // names the application services use
+        ReverseAll,
+        InsertAll,
     }
 }

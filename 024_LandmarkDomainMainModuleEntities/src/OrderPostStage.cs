@@ -11,6 +11,12 @@ namespace Landmark.Domain.MainModule.Entities
         ProcessCreditCard = 100,
         AssignSequenceNumbers = 200,
         PostTransaction = 300,
-        StampImages = 400
+        StampImages = 400,
+        // names the application services use
+        Closed,
+        Posted = PostTransaction,
+        OrderStaged = AssignSequenceNumbers,
+        CreditCardPayments = ProcessCreditCard,
+        Open = None,
     }
 }

@@ -12,6 +12,9 @@ namespace Landmark.Domain.MainModule.Entities
         Marriage = 4,
         DeferredPayment = 5,
         TransferBond = 7,
-        CondoDeposit = 8
+        CondoDeposit = 8,
+        // names the application services use
+        CheckRequestRefund,
+        CheckRequest,
     }
 }

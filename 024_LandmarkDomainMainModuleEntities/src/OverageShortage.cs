@@ -19,6 +19,9 @@ namespace Landmark.Domain.MainModule.Entities
         ESCROWDEPOSITREFUNDFEE,
         Escrow,
         DEFERRED,
-        BELMETROACH
+        BELMETROACH,
+        // names the application services use
+        Payment,
+        Fee,
     }
 }

@@ -7,6 +7,8 @@ namespace Landmark.Domain.MainModule.Entities
     public enum Pagination
     {
         SinglePage,
-        MultiPage
+        MultiPage,
+        // names the application services use
+        Section,
     }
 }

@@ -16,6 +16,10 @@ namespace Landmark.Domain.MainModule.Entities
         CannotSubmitUnlessQCedAndShowReturnProcess,
         CanSubscribeButCannotSubmitUnlessQCed,
         NOTVisibleAtFullServiceAndShowAtQCProcess,
-        VisibleAndNotRequiredAtFullService
+        VisibleAndNotRequiredAtFullService,
+        // names the application services use
+        QCAndOrderProcess,
+        Opt1,
+        AllQueues,
     }
 }

@@ -8,6 +8,10 @@ namespace Landmark.Domain.MainModule.Entities
     {
         AfterScan,
         AfterDocPrep,
-        AfterCashier
+        AfterCashier,
+        // names the application services use
+        BeforeScanning,
+        AfterScanning = AfterScan,
+        AfterRecording = AfterCashier,
     }
 }

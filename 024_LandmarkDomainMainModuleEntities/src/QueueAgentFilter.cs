@@ -8,6 +8,8 @@ namespace Landmark.Domain.MainModule.Entities
     {
         All,
         GovtOnly,
-        NonGovtOnly
+        NonGovtOnly,
+        // names the application services use
+        None = All,
     }
 }

@@ -24,6 +24,26 @@ namespace Landmark.Domain.MainModule.Entities
         IndexingMode1,
         IndexingMode2,
         IndexingMode3,
-        OldVerify
+        OldVerify,
+        // names the application services use
+        ImageQCQ = imageqc,
+        DocPreparerQ = docprep,
+        IndexingQ = index,
+        VerificationQ = verify,
+        QC = imageqc,
+        Indexing = index,
+        Cataloging = index,
+        belmeTroPrep = belmetro,
+        Verifying = verify,
+        RedactionRequest = redactionRequest,
+        RecordVerify = verify,
+        Indexing3Q = IndexingMode3,
+        Indexing2Q = IndexingMode2,
+        Indexing1Q = IndexingMode1,
+        DataSubscription = ftpSubscription,
+        DataService = serviceRequest,
+        BackpostVerificationQ = backpostverify,
+        BackpostIndexingQ = backpostindex,
+        Accounting = belmetro,
     }
 }

@@ -8,6 +8,11 @@ namespace Landmark.Domain.MainModule.Entities
     {
         UsbelmeTroDateAsNormal, 
         UseFilingDate, 
-        UseDateField20
+        UseDateField20,
+        // names the application services use
+        FilingDocDateMilliSeconds,
+        FilingDate = UseFilingDate,
+        Document = UsbelmeTroDateAsNormal,
+        DateField20 = UseDateField20,
     }
 }

@@ -142,6 +142,30 @@ namespace Landmark.Domain.MainModule.Entities
         /// Currently the last member; a new right appended after it keeps every existing number
         /// unchanged.
         /// </summary>
-        GSCCCALogAcceptReject
+        GSCCCALogAcceptReject,
+        // names the application services use
+        Document_ViewTransferFormImages,
+        Document_ViewOriginalImages,
+        Document_ViewImages,
+        WebViewTransferForms,
+        WebViewOriginalTransferForms,
+        WebViewOriginalDocuments,
+        WebViewCountyUseDocuments,
+        WebShowRedactedDocuments,
+        WebRedaction,
+        WebOverrideHiddenDocumentsOrPages,
+        WebOriginalImage,
+        WebNormalImage,
+        WebHideDocument,
+        WebHideAnyPage,
+        WebDownloadOriginalImagesAgent,
+        ViewRedactedImages,
+        ViewHiddenDocuments,
+        ViewDocuments,
+        SplitDocument,
+        RestrictWebUserFromWatermarklessImages,
+        RestrictWebUserFromUndownloadedImages,
+        NoWatermarks,
+        HideDocuments,
     }
 }

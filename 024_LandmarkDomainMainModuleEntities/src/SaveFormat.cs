@@ -8,6 +8,9 @@ namespace Landmark.Domain.MainModule.Entities
     {
         BlackAndWhite,
         GrayScale,
-        Color
+        Color,
+        // names the application services use
+        Tiff,
+        Original,
     }
 }

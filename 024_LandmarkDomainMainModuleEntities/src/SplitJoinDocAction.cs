@@ -8,6 +8,8 @@ namespace Landmark.Domain.MainModule.Entities
     {
         Split = 0,
         Join = 1,
-        LookupPrevDoc = 2
+        LookupPrevDoc = 2,
+        // names the application services use
+        LookupPrev = LookupPrevDoc,
     }
 }

@@ -23,5 +23,12 @@ namespace Landmark.Domain.MainModule.Entities
         HISTORICDEED,
 
         HISTORICNONAUTHROITY,
+        // names the application services use
+        DILSExport,
+        DredsExport,
+        HistoricDoorExport,
+        DoorExport,
+        Normal,
+        FreeformTalnofenExport,
     }
 }

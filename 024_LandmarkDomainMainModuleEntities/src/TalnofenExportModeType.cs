@@ -15,5 +15,8 @@ namespace Landmark.Domain.MainModule.Entities
         NonGAHistoricItems,
 
         Default,
+        // names the application services use
+        Historic = GAHistoricItems,
+        ExportSpecificHistoricBookTypeNonGA = NonGAHistoricItems,
     }
 }

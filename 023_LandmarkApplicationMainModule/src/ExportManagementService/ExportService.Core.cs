@@ -233,7 +233,9 @@ namespace Landmark.Application.MainModule.ExportManagementService
 
         private void LogFinanceExport(string code, string message)
         {
-            var logInfo = new LogInfo { Source = code, Message = message, CreateDate = DateTime.Now, CreateByUserId = _connection.UserID };
+            var logInfo = LogInfo.CreateNew(message, "");
+            logInfo.LogSource = code;
+            logInfo.CreateByUserId = _connection.UserID;
             _loginfoRepository.Add(logInfo);
             _loginfoRepository.UnitOfWork.CommitAndRefreshChanges();
         }

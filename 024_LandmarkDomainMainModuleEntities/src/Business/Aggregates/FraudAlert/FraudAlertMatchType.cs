@@ -16,6 +16,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.FraudAlert
     
         ParcelID,
     
-        LegalDescription
+        LegalDescription,
+        // names the application services use
+        Parcel = ParcelID,
+        Legal = LegalDescription,
     }
 }

@@ -3,7 +3,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.Redaction
     /// <summary>
     /// Holds the status values exchanged with the redaction service.
     /// </summary>
-    public class RedactRepositoryEnums
+    public partial class RedactRepositoryEnums
     {
 
         /// <summary>
@@ -12,7 +12,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.Redaction
         public enum FinaleStatus
         {
             Accept = 0,
-            Reject = 1
+            Reject = 1,
+            Confirm,
+            Cancel
       
         }
 

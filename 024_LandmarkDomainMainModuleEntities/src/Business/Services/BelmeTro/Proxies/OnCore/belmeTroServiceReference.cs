@@ -41,6 +41,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.Proxies
         
         /// <remarks/>
         NotRecorded,
+        // names the application services use
+        RecordedPendingEndorsement,
+        RecordedImagesEndorsed,
     }
     
     /// <remarks/>
