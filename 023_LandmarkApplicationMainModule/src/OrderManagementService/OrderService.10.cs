@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using Serializer = Landmark.Infrastructure.CrossCutting.Utility.Serializer.Serializer;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {

@@ -65,7 +65,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
             }
         }
 
-        public Document SaveDocumentImage(Document doc, byte[][] bas)
+        public Document SaveDocumentImage(Document doc, byte[][] bas = null)
         {
             // Search and child documents are returned untouched and never have images saved.
             if (doc.IsASearchDoc || doc.IsChildDoc)

@@ -5,6 +5,7 @@ using System.Linq;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
+using static Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using AutoMapper;
 using System.Diagnostics;
@@ -128,7 +129,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         public void SaveProcessUnlock(Queue queue)
         {
             SaveDocument(queue.Document);
-            ProcessQueue(queue);
+            ((IOrderService)this).ProcessQueue(queue);
             UnLockQueue(queue);
         }
 

@@ -206,7 +206,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
 
 
-        public void SetOrderDurationLocation(Order order, string location, bool save, ProcessQueue? queue)
+        public void SetOrderDurationLocation(Order order, string location, bool save = true, ProcessQueue? queue = null)
         {
 
             order.SetDuration(location, queue, save);

@@ -652,7 +652,7 @@ public partial class OrderService : IOrderService, IInitLandmarkConnection
     /// NoLogging turns off everything. With ImportantLogging on, only important or error entries
     /// are written. Each entry is committed at once, so it is kept even if later work fails.
     /// </summary>
-    private void WriteToAccountingLinkLog(string message, bool important, bool error = false)
+    private void WriteToAccountingLinkLog(string message, bool important = false, bool error = false)
     {
         if (Setting.NoLogging)
         {

@@ -11,6 +11,7 @@ using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Annotate;
 using Entities = Landmark.Domain.MainModule.Entities;
+using Serializer = Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {
@@ -522,7 +523,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// Posts the order by creating child documents, saving, numbering, stamping, completing
         /// queue entries and saving again.
         /// </summary>
-        public Order PostOrder(Domain.MainModule.Entities.Order order, bool skipStamping, bool assignCFNSAfterPost, string location)
+        public Order PostOrder(Domain.MainModule.Entities.Order order, bool skipStamping = false, bool assignCFNSAfterPost = false, string location = null)
         {
             Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("PostOrder", order);
 

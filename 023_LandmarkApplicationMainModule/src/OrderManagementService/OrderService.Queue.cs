@@ -131,9 +131,10 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
         /// <summary>
         /// A document queue item moves its document on to the next queue; an order queue item
-        /// is closed.
+        /// is closed. Implemented explicitly: inside OrderService the name ProcessQueue is the
+        /// ProcessQueue enum the order-duration code uses.
         /// </summary>
-        public void ProcessQueue(Queue queue)
+        void IOrderService.ProcessQueue(Queue queue)
         {
             if (queue.Document != null)
             {

@@ -8,6 +8,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Landmark.Infrastructure.CrossCutting.Utility;
+using ImageManipulation = Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {

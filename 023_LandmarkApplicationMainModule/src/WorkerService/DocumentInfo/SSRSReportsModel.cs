@@ -9,6 +9,7 @@ using Landmark.Infrastructure.CrossCutting.Utility;
 using System.ServiceModel;
 using System.Collections.Generic;
 using System.Globalization;
+using Serializer = Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 
 
 namespace Landmark.Application.MainModule.WorkerService.DocumentInfo {
