@@ -256,6 +256,32 @@ namespace Landmark.Application.MainModule.ExportManagementService
         }
 
         /// <summary>
+        /// A failed delete is only logged.
+        /// </summary>
+        private static void DeleteTempFile(string path)
+        {
+            try
+            {
+                if (File.Exists(path))
+                    File.Delete(path);
+            }
+            catch (Exception e)
+            {
+                TraceLogging.LogInfo("DeleteTempFile: " + path + " Exception=" + e.Message);
+            }
+        }
+
+        /// <summary>
+        /// A name for the Talnofen export: letters, digits, spaces, '&amp;' and '-' kept, runs of
+        /// spaces made one, upper case.
+        /// </summary>
+        private static string CleanName(string name)
+        {
+            var kept = new string((name ?? "").Where(c => char.IsLetterOrDigit(c) || c == ' ' || c == '&' || c == '-').ToArray());
+            return string.Join(" ", kept.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToUpperInvariant();
+        }
+
+        /// <summary>
         /// The document with its images, loaded without locks.
         /// </summary>
         private KeyValuePair<Document, List<DocumentImage>> GetFullDocument(long documentId)

@@ -70,11 +70,11 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     // images null, and the PageCount line below then throws.
                     if (string.Equals(extension, ".pdf", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        images = ConvertTifToPDF.PDFToSeperateTiffPages(file).ToList();
+                        images = ConvertTifToPDF.PDFToSeperateTiffPages(file, (int)SaveFormat.BlackAndWhite).ToList();
                     }
                     else if (string.Equals(extension, ".tif", StringComparison.CurrentCultureIgnoreCase) || string.Equals(extension, ".tiff", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        images = BitMiracleWrap.SinglePageFromMultiPage(file);
+                        images = TiffUtility.SinglePageFromMultiPage(file, (int)SaveFormat.BlackAndWhite);
                     }
 
                     Document doc = order.AddDocument();
@@ -131,11 +131,11 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 List<byte[]> images = null;
                 if (string.Equals(extension, ".pdf", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    images = ConvertTifToPDF.PDFToSeperateTiffPages(file).ToList();
+                    images = ConvertTifToPDF.PDFToSeperateTiffPages(file, (int)SaveFormat.BlackAndWhite).ToList();
                 }
                 else if (string.Equals(extension, ".tif", StringComparison.CurrentCultureIgnoreCase)  || string.Equals(extension, ".tiff", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    images = BitMiracleWrap.SinglePageFromMultiPage(file);
+                    images = TiffUtility.SinglePageFromMultiPage(file, (int)SaveFormat.BlackAndWhite);
                 }
 
                 var props = new DocumentImageSaveProps(Setting.Prefs);

@@ -10,6 +10,7 @@ using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.EMail;
 using FENRIZA.Domain.Core;
+using EMail = Landmark.Infrastructure.CrossCutting.Utility.EMail;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {

@@ -59,7 +59,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                         // Marriage orders number at this point only the document types flagged to
                         // get their file number at post, unless numbering after post was
                         // requested.
-                        if (order.TransactionType == (int)OrderTransactionTypes.Marriage && !assignCFNSAfterPost)
+                        if (order.TransactionType == (int)OrderTransactionType.Marriage && !assignCFNSAfterPost)
                             if (!doc.DocType.MarriageAssignCfnAtPost.GetValueOrDefault())
                                 continue;
 

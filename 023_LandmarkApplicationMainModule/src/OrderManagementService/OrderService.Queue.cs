@@ -188,6 +188,16 @@ namespace Landmark.Application.MainModule.OrderManagementService
             return queue == null ? QueueItemType.none : (QueueItemType)queue.QueueType.GetValueOrDefault();
         }
 
+        /// <summary>
+        /// Gives each document of the order (e.g. from a web cart) its document type from the
+        /// cached list, where it has a type id but no type loaded.
+        /// </summary>
+        private void SetDocType(Order order)
+        {
+            foreach (var doc in order.Documents.Where(d => d.DocumentType == null && d.DocumentTypeId > 0))
+                doc.DocumentType = DocumentTypes.FirstOrDefault(t => t.Id == doc.DocumentTypeId);
+        }
+
         public void PerformPurgeForOrder(Order o)
         {
             PerformPurgeForOrderById(o.Id);

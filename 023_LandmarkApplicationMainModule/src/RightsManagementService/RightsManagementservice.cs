@@ -1,6 +1,7 @@
 namespace Landmark.Application.MainModule.RightsManagementService
 {
     using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
+    using Landmark.Infrastructure.CrossCutting.Utility.Serializer.Password;
     using Landmark.Domain.MainModule;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Domain.MainModule.Entities.Business;
