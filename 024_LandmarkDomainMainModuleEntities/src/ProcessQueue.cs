@@ -24,6 +24,18 @@ namespace Landmark.Domain.MainModule.Entities
         Passport,
         Deferred,
         TransferBond,
-        CondoDeposit
+        CondoDeposit,
+        // names the application services use
+        Adjudicate,
+        Model,
+        MainStream,
+        ModelAndPrint,
+        ManuallyApproved,
+        ProcessingAndQC,
+        PreprocessingAndQC,
+        OrderAssemblyTransferOnly,
+        OrderAssemblyStandard,
+        ReturnMail = Return,
+        QCFullService = QC,
     }
 }

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
+
+namespace Landmark.Domain.MainModule.Entities
+{
+    /// <summary>
+    /// Document members the application services read: security, index state, the image sets by
+    /// image type, and numbers and names in the forms the exports write.
+    /// </summary>
+    public partial class Document
+    {
+        public DocumentSecurity DocSecurity
+        {
+            get { return (DocumentSecurity)Security; }
+            set { Security = (int)value; }
+        }
+
+        /// <summary>Set by a caller that may see the images whatever the document's security.</summary>
+        public bool OverrideSecurity { get; set; }
+
+        /// <summary>
+        /// Images are shown unless the security hides them (expunged, sealed with images, names
+        /// and images hidden), or when the security is overridden.
+        /// </summary>
+        public bool ShowImages
+        {
+            get
+            {
+                return OverrideSecurity || (DocSecurity != DocumentSecurity.EXPUNGED && DocSecurity != DocumentSecurity.SEALED_DATA_AND_IMAGES
+                    && DocSecurity != DocumentSecurity.HIDE_NAMES_AND_IMAGES);
+            }
+        }
+
+        /// <summary>Set when images of a hidden document must still be saved.</summary>
+        public bool NeedToSaveSecureImage { get; set; }
+
+        public bool IsIndexed()
+        {
+            return IndexDate.GetValueOrDefault() != DateTime.MinValue;
+        }
+
+        public bool IsVerified()
+        {
+            return VerifyDate.GetValueOrDefault() != DateTime.MinValue;
+        }
+
+        public bool IsIndexing1ed => Indexing1Date.HasValue;
+        public bool IsIndexing2ed => Indexing2Date.HasValue;
+        public bool IsIndexing3ed => Indexing3Date.HasValue;
+
+        public bool IsRedacted => RedactStatus.GetValueOrDefault() == (int)RedactRepositoryEnums.RedactionStatus.RedactionProcessComplete;
+
+        private List<DocumentImage> ImagesWhere(Func<DocumentImage, bool> kind)
+        {
+            return DocumentImages.Where(i => kind(i) && !i.Deleted.GetValueOrDefault()).OrderBy(i => i.ImageSequence).ToList();
+        }
+
+        public List<DocumentImage> TransferFormImages => ImagesWhere(i => i.IsTransferForm);
+        public List<DocumentImage> OriginalTransferFormImages => ImagesWhere(i => i.IsOriginalTransferForm);
+        public List<DocumentImage> OriginalImages => ImagesWhere(i => i.IsOriginalImage);
+        public List<DocumentImage> OriginalPureImageSet => ImagesWhere(i => i.ImageType.NullSafeTrimToLower() == DocumentImageType.originalpure.ToString());
+
+        /// <summary>The original images, or the normal ones where none were kept.</summary>
+        public List<DocumentImage> OriginalImageSet
+        {
+            get
+            {
+                var originals = OriginalImages;
+                return originals.Count > 0 ? originals : NormalImages.OrderBy(i => i.ImageSequence).ToList();
+            }
+        }
+
+        public int TransferFormPageCount => TransferPageCount;
+
+        /// <summary>The save format of the document's first normal image (black and white when none).</summary>
+        public SaveFormat ImagesSaveFormat => (SaveFormat)NormalImages.Select(i => i.SaveFormat.GetValueOrDefault()).FirstOrDefault();
+
+        public DateTime FileDateOrCreateDate => FilingDate ?? CreateDate;
+
+        /// <summary>The clerk file number as a number; 0 when it is empty or not a number.</summary>
+        public long CFNValue
+        {
+            get
+            {
+                long value;
+                return long.TryParse(ClerkFileNumber.NullSafeTrim(), out value) ? value : 0L;
+            }
+        }
+
+        /// <summary>The last six digits of the clerk file number (the number within its year).</summary>
+        public long CFNLast6DigitsValue => CFNValue % 1000000L;
+
+        /// <summary>The full names of one side, not deleted after verify, one a line.</summary>
+        private string NamesNotDeleted(NameTypes side)
+        {
+            return string.Join("\n", DocumentNames.Where(n => n.NameType.GetValueOrDefault() == (int)side && !n.DeletedAfterVerify).Select(n => n.FullName.NullSafeTrim()));
+        }
+
+        public string DirectNamesNotDeleted => NamesNotDeleted(NameTypes.DIRECT);
+        public string ReverseNamesNotDeleted => NamesNotDeleted(NameTypes.REVERSE);
+    }
+}
