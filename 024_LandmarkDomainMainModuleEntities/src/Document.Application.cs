@@ -46,9 +46,9 @@ namespace Landmark.Domain.MainModule.Entities
             return VerifyDate.GetValueOrDefault() != DateTime.MinValue;
         }
 
-        public bool IsIndexing1ed => Indexing1Date.HasValue;
-        public bool IsIndexing2ed => Indexing2Date.HasValue;
-        public bool IsIndexing3ed => Indexing3Date.HasValue;
+        public bool IsIndexing1ed() => Indexing1Date.HasValue;
+        public bool IsIndexing2ed() => Indexing2Date.HasValue;
+        public bool IsIndexing3ed() => Indexing3Date.HasValue;
 
         public bool IsRedacted => RedactStatus.GetValueOrDefault() == (int)RedactRepositoryEnums.RedactionStatus.RedactionProcessComplete;
 
@@ -72,7 +72,8 @@ namespace Landmark.Domain.MainModule.Entities
             }
         }
 
-        public int TransferFormPageCount => TransferPageCount;
+        /// <summary>The transfer-form page count an e-record or a page split states.</summary>
+        public int TransferFormPageCount { get; set; }
 
         /// <summary>The save format of the document's first normal image (black and white when none).</summary>
         public SaveFormat ImagesSaveFormat => (SaveFormat)NormalImages.Select(i => i.SaveFormat.GetValueOrDefault()).FirstOrDefault();

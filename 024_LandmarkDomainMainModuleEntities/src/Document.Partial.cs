@@ -178,9 +178,9 @@ namespace Landmark.Domain.MainModule.Entities
             get { return FeeAmountByProgramControlString("intangibletax"); }
         }
 
-        public IEnumerable<DocumentImage> NormalImages
+        public List<DocumentImage> NormalImages
         {
-            get { return DocumentImages.Where(i => i.IsNormalImage && !i.Deleted.GetValueOrDefault()); }
+            get { return DocumentImages.Where(i => i.IsNormalImage && !i.Deleted.GetValueOrDefault()).ToList(); }
         }
 
         public int NormalPageCount

@@ -13,10 +13,15 @@ namespace Landmark.Domain.MainModule.Entities.Business
         public string PageKeyPunch { get; set; }
 
         /// <summary>The link as listed: the clerk file number, else book type, book and page.</summary>
+        private string _displayText;
+        /// <summary>The text set by validation, else the key-punched CFN or book type, book and page.</summary>
         public string DisplayText
         {
+            set { _displayText = value; }
             get
             {
+                if (_displayText != null)
+                    return _displayText;
                 if (!string.IsNullOrWhiteSpace(CFNKeyPunch))
                     return CFNKeyPunch.Trim();
                 return string.Join(" ", new[] { BookTypeKeyPunch, BookKeyPunch, PageKeyPunch }).Trim();
