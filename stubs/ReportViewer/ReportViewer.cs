@@ -83,6 +83,12 @@ namespace Microsoft.Reporting.WebForms
             Values = new List<string> { value };
         }
 
+        public ReportParameter(string name, string[] values)
+        {
+            Name = name;
+            Values = new List<string>(values);
+        }
+
         public string Name { get; set; }
         public List<string> Values { get; }
     }

@@ -27,7 +27,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
         private IExportRepository _exportRepository;
         private IExportFileRepository _exportFileRepository;
         private ISettingRepository _settingRepository;
-        private IGlobalRepository<Endorsement> _endorsementRepository;
+        private IEndorsementRepository _endorsementRepository;
         private IGlobalRepository<SequenceNumber> _globalSequencNumberRepository;
         private IDocumentRepository _documentRepository;
         private IDocumentTypeRepository _documentTypeRepository;
@@ -43,23 +43,23 @@ namespace Landmark.Application.MainModule.ExportManagementService
         private List<DocumentType> _documentTypes;
         private Retriever _setting;
 
-        public ExportService(ILogInfoRepository loginfoRepository, IExportRepository exportRepository, IExportFileRepository exportFileRepository,
-            ISettingRepository settingRepository, IGlobalRepository<Endorsement> endorsementRepository, IGlobalRepository<SequenceNumber> globalSequencNumberRepository,
-            IDocumentRepository documentRepository, IDocumentTypeRepository documentTypeRepository, IUserRepository userRepository,
-            IJurisdictionRepository jurisdictionRepository, IOrderService orderService, ISearchService searchService)
+        public ExportService(IExportRepository exportRepository, IEndorsementRepository endorsementRepository, ISettingRepository settingRepository,
+            IOrderService orderService, ISearchService searchService, IExportFileRepository exportFileRepository,
+            IGlobalRepository<SequenceNumber> globalSequencNumberRepository, IUserRepository userRepository, IDocumentTypeRepository documentTypeRepository,
+            IDocumentRepository documentRepository, IJurisdictionRepository jurisdictionRepository, ILogInfoRepository loginfoRepository)
         {
-            _loginfoRepository = loginfoRepository;
             _exportRepository = exportRepository;
-            _exportFileRepository = exportFileRepository;
-            _settingRepository = settingRepository;
             _endorsementRepository = endorsementRepository;
-            _globalSequencNumberRepository = globalSequencNumberRepository;
-            _documentRepository = documentRepository;
-            _documentTypeRepository = documentTypeRepository;
-            _userRepository = userRepository;
-            _jurisdictionRepository = jurisdictionRepository;
+            _settingRepository = settingRepository;
             _orderService = orderService;
             _searchService = searchService;
+            _exportFileRepository = exportFileRepository;
+            _globalSequencNumberRepository = globalSequencNumberRepository;
+            _userRepository = userRepository;
+            _documentTypeRepository = documentTypeRepository;
+            _documentRepository = documentRepository;
+            _jurisdictionRepository = jurisdictionRepository;
+            _loginfoRepository = loginfoRepository;
         }
 
         public void InitConnection(LandmarkConnection connection)

@@ -422,7 +422,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         public Order GetWebUserOrderById(long id)
         {
             // The id must fit in an int because of this cast.
-            return _orderRepository.WebUserOrderById((int)id, loadRelatedObjects: true);
+            return _orderRepository.WebUserOrderById((int)id, nolock: true);
         }
         public List<long> GetWebAccountUsersIds(long webUserIdOfAnyMemberInTheAccount)
         {

@@ -44,8 +44,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
             Document doc,
             DocumentImage docimg,
             EndorsementStampType type,
-            Receipt receipt,
-            ReceiptPayment payment,
+            Receipt receipt = null,
+            ReceiptPayment payment = null,
             bool floating = false)
         {
             return GetClerkStamp(order, doc, docimg, type, receipt, payment, floating, "");

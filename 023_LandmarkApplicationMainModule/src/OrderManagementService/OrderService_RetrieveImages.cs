@@ -667,7 +667,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         public Document GetDocumentChronicleById(long id)
         {
             // Loads only names and images, and leaves out child documents.
-            return _documentRepository.GetDocumentByIdWithSpecificIncludes(id, includeChildDocs: false, includes: new string[] { "DocumentNames", "DocumentImages" });
+            return _documentRepository.GetDocumentByIdWithSpecificIncludes(id, nolock: false, includes: new string[] { "DocumentNames", "DocumentImages" });
         }
 
         /// <summary>
