@@ -10,7 +10,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
     public static class EmailClient
     {
         public static void SendEmail(string toAddress, string toName, string subject, string body, SMTPSettings settings,
-            bool bodyIsHtml = false, IEnumerable<string> attachmentPaths = null, string ccAddress = "")
+            bool bodyIsHtml = false, IEnumerable<Attachment> attachments = null, string ccAddress = "")
         {
             using (var message = new MailMessage(new MailAddress(settings.FromAddress, settings.FromName), new MailAddress(toAddress, toName ?? "")))
             using (var client = new SmtpClient(settings.Server, settings.Port > 0 ? settings.Port : 25))
@@ -20,8 +20,8 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
                 message.IsBodyHtml = bodyIsHtml;
                 if (!string.IsNullOrWhiteSpace(ccAddress))
                     message.CC.Add(ccAddress);
-                foreach (var path in attachmentPaths ?? new string[0])
-                    message.Attachments.Add(new Attachment(path));
+                foreach (var attachment in attachments ?? new Attachment[0])
+                    message.Attachments.Add(attachment);
                 client.EnableSsl = settings.EnableSsl;
                 if (!string.IsNullOrEmpty(settings.User))
                     client.Credentials = new NetworkCredential(settings.User, settings.Password);
