@@ -101,5 +101,58 @@ namespace Landmark.Domain.MainModule.Entities
 
         public string DirectNamesNotDeleted => NamesNotDeleted(NameTypes.DIRECT);
         public string ReverseNamesNotDeleted => NamesNotDeleted(NameTypes.REVERSE);
+        // Values set for one operation (an image request, a copy, an export, an e-record); they
+        // are not stored with the document.
+        public bool DoNotWaterMark { get; set; }
+        public bool webWatermarkFreeImage { get; set; }
+        public bool RemoveWatermarkforWeb { get; set; }
+        public bool SkipDeletedPages { get; set; }
+        public bool IsACopy { get; set; }
+        public string CopyLabel { get; set; }
+        public int OldPageCount { get; set; }
+        public bool CoverPageLastPage { get; set; }
+        public bool DocumentChildExcluded { get; set; }
+        public int ExcludeFromBelmeTros { get; set; }
+        public int IsMultiTitleTransaction { get; set; }
+        public long ExportDocumentCount { get; set; }
+        public long ExportImagePageCount { get; set; }
+        public long ExportLargeImagePageCount { get; set; }
+        public string RevNumber { get; set; }
+        public string DeedSVQShare { get; set; }
+        public string TransferTaxNumber { get; set; }
+        public bool TransferTaxNumberSet { get; set; }
+
+        public bool HasTransferFormNumber()
+        {
+            return !string.IsNullOrWhiteSpace(TransferTaxNumber);
+        }
+
+        /// <summary>Book and page as the stamps write them.</summary>
+        public string BookPage => string.Format("{0}/{1}", BookNumber.NullSafeTrim(), PageNumber.NullSafeTrim());
+
+        /// <summary>The later of the document's create and modify dates.</summary>
+        public DateTime GetLatestModifyDate()
+        {
+            return ModifyDate.GetValueOrDefault() > CreateDate ? ModifyDate.Value : CreateDate;
+        }
+
+        /// <summary>The stamp a page of this document carries for its security.</summary>
+        public EndorsementStampType SecurityStampType
+        {
+            get
+            {
+                switch (DocSecurity)
+                {
+                    case DocumentSecurity.CONFIDENTIAL: return EndorsementStampType.Confidential;
+                    case DocumentSecurity.EXPUNGED: return EndorsementStampType.Expunged;
+                    case DocumentSecurity.SEALED_DATA:
+                    case DocumentSecurity.SEALED_DATA_AND_IMAGES: return EndorsementStampType.Sealed;
+                    case DocumentSecurity.VOID: return EndorsementStampType.Void;
+                    case DocumentSecurity.HIDE_NAMES_AND_IMAGES: return EndorsementStampType.HideFromWeb;
+                    case DocumentSecurity.Deleted: return EndorsementStampType.Deleted;
+                    default: return EndorsementStampType.Null;
+                }
+            }
+        }
     }
 }

@@ -8,6 +8,8 @@ using FENRIZA.Domain.Core;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule;
 using Landmark.Infrastructure.CrossCutting.Utility.TimeDelay;
+using Landmark.Infrastructure.CrossCutting.Utility.FTP;
+using Landmark.Domain.MainModule.Entities.Business;
 
 namespace Landmark.Application.MainModule.ExportManagementService
 {
