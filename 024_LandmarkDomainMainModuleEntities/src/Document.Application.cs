@@ -108,7 +108,7 @@ namespace Landmark.Domain.MainModule.Entities
         public bool RemoveWatermarkforWeb { get; set; }
         public bool SkipDeletedPages { get; set; }
         public bool IsACopy { get; set; }
-        public string CopyLabel { get; set; }
+        public bool CopyLabel { get; set; }
         public int OldPageCount { get; set; }
         public bool CoverPageLastPage { get; set; }
         public bool DocumentChildExcluded { get; set; }

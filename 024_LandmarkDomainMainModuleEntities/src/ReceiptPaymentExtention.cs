@@ -46,7 +46,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
     }
 
-    public class ReceiptPaymentExtention
+    public static class ReceiptPaymentExtention
     {
         /// <summary>
         /// Process-wide caches keyed by payment id and by web receipt number; entries are only ever
@@ -60,7 +60,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// when its receipt number parses as a long and was recorded, so a second charge can be
         /// avoided.
         /// </summary>
-        public static bool CreditCardProviderAlreadyAccepted(ReceiptPayment payment)
+        public static bool CreditCardProviderAlreadyAccepted(this ReceiptPayment payment)
         {
             var ret = DicPaid.ContainsKey(payment.Id);
 
@@ -77,7 +77,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             return ret;
         }
-        public static void AddToPaymentProviderPaidList(ReceiptPayment rp)
+        public static void AddToPaymentProviderPaidList(this ReceiptPayment rp)
         {
             // Only a status of "SUCCESS" after trimming and upper-casing is recorded; any other
             // status leaves both caches unchanged.
@@ -117,7 +117,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// Copies a cached approval back onto the payment and marks it "SUCCESS"; a payment not in
         /// the cache is left as is.
         /// </summary>
-        public static void UpdateReceiptPaymentToSuccessStatus(ReceiptPayment rp)
+        public static void UpdateReceiptPaymentToSuccessStatus(this ReceiptPayment rp)
         {
             if (DicPaid.ContainsKey(rp.Id))
             {

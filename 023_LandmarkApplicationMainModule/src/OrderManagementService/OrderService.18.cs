@@ -196,7 +196,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 // program control.
                 this.InitFeeCalculationClass();
 
-                FeeCalculation fee = FeeCalculation.GetFeeByProgramControl("ExportFee");
+                Fee fee = FeeCalculation.GetFeeByProgramControl("ExportFee");
                 FeeCalculation.AddAndCalculateFeeToDocument(fee, doc);
 
                 // The counts are set after the fee is attached, and UpdateFees then recalculates

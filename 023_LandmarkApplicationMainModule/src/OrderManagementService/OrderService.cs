@@ -367,7 +367,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
            _agentsDictionary = null;
            // Chained assignment: both the document-type and user dictionaries are set to null
            // here.
-           _docuemntTypesDictionary =
+           _docuemntTypesDictionary = null;
            _usersDictionary= null;
 
            _agents = null;

@@ -99,7 +99,7 @@ namespace Landmark.Application.MainModule.QueryManagementService
         [Obsolete("Use GetReportDataTableByKey(Query, long) instead.")]
         public byte[] GetReportDataTable(Query entity, Order order)
         {
-            return _reportRepository.GetReportDataTable(entity, order, _connection).ConvertDataTableToByteArray();
+            return DataTableConverter.ConvertDataTableToByteArray(_reportRepository.GetReportDataTable(entity, order, _connection));
         }
 
         public DataTable GetReportDataTableAsDT(Query entity, Order order)
@@ -109,7 +109,7 @@ namespace Landmark.Application.MainModule.QueryManagementService
 
         public byte[] GetReportDataTable(Query entity)
         {
-            return _reportRepository.GetReportDataTable(entity, _connection).ConvertDataTableToByteArray();
+            return DataTableConverter.ConvertDataTableToByteArray(_reportRepository.GetReportDataTable(entity, _connection));
         }
 
         [Obsolete("Use GetReportDataTableByKey(string, long) instead.")]
