@@ -154,5 +154,84 @@ namespace Landmark.Domain.MainModule.Entities
                 }
             }
         }
+        /// <summary>Where a document stands in the staged (Indexing1-3) indexing flow.</summary>
+        public enum IndexingStateEnum
+        {
+            None,
+            NotIndexed,
+            Indexing1,
+            Indexing2,
+            Indexing3,
+            Verifying,
+            Indexed
+        }
+
+        /// <summary>Set by back-post and the staged indexing screens; not stored with the document.</summary>
+        public IndexingStateEnum IndexingState { get; set; }
+
+        /// <summary>A clerk file number or book and page given before the document was recorded.</summary>
+        public bool HasPreAssignedCFNOrBookPage()
+        {
+            return !IsRecorded() && HasCFNOrBookPage();
+        }
+
+        /// <summary>
+        /// Automatic indexing may fill the document while it is not indexed, or, when the
+        /// setting allows it, while it is indexed but not yet verified.
+        /// </summary>
+        public bool AllowAutoIndexToUpdate(bool allowIndexedNotYetVerified)
+        {
+            return !IsIndexed() || (allowIndexedNotYetVerified && !IsVerified());
+        }
+
+        /// <summary>The right that lets a user see this document's images despite its security.</summary>
+        public string DocSecurityRight
+        {
+            get
+            {
+                switch (DocSecurity)
+                {
+                    case DocumentSecurity.CONFIDENTIAL: return RightConstants.ViewConfidentialDocumentFields.ToString();
+                    case DocumentSecurity.HIDE_NAMES_AND_IMAGES: return RightConstants.WebViewHideNamesAndImagesSecurity.ToString();
+                    default: return RightConstants.ViewHiddenDocuments.ToString();
+                }
+            }
+        }
+        private static readonly string[] ImageTypeNames = { "normal", "original", "transferform", "originaltransferform", "originalpure" };
+
+        /// <summary>A new image of the document, of the type, at the sequence, in the save format.</summary>
+        public DocumentImage CreateDocumentImage(DocumentImageType type, int sequence, SaveFormat saveFormat)
+        {
+            var image = new DocumentImage
+            {
+                ImageType = ImageTypeNames[(int)type],
+                ImageSequence = sequence,
+                SaveFormat = (int)saveFormat,
+                CreateDate = DateTime.Now
+            };
+            DocumentImages.Add(image);
+            return image;
+        }
+
+        /// <summary>The page stamp for the page at sequence (from 1) of total pages.</summary>
+        public static EndorsementStampType GetStampType(int total, int sequence)
+        {
+            if (sequence <= 1)
+                return EndorsementStampType.FirstPage;
+            return sequence >= total ? EndorsementStampType.LastPage : EndorsementStampType.MiddlePage;
+        }
+
+        /// <summary>
+        /// Gives the normal images page numbers from the document's page on (prefix plus the
+        /// number in the format), or the document's page to every image with oneSeqForAllPages.
+        /// </summary>
+        public void UpdateAllDocImageSequenceNumbers(string prefix, string format, bool oneSeqForAllPages)
+        {
+            int page;
+            int.TryParse(new string(PageNumber.NullSafeTrim().Where(char.IsDigit).ToArray()), out page);
+            int i = 0;
+            foreach (var image in NormalImages.OrderBy(x => x.ImageSequence))
+                image.PageNumber = (prefix ?? "") + (page + (oneSeqForAllPages ? 0 : i++)).ToString(format ?? "");
+        }
     }
 }
