@@ -204,7 +204,7 @@ namespace Landmark.Domain.MainModule.Entities
         {
             var image = new DocumentImage
             {
-                ImageType = ImageTypeNames[(int)type],
+                ImageType = (int)type < ImageTypeNames.Length ? ImageTypeNames[(int)type] : type.ToString(),
                 ImageSequence = sequence,
                 SaveFormat = (int)saveFormat,
                 CreateDate = DateTime.Now

@@ -16,7 +16,6 @@ namespace Landmark.Domain.MainModule.Entities
         
         originalpure,
         // names the application services use
-        Tif,
         HistoricallyStampedFile,
         TransferForm = transferform,
         Normal = normal,
@@ -27,6 +26,7 @@ namespace Landmark.Domain.MainModule.Entities
         OriginalTransferFormImages = originaltransferform,
         OriginalTransferForm = originaltransferform,
         Image = normal,
+        Tif = normal,
         TransferTax = transferform,
         Main = normal,
         TransferTaxForm = transferform,

@@ -344,7 +344,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
             {
                 // Each page is watermarked separately, and the output keeps the input order and
                 // count.
-                wmi.Add(Tiff.Watermark(img, WatermarkText, ImageFormat.Tiff));
+                wmi.Add(Tiff.Watermark(img, WatermarkText));
             }
             return wmi.ToArray();
         }

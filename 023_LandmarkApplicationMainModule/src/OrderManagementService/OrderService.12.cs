@@ -471,7 +471,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         {
             if (webHideOriginalImages && !doesNotSeeAnyPageWebHidden && !doc.DoNotWaterMark && !this.Setting.GetUseAbcpdfToWaterMark())
             {
-                return Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.Watermark(bytes, this.WatermarkText, format);
+                return Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.Watermark(bytes, this.WatermarkText);
             }
             return bytes;
         }

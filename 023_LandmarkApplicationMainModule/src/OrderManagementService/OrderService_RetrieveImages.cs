@@ -470,7 +470,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                         {
                             // When the setting is on, the page is returned unwatermarked here and
                             // the watermark is left to later output.
-                            tmpArray.Add(ImageManipulation.Tiff.Watermark(GetImage(image), WatermarkText, ImageFormat.Tiff));
+                            tmpArray.Add(ImageManipulation.Tiff.Watermark(GetImage(image), WatermarkText));
                         }
                         else
                         {
