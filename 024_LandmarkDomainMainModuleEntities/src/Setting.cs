@@ -7225,6 +7225,15 @@ namespace Landmark.Domain.MainModule.Entities
 
             }
 
+            /// <summary>e-records arrive as Dorvovel files, whose documents are merged per order.</summary>
+            public bool BelmeTroFileFormatDorvovel
+            {
+                get
+                {
+                    return GetBoolPreference("BelmeTroFileFormatDorvovel");
+                }
+            }
+
             public string BelmeTroFileAgentCode
             {
                 get

@@ -4,6 +4,8 @@ using Landmark.Application.MainModule.OrderManagementService;
 using Landmark.Application.MainModule.QueryManagementService;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Assessor;
+using Landmark.Domain.MainModule.BelmeTroProvider;
+using Landmark.Domain.MainModule.BelmeTroValidation;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using static Landmark.Domain.MainModule.Entities.Setting;
@@ -38,6 +40,10 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         private readonly IGSCCCALogRepository _gSCCCALogRepository;
         private readonly IQueryManagementservice _queryManagementservice;
         private readonly IUserRepository _userRepository;
+        private readonly IBelmeTroValidationRepository _belmeTroValidationRepository;
+        private IBelmeTroProviderRepository _belmeTroProviderRepository;
+        private IBelmeTroValidationProviderRepository _belmeTroValidationProviderRepository;
+        private IAssessorProviderRepository _assessorProviderRepository;
         private Retriever _retriever;
         private List<BelmeTroBlackoutTime> _belmeTroBlackoutTimes;
         private List<DocumentTypeField> _allDocFields;
@@ -51,7 +57,8 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             ILookupListRepository lookupListRepository, IDocumentTypeFieldRepository documentTypeFieldRepository,
             IBelmeTroDocumentTypeRepository belmeTroDocumentTypeRepository, IEmailTypeRepository emailTypeRepository, IRateRepository rateRepository,
             IJurisdictionRepository jurisdictionRepository, IJurisdictionRateRepository jurisdictionRateRepository, IAssessorRepository assessorRepository,
-            IGSCCCALogRepository gSCCCALogRepository, IQueryManagementservice queryManagementservice, IUserRepository userRepository)
+            IGSCCCALogRepository gSCCCALogRepository, IQueryManagementservice queryManagementservice, IUserRepository userRepository,
+            IBelmeTroValidationRepository belmeTroValidationRepository)
         {
             _logInfoRepository = logInfoRepository;
             _settingRepository = settingRepository;
@@ -74,6 +81,34 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             _gSCCCALogRepository = gSCCCALogRepository;
             _queryManagementservice = queryManagementservice;
             _userRepository = userRepository;
+            _belmeTroValidationRepository = belmeTroValidationRepository;
+        }
+
+        // Lists loaded once per service instance by the Init methods.
+        public List<Agent> Agents { get; set; }
+        public List<Setting> Settings { get; set; }
+        public List<DocumentType> DocumentTypes { get; set; }
+        public List<BelmeTroDocumentType> BelmeTroDocumentTypes { get; set; }
+
+        /// <summary>The e-recording provider the BelmeTroProvider setting names.</summary>
+        private IBelmeTroProviderRepository BelmeTroProviderRepository =>
+            _belmeTroProviderRepository ?? (_belmeTroProviderRepository = _belmetroRepository.GetBelmeTroProvider(Setting.BelmeTroProvider));
+
+        /// <summary>The participant validation provider the BelmeTroValidationProvider setting names.</summary>
+        private IBelmeTroValidationProviderRepository BelmeTroValidationProviderRepository =>
+            _belmeTroValidationProviderRepository ?? (_belmeTroValidationProviderRepository = _belmeTroValidationRepository.GetBelmeTroValidationProvider(Setting.BelmeTroValidationProvider));
+
+        /// <summary>The assessor the AssessorProvider setting names.</summary>
+        private IAssessorProviderRepository AssessorProviderRepository =>
+            _assessorProviderRepository ?? (_assessorProviderRepository = _assessorRepository.GetAssessorProvider(Setting.AssessorProvider()));
+
+        /// <summary>Keeps each call the providers make to the GSCCCA service in the log table.</summary>
+        private void LogGSCCCACAll(GSCCCALog log)
+        {
+            log.CreateByUserId = _connection.UserID;
+            log.CreateDate = System.DateTime.Now;
+            _gSCCCALogRepository.Add(log);
+            _gSCCCALogRepository.UnitOfWork.CommitAndRefreshChanges();
         }
 
         public List<GSCCCALog> GetGSCCCAResults(GSCCCASearchFilter filter)
