@@ -25,6 +25,11 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 ProcessDocForQ(doc);
         }
 
+        private void ProcessDocsForQ(Order order)
+        {
+            ProcessDocsForQ(order.Documents);
+        }
+
         public DateTime? GetBelmeTroSubmitDate(long id)
         {
             return _orderRepository.GetBelmeTroSubmitDateOrder(id);

@@ -683,12 +683,12 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                     // The save runs with RaceToRecord when that setting is on, and with None
                     // otherwise.
                     _orderService.SaveOrderReceipt(item);
-                    Landmark.Infrastructure.CrossCutting.Utility.TraceLogger.LogInfo("BelmeTroService.AddAndSaveOrderReceipt: ProcessAgentPayment");
+                    Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging.LogInfo("BelmeTroService.AddAndSaveOrderReceipt: ProcessAgentPayment");
                     ProcessAgentPayment(item, belmetro, processingAgent);
 
                     if (Setting.BelmeTroFileFormatDorvovel)
                     {
-                        Landmark.Infrastructure.CrossCutting.Utility.TraceLogger.LogInfo("BelmeTroService.AddAndSaveOrderReceipt: ProcessDorvovelMergeDocs=" + item.Order.Id.ToString());
+                        Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging.LogInfo("BelmeTroService.AddAndSaveOrderReceipt: ProcessDorvovelMergeDocs=" + item.Order.Id.ToString());
                     }
                     if (Setting.BelmeTroFileFormatDorvovel)
                     {
@@ -697,7 +697,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                         // configured one.
                         if ((processingAgent?.Code).NullSafeTrimToLower() == Setting.BelmeTroFileAgentCode.NullSafeTrimToLower())
                         {
-                            Landmark.Infrastructure.CrossCutting.Utility.TraceLogger.LogInfo("BelmeTroService.AddAndSaveOrderReceipt: OrderId=" + item.Order.Id.ToString());
+                            Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging.LogInfo("BelmeTroService.AddAndSaveOrderReceipt: OrderId=" + item.Order.Id.ToString());
                             ProcessDorvovelMergeDocs(item);
                         }
                     }
@@ -711,7 +711,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                 // Any failure is reported through the receipt instead of being thrown: Address1
                 // "Error", Address2 the message, City the stack trace. ProcessBelmeTro checks for
                 // this marker.
-                Landmark.Infrastructure.CrossCutting.Utility.TraceLogger.LogInfo("BelmeTro.AddAndSaveOrderReceipt: Exception=" + ex.ToString());
+                Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging.LogInfo("BelmeTro.AddAndSaveOrderReceipt: Exception=" + ex.ToString());
                 item.PassedExceptionMessage = ex.Message;
                 WriteErrorLog(ex);
                 if (item.Receipt == null)
