@@ -300,9 +300,9 @@ namespace Landmark.Application.MainModule.ExportManagementService
         {
             ExportContent content = ddaFileList[i];
             doc = GetFullDocument(content.DocumentId).Key;
-            documentbytes = _orderService.GetDocumentImagePages(doc, imageType, ImageRequestLocation.InternalWeb, 0L, 0L);
+            documentbytes = _orderService.GetDocumentImagePages(doc, imageType, ImageRequestLocation.OnlyDatabase, 0L, 0L);
             if (section)
-                documentbytes = documentbytes.Concat(_orderService.GetDocumentImagePages(doc, 2, ImageRequestLocation.InternalWeb, 0L, 0L) ?? new byte[0][]).ToArray();
+                documentbytes = documentbytes.Concat(_orderService.GetDocumentImagePages(doc, 2, ImageRequestLocation.OnlyDatabase, 0L, 0L) ?? new byte[0][]).ToArray();
             if (filter.WatermarkImage)
                 documentbytes = GetWatermarkedImages(documentbytes);
 
