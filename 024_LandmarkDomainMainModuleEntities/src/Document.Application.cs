@@ -17,9 +17,6 @@ namespace Landmark.Domain.MainModule.Entities
             set { Security = (int)value; }
         }
 
-        /// <summary>Set by a caller that may see the images whatever the document's security.</summary>
-        public bool OverrideSecurity { get; set; }
-
         /// <summary>
         /// Images are shown unless the security hides them (expunged, sealed with images, names
         /// and images hidden), or when the security is overridden.
@@ -36,49 +33,12 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>Set when images of a hidden document must still be saved.</summary>
         public bool NeedToSaveSecureImage { get; set; }
 
-        public bool IsIndexed()
-        {
-            return IndexDate.GetValueOrDefault() != DateTime.MinValue;
-        }
-
-        public bool IsVerified()
-        {
-            return VerifyDate.GetValueOrDefault() != DateTime.MinValue;
-        }
-
         public bool IsIndexing1ed() => Indexing1Date.HasValue;
         public bool IsIndexing2ed() => Indexing2Date.HasValue;
         public bool IsIndexing3ed() => Indexing3Date.HasValue;
 
-        public bool IsRedacted => RedactStatus.GetValueOrDefault() == (int)RedactRepositoryEnums.RedactionStatus.RedactionProcessComplete;
-
-        private List<DocumentImage> ImagesWhere(Func<DocumentImage, bool> kind)
-        {
-            return DocumentImages.Where(i => kind(i) && !i.Deleted.GetValueOrDefault()).OrderBy(i => i.ImageSequence).ToList();
-        }
-
-        public List<DocumentImage> TransferFormImages => ImagesWhere(i => i.IsTransferForm);
-        public List<DocumentImage> OriginalTransferFormImages => ImagesWhere(i => i.IsOriginalTransferForm);
-        public List<DocumentImage> OriginalImages => ImagesWhere(i => i.IsOriginalImage);
-        public List<DocumentImage> OriginalPureImageSet => ImagesWhere(i => i.ImageType.NullSafeTrimToLower() == DocumentImageType.originalpure.ToString());
-
-        /// <summary>The original images, or the normal ones where none were kept.</summary>
-        public List<DocumentImage> OriginalImageSet
-        {
-            get
-            {
-                var originals = OriginalImages;
-                return originals.Count > 0 ? originals : NormalImages.OrderBy(i => i.ImageSequence).ToList();
-            }
-        }
-
         /// <summary>The transfer-form page count an e-record or a page split states.</summary>
         public int TransferFormPageCount { get; set; }
-
-        /// <summary>The save format of the document's first normal image (black and white when none).</summary>
-        public SaveFormat ImagesSaveFormat => (SaveFormat)NormalImages.Select(i => i.SaveFormat.GetValueOrDefault()).FirstOrDefault();
-
-        public DateTime FileDateOrCreateDate => FilingDate ?? CreateDate;
 
         /// <summary>The clerk file number as a number; 0 when it is empty or not a number.</summary>
         public long CFNValue
@@ -93,21 +53,12 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>The last six digits of the clerk file number (the number within its year).</summary>
         public long CFNLast6DigitsValue => CFNValue % 1000000L;
 
-        /// <summary>The full names of one side, not deleted after verify, one a line.</summary>
-        private string NamesNotDeleted(NameTypes side)
-        {
-            return string.Join("\n", DocumentNames.Where(n => n.NameType.GetValueOrDefault() == (int)side && !n.DeletedAfterVerify).Select(n => n.FullName.NullSafeTrim()));
-        }
-
-        public string DirectNamesNotDeleted => NamesNotDeleted(NameTypes.DIRECT);
-        public string ReverseNamesNotDeleted => NamesNotDeleted(NameTypes.REVERSE);
         // Values set for one operation (an image request, a copy, an export, an e-record); they
         // are not stored with the document.
         public bool DoNotWaterMark { get; set; }
         public bool webWatermarkFreeImage { get; set; }
         public bool RemoveWatermarkforWeb { get; set; }
         public bool SkipDeletedPages { get; set; }
-        public bool IsACopy { get; set; }
         public bool CopyLabel { get; set; }
         public int OldPageCount { get; set; }
         public bool CoverPageLastPage { get; set; }
@@ -126,9 +77,6 @@ namespace Landmark.Domain.MainModule.Entities
         {
             return !string.IsNullOrWhiteSpace(TransferTaxNumber);
         }
-
-        /// <summary>Book and page as the stamps write them.</summary>
-        public string BookPage => string.Format("{0}/{1}", BookNumber.NullSafeTrim(), PageNumber.NullSafeTrim());
 
         /// <summary>The later of the document's create and modify dates.</summary>
         public DateTime GetLatestModifyDate()
@@ -154,34 +102,10 @@ namespace Landmark.Domain.MainModule.Entities
                 }
             }
         }
-        /// <summary>Where a document stands in the staged (Indexing1-3) indexing flow.</summary>
-        public enum IndexingStateEnum
-        {
-            None,
-            NotIndexed,
-            Indexing1,
-            Indexing2,
-            Indexing3,
-            Verifying,
-            Indexed
-        }
-
-        /// <summary>Set by back-post and the staged indexing screens; not stored with the document.</summary>
-        public IndexingStateEnum IndexingState { get; set; }
-
         /// <summary>A clerk file number or book and page given before the document was recorded.</summary>
         public bool HasPreAssignedCFNOrBookPage()
         {
             return !IsRecorded() && HasCFNOrBookPage();
-        }
-
-        /// <summary>
-        /// Automatic indexing may fill the document while it is not indexed, or, when the
-        /// setting allows it, while it is indexed but not yet verified.
-        /// </summary>
-        public bool AllowAutoIndexToUpdate(bool allowIndexedNotYetVerified)
-        {
-            return !IsIndexed() || (allowIndexedNotYetVerified && !IsVerified());
         }
 
         /// <summary>The right that lets a user see this document's images despite its security.</summary>

@@ -43,22 +43,54 @@ namespace Landmark.Domain.MainModule.Entities
             };
         }
 
-        /// <summary>Copies the source's stored values (not its keys, order or rows) into target.</summary>
+        /// <summary>
+        /// Copies what was keyed on the source (type, counts, amounts, return address, index fields,
+        /// names, legals and links) into target; keys, order, sequence, recording results and work
+        /// stamps are not copied.
+        /// </summary>
         public static void CreateACopyOfSource(Document source, Document target, bool bulk)
         {
-            foreach (var p in typeof(IDocument).GetProperties())
-            {
-                if (p.Name == "Id" || p.Name == "OrderId" || p.Name == "DocumentSequence")
-                    continue;
-                if (p.CanRead && p.CanWrite && (p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
-                    p.SetValue(target, p.GetValue(source));
-            }
+            CopyKeyedValues(typeof(IDocument), source, target);
             target.DocType = source.DocType;
-            if (!bulk)
+            target.IsACopy = true;
+            foreach (var name in source.DocumentNames)
             {
-                target.CopyCfnDocumentId = source.Id;
+                var copy = new DocumentName();
+                CopyKeyedValues(typeof(IDocumentName), name, copy);
+                target.DocumentNames.Add(copy);
+            }
+            foreach (var legal in source.DocumentLegals)
+            {
+                var copy = new DocumentLegal();
+                CopyKeyedValues(typeof(IDocumentLegal), legal, copy);
+                target.DocumentLegals.Add(copy);
+            }
+            foreach (var reference in source.DocumentReferences)
+            {
+                var copy = new DocumentReference();
+                CopyKeyedValues(typeof(IDocumentReference), reference, copy);
+                target.DocumentReferences.Add(copy);
             }
         }
+
+        private static readonly string[] NotCopied = { "Id", "OrderId", "DocumentId", "DocumentSequence", "ClerkFileNumber", "BookNumber",
+            "PageNumber", "RecordDate", "FilingDate", "AcknowledgementDate", "Status", "ReleaseDate", "SentToAssessorDate" };
+
+        private static void CopyKeyedValues(Type contract, object source, object target)
+        {
+            foreach (var p in contract.GetProperties())
+            {
+                if (!p.CanRead || !p.CanWrite || !(p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
+                    continue;
+                if (NotCopied.Contains(p.Name) || p.Name.EndsWith("ByUserId") || p.Name.EndsWith("Date") && !p.Name.StartsWith("DateField")
+                    || p.Name.EndsWith("Location") || p.Name.EndsWith("Duration") || p.Name.Contains("Redact"))
+                    continue;
+                p.SetValue(target, p.GetValue(source));
+            }
+        }
+
+        /// <summary>Made by copying another document of the order.</summary>
+        public bool IsACopy { get; set; }
 
         public static bool IsNumeric(string value)
         {
@@ -125,6 +157,80 @@ namespace Landmark.Domain.MainModule.Entities
             get { return IsRecordableDoc(); }
         }
 
+        /// <summary>Indexed once it has an index date.</summary>
+        public bool IsIndexed()
+        {
+            return IndexDate.GetValueOrDefault() != DateTime.MinValue;
+        }
+
+        /// <summary>Verified once it has a verify date.</summary>
+        public bool IsVerified()
+        {
+            return VerifyDate.GetValueOrDefault() != DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// Automatic indexing may write over a document not yet verified; an indexed one only when
+        /// that is allowed.
+        /// </summary>
+        public bool AllowAutoIndexToUpdate(bool allowIndexedNotVerified)
+        {
+            return !IsVerified() && (allowIndexedNotVerified || !IsIndexed());
+        }
+
+        public DateTime FileDateOrCreateDate
+        {
+            get { return FilingDate ?? CreateDate; }
+        }
+
+        /// <summary>The direct names still on the document, one a line.</summary>
+        public string DirectNamesNotDeleted
+        {
+            get { return NamesNotDeleted(NameTypes.DIRECT); }
+        }
+
+        /// <summary>The reverse names still on the document, one a line.</summary>
+        public string ReverseNamesNotDeleted
+        {
+            get { return NamesNotDeleted(NameTypes.REVERSE); }
+        }
+
+        private string NamesNotDeleted(NameTypes side)
+        {
+            return string.Join("\n", DocumentNames
+                .Where(n => n.NameType.GetValueOrDefault() == (int)side && !n.DeletedAfterVerify)
+                .OrderBy(n => n.NameSequence.GetValueOrDefault())
+                .Select(n => n.FullName.NullSafeTrim()));
+        }
+
+        public string BookPage
+        {
+            get { return BookNumber.IsEmpty() && PageNumber.IsEmpty() ? "" : BookNumber.NullSafeTrim() + "/" + PageNumber.NullSafeTrim(); }
+        }
+
+        /// <summary>An export may include the document whatever its security.</summary>
+        public bool OverrideSecurity { get; set; }
+
+        /// <summary>Document type the blind verifier keyed, 0 before the verify keying.</summary>
+        public long BlindKeyDocumentTypeID { get; set; }
+
+        /// <summary>What the blind verifier decided about the keyed type.</summary>
+        public string BlindKeyVerifierAction { get; set; }
+
+        /// <summary>Which indexing pass the document is in.</summary>
+        public enum IndexingStateEnum
+        {
+            None,
+            Indexing1,
+            Indexing2,
+            Indexing3,
+            NotIndexed,
+            Verifying,
+            Indexed,
+        }
+
+        public IndexingStateEnum IndexingState { get; set; }
+
         /// <summary>Recorded once it has a record date.</summary>
         public bool IsRecorded()
         {
@@ -178,19 +284,14 @@ namespace Landmark.Domain.MainModule.Entities
             get { return FeeAmountByProgramControlString("intangibletax"); }
         }
 
-        public List<DocumentImage> NormalImages
-        {
-            get { return DocumentImages.Where(i => i.IsNormalImage && !i.Deleted.GetValueOrDefault()).ToList(); }
-        }
-
         public int NormalPageCount
         {
-            get { return NormalImages.Count(); }
+            get { return NormalImages.Count; }
         }
 
         public int TransferPageCount
         {
-            get { return DocumentImages.Count(i => i.IsTransferForm && !i.Deleted.GetValueOrDefault()); }
+            get { return TransferFormImages.Count; }
         }
 
         /// <summary>Names of the direct (grantor) side, as the index screen keys them.</summary>

@@ -1,19 +1,11 @@
-using Landmark.Domain.Core.Entities.BelmeTroing;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.CallBackService;
-using Landmark.Domain.MainModule.Entities.Ftp;
-using Landmark.Domain.MainModule.Entities.Redaction.Request;
-using Landmark.Domain.MainModule.Entities.Redaction.Search;
-using Landmark.Domain.MainModule.Repos;
-using Landmark.Domain.RedactionModule.Entities.Request;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Newtonsoft.Json;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using FENRIZA.Infrastructure.Data.Core;
-using FENRIZA.Infrastructure.Data.Core.Utility;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -23,7 +15,6 @@ using System.Linq;
 using System.Transactions;
 using System.Web.Services;
 using Intrinsics = System.Data.Entity.DbFunctions;
-using Landmark.Domain.RedactionModule.Entities;
 
 namespace Landmark.Infrastructure.Data.MainModule.Repositories
 {
@@ -511,8 +502,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId == orderId
                             && x.Order.AgentId == agentId
-                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.ERSR
-                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.SR))
+                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.electronicRequest
+                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.serviceRequest))
                 .ToList()
                 ;
         }
@@ -524,8 +515,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId > 0
                             && x.Order.AgentId == agentId
-                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.ERSR
-                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.SR)
+                            && (x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.electronicRequest
+                                        || x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.serviceRequest)
                             && x.Order.CreateDate >= from && x.Order.CreateDate <= to
 
                              )
@@ -543,7 +534,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId == orderId
                             && x.Order.AgentId == agentId
-                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.FTPSubscription
+                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.ftpSubscription
                             )
                 .FirstOrDefault()
                 ;
@@ -556,7 +547,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 .Include("Order.Documents.DocumentType")
                            .Where(x => x.OrderId > 0
                             && x.Order.AgentId == agentId
-                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueType.FTPSubscription
+                            && x.QueueType == (int)Landmark.Domain.MainModule.Entities.QueueItemType.ftpSubscription
                              && x.Order.CreateDate >= from && x.Order.CreateDate <= to
                              )
                 .ToList()
@@ -717,7 +708,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                                     && x.CreateDate >= startDate
                                                     && x.CreateDate <= endDate
                                                     && x.Status == "POSTED"
-                                                    && x.TransactionType == (int)TransactionType.Purchase); //ignore quotes
+                                                    && x.TransactionType == (int)OrderTransactionType.Search); //ignore quotes
 
                     // The anonymous projection makes the context load each order's documents that
                     // have a positive SearchDocumentId, plus all the documents' fees. The loaded
@@ -997,7 +988,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // The cart is the user's purchase order whose status is still NULL or empty. 0 means
             // the user has no cart.
-            string strSQL = "select id from [order] with(nolock) where webuserid=" + webUserId.ToString() + " and isnull(status,'')='' and TransactionType=" + ((int)TransactionType.Purchase).ToString();
+            string strSQL = "select id from [order] with(nolock) where webuserid=" + webUserId.ToString() + " and isnull(status,'')='' and TransactionType=" + ((int)OrderTransactionType.Search).ToString();
             IMainModuleUnitOfWork context = UnitOfWork as IMainModuleUnitOfWork;
             return context.ExecuteQuery<long>(strSQL).FirstOrDefault();
         }
@@ -1245,15 +1236,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             switch (filter.SearchType)
             {
-                case DocumentLegalSearchType.ParcelId:
+                case DocumentLegalSearchType.ParcelID:
                     if (!filterSql.IsEmpty()) filterSql += " AND ";
                     filterSql += " ParcelID = '" + filter.ParcelID.Replace("'", "''") + "'";
                     break;
-                case DocumentLegalSearchType.PhyAddress:
+                case DocumentLegalSearchType.Address:
                     if (!filterSql.IsEmpty()) filterSql += " AND ";
                     filterSql += " AddressLine1 like '" + filter.Address1.Replace("'", "''") + "%'";
                     break;
-                case DocumentLegalSearchType.QuarterSectionTownshipRange:
+                case DocumentLegalSearchType.SectionTownshipRange:
                     if (!filter.Section.IsEmpty())
                     {
                         if (!filterSql.IsEmpty()) filterSql += " AND ";
@@ -1270,7 +1261,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                         filterSql += " Range = '" + filter.Range.Replace("'", "''") + " '";
                     }
                     break;
-                case DocumentLegalSearchType.SubdivisionLotBlock:
+                case DocumentLegalSearchType.PlatBookPage:
                     if (!filter.PlatBook.IsEmpty())
                     {
                         if (!filterSql.IsEmpty()) filterSql += " AND ";
@@ -1283,7 +1274,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
 
                     break;
-                case DocumentLegalSearchType.SubdivisionNameLotBlock:
+                case DocumentLegalSearchType.SubDivisionLotBlock:
                     if (!filter.Subdivision.IsEmpty())
                     {
                         if (!filterSql.IsEmpty()) filterSql += " AND ";
@@ -1524,7 +1515,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                             .Include("Documents.DocumentType")
                                             .Include("Documents.DocumentFees")
                                             .Where(x => (x.Status != "posted" || x.Status == null)
-                                            && x.TransactionType == (int)Domain.MainModule.Repos.TransactionType.SubmitForDeferredBilling
+                                            && x.TransactionType == (int)OrderTransactionType.DeferredPayment
                                             && x.AgentId == agentId
                                             && x.Documents.Any(y => y.Amount > 0)
                                             && x.CreateDate < DateTime.Now.AddDays(-30))  //potential order in process;  dont make them wait over 30 days...just go away as shopping cart....no order generated
