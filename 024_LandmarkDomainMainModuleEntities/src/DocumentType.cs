@@ -20,7 +20,7 @@ namespace Landmark.Domain.MainModule.Entities
     [DataContract(IsReference=true)]
     [GeneratedCode("STE-EF", ".NET 4.0")]
     [ExcludeFromCodeCoverage]
-    public class DocumentType : Publisher, IEndorsementRelation, INotifyPropertyChanged, IObjectWithChangeTracker, IPublisher, IDocumentType
+    public partial class DocumentType : Publisher, IEndorsementRelation, INotifyPropertyChanged, IObjectWithChangeTracker, IPublisher, IDocumentType
     {
         #region Private Fields
         private bool _selected;
