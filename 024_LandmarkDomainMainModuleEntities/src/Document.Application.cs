@@ -123,12 +123,21 @@ namespace Landmark.Domain.MainModule.Entities
         }
         private static readonly string[] ImageTypeNames = { "normal", "original", "transferform", "originaltransferform", "originalpure" };
 
+        /// <summary>
+        /// The stored name of an image type; ToString may give one of the other names the enum
+        /// shares a value with.
+        /// </summary>
+        public static string ImageTypeName(DocumentImageType type)
+        {
+            return (int)type < ImageTypeNames.Length ? ImageTypeNames[(int)type] : type.ToString();
+        }
+
         /// <summary>A new image of the document, of the type, at the sequence, in the save format.</summary>
         public DocumentImage CreateDocumentImage(DocumentImageType type, int sequence, SaveFormat saveFormat)
         {
             var image = new DocumentImage
             {
-                ImageType = (int)type < ImageTypeNames.Length ? ImageTypeNames[(int)type] : type.ToString(),
+                ImageType = ImageTypeName(type),
                 ImageSequence = sequence,
                 SaveFormat = (int)saveFormat,
                 CreateDate = DateTime.Now

@@ -167,7 +167,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 SaveFormat = page.SaveFormat,
                 DocumentId = page.DocumentId,
-                ImageType = type.ToString(),
+                ImageType = ImageTypeName(type),
                 BookType = page.BookType,
                 BookNumber = page.BookNumber,
                 PageNumber = page.PageNumber,

@@ -170,7 +170,7 @@ namespace Landmark.Domain.MainModule.Entities
 
         private IOrderedEnumerable<DocumentImage> ImagesOfType(DocumentImageType type, bool nonDeletedOnly)
         {
-            string name = type.ToString().ToLower();
+            string name = ImageTypeName(type);
             return DocumentImages
                 .Where(i => i.ImageType.NullSafeTrimToLower() == name && !(nonDeletedOnly && i.Deleted.GetValueOrDefault()))
                 .OrderBy(i => i.ImageSequence.GetValueOrDefault());
