@@ -224,6 +224,9 @@ namespace Landmark.Domain.MainModule.Entities
             Indexing1,
             Indexing2,
             Indexing3,
+            NotIndexed,
+            Verifying,
+            Indexed,
         }
 
         public IndexingStateEnum IndexingState { get; set; }

@@ -11,6 +11,7 @@ using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule;
 using FENRIZA.Domain.Core;
+using Queue = Landmark.Domain.MainModule.Entities.Queue;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {
@@ -69,11 +70,11 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     // images null, and the PageCount line below then throws.
                     if (string.Equals(extension, ".pdf", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        images = ConvertTifToPDF.PDFToSeperateTiffPages(file).ToList();
+                        images = ConvertTifToPDF.PDFToSeperateTiffPages(file, (int)SaveFormat.BlackAndWhite).ToList();
                     }
                     else if (string.Equals(extension, ".tif", StringComparison.CurrentCultureIgnoreCase) || string.Equals(extension, ".tiff", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        images = BitMiracleWrap.SinglePageFromMultiPage(file);
+                        images = TiffUtility.SinglePageFromMultiPage(file, (int)SaveFormat.BlackAndWhite);
                     }
 
                     Document doc = order.AddDocument();
@@ -130,11 +131,11 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 List<byte[]> images = null;
                 if (string.Equals(extension, ".pdf", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    images = ConvertTifToPDF.PDFToSeperateTiffPages(file).ToList();
+                    images = ConvertTifToPDF.PDFToSeperateTiffPages(file, (int)SaveFormat.BlackAndWhite).ToList();
                 }
                 else if (string.Equals(extension, ".tif", StringComparison.CurrentCultureIgnoreCase)  || string.Equals(extension, ".tiff", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    images = BitMiracleWrap.SinglePageFromMultiPage(file);
+                    images = TiffUtility.SinglePageFromMultiPage(file, (int)SaveFormat.BlackAndWhite);
                 }
 
                 var props = new DocumentImageSaveProps(Setting.Prefs);
@@ -205,7 +206,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
 
 
-        public void SetOrderDurationLocation(Order order, string location, bool save, ProcessQueue? queue)
+        public void SetOrderDurationLocation(Order order, string location, bool save = true, ProcessQueue? queue = null)
         {
 
             order.SetDuration(location, queue, save);

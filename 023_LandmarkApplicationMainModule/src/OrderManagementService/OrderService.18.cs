@@ -4,17 +4,13 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Web;
-using Landmark.Application.MainModule.LicensesService;
-using Landmark.Application.MainModule.SolidDraftPayments;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Trigger;
-using Landmark.Infrastructure.CrossCutting.Annotate.Utility.AnnotateIntegration;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.EMail;
-using Landmark.Infrastructure.Extensions.Caching;
 using FENRIZA.Domain.Core;
+using EMail = Landmark.Infrastructure.CrossCutting.Utility.EMail;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {
@@ -200,7 +196,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 // program control.
                 this.InitFeeCalculationClass();
 
-                FeeCalculation fee = FeeCalculation.GetFeeByProgramControl("ExportFee");
+                Fee fee = FeeCalculation.GetFeeByProgramControl("ExportFee");
                 FeeCalculation.AddAndCalculateFeeToDocument(fee, doc);
 
                 // The counts are set after the fee is attached, and UpdateFees then recalculates

@@ -5,17 +5,13 @@ using System.Linq;
 using System.Security.Cryptography;
 using Landmark.Application.MainModule.RightsManagementService;
 using Landmark.Domain.MainModule;
-using Landmark.Domain.MainModule.DocumentProcess;
-using FENRIZA.Domain.Core.Connections;
 using FENRIZA.Domain.Core.Entities;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Print;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.Infrastructure.CrossCutting.Utility.Imaging;
 using Landmark.Infrastructure.CrossCutting.Annotate;
-using FileSvc = Landmark.Infrastructure.CrossCutting.Utility.Services.FileService;
 using Entities = Landmark.Domain.MainModule.Entities;
+using Serializer = Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 
 namespace Landmark.Application.MainModule.OrderManagementService
 {
@@ -527,7 +523,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// Posts the order by creating child documents, saving, numbering, stamping, completing
         /// queue entries and saving again.
         /// </summary>
-        public Order PostOrder(Domain.MainModule.Entities.Order order, bool skipStamping, bool assignCFNSAfterPost, string location)
+        public Order PostOrder(Domain.MainModule.Entities.Order order, bool skipStamping = false, bool assignCFNSAfterPost = false, string location = null)
         {
             Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("PostOrder", order);
 

@@ -8,6 +8,7 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface IBelmeTroDocumentTypeRepository : IRepository<BelmeTroDocumentType>
     {
-        Entities.BelmeTroDocumentType ByIdWithNoLock(int id);
+        BelmeTroDocumentType ById(int id);
+        BelmeTroDocumentType ByIdWithNoLock(int id);
     }
 }

@@ -8,6 +8,7 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface ICheckRequestRepository : IRepository<CheckRequest>
     {
+        CheckRequest ById(int id);
         CheckRequest ByIdWithNoLock(int id);
     }
 }

@@ -8,6 +8,7 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface ICloseoutRepository : IRepository<Closeout>
     {
+        Closeout ById(int id);
         Closeout ByIdWithNoLock(int id);
     }
 }

@@ -8,6 +8,7 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface IEndorsementRepository : IRepository<Endorsement>
     {
-        Entities.Endorsement ByIdWithNoLock(int id);
+        Endorsement ById(int id);
+        Endorsement ByIdWithNoLock(int id);
     }
 }

@@ -8,6 +8,7 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface ILookupListRepository : IRepository<LookupList>
     {
+        LookupList ById(int id);
         LookupList ByIdWithNoLock(int id);
     }
 }

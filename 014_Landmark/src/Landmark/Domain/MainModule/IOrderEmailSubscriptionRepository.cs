@@ -8,6 +8,7 @@ namespace Landmark.Domain.MainModule
     /// </summary>
     public interface IOrderEmailSubscriptionRepository : IRepository<OrderEmailSubscription>
     {
+        OrderEmailSubscription ById(int id);
         OrderEmailSubscription ByIdWithNoLock(int id);
     }
 }
