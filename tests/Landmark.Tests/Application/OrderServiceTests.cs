@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Landmark.Application.MainModule.OrderManagementService;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business;
+using Xunit;
+
+namespace Landmark.Tests.Application
+{
+    public class OrderServiceTests
+    {
+        // the service caches settings and fee tables in statics, so every test gives the same ones
+        static readonly Setting[] Settings =
+        {
+            new Setting { Id = 1, SettingKey = "BelmeTroFileFormatDorvovel", SettingValue = "true" },
+            new Setting { Id = 2, SettingKey = "BelmeTroFileAgentCode", SettingValue = "ER1" },
+        };
+
+        static Fee PostageFee()
+        {
+            var fee = new Fee { Id = 90, Description = "Web postage", ProgramControl = "WebPostageFee" };
+            fee.FeeDisbursements.Add(new FeeDisbursement { Id = 1, VariableName = "sheets", ShowToUser = true, DisplayOrder = 1 });
+            fee.FeeDisbursements.Add(new FeeDisbursement { Id = 2, VariableName = "postage", FormulaFunction = "sheets * 0.5", AddToTotal = true, Disburse = true, DisplayOrder = 2 });
+            return fee;
+        }
+
+        static OrderService NewService(FakeQueueRepository queues = null, params Agent[] agents)
+        {
+            return new OrderService(null, null, null, null, new FakeSettingRepository(Settings), null, null, null, null, null,
+                null, null, null, null, null, new FakeFeeRepository(PostageFee()), new FakePaymentTypeRepository(), null, queues, null,
+                null, null, null, new FakeGlobalRepository<Agent>(agents), null, null, new FakeDocumentTypeFeeRepository(), null, null, null,
+                null, null, null, null, null, null, null, null, null, null,
+                null, new FakeRateRepository(), new FakeJurisdictionRepository(), new FakeJurisdictionRateRepository(), null, null, null, null, null, null,
+                null, null, null, null, null);
+        }
+
+        static DocumentFee Line(Document doc, string description, decimal quantity)
+        {
+            var line = DocumentFee.CreateNew();
+            line.Description = description;
+            line.DocumentFeeDisbursements.Add(new DocumentFeeDisbursement { VariableName = "n", ShowToUser = true, BaseValue = quantity, AddToTotal = true });
+            doc.DocumentFees.Add(line);
+            return line;
+        }
+
+        [Fact]
+        public void UpdateWebPostageFee_ChargesOneLineForAllPlainCopies()
+        {
+            var order = Order.CreateNew();
+            Line(order.AddDocument(), "Copy", 3);
+            Line(order.AddDocument(), "Certified copy", 5);
+            order.AddDocument();
+            var service = NewService();
+
+            service.UpdateWebPostageFee(order);
+            service.UpdateWebPostageFee(order);
+
+            var postage = order.Documents.SelectMany(d => d.DocumentFees).Where(f => f.FeeId == 90).ToList();
+            Assert.Single(postage);
+            Assert.Same(order.Documents.First(), postage[0].Document);
+            Assert.Equal(5m, postage[0].Quantity);
+            Assert.Equal(2.5m, postage[0].TotalAmount);
+        }
+
+        [Fact]
+        public void PutOrderInQIfNeeded_QueuesAnOrderOnce_AndHoldsTheERecordAgentsOrders()
+        {
+            var done = Queue.CreateNew();
+            done.OrderId = 1;
+            done.QueueType = (int)QueueItemType.verify;
+            done.CompleteDate = DateTime.Today;
+            var queues = new FakeQueueRepository(done);
+            var service = NewService(queues, new Agent { Id = 3, Code = " er1 " }, new Agent { Id = 4, Code = "TITLE" });
+            // the program sets the connection through InitConnection, which needs every repository
+            typeof(OrderService).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(service, new LandmarkConnection { UserID = 77 });
+            var eRecorded = Order.CreateNew();
+            eRecorded.Id = 2;
+            eRecorded.AgentId = 3;
+            var walkIn = Order.CreateNew();
+            walkIn.Id = 3;
+            walkIn.AgentId = 4;
+
+            service.PutOrderInQIfNeeded(new Order { Id = 1 }, QueueItemType.verify);
+            service.PutOrderInQIfNeeded(eRecorded, QueueItemType.verify);
+            service.PutOrderInQIfNeeded(eRecorded, QueueItemType.verify);
+            service.PutOrderInQIfNeeded(walkIn, QueueItemType.verify);
+
+            Assert.Equal(new long?[] { 1, 2, 3 }, queues.Items.Select(q => q.OrderId));
+            var held = queues.Items[1];
+            Assert.True(held.Hold);
+            Assert.Equal(77, held.HoldId);
+            Assert.Equal("Waiting for Merge...", held.Comment);
+            Assert.False(queues.Items[2].Hold.GetValueOrDefault());
+        }
+    }
+}
