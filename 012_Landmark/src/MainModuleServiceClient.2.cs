@@ -1,5 +1,6 @@
-[System.Diagnostics.DebuggerStepThroughAttribute()]
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+
+namespace Landmark.ServiceAgents
+{
 public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IMainModuleService>, IMainModuleService {
     public System.Threading.Tasks.Task DeleteEntityOverrideAsync(Landmark.Domain.MainModule.Entities.Override entity, string securityToken, string userName) {
         return base.Channel.DeleteEntityOverrideAsync(entity, securityToken, userName);
@@ -480,4 +481,5 @@ public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IM
     public void DeleteEntityReceiptPayment(Landmark.Domain.MainModule.Entities.ReceiptPayment entity, string securityToken, string userName) {
         base.Channel.DeleteEntityReceiptPayment(entity, securityToken, userName);
     }
+}
 }

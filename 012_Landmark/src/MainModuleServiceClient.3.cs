@@ -1,3 +1,6 @@
+
+namespace Landmark.ServiceAgents
+{
 public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IMainModuleService>, IMainModuleService {
     
     /// <summary>
@@ -558,4 +561,5 @@ public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IM
     public Landmark.Domain.MainModule.Entities.DocumentLegalGA ChangeEntityDocumentLegalGA(Landmark.Domain.MainModule.Entities.DocumentLegalGA entity, string securityToken, string userName) {
         return base.Channel.ChangeEntityDocumentLegalGA(entity, securityToken, userName);
     }
+}
 }

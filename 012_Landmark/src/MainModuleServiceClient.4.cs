@@ -4,8 +4,9 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using Landmark.Domain.MainModule.Entities;
 
-[DebuggerStepThrough()]
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+
+namespace Landmark.ServiceAgents
+{
 public partial class MainModuleServiceClient : ClientBase<IMainModuleService>, IMainModuleService
 {
     public EmailQueue ChangeEntityEmailQueue(EmailQueue entity, string securityToken, string userName)
@@ -627,4 +628,5 @@ public partial class MainModuleServiceClient : ClientBase<IMainModuleService>, I
     {
         return this.Channel.AddEntityBookAsync(entity, securityToken, userName);
     }
+}
 }

@@ -3,6 +3,9 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using Landmark.Domain.MainModule.Entities;
 
+
+namespace Landmark.ServiceAgents
+{
 public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IMainModuleService>, IMainModuleService
     {
         /// <summary>
@@ -824,3 +827,4 @@ public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IM
             base.Channel.DeleteEntityOverride(entity, securityToken, userName);
         }
     }
+}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Application.MainModule.RightsManagementService;
-using Landmark.Domain.MainModule.Entities.DashboardTemplate;
 using Landmark.Infrastructure.CrossCutting.IoC;
 
 

@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Landmark.ServiceAgents.LandmarkApplicationLayerServices;
-using Landmark.ServiceAgents.ConversionHelpers;
 
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Admin;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.DataAnalysis;
-using Landmark.Domain.MainModule.Entities.Oracle;
 using Landmark.Application.MainModule;
 using Landmark.Infrastructure.CrossCutting.IoC;
 using Landmark.Application.MainModule.OrderManagementService;

@@ -6,10 +6,8 @@ using Landmark.Infrastructure.CrossCutting.IoC;
 using Landmark.Domain.MainModule.Entities;
 using Setting = Landmark.Domain.MainModule.Entities.Setting;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
-using Landmark.Domain.MainModule.Entities.Imaging.ImageCorrections.Redaction;
 using Landmark.Application.MainModule;
 using Landmark.Application.MainModule.WorkerService.Redaction;
-using AssessorEntities=Landmark.Domain.MainModule.Entities.Assessor;
 using Landmark.Application.MainModule.WorkerService;
 using Landmark.Application.MainModule.WorkerService.DocumentInfo;
 using Landmark.Application.MainModule.SearchManagementService;
@@ -24,7 +22,6 @@ using Landmark.Application.MainModule.BookTypeManagement;
 using Landmark.Application.MainModule.DocumentTypeManagement;
 using Landmark.Application.MainModule.QueryManagementService;
 using Landmark.Application.MainModule.RoleManagementService;
-using SchedulerEntities=Landmark.Domain.MainModule.Entities.Scheduler;
 
 
 namespace Landmark.ServiceAgents

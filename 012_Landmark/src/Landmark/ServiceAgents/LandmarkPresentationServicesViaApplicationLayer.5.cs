@@ -13,6 +13,7 @@ using Landmark.Application.MainModule.WorkerService.DocumentInfo;
 using Landmark.Application.MainModule.WorkerService.Scheduler;
 using Landmark.Application.MainModule.WorkerService.Assessor;
 using Landmark.Domain.MainModule.Entities.Business.Services.Assessor;
+using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 
 namespace Landmark.ServiceAgents
 {

@@ -20,7 +20,6 @@ using Landmark.Application.MainModule.WorkerService.Scheduler;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Infrastructure.CrossCutting.IoC;
-using Microsoft.Practices.Unity;
 using System.Security.Cryptography;
 
 namespace Landmark.ServiceAgents

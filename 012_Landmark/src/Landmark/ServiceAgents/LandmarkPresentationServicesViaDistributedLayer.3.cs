@@ -18,18 +18,9 @@ using Landmark.Application.MainModule.WorkerService.belmeTro;
 using System.Security.AccessControl;
 using Landmark.Application.MainModule.WorkerService.Redaction;
 using Landmark.Application.MainModule.WorkerService.DocumentInfo;
-using Landmark.Application.MainModule.TransactionManagement;
-using Landmark.Application.MainModule.TransactionManagement.MatrixCommissionManagement;
-using Landmark.Application.MainModule.TransactionManagement.OtherCommissionManagement;
-using Landmark.Application.MainModule.TransactionManagement.SpecialCommissionManagement;
-using Landmark.Application.MainModule.TransactionManagement.PayableToAgentManagement;
-using Landmark.Application.MainModule.TransactionManagement.ReceivableManagement;
-using Landmark.Application.MainModule.WorkerService.MainModuleService;
 using Landmark.Application.MainModule.WorkerService.Assessor;
 using Landmark.Application.MainModule.WorkerService.Scheduler;
 using Landmark.Application.MainModule.FeeManagementService;
-using Landmark.Application.MainModule.UserManagementService;
-using Landmark.Domain.Reporting.ReportModel.Commission;
 using System.Net.NetworkInformation;
 
 

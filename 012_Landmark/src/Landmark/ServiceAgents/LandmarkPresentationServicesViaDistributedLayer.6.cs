@@ -21,8 +21,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Landmark.Application.MainModule.WorkerService.Redaction;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Domain.MainModule.Entities.BackPost;
-using Landmark.Domain.MainModule.Entities.Business.Services.SmartIndex;
 using Landmark.Application.MainModule.WorkerService.Scheduler;
 
 namespace Landmark.ServiceAgents

@@ -1,6 +1,5 @@
 using Landmark.Application.MainModule;
 using Landmark.Application.MainModule.AuditManagementService;
-using Landmark.Application.MainModule.BatchPrinting;
 using Landmark.Application.MainModule.BookTypeManagement;
 using Landmark.Application.MainModule.DocumentTypeManagement;
 using Landmark.Application.MainModule.ExportManagementService;
@@ -18,7 +17,6 @@ using Landmark.Application.MainModule.WorkerService.Redaction;
 using Landmark.Application.MainModule.WorkerService.Scheduler;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Business.BatchPrinting;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-namespace Main.Agent {
+namespace Landmark.ServiceAgents {
     using System.Collections.Generic;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Domain.MainModule.Entities.Business;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
 
-namespace Landmark.ApplicationServices.Contracts
+namespace Landmark.ServiceAgents
 {
     public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IMainModuleService>, IMainModuleService
     {

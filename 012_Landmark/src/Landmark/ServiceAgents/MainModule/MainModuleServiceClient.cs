@@ -1,13 +1,13 @@
 #pragma warning disable 1591
 
-namespace Landmark.ServiceAgents.MainModule {
+namespace Landmark.ServiceAgents {
     using System.CodeDom.Compiler;
     
     
     /// <remarks/>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<Landmark.ServiceAgents.MainModule.IMainModuleService>, Landmark.ServiceAgents.MainModule.IMainModuleService {
+    public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<Landmark.ServiceAgents.IMainModuleService>, Landmark.ServiceAgents.IMainModuleService {
         
         public MainModuleServiceClient() {
         }

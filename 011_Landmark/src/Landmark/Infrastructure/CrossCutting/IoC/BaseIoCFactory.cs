@@ -4,12 +4,12 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
     /// Responsible for creating the Unity container and resolving dependencies 
     /// with abstractions, classes that implement interfaces
     /// </summary>
-    public sealed class BaseIoCFactory
+    public sealed class IoCFactory
     {
         /// <summary>
         /// Current instance of the IoCFactory
         /// </summary>
-        private static volatile BaseIoCFactory instance;
+        private static volatile IoCFactory instance;
 
         /// <summary>
         /// SyncRoot object.
@@ -20,7 +20,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
         /// Initializes a new instance of the <see cref="BaseIoCFactory" /> class.
         /// Private constructor according to singleton.
         /// </summary>
-        private BaseIoCFactory()
+        private IoCFactory()
         {
             // This runs only once, so every caller of CurrentContainer shares this one container
             // and its registrations.
@@ -30,7 +30,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
         /// <summary>
         /// Gets the current instance of the Singleton.
         /// </summary>
-        public static BaseIoCFactory Instance
+        public static IoCFactory Instance
         {
             get
             {
@@ -43,7 +43,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
                     {
                         if (instance == null)
                         {
-                            instance = new BaseIoCFactory();
+                            instance = new IoCFactory();
                         }
                     }
                 }

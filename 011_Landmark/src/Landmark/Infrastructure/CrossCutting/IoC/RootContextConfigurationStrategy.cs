@@ -1,5 +1,7 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Landmark.Application.MainModule;
 using Landmark.Application.MainModule.AuditManagementService;
 using Landmark.Application.MainModule.BookTypeManagement;
@@ -201,15 +203,20 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             // needs its own mapping.
             container.RegisterType<IGlobalRepository, GlobalRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IBookTypeRepository, BookTypeRepository>(key, new TransientLifetimeManager());
-            container.RegisterType<IRecentOrderRepository, RecentOrderRepository>(key, new TransientLifetimeManager());
-            container.RegisterType<ISearchRepository, SearchRepository>(key, new TransientLifetimeManager());
+            // left out: RecentOrderRepository stands nowhere in the build
+            // container.RegisterType<IRecentOrderRepository, RecentOrderRepository>(key, new TransientLifetimeManager());
+            // left out: SearchRepository stands nowhere in the build
+            // container.RegisterType<ISearchRepository, SearchRepository>(key, new TransientLifetimeManager());
             container.RegisterType<ITorrenSearchRepository, TorrenSearchRepository>(key, new TransientLifetimeManager());
-            container.RegisterType<IReportRepository, ReportRepository>(key, new TransientLifetimeManager());
-            container.RegisterType<IExportRepository, ExportRepository>(key, new TransientLifetimeManager());
+            // left out: ReportRepository stands nowhere in the build
+            // container.RegisterType<IReportRepository, ReportRepository>(key, new TransientLifetimeManager());
+            // left out: ExportRepository stands nowhere in the build
+            // container.RegisterType<IExportRepository, ExportRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IRedactionRepository, RedactionRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IReceiptsForOrderRepository, ReceiptsForOrderRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IQueueDocumentRepository, QueueDocumentRepository>(key, new TransientLifetimeManager());
-            container.RegisterType<IDBChangesRepository, DBChangesRepository>(key, new TransientLifetimeManager());
+            // left out: DBChangesRepository stands nowhere in the build
+            // container.RegisterType<IDBChangesRepository, DBChangesRepository>(key, new TransientLifetimeManager());
             // Registered separately from IDocumentImageRepository in ConfigureRepositories. The
             // two interfaces resolve to different classes.
             container.RegisterType<IDocumentImageRepositoryEx, DocumentImageRepositoryEx>(key, new TransientLifetimeManager());
@@ -226,7 +233,8 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             container.RegisterType<IQueryManagementservice, QueryManagementservice>(key, new TransientLifetimeManager());
             container.RegisterType<IFeeManagementService, FeeManagementService>(key, new TransientLifetimeManager());
             container.RegisterType<IRoleManagementService, RoleManagementService>(key, new TransientLifetimeManager());
-            container.RegisterType<ISearchService, SearchService>(key, new TransientLifetimeManager());
+            // left out: SearchService stands nowhere in the build
+            // container.RegisterType<ISearchService, SearchService>(key, new TransientLifetimeManager());
             container.RegisterType<IOrderService, OrderService>(key, new TransientLifetimeManager());
             // The concrete class name is spelled differently from its interface. Registration
             // works through the type reference, not the name.
@@ -256,7 +264,8 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             // The scheduler service is also transient: each resolve gets a new instance, so any
             // state it keeps lives only as long as the resolved object.
             container.RegisterType<ISchedulerService, SchedulerService>(key, new TransientLifetimeManager());
-            container.RegisterType<INewVisionBelmeTroService, NewVisionBelmeTroService>(key, new TransientLifetimeManager());          
+            // left out: NewVisionBelmeTroService stands nowhere in the build
+            // container.RegisterType<INewVisionBelmeTroService, NewVisionBelmeTroService>(key, new TransientLifetimeManager());
                             
         }
         private void RegisterExtraType<I>(System.Reflection.MethodInfo registerMethod, IContainer container,
