@@ -11,15 +11,28 @@ using Unity.Lifetime;
 namespace Landmark.Infrastructure.CrossCutting.IoC
 {
     /// <summary>
-    /// The Unity container behind IoCFactory. Per connection key it holds the unit of work over that
-    /// connection's SQL Server database (one per resolve, shared by the repositories of the service
-    /// resolved), the trace manager, and what RootContextConfigurationStrategy registers.
+    /// The Unity container behind IoCFactory: one child container per connection key, so a service
+    /// resolved under a key gets its repositories from that key too. Per key it holds the unit of work
+    /// over that connection's SQL Server database (one per resolve, shared by the repositories of the
+    /// service resolved), the trace manager, and what RootContextConfigurationStrategy registers.
     /// </summary>
     public class IoCUnityContainer : IContainer
     {
         private readonly IUnityContainer _container = new UnityContainer();
         private readonly ContainerConfigurationStrategy _strategy = new RootContextConfigurationStrategy();
         private readonly HashSet<string> _extraServicesConfigured = new HashSet<string>();
+        private readonly Dictionary<string, IUnityContainer> _keyContainers = new Dictionary<string, IUnityContainer>(StringComparer.OrdinalIgnoreCase);
+
+        private IUnityContainer KeyContainer(string key)
+        {
+            lock (_keyContainers)
+            {
+                IUnityContainer keyContainer;
+                if (!_keyContainers.TryGetValue(key ?? "", out keyContainer))
+                    _keyContainers[key ?? ""] = keyContainer = _container.CreateChildContainer();
+                return keyContainer;
+            }
+        }
 
         public IoCUnityContainer()
         {
@@ -38,12 +51,12 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
 
         public void RegisterType<TFrom, TTo>(string key, LifetimeManager lifetimeManager, params InjectionMember[] injectionMembers) where TTo : TFrom
         {
-            _container.RegisterType<TFrom, TTo>(key, (ITypeLifetimeManager)lifetimeManager, injectionMembers);
+            KeyContainer(key).RegisterType<TFrom, TTo>((ITypeLifetimeManager)lifetimeManager, injectionMembers);
         }
 
         public void RegisterType(string key, Type from, Type to)
         {
-            _container.RegisterType(from, to, key);
+            KeyContainer(key).RegisterType(from, to);
         }
 
         public T Resolve<T>(string key)
@@ -61,7 +74,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
                         _strategy.ConfigureExtraServices(this, key);
                 }
             }
-            return _container.Resolve<T>(key);
+            return KeyContainer(key).Resolve<T>();
         }
     }
 }
