@@ -39,6 +39,13 @@ namespace Telerik.Windows.Controls
             set => SetValue(HeaderProperty, value);
         }
 
+        // Telerik's RadWindow.Owner is a ContentControl; a control that is not a window hands on to the window holding it
+        public new ContentControl Owner
+        {
+            get => base.Owner;
+            set => base.Owner = value as Window ?? (value == null ? null : GetWindow(value));
+        }
+
         public static void Alert(DialogParameters dialogParameters) => ShowPredefined(dialogParameters, false);
 
         public static void Prompt(DialogParameters dialogParameters) => ShowPredefined(dialogParameters, true);
