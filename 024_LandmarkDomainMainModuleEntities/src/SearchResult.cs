@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Landmark.Domain.MainModule.Entities
 {
-    public class SearchResult : ISearchResult
+    public partial class SearchResult : ISearchResult
     {
         public long DocumentId { get; set; }
         public bool Viewed { get; set; }

@@ -14,7 +14,7 @@ namespace Landmark.Wpf.Client.ViewModels
             Uri uri = new Uri("/Landmark;component/Style/SummerTheme.xaml", UriKind.Relative);
             // Reloads the theme dictionary on every conversion; a null result makes the binding
             // get null rather than a template.
-            ResourceDictionary resourceDictionary = Application.LoadComponent(uri) as ResourceDictionary;
+            ResourceDictionary resourceDictionary = System.Windows.Application.LoadComponent(uri) as ResourceDictionary;
             return resourceDictionary != null
                      ? isCashierTime ? resourceDictionary["ToolbarButtonRedTemplate"] : resourceDictionary["ToolbarButtonTemplate"]
                      : null;

@@ -1,6 +1,4 @@
-using Landmark.Application.MainModule.Services;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.ViewModels.Finance;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -50,6 +51,19 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.FTP
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The names the remote folder lists (NLST), one a line.
+        /// </summary>
+        public static List<string> ListDirectory(FTPSettings settings, string path)
+        {
+            var names = new List<string>();
+            using (var response = Request(settings, path.TrimEnd('/') + "/", WebRequestMethods.Ftp.ListDirectory).GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                for (string line; (line = reader.ReadLine()) != null;)
+                    names.Add(line);
+            return names;
         }
 
         /// <summary>
