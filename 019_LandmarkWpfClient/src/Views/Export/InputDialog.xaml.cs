@@ -3,7 +3,6 @@ using System.Net.Mail;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
-using Landmark.Wpf.Client.Reporting.Util;
 
 namespace Landmark.Wpf.Client.Views.Export
 {

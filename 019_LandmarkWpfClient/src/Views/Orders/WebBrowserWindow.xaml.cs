@@ -20,7 +20,7 @@ namespace Landmark.Wpf.Client.Views.Orders
 		{
 			// CEF calls this off the UI thread, so Close is marshalled through the application
 			// dispatcher.
-			Application.Current.Dispatcher.Invoke(() =>
+			System.Windows.Application.Current.Dispatcher.Invoke(() =>
 		  {
 			  this.Close();
 		  });

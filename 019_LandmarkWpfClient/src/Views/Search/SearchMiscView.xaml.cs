@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
-using Landmark.Wpf.Client.Views.Prints;
 
 namespace Landmark.Wpf.Client.Views.Search
 {
