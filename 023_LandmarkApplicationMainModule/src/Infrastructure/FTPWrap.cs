@@ -15,7 +15,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.FTP
     {
         internal static FtpWebRequest Request(FTPSettings settings, string path, string method)
         {
-            var uri = new UriBuilder(new Uri(new Uri(settings.HostURL.TrimEnd('/') + "/"), path.TrimStart('/')));
+            // a host given without scheme (the client's TestConnection passes the server part alone) is an FTP host
+            var host = settings.HostURL.Contains("://") ? settings.HostURL : "ftp://" + settings.HostURL;
+            var uri = new UriBuilder(new Uri(new Uri(host.TrimEnd('/') + "/"), path.TrimStart('/')));
             if (settings.PortNumber > 0)
                 uri.Port = settings.PortNumber;
             var request = (FtpWebRequest)WebRequest.Create(uri.Uri);
