@@ -68,6 +68,7 @@ namespace Telerik.Windows.Controls
         public double ActualWidth => double.IsNaN(Width) ? 0 : Width;
         public int DisplayIndex { get; set; }
         public bool IsVisible { get; set; } = true;
+        public bool IsReadOnly { get; set; }
         public string FilterMemberPath { get; set; }
         public SortingState SortingState { get; set; }
         public IColumnFilterDescriptor ColumnFilterDescriptor { get; }
@@ -154,6 +155,23 @@ namespace Telerik.Windows.Controls.GridView
     public class GridViewDataControl : MultiSelector
     {
         public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
+
+        // Telerik's ItemsSource takes any object: a list source (a DataTable) shows its list (the table's DefaultView)
+        // and is read back as itself.
+        public new object ItemsSource
+        {
+            get
+            {
+                var listSource = itemsSourceGiven as System.ComponentModel.IListSource;
+                return listSource != null && ReferenceEquals(base.ItemsSource, listSource.GetList()) ? itemsSourceGiven : base.ItemsSource;
+            }
+            set
+            {
+                itemsSourceGiven = value;
+                base.ItemsSource = value as System.Collections.IEnumerable ?? (value as System.ComponentModel.IListSource)?.GetList();
+            }
+        }
+        private object itemsSourceGiven;
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();

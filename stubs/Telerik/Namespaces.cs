@@ -11,5 +11,4 @@ namespace Telerik.Windows.Controls.DataControls.DataForm { public interface IDat
 namespace Telerik.Windows.Controls.Data.ValueFilter { public interface IValueFilterHolder { } }
 namespace Telerik.Windows.Controls.Data.Validation { public interface IValidationHolder { } }
 namespace Telerik.Windows.Controls.Data.PropertyGrid { public interface IPropertyGridHolder { } }
-namespace Telerik.Windows.Controls.Windows8TouchPalette { public interface IWindows8TouchPaletteHolder { } }
 namespace Telerik.Windows.Controls.RibbonView { public interface IRibbonViewHolder { } }
