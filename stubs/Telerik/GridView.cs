@@ -5,7 +5,9 @@
 // each row as one content item (not as cells) and does not apply the descriptors. Export writes
 // the items' column values as CSV or an HTML table, ExportToXlsx as a workbook (ClosedXML).
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
@@ -69,6 +71,7 @@ namespace Telerik.Windows.Controls
         public int DisplayIndex { get; set; }
         public bool IsVisible { get; set; } = true;
         public bool IsReadOnly { get; set; }
+        public GridViewDataControl DataControl { get; internal set; }
         public string FilterMemberPath { get; set; }
         public SortingState SortingState { get; set; }
         public IColumnFilterDescriptor ColumnFilterDescriptor { get; }
@@ -132,7 +135,39 @@ namespace Telerik.Windows.Controls
 
     public class GridViewColumnCollection : ObservableCollection<GridViewColumn>
     {
+        private readonly GridViewDataControl owner;
+
+        public GridViewColumnCollection() { }
+
+        internal GridViewColumnCollection(GridViewDataControl owner) => this.owner = owner;
+
         public GridViewColumn this[string uniqueName] => this.FirstOrDefault(c => c.UniqueName == uniqueName);
+
+        // a column added to a grid's Columns knows its grid (DataControl)
+        protected override void InsertItem(int index, GridViewColumn item)
+        {
+            if (owner != null) item.DataControl = owner;
+            base.InsertItem(index, item);
+        }
+    }
+
+    // Telerik's grid Items: the grid's items with a public CollectionChanged
+    public class DataItemCollection : IEnumerable
+    {
+        private readonly ItemCollection items;
+
+        internal DataItemCollection(ItemCollection items) => this.items = items;
+
+        public event NotifyCollectionChangedEventHandler CollectionChanged
+        {
+            add => ((INotifyCollectionChanged)items).CollectionChanged += value;
+            remove => ((INotifyCollectionChanged)items).CollectionChanged -= value;
+        }
+
+        public int Count => items.Count;
+        public object this[int index] => items[index];
+        public int IndexOf(object item) => items.IndexOf(item);
+        public IEnumerator GetEnumerator() => ((IEnumerable)items).GetEnumerator();
     }
 
     public class GridViewGroupedEventArgs : EventArgs { }
@@ -154,7 +189,14 @@ namespace Telerik.Windows.Controls.GridView
 {
     public class GridViewDataControl : MultiSelector
     {
-        public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
+        public GridViewColumnCollection Columns { get; }
+        public new DataItemCollection Items { get; }
+
+        public GridViewDataControl()
+        {
+            Columns = new GridViewColumnCollection(this);
+            Items = new DataItemCollection(base.Items);
+        }
 
         // Telerik's ItemsSource takes any object: a list source (a DataTable) shows its list (the table's DefaultView)
         // and is read back as itself.
