@@ -274,7 +274,7 @@ namespace Landmark.Domain.MainModule.Entities
                         // Each embedded file is split into single pages, so a three-page file plus
                         // a two-page file gives PageCount 5.
                         var images = Tiff.ToSinglePages(Convert.FromBase64String(imageRaw), 0);
-                        for (int j = 0; j < images.Length; j++)
+                        for (int j = 0; j < images.Count; j++)
                         {
                             var imagePage = new BelmeTroImagePage();
                             imagePage.Image = images[j];

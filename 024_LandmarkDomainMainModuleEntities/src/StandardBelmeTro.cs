@@ -358,12 +358,12 @@ namespace Landmark.Domain.MainModule.Entities
                 // The vendor's packager number is passed in as the cross-reference, but the
                 // builder below does not place it on the package.
                 var crossRef = trPackage.PackagerNum;
-                xml = new PRIA_REQUEST_GROUP_Type
+                xml = SerializerExtensionMethods.SerializeResponseUtf8(new PRIA_REQUEST_GROUP_Type
                 {
                     PRIAVersionIdentifier = "2.4.1",
                     SUBMITTING_PARTY = GetLandmarkSubmittingParty(parsedName),
                     REQUEST = GetLandmarkRequestForThompsonReutersDocumentRecordation(trPackage,crossRef)
-                }.SerializeResponseUtf8();
+                });
             }
             return xml;
         }
@@ -1683,7 +1683,7 @@ namespace Landmark.Domain.MainModule.Entities
 
                     if (!string.IsNullOrWhiteSpace(fullname))
                     {
-                        var name = new Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.BelmeTroName
+                        var name = new Landmark.Domain.MainModule.Entities.BelmeTroName
                         {
                             FullName = fullname,
                             Identifier = pria._ID

@@ -15,6 +15,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
     using System.ServiceModel;
     using System.Xml;
     using System.Xml.Serialization;
+    using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
 
     public partial class BelmeTroService : IBelmeTroService, IInitLandmarkConnection
     {

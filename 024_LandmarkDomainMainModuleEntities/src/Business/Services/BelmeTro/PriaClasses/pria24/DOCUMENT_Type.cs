@@ -22,6 +22,12 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
         [XmlAttribute]
         public string DocumentNonRecordableIndicator { get; set; }
 
+        [XmlAttribute]
+        public string _Code { get; set; }
+
+        [XmlAttribute]
+        public PRIA_RecordableDocumentTypeEnumerated _RecordableDocumentType { get; set; }
+
         /// <summary>The base64 text of the content.</summary>
         [XmlIgnore]
         public string Value
