@@ -203,20 +203,16 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             // needs its own mapping.
             container.RegisterType<IGlobalRepository, GlobalRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IBookTypeRepository, BookTypeRepository>(key, new TransientLifetimeManager());
-            // left out: RecentOrderRepository stands nowhere in the build
-            // container.RegisterType<IRecentOrderRepository, RecentOrderRepository>(key, new TransientLifetimeManager());
+            container.RegisterType<IRecentOrderRepository, RecentOrderRepository>(key, new TransientLifetimeManager());
             // left out: SearchRepository is left out of 002's build
             // container.RegisterType<ISearchRepository, SearchRepository>(key, new TransientLifetimeManager());
             container.RegisterType<ITorrenSearchRepository, TorrenSearchRepository>(key, new TransientLifetimeManager());
-            // left out: ReportRepository stands nowhere in the build
-            // container.RegisterType<IReportRepository, ReportRepository>(key, new TransientLifetimeManager());
-            // left out: ExportRepository stands nowhere in the build
-            // container.RegisterType<IExportRepository, ExportRepository>(key, new TransientLifetimeManager());
+            container.RegisterType<IReportRepository, ReportRepository>(key, new TransientLifetimeManager());
+            container.RegisterType<IExportRepository, ExportRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IRedactionRepository, RedactionRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IReceiptsForOrderRepository, ReceiptsForOrderRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IQueueDocumentRepository, QueueDocumentRepository>(key, new TransientLifetimeManager());
-            // left out: DBChangesRepository stands nowhere in the build
-            // container.RegisterType<IDBChangesRepository, DBChangesRepository>(key, new TransientLifetimeManager());
+            container.RegisterType<IDBChangesRepository, DBChangesRepository>(key, new TransientLifetimeManager());
             // Registered separately from IDocumentImageRepository in ConfigureRepositories. The
             // two interfaces resolve to different classes.
             container.RegisterType<IDocumentImageRepositoryEx, DocumentImageRepositoryEx>(key, new TransientLifetimeManager());
