@@ -229,8 +229,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             container.RegisterType<IQueryManagementservice, QueryManagementservice>(key, new TransientLifetimeManager());
             container.RegisterType<IFeeManagementService, FeeManagementService>(key, new TransientLifetimeManager());
             container.RegisterType<IRoleManagementService, RoleManagementService>(key, new TransientLifetimeManager());
-            // left out: SearchService stands nowhere in the build
-            // container.RegisterType<ISearchService, SearchService>(key, new TransientLifetimeManager());
+            container.RegisterType<ISearchService, SearchService>(key, new TransientLifetimeManager());
             container.RegisterType<IOrderService, OrderService>(key, new TransientLifetimeManager());
             // The concrete class name is spelled differently from its interface. Registration
             // works through the type reference, not the name.
