@@ -137,7 +137,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             var docs = order.Documents.OrderBy(d => d.Id).ToList();
             for (int i = 1; i < docs.Count; i++)
                 _orderService.SplitorJoinDoc(new SplitJoinDocParams { Doc1 = docs[0], Doc2 = docs[i], SplitJoinAction = SplitJoinDocAction.Join });
-            _belmetroRepository.ClearBelmeTroQueueHold(orderId);
+            _orderService.ClearBelmeTroQueueHold(orderId);
         }
 
         private void ProcessDorvovelMergeDocs(ReceiptPostParams item)

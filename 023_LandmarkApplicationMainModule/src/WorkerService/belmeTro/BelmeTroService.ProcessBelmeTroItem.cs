@@ -594,18 +594,17 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
 
                 WriteToLandmarkLog("Setup document...");
                 var saveProps =
-                    new Landmark.Domain.MainModule.Entities.DocumentImageSaveProps(Settings.ToList(), this.BelmeTroSaveDocImageFailureWarning);
+                    new Landmark.Domain.MainModule.Entities.DocumentImageSaveProps(Settings.ToList());
                 WriteToLandmarkLog("Loop through documents...");
                 ProcessValidatedPrepareParties(order, belmetro);
                 var returnParty = belmetro.ReturnParties.FirstOrDefault();
                 int eRecDocSequence = 0;
-                ADFStateSettingRepository stateSettingRepository = new ADFStateSettingRepository(Setting);
                 InitFeeCalculationClass(false);
                 Landmark.Domain.MainModule.Entities.Fee eCertFee = FeeCalculation.Fees.FirstOrDefault(t => t.ProgramControl.NullSafeTrimToLower() == "ecertification");
                 foreach (var belmeTroDocument in belmetro.Documents)
                 {
                     eRecDocSequence++;
-                    var documents = this.ProcessBelmeTroDocument(belmeTroDocument, belmetro, processingAgent, saveProps, eRecDocSequence, stateSettingRepository);
+                    var documents = this.ProcessBelmeTroDocument(belmeTroDocument, belmetro, processingAgent, saveProps, eRecDocSequence);
                     foreach (var document in documents)
                     {
                         // The sequence is the 1-based position in the whole order, not within one

@@ -34,6 +34,8 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro.OnCore
         Voided,
         NotAnBelmetroing,
         BelongsToAnotherAgent,
-        NotRecorded
+        NotRecorded,
+        RecordedPendingEndorsement,
+        RecordedImagesEndorsed
     }
 }
