@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
+using Xunit;
+
+namespace Landmark.Tests.ERecording
+{
+    public class ThompsonReutersPackageTests
+    {
+        private const string Recordation =
+            "<DOCUMENT_RECORDATION PackagerNum=\"PK-77\">" +
+            "<PRIA_DOCUMENT _Code=\"DEED\" _Type=\"Warranty Deed\">" +
+            "<GRANTOR _UnparsedName=\"SMITH JOHN\" NonPersonEntityIndicator=\"N\" />" +
+            "<GRANTEE _UnparsedName=\"ACME LLC\" NonPersonEntityIndicator=\"Y\" />" +
+            "<PARTIES><_PREPARED_BY_PARTY _UnparsedName=\"AGENT7\" /></PARTIES>" +
+            "</PRIA_DOCUMENT>" +
+            "</DOCUMENT_RECORDATION>";
+
+        private static T Read<T>(string xml)
+        {
+            using (var reader = new StringReader(xml))
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+        }
+
+        [Fact]
+        public void VendorPackage_BecomesStandardRequestGroup()
+        {
+            var recordation = Read<DOCUMENT_RECORDATION>(Recordation);
+
+            var group = Read<PRIA_REQUEST_GROUP_Type>(StandardBelmeTro.ConvertThompsonReutersXmlToLandmarkXml(recordation));
+
+            Assert.Equal("PK-77", recordation.PackagerNum);
+            Assert.Equal("AGENT7", group.SUBMITTING_PARTY[0].LoginAccountIdentifier);
+            var document = Assert.Single(group.REQUEST[0].PRIA_REQUEST[0].PACKAGE[0].PRIA_DOCUMENT);
+            Assert.Equal("DEED", document._Code);
+            Assert.Equal("1", document.RecordableDocumentSequenceIdentifier);
+            Assert.Equal("Warranty Deed", document.RecordableDocumentTypeOtherDescription);
+            Assert.Equal("SMITH JOHN", Assert.Single(document.GRANTOR)._UnparsedName);
+            Assert.Equal("Y", Assert.Single(document.GRANTEE).NonPersonEntityIndicator);
+        }
+    }
+}
