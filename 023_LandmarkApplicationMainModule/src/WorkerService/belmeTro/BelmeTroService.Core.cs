@@ -22,9 +22,9 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         private readonly ILogInfoRepository _logInfoRepository;
         private readonly ISettingRepository _settingRepository;
         private readonly IDocumentTypeRepository _documentTypeRepository;
-        private readonly IBelmeTroRepository _belmetroRepository;
+        protected readonly IBelmeTroRepository _belmetroRepository;
         private readonly IAgentRepository _agentRepository;
-        private readonly IOrderService _orderService;
+        protected readonly IOrderService _orderService;
         private readonly IGlobalRepository _globalRepository;
         private readonly IPaymentTypeRepository _paymentTypeRepository;
         private readonly IFeeRepository _feeRepository;

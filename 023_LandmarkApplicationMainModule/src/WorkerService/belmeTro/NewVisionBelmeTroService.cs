@@ -10,6 +10,10 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
     using NewVision = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision;
     using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
     using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.pria24;
+    using PRIA_DOCUMENT_Type = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242.PRIA_DOCUMENT_Type;
+    using PRIA_GRANTOR_Type = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242.PRIA_GRANTOR_Type;
+    using PRIA_GRANTEE_Type = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242.PRIA_GRANTEE_Type;
+    using PRIA_EMBEDDED_FILE_Type = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242.PRIA_EMBEDDED_FILE_Type;
     using Landmark.Domain.MainModule.BelmeTroValidation;
     using Landmark.Infrastructure.CrossCutting.Annotate.Wcf;
     using Landmark.Infrastructure.CrossCutting.Utility;
@@ -84,24 +88,24 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                 settingRepository,
                 documentTypeRepository,
                 belmetroRepository,
-                orderService,
                 agentRepository,
+                orderService,
                 globalRepository,
                 paymentTypeRepository,
                 feeRepository,
                 documentTypeFeeRepository,
                 LookupListRepository,
-                belmeTroValidationRepository,
                 DocumentTypeFieldRepository,
                 belmeTroDocumentTypeRepository,
+                emailTypeRepository,
                 rateRepository,
                 jurisdictionRepository,
                 jurisdictionRateRepository,
                 assessorRepository,
-                emailTypeRepository,
                 gSCCCALogRepository,
                 queryManagementservice,
-                userRepository)
+                userRepository,
+                belmeTroValidationRepository)
         {
         }
 

@@ -14,6 +14,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
     public class REQUEST_GROUPREQUEST
     {
         public REQUEST_GROUPREQUESTPRIA_REQUEST PRIA_REQUEST { get; set; }
+
+        [XmlAttribute]
+        public string InternalAccountIdentifier { get; set; }
     }
 
     [XmlType(AnonymousType = true, Namespace = "http://www.pria.us")]
