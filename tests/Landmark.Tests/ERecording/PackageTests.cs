@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
+using Pria24 = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.pria24;
+using Xunit;
+
+namespace Landmark.Tests.ERecording
+{
+    public class PackageTests
+    {
+        [Fact]
+        public void Version241_WritesDocumentNamesAndDateOnlyExecution()
+        {
+            var package = new Package(SaveFormat.BlackAndWhite);
+            var document = package.AddDocument("LIS", "Fulton", "GA", new DateTime(2020, 1, 2, 15, 30, 0));
+            document.AddName("John", "Q", "Smith", true, BelmeTroEnums.eNameType.Grantor);
+            document.AddName("Mary", "", "Jones", true, BelmeTroEnums.eNameType.Grantee);
+
+            var xml = package.ToPriaString_Version_2_4_1();
+            Pria24.PRIA_DOCUMENT_Type read;
+            using (var reader = new StringReader(xml))
+                read = (Pria24.PRIA_DOCUMENT_Type)new XmlSerializer(typeof(Pria24.PRIA_DOCUMENT_Type)).Deserialize(reader);
+
+            Assert.Equal("LIS", read._Code);
+            Assert.Equal("2.4.1", read.PRIAVersionIdentifier);
+            Assert.Equal("COURT CASE DOCUMENT", read.RecordableDocumentTypeOtherDescription);
+            Assert.Equal("2020-01-02", read.EXECUTION._Date);
+            Assert.Equal("Fulton", read.EXECUTION._City);
+            Assert.Equal("Smith", Assert.Single(read.GRANTOR)._LastName);
+            Assert.Equal("Jones", Assert.Single(read.GRANTEE)._LastName);
+        }
+    }
+}
