@@ -22,9 +22,9 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         private readonly ILogInfoRepository _logInfoRepository;
         private readonly ISettingRepository _settingRepository;
         private readonly IDocumentTypeRepository _documentTypeRepository;
-        private readonly IBelmeTroRepository _belmetroRepository;
+        protected readonly IBelmeTroRepository _belmetroRepository;
         private readonly IAgentRepository _agentRepository;
-        private readonly IOrderService _orderService;
+        protected readonly IOrderService _orderService;
         private readonly IGlobalRepository _globalRepository;
         private readonly IPaymentTypeRepository _paymentTypeRepository;
         private readonly IFeeRepository _feeRepository;
@@ -137,7 +137,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             var docs = order.Documents.OrderBy(d => d.Id).ToList();
             for (int i = 1; i < docs.Count; i++)
                 _orderService.SplitorJoinDoc(new SplitJoinDocParams { Doc1 = docs[0], Doc2 = docs[i], SplitJoinAction = SplitJoinDocAction.Join });
-            _belmetroRepository.ClearBelmeTroQueueHold(orderId);
+            _orderService.ClearBelmeTroQueueHold(orderId);
         }
 
         private void ProcessDorvovelMergeDocs(ReceiptPostParams item)
