@@ -241,12 +241,10 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             // A repository is registered among the services. It is keyed like all the others, so
             // services that take IBelmeTroCustomRespository get the same connection's instance.
             container.RegisterType<IBelmeTroCustomRespository, BelmeTroCustomRepository>(key, new TransientLifetimeManager());
-            // left out: BelmeTroService is left out of 023's build
-            // container.RegisterType<IBelmeTroService, BelmeTroService>(key, new TransientLifetimeManager());
+            container.RegisterType<IBelmeTroService, BelmeTroService>(key, new TransientLifetimeManager());
             // OnCore and NewVision e-recording services are registered side by side. Each
             // interface maps to exactly one class per key.
-            // left out: OnCoreBelmeTroService is left out of 023's build
-            // container.RegisterType<IOnCoreBelmeTroService, OnCoreBelmeTroService>(key, new TransientLifetimeManager());
+            container.RegisterType<IOnCoreBelmeTroService, OnCoreBelmeTroService>(key, new TransientLifetimeManager());
             container.RegisterType<IRedactionService, RedactionService>(key, new TransientLifetimeManager());
             container.RegisterType<IDocumentInfoService, DocumentInfoService>(key, new TransientLifetimeManager());
             // The worker service is resolved per key like the others, so it receives the
@@ -261,8 +259,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             // The scheduler service is also transient: each resolve gets a new instance, so any
             // state it keeps lives only as long as the resolved object.
             container.RegisterType<ISchedulerService, SchedulerService>(key, new TransientLifetimeManager());
-            // left out: NewVisionBelmeTroService is left out of 023's build
-            // container.RegisterType<INewVisionBelmeTroService, NewVisionBelmeTroService>(key, new TransientLifetimeManager());
+            container.RegisterType<INewVisionBelmeTroService, NewVisionBelmeTroService>(key, new TransientLifetimeManager());
                             
         }
         private void RegisterExtraType<I>(System.Reflection.MethodInfo registerMethod, IContainer container,
