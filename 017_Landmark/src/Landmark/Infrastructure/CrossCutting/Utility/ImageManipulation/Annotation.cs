@@ -28,7 +28,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
         /// </summary>
         public static byte[] BlankPage
         {
-            get { return _blankPage ?? (_blankPage = Blank(1700, 2200, 200)); }
+            get { return _blankPage ?? (_blankPage = BlankTiff(1700, 2200, 200)); }
         }
 
         /// <summary>
@@ -36,10 +36,10 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
         /// </summary>
         public static byte[] BlankPageForWeb
         {
-            get { return _blankPageForWeb ?? (_blankPageForWeb = Blank(850, 1100, 100)); }
+            get { return _blankPageForWeb ?? (_blankPageForWeb = BlankTiff(850, 1100, 100)); }
         }
 
-        private static byte[] Blank(int width, int height, float dpi)
+        private static byte[] BlankTiff(int width, int height, float dpi)
         {
             using (var page = new Bitmap(width, height))
             {
