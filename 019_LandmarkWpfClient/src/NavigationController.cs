@@ -19,7 +19,6 @@ using System.Windows.Controls;
 using Landmark.Wpf.Client.Services.Container;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModels.Orders;
-using Landmark.Wpf.Client.Model;
 using Telerik.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Xps.Packaging;

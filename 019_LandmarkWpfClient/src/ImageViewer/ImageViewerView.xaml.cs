@@ -18,9 +18,7 @@ using System.Windows.Markup;
 using Landmark.Wpf.Client.Services;
 using Landmark.Wpf.Client.Models;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.Models.Recipients;
 using Landmark.Wpf.Client.Models.Image;
-using Landmark.Wpf.Client.UserControls;
 using Landmark.Wpf.Client.Views.Index;
 
 

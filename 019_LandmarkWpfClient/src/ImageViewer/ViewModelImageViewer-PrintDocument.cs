@@ -1,6 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.CrossCutting.Utility.Serializer.FileSystem;
-using Landmark.Wpf.Client.View.Image;
 
 using System;
 using System.Collections.Generic;

@@ -5,9 +5,7 @@ using ImageGear.Formats;
 using ImageGear.Recognition;
 using ImageGear.Windows.Controls;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.CrossCutting.Utility.OCR;
 using Landmark.Wpf.Client.Events;
-using Landmark.Wpf.Client.Util;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;
 using Microsoft.Practices.Prism.Events;
@@ -23,7 +21,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using ImageGear.Barcode;
 using Landmark.Wpf.Client.Services.Container;
-using Landmark.Wpf.Client.Views.Orders.DataAdmin.AllFeesAndServices;
 
 namespace Landmark.Wpf.Client.ImageViewer
 {

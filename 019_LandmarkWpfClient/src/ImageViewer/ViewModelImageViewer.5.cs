@@ -10,7 +10,6 @@ using Landmark.Wpf.Client.ViewModel;
 using ImageGear.Display;
 using CrystalDecisions.CrystalReports.Engine;
 using Microsoft.Reporting.WinForms;
-using Landmark.ServiceAgents.DocumentManagement;
 using Microsoft.VisualBasic;
 using System.ComponentModel;
 using ImageGear.Core;
@@ -20,15 +19,9 @@ using Landmark.Wpf.Client.Events;
 using ImageGear.ART;
 using System.Windows.Input;
 using ImageGear.Formats;
-using Landmark.Wpf.Client.Managers.View.Imaging;
-using Landmark.Wpf.Client.Shell;
 using System.ServiceModel;
-using Landmark.ServiceAgents.Miscellaneous;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.SearchModule.Entities;
-using Landmark.Domain.SearchModule.Entities.Miscellaneous;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
-using Landmark.Wpf.Client.ImageViewer.ImageUtility;
 
 namespace Landmark.Wpf.Client.ImageViewer
 {

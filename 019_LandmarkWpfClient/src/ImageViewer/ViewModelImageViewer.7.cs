@@ -1,24 +1,15 @@
 using ImageGear.Core;
 using ImageGear.Display;
 // ReSharper disable once RedundantUsingDirective
-using ImageGear.Algorithms;
 using ImageGear.Formats;
 using ImageGear.Processing;
 using ImageGear.Windows.Controls;
-using ImageGear.Windows.Controls.Tools;
-using Landmark.Domain.AuthenticationModule.Entities;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.CrossCutting.Logging;
 using Landmark.Wpf.Client.Events;
-using Landmark.Wpf.Client.Helpers;
-using Landmark.Wpf.Client.Imaging.Common;
-using Landmark.Wpf.Client.ImageViewer.DropHandlers;
-using Landmark.Wpf.Client.Logic;
-using Landmark.Wpf.Client.MessageBoxes;
 using Landmark.Wpf.Client.Properties;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -15,16 +15,13 @@ using Microsoft.Win32;
 
 using System.Windows.Media;
 using System.Runtime.InteropServices;
-using Landmark.Wpf.Client.ImageViewer.PaintOrder;
 using System.Windows.Media.Effects;
 using System.ComponentModel;
 using Atalasoft.Imaging.Codec;
 using Atalasoft.Imaging.ImageProcessing;
 
 
-using Landmark.Wpf.Client.Utility;
 using System.Windows.Input;
-using Landmark.Wpf.Client.Common;
 using System.Linq.Expressions;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Domain.MainModule.Entities;
@@ -33,8 +30,6 @@ using Landmark.Domain.MainModule.Entities;
 using System.Windows.Threading;
 using Landmark.Wpf.Client.Events;
 using Landmark.Domain.MainModule.Entities.Business.Services.Redaction;
-using Landmark.Wpf.Client.Dialogs;
-using Landmark.Wpf.Client.Dialogs.Common;
 using Landmark.Wpf.Client.Resources;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -42,11 +37,8 @@ using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels;
 using System.Printing;
 using ExpressMath;
-using Atalasoft.Imaging.Codec.Pdf;
-using Atalasoft.Imaging.ImageSources;
 
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
-using Landmark.Domain.MainModule.Entities.CustomValidators;
 
 
 using System.DirectoryServices;

@@ -1,6 +1,5 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModels;
-using Landmark.Wpf.Client.ViewModels.Enums;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using SmartWebWebRole.Contracts;
 using System;

@@ -5,9 +5,7 @@ using Telerik.Windows.Controls;
 
 using Landmark.Domain.MainModule.Entities;
 
-using Landmark.Wpf.Client.ServiceClients;
 using Landmark.Wpf.Client.Events;
-using Landmark.Wpf.Client.Reporting;
 
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views;

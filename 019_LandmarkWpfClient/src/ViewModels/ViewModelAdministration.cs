@@ -2,17 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Linq;
-using Landmark.Wpf.Client.Common.Model;
 using Landmark.Wpf.Client.Services;
-using Landmark.Wpf.Client.Utilities;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.Views;
 using Landmark.Wpf.Client.Views.Administration;
-using Landmark.Wpf.Client.Views.Base;
 using System.Collections.Generic;
-using Landmark.Wpf.Client.Model;
-using Landmark.Wpf.Client.Model.View;
 using Landmark.Application.MainModule;
 
 namespace Landmark.Wpf.Client.ViewModels

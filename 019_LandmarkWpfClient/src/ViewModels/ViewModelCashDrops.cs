@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Landmark.Wpf.Client.Views.Main;
-using Landmark.Wpf.Client.ViewModel.Main;
 
 namespace Landmark.Wpf.Client.ViewModels
 {

@@ -1,7 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.Logging.Identity;
-using Landmark.Infrastructure.Logging.Miscellaneous;
-using Landmark.Infrastructure.Logging.Tracing.Interfaces;
 using Landmark.Wpf.Client.ViewModel;
 using Microsoft.Practices.ObjectBuilder2;
 using System;

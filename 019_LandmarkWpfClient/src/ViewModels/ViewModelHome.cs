@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Diagnostics;
-using Microsoft.Practices.Unity;
+using Unity;
 using Landmark.Domain.MainModule.Entities;
 using System.Linq;
 using Telerik.Windows.Documents.Spreadsheet.Formatting;

@@ -11,7 +11,6 @@ using Landmark.Domain.MainModule.Entities;
 using System.Collections.ObjectModel;
 using Landmark.Infrastructure.CrossCutting.Utility.Printing;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
-using Landmark.ServiceAgents.EntityProxies;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client.Events;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using Landmark.Wpf.Client.Util;
 using Telerik.Windows.Controls;
 using System.Windows.Controls;
 using Landmark.Wpf.Client.Views;

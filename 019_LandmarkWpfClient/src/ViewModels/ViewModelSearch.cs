@@ -1,14 +1,7 @@
-using Landmark.Application.MainModule.EntitiesBo.Security;
-using Landmark.Application.MainModule.Security;
 using Landmark.Chat;
-using Landmark.Chat.DAL.DTO;
-using Landmark.Chat.DAL.DTO.FeatureFlag;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Search;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.Wpf.Client.Common;
-using Landmark.Wpf.Client.View;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Search;
 using Landmark.Wpf.Client.Views;

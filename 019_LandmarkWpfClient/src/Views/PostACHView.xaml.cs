@@ -7,10 +7,7 @@ using Telerik.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows;
 using Unity = Microsoft.Practices.Unity.UnityContainerExtensions;
-using Microsoft.Practices.Unity;
-using Landmark.Application.MainModule.CustomComponents;
-using Landmark.Application.MainModule.ApplicationService;
-using Landmark.Domain.MainModule.ServiceContracts;
+using Unity;
 using Landmark.Infrastructure.CrossCutting.Utility;
 
 namespace Landmark.Wpf.Client.Views

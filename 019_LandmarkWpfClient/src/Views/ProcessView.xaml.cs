@@ -3,17 +3,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Landmark.Wpf.Client.ViewModels;
-using Landmark.Contracts.DataContracts;
 using Landmark.Wpf.Client.Services.Container;
-using Landmark.Wpf.Client.Main_Model;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.Services;
 using Landmark.ServiceAgents;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Infrastructure.CrossCutting.Utility.DTO.Reports;
 using Telerik.Windows.Controls;
-using Landmark.Infrastructure.CrossCutting.Utility.Documents;
-using Landmark.Wpf.Client.Util;
 
 
 

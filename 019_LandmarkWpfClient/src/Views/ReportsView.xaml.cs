@@ -7,20 +7,13 @@ using Landmark.Chat;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.Services;
-using Landmark.Wpf.Client.Util;
 using Landmark.Wpf.Client.ViewModels;
-using Landmark.Wpf.Client.Workers;
 
 using Microsoft.Practices.Prism.Events;
 using Landmark.Application.MainModule;
 using System.Windows.Interop;
 using System.Windows.Input;
-using Landmark.Domain.MainModule.DataInterface;
 using Landmark.Wpf.Client.Services.Container;
-using Landmark.Infrastructure.CrossCutting.Utility.DTO.Reports;
-using Landmark.Contracts.DataContracts;
-using Landmark.ServiceAgents.LocationService;
-using Landmark.Wpf.Client.ViewModels.Reports.CommonParameters;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.ServiceAgents;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
-using Landmark.Application.MainModule.Modules;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.Global;
 using Landmark.Wpf.Client.ViewModels;
 using Microsoft.Practices.Prism.ViewModel;
 

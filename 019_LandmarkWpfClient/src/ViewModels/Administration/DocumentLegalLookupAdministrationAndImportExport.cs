@@ -6,7 +6,6 @@ using Landmark.Domain.MainModule.Entities;
 using FENRIZA.Domain.Core.Entities;
 using Landmark.Wpf.Client.ViewModel;
 using System.Windows.Input;
-using Landmark.Wpf.Client.ViewModels.Import_Export.Downloads;
 using Landmark.Wpf.Client.Views.Search;
 
 namespace Landmark.Wpf.Client.ViewModels.Administration

@@ -1,5 +1,3 @@
-using Landmark.Infrastructure.CrossCutting.Utility.MVVM;
-using Landmark.Infrastructure.CrossCutting.Utility.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;

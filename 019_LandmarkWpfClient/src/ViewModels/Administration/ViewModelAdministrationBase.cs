@@ -1,8 +1,6 @@
 using FastMember;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.ViewModels.Controls;
-using Landmark.Wpf.Client.ViewModels.DocumentTypes;
 using Landmark.Wpf.Client.Views.Administration;
 using Microsoft.Practices.Prism.ViewModel;
 using FENRIZA.Domain.Core.Entities;

@@ -1,5 +1,4 @@
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.Commands;
 using Landmark.Wpf.Client.ViewModel;
 using System;
 using System.Collections.Generic;

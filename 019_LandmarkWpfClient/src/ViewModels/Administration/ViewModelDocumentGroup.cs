@@ -1,6 +1,5 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.ViewModel.Main;
 using Microsoft.Practices.Prism.Commands;
 using System;
 using System.Windows.Input;

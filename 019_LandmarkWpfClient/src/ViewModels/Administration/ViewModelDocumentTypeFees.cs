@@ -7,10 +7,7 @@ using Landmark.Wpf.Client.ViewModel;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.Views.Administration;
 using Microsoft.Practices.Prism.Commands;
-using Landmark.Services.Client;
 using System.Windows;
-using Landmark.Wpf.Client.Controls;
-using Landmark.ChroniclePhaseIII.Client.Views;
 
 
 namespace Landmark.Wpf.Client.ViewModels.Administration

@@ -4,9 +4,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Input;
-    using Chronicle;
     using Domain.MainModule.Entities;
-    using Utility;
     using ViewModel;
     using Views.Administration;
 

@@ -1,7 +1,6 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.ViewModel.Main;
 using Microsoft.Practices.Prism.Commands;
 using System;
 using System.Collections.Generic;

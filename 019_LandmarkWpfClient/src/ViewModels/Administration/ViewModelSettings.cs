@@ -1,9 +1,4 @@
-using Landmark.Wpf.Client.Interfaces;
-using Landmark.Wpf.Client.Infrastructure;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Enums;
-using Landmark.Infrastructure.CrossCutting.Utility.DataAnnotations;
-using Landmark.Wpf.ServiceAgents;
 using Landmark.Wpf.Client.Views.Administration;
 using Landmark.Wpf.Client.ViewModel;
 using System.Linq.Expressions;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Data;
 using System.Globalization;
 using System.Collections.Generic;
-using Landmark.ServiceAgents.Serviceclient.Unity;
 using Main = Landmark.Wpf.Client.ViewModels.Main;
 using Landmark.Domain.MainModule.Entities.Business;
 using System.Collections.ObjectModel;

@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Net;
 using System.Globalization;
 using System.Collections.Generic;
-using Landmark.ServiceAgents.Serviceclient.Unity;
 using Main = Landmark.Wpf.Client.ViewModels.Main;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities;

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.Views.General;
 using Landmark.Wpf.Client.Views.Index;
 using System;
 using System.Collections.Generic;
@@ -9,7 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Effects;
-using Microsoft.Practices.Unity;
+using Unity;
 using Landmark.Domain.MainModule.Entities;
 using Microsoft.Practices.Prism.Regions;
 using Landmark.Application.MainModule;

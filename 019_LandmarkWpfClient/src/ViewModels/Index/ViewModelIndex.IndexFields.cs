@@ -3,7 +3,6 @@ using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Wpf.Client.Services;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Orders;
-using Landmark.Wpf.Client.Views.Base;
 using Landmark.Wpf.Client.Views.Index;
 using Landmark.Wpf.Client.Views.Orders;
 using System;

@@ -2,23 +2,11 @@ namespace Landmark.Wpf.Client.ViewModels.Index
 {
     using Application.MainModule;
     using Application.MainModule.OrderManagementService;
-    using Application.MainModule.PearlsService;
-    using Chat;
-    using CrossCutting.Utility;
-    using CrossCutting.Utility.Audit;
-    using CrossCutting.Utility.DataViewer;
-    using CrossCutting.Utility.InstrumentRecording;
     using Domain.MainModule.Entities;
     using Domain.MainModule.Entities.Business;
-    using Domain.MainModule.Entities.Enum;
-    using Main;
     using Microsoft.Practices.Prism.Commands;
     using Models;
-    using PacerStandard.CountySpecific;
     using FENRIZA.Domain.Core.Entities;
-    using Schema;
-    using Service.DataGateway.OrderManagementService;
-    using SnippetScripting;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -36,7 +24,6 @@ namespace Landmark.Wpf.Client.ViewModels.Index
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.GridView;
     using Telerik.Windows.Data;
-    using Utilities;
     using ViewModels.Orders;
     using Views.Orders;
     using Wpf.Client.ViewModel;

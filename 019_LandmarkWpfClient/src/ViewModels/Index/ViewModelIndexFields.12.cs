@@ -1,6 +1,5 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Infrastructure.CrossCutting.Logging;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Administration;
 using Landmark.Wpf.Client.Views;

@@ -8,7 +8,6 @@ using Telerik.Windows.Data;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Entities.Business.Validation;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client.Views.Index;
 using IndexNameField = Landmark.Domain.MainModule.Entities.Business.IndexNameField;
@@ -18,14 +17,8 @@ using Newtonsoft.Json;
 using System.Data;
 using Telerik.Windows.Controls;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.ServiceAgents.ServiceAgents.MainModule;
-using Landmark.Domain.MainModule.Entities.Parameters;
-using Landmark.Infrastructure.Data.Adam;
 using Telerik.Windows.Controls.Data.ValueFilter;
-using Landmark.Domain.MainModule.Entities.Interface;
 using static Landmark.Wpf.Client.Controls.Controls_TransferTaxNumber;
-using Landmark.Domain.Entities;
-using Landmark.Application.MainModuleExtension;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {

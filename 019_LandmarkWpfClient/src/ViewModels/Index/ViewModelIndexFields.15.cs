@@ -1,10 +1,7 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Infrastructure.CrossCutting.Utility.Helpers;
 using Landmark.Wpf.Client.Events;
-using Landmark.Wpf.Client.Utilities;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.ViewModel.SortingModels;
 using Microsoft.Practices.Prism.Events;
 using Newtonsoft.Json;
 using System;
@@ -16,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Landmark.Wpf.Client.Views.Index;
-using Landmark.Domain.MainModule.Entities.Messages;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 

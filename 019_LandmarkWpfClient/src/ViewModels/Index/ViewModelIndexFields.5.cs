@@ -8,10 +8,9 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Wpf.Client.Models.Index;
 using Landmark.Wpf.Client.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Text.RegularExpressions;
 using System.Windows;
-using Landmark.Domain.MainModule.Entities.Extensions;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using Landmark.Chat;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.ServiceAgents.ExternalProxy;
 using Landmark.Wpf.Client.ImageViewer;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client.ViewModel;

@@ -9,8 +9,6 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.ServiceAgents;
 using Landmark.Wpf.Client.ViewModels.Orders;
-using Landmark.Wpf.Client.Converters;
-using Landmark.Wpf.Client.Service;
 using Landmark.Chat;
 using System.Linq.Expressions;
 

@@ -19,9 +19,7 @@ using Landmark.Wpf.Client;
 
 using Landmark.Wpf.Client.Tests;
 using Landmark.Application.MainModule.WorkerService.belmeTro;
-using Landmark.Application.MainModule.WorkerService.belmeTro.Helpers;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
-using Landmark.Application.MainModule.WorkerService.belmeTro.DataAccess.Helpers;
 
 using Landmark.Infrastructure.CrossCutting.Utility.TimeDelay;
 

@@ -1,7 +1,5 @@
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.ViewModel.FieldValidation;
-using Landmark.Wpf.Client.Utilities;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 namespace Landmark.Wpf.Client.ViewModels.Orders

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Landmark.ServiceAgents;
-using Landmark.Application.MainModule.Services;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views;
 using Landmark.Wpf.Client.Views.Orders;
@@ -19,7 +18,6 @@ using Telerik.Windows.Controls.Navigation;
 using Telerik.Windows.Controls.RibbonView;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
-using Landmark.Domain.MainModule.Repository;
 using System.Threading.Tasks;
 
 namespace Landmark.Wpf.Client.ViewModels.Orders

@@ -4,11 +4,10 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Windows.Input;
-    using Landmark.Application.Orders.ModuleConstants;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Wpf.Client.Events;
     using Landmark.Wpf.Client.ViewModel;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Telerik.Windows.Data;
 
     /// <summary>

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Landmark.ServiceAgents;
-using Landmark.Application.MainModule.Services;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views;
 using Landmark.Wpf.Client.Views.Orders;

@@ -7,7 +7,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
     using Landmark.Wpf.Client.Events;
     using Landmark.Wpf.Client.ImageViewer;
     using Landmark.Wpf.Client.ViewModel;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Telerik.Windows.Data;
 
     /// <summary>

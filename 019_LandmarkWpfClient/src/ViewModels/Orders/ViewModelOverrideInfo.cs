@@ -4,12 +4,9 @@ using Landmark.Wpf.Client.ViewModel;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Chat;
-using Landmark.ServiceAgents.DocumentService.ServiceContracts;
 
 using Telerik.Windows.Controls;
-using Landmark.ServiceAgents.Proxies;
 using Newtonsoft.Json;
-using Landmark.ServiceAgents.OrderService.ServiceContracts;
 using System.Linq.Expressions;
 
 namespace Landmark.Wpf.Client.ViewModels.Orders

@@ -6,7 +6,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
     using System.Windows;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Wpf.Client.ViewModel;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Collects copy fee details for a search document; the page count can be set before or after

@@ -6,7 +6,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
     using Landmark.Wpf.Client.ViewModel;
     using Landmark.Wpf.Client.Views.Orders;
     using Landmark.Wpf.Client.Models;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
     using System;
 

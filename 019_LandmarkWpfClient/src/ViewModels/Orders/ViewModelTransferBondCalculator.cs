@@ -14,14 +14,11 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Landmark.Wpf.Client.Properties;
 using Landmark.Wpf.Client.Views.Index;
-using Landmark.Domain.MainModule.Entities.Accounting;
 using System.Windows.Threading;
 using Landmark.Wpf.Client.ViewModels.Index;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;
 using Landmark.Domain.MainModule.Entities.Business;
-using WpfControls.Editors;
-using Landmark.Wpf.Client.ViewModels.Base;
 
 
 namespace Landmark.Wpf.Client.ViewModels.Orders

@@ -5,7 +5,6 @@ using System.Windows;
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
     using Landmark.Domain.MainModule.Entities;
-    using Landmark.Wpf.Client.ViewModel.Peers;
     using System.Collections.ObjectModel;
     using System.Windows.Input;
 

@@ -8,24 +8,17 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Landmark.Application.Interfaces;
     using Landmark.Domain.MainModule.Entities;
-    using Landmark.Wpf.Client.Modules;
     using Landmark.Wpf.Client.ViewModel;
-    using Landmark.Wpf.Client.ViewModel.FormatCollection;
     using Landmark.Wpf.Client.ViewModel.Process;
     using Landmark.Wpf.Client.ViewModels.Orders;
     using Landmark.Wpf.Client.Views;
-    using Landmark.Wpf.Client.Views.Contacts;
-    using Landmark.Wpf.Client.Views.Indexing;
-    using Landmark.Wpf.Client.Views.Managemenet;
     using Landmark.Wpf.Client.Views.Orders;
     using Landmark.Wpf.Client.Views.Processes;
     using Microsoft.Practices.Prism.ViewModel;
     using FENRIZA.Domain.Core.Entities;
     using Telerik.Windows.Controls.VirtualGrid;
     using Landmark.ServiceAgents;
-    using Landmark.ServiceAgents.OrdersServiceProxy;
 
     public class TypeQueueManagementViewModel : ViewModelBase, IRefreshModel
     {

@@ -2,7 +2,6 @@ using ImageGear.Core;
 using ImageGear.Formats;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Aggregates.BackPost;
-using Landmark.Domain.MainModule.Entities.Business.Processes.BackPost;
 using Landmark.Application.MainModule;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ImageViewer;
@@ -20,7 +19,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Drawing;
-using Landmark.Infrastructure.CrossCutting.Utility.Barcode;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes

@@ -16,31 +16,15 @@ using System.Windows.Threading;
 
 using Landmark.Chat;
 using Landmark.Application.MainModule;
-using Landmark.Domain.MainModule.Abstract.ServiceAgent;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Extensions;
-using Landmark.Domain.MainModule.Utility;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Domain.MainModule.Abstract.Services;
-using Landmark.Domain.MainModule.Exceptions;
 using Landmark.Infrastructure.CrossCutting.Utility.Logging;
 using Landmark.ServiceAgents;
 
 using Landmark.Wpf.Client;
-using Landmark.Wpf.Client.Collections;
-using Landmark.Wpf.Client.Controls;
 using Landmark.Wpf.Client.Events;
-using Landmark.Wpf.Client.Extensions;
-using Landmark.Wpf.Client.FocusProviders;
-using Landmark.Wpf.Client.Helpers;
-using Landmark.Wpf.Client.Messages;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.Views.DocumentQueues;
 using Landmark.Wpf.Client.Views.Index;
-using Landmark.Wpf.Client.Views.PopInQueueDialogs;
-using Landmark.Wpf.Client.Views.Web;
-using Landmark.Wpf.Client.PopUpWindows;
-using ServiceAgent.MainModule;
 using System.Reflection;
 using Landmark.Wpf.Client.ImageViewer;
 #endregion

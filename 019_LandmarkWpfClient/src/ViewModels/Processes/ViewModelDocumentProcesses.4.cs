@@ -13,8 +13,6 @@ using Landmark.Application.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities.Business.Imaging;
-using Landmark.Infrastructure.CrossCutting.Framework;
-using Landmark.Infrastructure.CrossCutting.Framework.Service;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;

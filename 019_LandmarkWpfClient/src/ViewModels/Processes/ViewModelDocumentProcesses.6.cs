@@ -1,13 +1,9 @@
 using Landmark.Application.MainModule;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Admin;
 using Landmark.Wpf.Client;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ImageViewer;
-using Landmark.Wpf.Client.Utils;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.ViewModels.Document;
-using Landmark.Wpf.Client.Views.Document;
 using Landmark.Wpf.Client.Views.Index;
 using System;
 using System.Linq;

@@ -11,9 +11,7 @@ using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client.ImageViewer;
 using Landmark.Wpf.Client.Models.Document;
-using Landmark.Domain.MainModule.Entities.Helpers;
 using System.Security.AccessControl;
-using Landmark.Wpf.Client.Models.SecurityPolicy;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {

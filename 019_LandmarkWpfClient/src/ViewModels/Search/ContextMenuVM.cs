@@ -2,14 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.CrossCutting.Constant;
-using Landmark.Wpf.Client.Utlities;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.Messages;
-using Landmark.ServiceAgents.QueryOptions;
 using Landmark.Wpf.Client.Services;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 
 namespace Landmark.Wpf.Client.ViewModels.Search

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ImageViewer;
 using Landmark.Wpf.Client.ViewModel;
@@ -9,9 +9,6 @@ using System.Windows;
 using Landmark.Wpf.Client.Views;
 using System.Windows.Input;
 using System.Reflection;
-using Landmark.Wpf.Client.Views.Dialog;
-using Landmark.Wpf.Client.Views.Dialogs;
-using Landmark.Wpf.Client.Helpers;
 using System.Printing;
 using System.Windows.Xps;
 using System.Windows.Documents;

@@ -6,18 +6,12 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Landmark.Infrastructure.CrossCutting.Utility.Constants;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ImageViewer;
-using Landmark.Wpf.Client.Managers;
-using Landmark.Wpf.Client.Managers.AuditTrail;
-using Landmark.Wpf.Client.Reporting;
 using Landmark.Wpf.Client.ViewModels.Index;
-using Landmark.Wpf.Client.ViewModels.Scan;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Controls;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {

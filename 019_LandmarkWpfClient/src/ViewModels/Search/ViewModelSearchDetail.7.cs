@@ -5,17 +5,12 @@ using System.Windows;
 using System.Windows.Input;
 using Landmark.Chat;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Infrastructure.CrossCutting.Messages;
-using Landmark.Wpf.Client.Helpers;
 using Landmark.Wpf.Client.ImageViewer;
 using Landmark.Wpf.Client.Models;
 using Landmark.Wpf.Client.Models.Document;
 using Landmark.Wpf.Client.Models.Image;
-using Landmark.Wpf.Client.Models.LandTitles;
-using Landmark.Wpf.Client.Models.Orders;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Orders;
-using Landmark.Wpf.Client.ViewModels.Pricing;
 using FENRIZA.Domain.Core.Entities;
 
 namespace Landmark.Wpf.Client.ViewModels.Search

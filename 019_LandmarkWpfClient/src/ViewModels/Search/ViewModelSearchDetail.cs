@@ -9,31 +9,20 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 	using System.Windows.Input;
 	using System.Xml.Linq;
 
-	using Landmark.ServiceAgents.OrdersAgent;
 	using Landmark.Infrastructure.CrossCutting.Utility;
 	using Landmark.Domain.MainModule.Entities;
 	using Landmark.Domain.MainModule.Entities.Business;
-	using Landmark.Wpf.Client.Components.Barcodes;
-	using Landmark.Wpf.Client.Controls;
 	using Landmark.Wpf.Client.Events;
-	using Landmark.Wpf.Client.ExtensibilityPoints;
 	using Landmark.Wpf.Client.ImageViewer;
-	using Landmark.Wpf.Client.IoC;
 	using Landmark.Wpf.Client.Models;
-	using Landmark.Wpf.Client.Printing;
-	using Landmark.Wpf.Client.ViewModels.DocumentTypeFields;
-	using Landmark.Wpf.Client.ViewModels.DocumentTypeSections;
 	using Landmark.Wpf.Client.ViewModels.Index;
 	using Landmark.Wpf.Client.ViewModels.Orders;
-	using Landmark.Wpf.Client.ViewModels.ImageViewer;
 	using Landmark.Wpf.Client.ViewModel;
 	using Landmark.Wpf.Client.Views;
 	using Landmark.Wpf.Client.Views.Orders;
 	using Landmark.Wpf.Client.Views.Index;
 	using Landmark.Wpf.Client.Views.Main;
 	using Landmark.Wpf.Client.Views.Search;
-	using Landmark.Wpf.Client.Views.Checkboard;
-	using Landmark.Wpf.Client.Windows;
 
 	public partial class ViewModelSearchDetail : Landmark.Wpf.Client.ViewModel.ViewModelBase
 	{

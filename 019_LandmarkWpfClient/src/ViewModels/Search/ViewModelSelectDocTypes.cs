@@ -1,8 +1,5 @@
-using Landmark.Domain.MainModule.Contracts;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.Services.Presentation_Services.Thumbnail_Service;
-using Landmark.Wpf.Client.Services.Report_Services.Image_Prep_Service;
 using Landmark.Wpf.Client.Views.Search;
 using fd = System.Windows.Forms;
 using Landmark.Wpf.Client.Views;

@@ -1,6 +1,3 @@
-using Flurl;
-using Flurl.Http;
-using Landmark.Domain.MainModule.Contracts;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility.PDFToTif;
 using Landmark.Wpf.Client.Helper.ServiceHelper;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Landmark.Wpf.Client.Mvc.Controls;
 using Landmark.Wpf.Client.Services;
 using Landmark.Wpf.Client.Services.Printing;
 using Landmark.Wpf.Client.ViewModel;

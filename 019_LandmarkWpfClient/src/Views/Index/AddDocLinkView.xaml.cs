@@ -5,7 +5,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using System.Threading;
 using Telerik.Windows.Controls.GridView;
-using Landmark.Wpf.Client.Infrastructure.Util;
 using System.Runtime.InteropServices;
 
 namespace Landmark.Wpf.Client.Views.Index

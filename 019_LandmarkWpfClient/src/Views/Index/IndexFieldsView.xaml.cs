@@ -14,33 +14,21 @@ using Landmark.Wpf.Client.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Landmark.Wpf.Client.ImageViewer;
 using ImageGear.Core;
-using Landmark.Wpf.Client.Communication;
 using Landmark.Wpf.Client.Services.Container;
 using Landmark.Domain.MainModule.Entities.Business;
-using Landmark.Service.MainModule.Services;
-using Landmark.Service.MainModule;
 using Landmark.Application.MainModule;
-using Landmark.ServiceAgents.Request;
-using Landmark.ServiceAgents.Response;
-using Landmark.Contracts.Enums;
 using Landmark.Wpf.Client.Events;
 using Microsoft.Practices.Prism.Events;
-using Landmark.Wpf.Client.Views.Conversion;
 using System.Windows.Media.Effects;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Chat.ViewModels;
 using ImageGear.Formats;
 using ImageGear.Formats.Office;
 using ImageGear.Windows.Controls;
-using Landmark.Wpf.Client.Controls;
 using Landmark.Chat;
-using Landmark.Contracts.Enums.Index;
 using CefSharp;
-using Landmark.Domain.MainModule.Entities.Business.ExportManagement;
 using Landmark.ServiceAgents;
 using System.Windows.Automation;
 using Telerik.Windows.Controls;
-using Landmark.Wpf.Client.Converters;
 
 namespace Landmark.Wpf.Client.Views.Index
 {

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.Models.Index;
-using Landmark.Wpf.Client.Services.Index;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Index;
 using Landmark.Wpf.Client.Views.Index;

@@ -1,4 +1,3 @@
-using Landmark.Wpf.Client.Commands;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using System;
 using System.Windows;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.Commands;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client;
-using Landmark.Wpf.Client.ServiceAgents.Orders;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using Landmark.Domain.MainModule.Entities;

@@ -1,10 +1,7 @@
 using Landmark.Chat;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.ServiceAgents;
-using Landmark.Services.Infrastructure.WCF;
-using Landmark.Wpf.Client.ServiceClients;
 using Landmark.Wpf.Client.ViewModels;
-using Landmark.Wpf.Client.Views.Controls;
 using System;
 using System.Windows;
 using System.Windows.Input;

@@ -1,13 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using Landmark.Wpf.Client.Controls.Views.Main.DocumentCode;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.Models;
-using Landmark.Wpf.Client.Services.ExcelExport;
 using Landmark.Wpf.Client.ViewModels;
 using Microsoft.Practices.Prism.Events;
-using Landmark.Wpf.Client.ServiceClients;
 using Landmark.Wpf.Client.Services.Container;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;

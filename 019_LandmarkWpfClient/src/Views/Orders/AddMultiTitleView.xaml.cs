@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Telerik.Windows.Controls;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModels.Index;
-using Landmark.Wpf.Client.ViewModels.Index.OrderWindows;
 using Landmark.Wpf.Client.ViewModels.Orders;
 
 namespace Landmark.Wpf.Client.Views.Orders

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment;
 using Landmark.Wpf.Client.ViewModels.Orders;
-using Landmark.Service.Library.Proxy;
 using Telerik.Windows.Controls;
 using Validation = System.Windows.Controls.Validation;
 

@@ -1,7 +1,6 @@
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Administration;
 using Landmark.Wpf.Client.ViewModels.Orders;
-using Landmark.Wpf.Client.ViewModels.Login;
 using Landmark.Wpf.Client.ViewModels;
 using Telerik.Windows.Controls;
 using System;

@@ -2,11 +2,10 @@ namespace Landmark.Wpf.Client.Views.Orders
 {
     using System.Windows;
     using System.Windows.Controls;
-    using Landmark.Application.Orders.ViewModel;
     using Landmark.Domain.MainModule.Entities;
     using Landmark.Wpf.Client.Events;
     using Landmark.Wpf.Client.ViewModels.Orders;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.Data.PropertyGrid;
     using Telerik.Windows.Controls.GridView;

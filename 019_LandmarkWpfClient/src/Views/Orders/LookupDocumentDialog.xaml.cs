@@ -5,11 +5,6 @@ using Landmark.ServiceAgents;
 using Landmark.Wpf.Client.ImageViewer;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Infrastructure.CrossCutting.Utility;
-using Landmark.ServiceAgent.Prod.State.Library;
-using Landmark.ServiceAgent.Prod.StateMachineDiagram.Library;
-using Landmark.Wpf.Client.ImageViewer.Thumbnail.Converters;
-using Landmark.Wpf.Client.ImageViewer.Thumbnail.Model;
-using Landmark.Wpf.CustomControls.Dialogs;
 
 namespace Landmark.Wpf.Client.Views.Orders
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
-using Microsoft.Practices.Unity;
+using Unity;
 using Landmark.Wpf.Client.Views.Index;
 using Telerik.Windows.Controls;
 using Landmark.Wpf.Client.Models.Index;

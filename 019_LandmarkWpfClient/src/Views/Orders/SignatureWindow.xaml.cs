@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
-using Landmark.Wpf.Client.Models.MainDisplay;
 using Microsoft.Practices.Prism.Logging;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using CefSharp.Wpf;
 using ImageGear.Core;
 using Landmark.Wpf.Client.ViewModels;
 using Landmark.Wpf.Client.Views.Index;
-using Landmark.Wpf.Client.Views.Scan;
 using System;
 using System.ComponentModel;
 using System.Timers;

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Landmark.Wpf.Client.Views.Index;
-using Landmark.Infrastructure.PresentationBase;
-using Landmark.Chat.ClientService;
 using Landmark.Wpf.Client.Services;
 using Microsoft.Practices.Prism.Events;
 using Landmark.Infrastructure.CrossCutting.Utility;

@@ -9,9 +9,7 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using Landmark.Wpf.Client.ViewModels.Search;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Wpf.Client.UserInterface.ViewModels.Search;
 using Landmark.Wpf.Client.ViewModel;
-using Landmark.Wpf.Client.UserInterface.Views.Chat;
 
 namespace Landmark.Wpf.Client.Views.Search
 {

@@ -1,7 +1,6 @@
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.Services;
 using Landmark.Wpf.Client.Services.Container;
-using Landmark.Wpf.Client.UserInterface.Views.Search.Behaviors;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 

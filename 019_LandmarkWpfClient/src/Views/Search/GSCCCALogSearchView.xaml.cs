@@ -1,6 +1,5 @@
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModels.Search;
-using My.Extensions;
 using System;
 using System.Windows;
 using Telerik.Windows.Controls;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Input;
 using Landmark.Wpf.Client.ViewModels.Search;
 using Telerik.Windows.Controls;
-using Landmark.Wpf.Client.Views.Tasks;
 using System.Net.Mail;
 using Landmark.Wpf.Client.ImageViewer;
 

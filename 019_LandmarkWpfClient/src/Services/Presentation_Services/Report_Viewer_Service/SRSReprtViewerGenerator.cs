@@ -11,8 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.Services.Container;
-using Landmark.Wpf.Client.Services.User_Information.Access_Service;
-using Landmark.Wpf.Client.Services.User_Information.Activity_Log;
 using Microsoft.Practices.Prism.Events;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Size = System.Windows.Size;
