@@ -14,6 +14,7 @@ namespace Landmark.Domain.MainModule.Entities
         plats,
         largeCopies,
         Receipt,
-        slip
+        slip,
+        Workstation
     }
 }

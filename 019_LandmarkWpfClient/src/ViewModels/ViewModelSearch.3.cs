@@ -17,14 +17,6 @@ namespace Landmark.Wpf.Client.ViewModels
 {
     public partial class ViewModelSearch : ViewModelBase
     {
-        #region Properties
-
-        public Book SelectedBook { get; set; }
-
-        public DocumentGroup SelectedDocumentGroup { get; set; }
-
-        #endregion
-
         #region CommandBindings
 
         /// <summary>

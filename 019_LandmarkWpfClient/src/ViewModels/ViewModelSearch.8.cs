@@ -13,18 +13,9 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 using Telerik.Windows.Documents.Spreadsheet.Expressions.Functions;
-using Image = Landmark.Wpf.Services.Image;
-using ImageFormat = Landmark.Domain.MainModule.Entities.ImageFormat;
 using Landmark.Application.MainModule;
 using Landmark.Wpf.Client.ViewModel;
-using ActionType = Landmark.Domain.MainModule.Entities.ActionType;
-using Customer = Landmark.Domain.MainModule.Entities.SearchResults.Customer;
-using LdqSearchParams = Landmark.Application.MainModule.LdqSearchParams;
-using OrderType = Landmark.Domain.MainModule.Entities.OrderType;
-using PageResultType = Landmark.Client.Wpf.Dto.PageResultType;
 using Task = System.Threading.Tasks.Task;
-using Service = Landmark.Wpf.Services.DataService.Service;
-using ServiceOrder = Landmark.Wpf.Services.DataService.ServiceOrder;
 
 namespace Landmark.Wpf.Client.ViewModels
 {

@@ -884,7 +884,6 @@ public ICommand UpdateLabelsCommand { get { return new DelegateCommand(() => Upd
         private ObservableCollection<DocumentType> _documentTypesM;
         private ObservableCollection<DocumentType> _documentTypes;
         private ObservableCollection<DocumentType> _activeDocumentTypes;
-        private DocumentType _selectedDocumentType;
         private Document _searchDocument;
         private IndexField _searchField;
 

@@ -23,6 +23,7 @@ using Microsoft.Win32;
 using Landmark.Wpf.Client.ViewModels.Administration;
 using Landmark.Wpf.Client.ViewModels.Index;
 using Landmark.Wpf.Client.Views.Administration;
+using DocumentReference = Landmark.Domain.MainModule.Entities.DocumentReference;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {

@@ -19,8 +19,6 @@ using Telerik.Windows.Controls;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client.ViewModels;
 using System.Configuration;
-using Image = Landmark.Domain.MainModule.Entities.Image;
-using MailMessage = Landmark.Domain.MainModule.Entities.MailMessage;
 using Point = System.Windows.Point;
 using ReceiptPayment = Landmark.Domain.MainModule.Entities.ReceiptPayment;
 using Rectangle = System.Drawing.Rectangle;
@@ -36,7 +34,6 @@ using System.ServiceModel;
 using ImageGear.Formats;
 using Landmark.Wpf.Client.Models.Document;
 using Newtonsoft.Json;
-using RangeBase = Telerik.Windows.Controls.RangeBase;
 using System.Windows.Media;
 using CefSharp;
 using FrameworkElement = System.Windows.FrameworkElement;
@@ -59,7 +56,6 @@ using Telerik.Windows.Controls.RibbonView;
 using Landmark.Infrastructure.CrossCutting.Utility.Services;
 using System.Runtime.CompilerServices;
 using Landmark.Wpf.Client.Services;
-using IDispatcherProvider = Landmark.Wpf.Client.Services.IDispatcherProvider;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {

@@ -65,44 +65,6 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
 		#region Properties
 
-		public Landmark.Domain.MainModule.Entities.DocumentImage CurrentImage { get { return _currentImage; } set { _currentImage = value; } }
-
-		public ImageViewerView MyImageViewer { get { return _myImageViewerView; } set { _myImageViewerView = value; } }
-
-		public string ImageViewerGUID { get { return (_myImageViewerView == null ? null : _myImageViewerView.GUID); } }
-
-		public List<SearchResult> SearchResults { get { return _searchResults; } set { _searchResults = value; } }
-
-		private bool CanSaveImageInSearch { get; set; }
-
-		private bool CanSaveInSearch { get; set; }
-
-		public Visibility EditButtonVisible { get { return _editButtonVisible; } set { _editButtonVisible = value; } }
-
-		public SearchResult SearchResult
-		{
-			get
-			{
-				return _searchResult;
-			}
-			set
-			{
-				_searchResult = value;
-			}
-		}
-
-		public bool IsBusy
-		{
-			get
-			{
-				return _isBusy;
-			}
-			set
-			{
-				_isBusy = value;
-			}
-		}
-
 		public ICommand NextDocCommand
 		{
 			get

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Landmark.Wpf.Client.ViewModels.Search;
-using ViewModelSubdivisionSearch = Landmark.Wpf.Client.ViewModels.Search.ViewModelSubdivisionSearch;
 
 namespace Landmark.Wpf.Client.Views.Search
 {
