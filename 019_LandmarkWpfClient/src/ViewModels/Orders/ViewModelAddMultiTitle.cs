@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Input;
-using dtd = Landmark.Domain.MainModule.Entities.DocTypeDescription;
 using dtc = Landmark.Domain.MainModule.Entities.DocTypeCategory;
 
 namespace Landmark.Wpf.Client.ViewModels.Orders

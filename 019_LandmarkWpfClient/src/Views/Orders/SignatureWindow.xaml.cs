@@ -13,7 +13,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using MessageBox = Telerik.Windows.Controls.MessageBox;
 using Cursors = System.Windows.Input.Cursors;
 using Rectangle = System.Drawing.Rectangle;
 using RichTextBox = System.Windows.Controls.RichTextBox;

@@ -21,8 +21,6 @@ using Telerik.Windows.Documents;
 using Telerik.Windows.Documents.FormatProviders;
 using Telerik.Windows.Documents.Model;
 using Telerik.Windows.Documents.UI;
-using Constants = Landmark.Infrastructure.CrossCutting.Constants;
-using ViewModelIndex = Landmark.Wpf.Client.ViewModels.Index.ViewModelIndex;
 
 
 namespace Landmark.Wpf.Client.Views.Orders
