@@ -8,6 +8,7 @@ namespace Landmark.Wpf.Client.Views.Administration
     using Landmark.Wpf.Client.Services.Printing;
     using Landmark.Wpf.Client.ViewModels;
     using Landmark.Wpf.Client.ViewModels.Administration;
+    using Landmark.Wpf.Client.ViewModel;
 
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.GridView;
