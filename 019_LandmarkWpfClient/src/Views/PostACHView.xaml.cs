@@ -6,7 +6,7 @@ using Landmark.Wpf.Client.ViewModel;
 using Telerik.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows;
-using Unity = Microsoft.Practices.Unity.UnityContainerExtensions;
+using Unity = Unity.UnityContainerExtensions;
 using Unity;
 using Landmark.Infrastructure.CrossCutting.Utility;
 

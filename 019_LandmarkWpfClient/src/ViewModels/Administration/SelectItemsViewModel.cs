@@ -9,7 +9,6 @@ using Microsoft.Practices.Prism.ViewModel;
 using Telerik.Windows.Documents.Spreadsheet.Expressions.Functions;
 using Landmark.Wpf.Client.ViewModels;
 using System.Windows;
-using MarkedView = System.Collections.Generic.KeyValuePair<string, Landmark.Domain.MainModule.Entities.FormMarkedView>;
 using Landmark.Wpf.Client.Views;
 using System.Windows.Controls;
 using Telerik.Windows.Documents.Model;
