@@ -1,7 +1,7 @@
 namespace Landmark.Wpf.Client.Models
 {
     /// <summary>
-    /// A choice in a combo box: the value kept and the text shown.
+    /// One choice of a combo or pick list: the stored value and the text shown for it.
     /// </summary>
     public class ComboItem
     {
@@ -12,7 +12,8 @@ namespace Landmark.Wpf.Client.Models
         }
 
         public string Value { get; set; }
-
         public string Display { get; set; }
+
+        public override string ToString() => Display;
     }
 }
