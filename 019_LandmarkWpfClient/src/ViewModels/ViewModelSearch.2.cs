@@ -872,7 +872,7 @@ namespace Landmark.Wpf.Client.ViewModels
             {
                 if (IsChronicleTypeSearch)
                     return false;
-                return BaseViewModel.Main.Instance().GetSettingValue.ShowLegalCommentinSeparateColumn;
+                return Main.Instance().GetSettingValue.ShowLegalCommentinSeparateColumn;
             }
         }
 
@@ -984,7 +984,7 @@ namespace Landmark.Wpf.Client.ViewModels
             {
                 if (IsChronicleTypeSearch)
                     return false;
-                return BaseViewModel.Main.Instance().GetSettingValue.ShowAcknowledgementDateInSearchResults;
+                return Main.Instance().GetSettingValue.ShowAcknowledgementDateInSearchResults;
             }
         }
 
@@ -992,7 +992,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             get
             {
-                return BaseViewModel.Main.Instance().GetSettingValue.AcknowledgementDateSearchLabel;
+                return Main.Instance().GetSettingValue.AcknowledgementDateSearchLabel;
             }
         }
 
@@ -1000,7 +1000,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             get
             {
-                return BaseViewModel.Main.Instance().GetSettingValue.GetBoolPreference("ShowLocationInSearch");
+                return Main.Instance().GetSettingValue.GetBoolPreference("ShowLocationInSearch");
             }
         }
 

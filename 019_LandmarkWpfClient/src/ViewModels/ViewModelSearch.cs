@@ -378,7 +378,7 @@ public List<DocumentType> LegalGroups
         if (_legalGroups == null)
         {
             _legalGroups = new List<DocumentType>();
-            foreach (var d in Main.DocumentTypes.Where(t => t.Category.GetValueOrDefault() == (long)InstrumentCategory.Legal).OrderBy(t => t.Description))
+            foreach (var d in Main.DocumentTypes.Where(t => t.Category.GetValueOrDefault() == (long)DocTypeCategory.LegalField).OrderBy(t => t.Description))
             {
                 _legalGroups.Add(d);
             }

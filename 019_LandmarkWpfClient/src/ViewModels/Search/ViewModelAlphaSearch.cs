@@ -13,6 +13,7 @@ using Landmark.Wpf.Client.Views.Search;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     public class ViewModelAlphaSearch : ViewModelBase
     {
         public ViewModelAlphaSearch()

@@ -12,6 +12,7 @@ using System.Windows.Threading;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     /// <summary>
     /// View model for the document-type picker, with a busy indicator and navigation back to the
     /// home view.

@@ -11,6 +11,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
+using Serializer = Landmark.Infrastructure.CrossCutting.Utility.Serializer;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Reports;
 using Landmark.Wpf.Client.Views.Search;

@@ -14,6 +14,7 @@ using Landmark.Wpf.Client.Properties;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     /// <summary>
     /// View model for the legal-description search window: it runs searches, steps through the
     /// matches one at a time, lets administrators add, copy, range-fill, edit and delete entries,

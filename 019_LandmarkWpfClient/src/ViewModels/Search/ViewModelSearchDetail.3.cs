@@ -12,6 +12,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows;
 using Landmark.Infrastructure.CrossCutting.Utility.Serializer;
+using OSInfo = Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {

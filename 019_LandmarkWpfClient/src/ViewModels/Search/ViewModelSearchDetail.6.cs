@@ -104,7 +104,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 				//Ok, now we have the new true document information we must make sure the 
 				//viewer is loaded back with the correct images and in the currect page
 				//order.  that's about it.  
-				LoadImagesIntoViewer(clearStampData: false, annotationMode: false);
+				LoadImagesIntoViewer(reloadForAnnotations: false);
 				MyImageViewer.NavigateToPage(page);				
 			}
 		}
@@ -170,7 +170,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 						doc.AddOriginalTransferFormImageIfNecassry(e.OriginalBytes, e.AnnotatedBytes, e.ImageSequence, dsp);
 					}
 
-					LoadImagesIntoViewer(clearStampData: false, annotationMode: false);
+					LoadImagesIntoViewer(reloadForAnnotations: false);
 					// ImageSequence is 1-based and NavigateToPage takes a 0-based index, so
 					// sequence 3 goes to page 2.
 					MyImageViewer.NavigateToPage(e.ImageSequence - 1);
@@ -501,7 +501,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 				if (annotatedImage.HasAnnotations)
 					annotatedImage.TempImageBytes = null;
 
-				LoadImagesIntoViewer(clearStampData: false, annotationMode: e.AnnotationMode, imageSequence: e.ImageSequence);
+				LoadImagesIntoViewer(reloadForAnnotations: e.AnnotationMode, pageNumber: e.ImageSequence);
 
 				// Annotation overlays only apply to the normal image type; other types are loaded
 				// with none.

@@ -38,6 +38,7 @@ using Landmark.Wpf.Client.ViewModels;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelSearchDetail : ViewModelBase
     {
         public ICommand EnableSaveCommand

@@ -22,6 +22,7 @@ using Landmark.ServiceAgents;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     /// <summary>
     /// View model for the saved-query screen: picks a query, fills its parameters, and runs it
     /// either into the result grid (query type "search") or into a report viewer (any other type).

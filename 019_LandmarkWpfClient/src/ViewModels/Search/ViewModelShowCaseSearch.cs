@@ -27,6 +27,7 @@ using DelegateCommand = Landmark.Wpf.Client.ViewModel.DelegateCommand;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     public class ViewModelShowCaseSearch : ViewModelBase
     {
         readonly ImageViewerView _viewer;

@@ -12,6 +12,7 @@ using TimeDelay = Landmark.Infrastructure.CrossCutting.Utility.TimeDelay;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     /// <summary>
     /// Search screen for Torren certificates; it builds a filter from the bound fields and opens,
     /// adds and prints certificates.
