@@ -10,6 +10,12 @@ namespace Landmark.Domain.MainModule.Entities
         Contains,
         Equals,
         SoundsLike,
-        GreaterThanOrEqualsTo
+        GreaterThanOrEqualsTo,
+        // names the search repository (002) reads: Wildcard matches on both sides, WildcardPost after the text
+        Equal = Equals,
+        GreaterThan = GreaterThanOrEqualsTo,
+        Soundex = SoundsLike,
+        Wildcard = Contains,
+        WildcardPost = StartsWith
     }
 }

@@ -19,6 +19,10 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// Search only on Reversed Name
         /// </summary>
-        ReverseName
+        ReverseName,
+
+        // names the search repository (002) reads: a Grantee search keeps names of NameType 0, the direct names
+        EitherParty = Both,
+        Grantee = DirectName
     }
 }

@@ -28,6 +28,22 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// Abstract is 20, not the next value after GlobalSearch.
         /// </summary>
-        Abstract = 20
+        Abstract = 20,
+        // names the search repository (002) reads, for the values above
+        Name = NameSearch,
+        LDS = Legal,
+        InstrumentNumber = Instrument,
+        DocumentType = DocTypeSearch,
+        MortgageAmount = Consideration,
+        DateRange = DateRangeSearch,
+        PrevNext = PrevNextNavigation,
+        MIOrder = PrevNextNavigation,
+        WebMarriageSearch = Marriage,
+        DynamicDocType = DynamicDocTypeSearch,
+        DynamicDocLegal = 21,
+        LDSearch = 22,
+        NameMatching = 23,
+        Beginning = 24,
+        Document = 25
     }
 }

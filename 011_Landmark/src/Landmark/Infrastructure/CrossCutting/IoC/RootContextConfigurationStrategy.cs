@@ -204,8 +204,7 @@ namespace Landmark.Infrastructure.CrossCutting.IoC
             container.RegisterType<IGlobalRepository, GlobalRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IBookTypeRepository, BookTypeRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IRecentOrderRepository, RecentOrderRepository>(key, new TransientLifetimeManager());
-            // left out: SearchRepository is left out of 002's build
-            // container.RegisterType<ISearchRepository, SearchRepository>(key, new TransientLifetimeManager());
+            container.RegisterType<ISearchRepository, SearchRepository>(key, new TransientLifetimeManager());
             container.RegisterType<ITorrenSearchRepository, TorrenSearchRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IReportRepository, ReportRepository>(key, new TransientLifetimeManager());
             container.RegisterType<IExportRepository, ExportRepository>(key, new TransientLifetimeManager());

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FENRIZA.Domain.Core;
+using FENRIZA.Infrastructure.CrossCutting.Logging;
+using Landmark.Domain.MainModule;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Infrastructure.Data.MainModule.Repositories;
+using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
+using Landmark.Tests.Application;
+using Xunit;
+
+namespace Landmark.Tests.Data
+{
+    public class SearchRepositoryTests
+    {
+        /// <summary>The real unit of work, except that its raw SQL is kept instead of sent (no server).</summary>
+        private class SqlKeepingUnitOfWork : RecordingMainModuleUnitOfWork, IMainModuleUnitOfWork
+        {
+            public readonly List<string> Sql = new List<string>();
+
+            public SqlKeepingUnitOfWork() : base(ConnectionGenerator.GenerateConnectionString("localhost", "Landmark", "landmark", "secret", false, 100, null)) { }
+
+            IEnumerable<T> ISQL.ExecuteQuery<T>(string sqlQuery, params object[] parameters)
+            {
+                Sql.Add(sqlQuery);
+                return new List<T>();
+            }
+        }
+
+        private class FakeSearchHistoryRepository : FakeRepository<SearchHistory>, ISearchHistoryRepository { }
+
+        [Fact]
+        public void NameSearch_IsBuiltOverTheDocumentsAndTheirNames_AndKeptInTheUsersHistory()
+        {
+            var history = new FakeSearchHistoryRepository();
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var repository = new SearchRepository(new FakeSettingRepository(), null, uow, new TraceManager(), history);
+                var filter = new SearchFilter { FullName = "O'BRIEN,  JOHN", UserIdRunningSearch = 5 };
+
+                Assert.Empty(repository.GetSearchResults(filter));
+
+                var sql = uow.Sql.Single();
+                Assert.Contains(" FROM  Document d WITH (NOLOCK) ", sql);
+                Assert.Contains("exists(select * from DocumentName thetable with(nolock) where thetable.documentid = d.id", sql);
+                Assert.Contains("thetable.FullName LIKE ('O''BRIEN, JOHN%')", sql);
+                // one row over MaxResults, which tells the caller that more results exist
+                Assert.Contains("ROWNumber BETWEEN -100 AND 101", sql);
+                Assert.Equal(100, filter.MaxResults);
+                Assert.Equal(SearchTypeEnum.NameSearch, Enum.Parse(typeof(SearchTypeEnum), history.Items.Single().SearchType));
+                Assert.Contains("O'BRIEN", history.Items.Single().Parameters);
+                Assert.Equal(new[] { "add", "commit" }, history.Log);
+            }
+        }
+
+        [Fact]
+        public void ExcludedDocumentTypesThatAreNotNumbers_StopTheSearchBeforeAnySqlRuns()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var repository = new SearchRepository(new FakeSettingRepository(), null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+
+                Assert.Throws<FormatException>(() => repository.GetSearchResults(new SearchFilter { FullName = "SMITH", DocTypesToExclude = "4,7) OR (1=1" }));
+                Assert.Empty(uow.Sql);
+            }
+        }
+    }
+}
