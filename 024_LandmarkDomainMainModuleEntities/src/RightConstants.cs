@@ -167,5 +167,15 @@ namespace Landmark.Domain.MainModule.Entities
         RestrictWebUserFromUndownloadedImages,
         NoWatermarks,
         HideDocuments,
+        // names the client's administration and load-test screens ask for (rights are matched by name)
+        BOOKMAINTENANCE,
+        FEEMAINTENANCE,
+        SECURITY,
+        SYSTEMMAINTENANCE,
+        DOCUMENTS,
+        DocumentTypeLookupField,
+        ProjectAccountMaintenance,
+        GSCCCALOGS,
+        UPDATE_ORDER,
     }
 }

@@ -18,5 +18,9 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Historic = GAHistoricItems,
         ExportSpecificHistoricBookTypeNonGA = NonGAHistoricItems,
+        // the client's export modes (numbered past Default, since the alias above resets the count)
+        Normal = Default + 1,
+        Deeds,
+        HistoricDeeds,
     }
 }

@@ -956,7 +956,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     {
                         if (q.ParametersAreSet)
                         {
-                            Application.Current.Dispatcher.Invoke(
+                            System.Windows.Application.Current.Dispatcher.Invoke(
                                 new Action(
                                     () =>
                                         {
@@ -987,7 +987,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     }
                     reportViewer = null;
                     generator = null;
-                    Application.Current.Dispatcher.Invoke(
+                    System.Windows.Application.Current.Dispatcher.Invoke(
                             new Action(() =>
                                     {
                                         ReportPresenterVisibility = Visibility.Visible;
@@ -1005,7 +1005,7 @@ namespace Landmark.Wpf.Client.ViewModels
             // Invoking an empty delegate at Background priority makes the dispatcher process all
             // queued work of higher priority first, so the UI keeps rendering during the busy
             // waits.
-            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
         }
 
         bool _atLeastOneReportWasLoaded = false;
@@ -1064,7 +1064,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     {
                         // The viewer is built and printed on the UI thread because it is a UI
                         // control; the worker only sequences the reports.
-                        Application.Current.Dispatcher.Invoke(
+                        System.Windows.Application.Current.Dispatcher.Invoke(
                             new Action(
                                 () =>
                                 {
@@ -1100,7 +1100,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 generator = null;
                 // Restores the presenter and clears the status text after all reports were sent to
                 // the printer.
-                Application.Current.Dispatcher.Invoke(
+                System.Windows.Application.Current.Dispatcher.Invoke(
                         new Action(() =>
                         {
                             ReportPresenterVisibility = Visibility.Visible;

@@ -1,4 +1,4 @@
-namespace Landmark.Wpf.Client.ViewModels.Administration
+namespace Landmark.Wpf.Client.ViewModels
 {
     /// <summary>
     /// Cell templates of administration grid columns.

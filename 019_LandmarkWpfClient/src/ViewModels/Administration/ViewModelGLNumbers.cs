@@ -22,7 +22,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             return new AdminColumns<GLNumber>(row)
                 .CreateNewColumn("Code", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("Description", AdminColumnTemplate.AdministrationTextTemplate)
-                .CreateNewColumn("GLNumber1", AdminColumnTemplate.AdministrationTextTemplate, propertyAlias: "GLNumber")
+                .CreateNewColumn("GLNumber1", AdminColumnTemplate.AdministrationTextTemplate, label: "GLNumber")
                 .CreateNewColumn("AccountNumber", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("FundNumber", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("CostCenter", AdminColumnTemplate.AdministrationTextTemplate)

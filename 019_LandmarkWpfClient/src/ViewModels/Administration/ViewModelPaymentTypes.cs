@@ -30,7 +30,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 .CreateNewColumn("ReportCategory", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("ProgramControl", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("ACHHold", AdminColumnTemplate.AdministrationCheckboxTemplate)
-                .CreateNewColumn("OutsideCCFormula", AdminColumnTemplate.AdministrationTextTemplate, propertyAlias: "OutsideCreditCardFormula")
+                .CreateNewColumn("OutsideCCFormula", AdminColumnTemplate.AdministrationTextTemplate, label: "OutsideCreditCardFormula")
                 .CreateNewColumn("RefundFeeId", AdminColumnTemplate.AdministrationComboBoxTemplate, Main.Fees, "RefundFee", "Code")
                 .CreateNewColumn("OverageFeeId", AdminColumnTemplate.AdministrationComboBoxTemplate, Main.Fees, "OverageFee", "Code")
                 .CreateNewColumn("EndorsementId", AdminColumnTemplate.AdministrationComboBoxTemplate, Main.Endorsements, "Endorsement", "Code")

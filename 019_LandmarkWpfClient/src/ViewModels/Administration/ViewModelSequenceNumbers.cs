@@ -25,7 +25,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             // header "SequenceNumber".
             return new AdminColumns<SequenceNumber>(row)
                 .CreateNewColumn("Code", AdminColumnTemplate.AdministrationTextTemplate)
-                .CreateNewColumn("SequenceNumber1", AdminColumnTemplate.AdministrationBigNumberTemplate, headerAlias: "SequenceNumber")
+                .CreateNewColumn("SequenceNumber1", AdminColumnTemplate.AdministrationBigNumberTemplate, label: "SequenceNumber")
                 .CreateNewColumn("Format", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("Prefix", AdminColumnTemplate.AdministrationTextTemplate);
 

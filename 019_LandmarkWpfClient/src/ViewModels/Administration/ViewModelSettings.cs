@@ -25,7 +25,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 .CreateNewColumn("SettingKey", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("SettingValue", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("Description", AdminColumnTemplate.AdministrationLargeTextTemplate)
-                .CreateNewColumn("Category", AdminColumnTemplate.AdministrationListComboBoxTemplate, valuesList: Categories);
+                .CreateNewColumn("Category", AdminColumnTemplate.AdministrationListComboBoxTemplate, list: Categories);
 
         }
         List<string> _categories;

@@ -22,7 +22,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         {
             return new AdminColumns<Street>(row)
                 .CreateNewColumn("TaxDistrictCode", AdminColumnTemplate.AdministrationNumberTemplate)
-                .CreateNewColumn("Street1", AdminColumnTemplate.AdministrationTextTemplate, headerAlias: "Street")
+                .CreateNewColumn("Street1", AdminColumnTemplate.AdministrationTextTemplate, label: "Street")
                 .CreateNewColumn("Subdivision", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("Map", AdminColumnTemplate.AdministrationTextTemplate);
 

@@ -37,8 +37,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 .CreateNewColumn("UserName", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewButtonColumn("Password",item =>ViewModelChangePassword.ChangeUserPassword(item.Id, true),"Change Password")                
                 .CreateNewColumn("PromptForNewPassword", AdminColumnTemplate.AdministrationCheckboxTemplate)
-                .CreateNewColumn("ComplexityLevel", AdminColumnTemplate.AdministrationNumberTemplate, headerAlias: "Recording Complexity")
-                .CreateNewColumn("IndexingComplexityLevel", AdminColumnTemplate.AdministrationNumberTemplate, headerAlias: "Indexing Complexity")
+                .CreateNewColumn("ComplexityLevel", AdminColumnTemplate.AdministrationNumberTemplate, label: "Recording Complexity")
+                .CreateNewColumn("IndexingComplexityLevel", AdminColumnTemplate.AdministrationNumberTemplate, label: "Indexing Complexity")
                 .CreateNewColumn("SecurityQuestion", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("SecurityAnswer", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("FirstName", AdminColumnTemplate.AdministrationTextTemplate)
@@ -54,8 +54,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 .CreateNewColumn("IndexingAgencyId", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("IndexingIndexerId", AdminColumnTemplate.AdministrationTextTemplate)
                 .CreateNewColumn("IncludeIndexingIDsInExport", AdminColumnTemplate.AdministrationCheckboxTemplate)
-                .CreateNewColumn("IsLockedOut", AdminColumnTemplate.AdministrationCheckboxTemplate, headerAlias: "Read Only")
-                .CreateNewColumn("AgentId", AdminColumnTemplate.AdministrationComboBoxTemplate, AgentsList, headerAlias: "Agent", displayMember: "AgentName")
+                .CreateNewColumn("IsLockedOut", AdminColumnTemplate.AdministrationCheckboxTemplate, label: "Read Only")
+                .CreateNewColumn("AgentId", AdminColumnTemplate.AdministrationComboBoxTemplate, AgentsList, label: "Agent", listDisplayPath: "AgentName")
                 .CreateNewColumn("Active", AdminColumnTemplate.AdministrationCheckboxTemplate);
 
         }

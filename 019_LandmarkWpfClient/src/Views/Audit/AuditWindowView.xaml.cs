@@ -20,7 +20,7 @@ namespace Landmark.Wpf.Client.Views.Audit
         public AuditWindowView(Dictionary<string, List<long>> tables, string header)
             : this()
         {
-            this.Owner = Application.Current.MainWindow;
+            this.Owner = System.Windows.Application.Current.MainWindow;
             this.Header = header;
             // tables maps each table name to the record ids whose audit history is shown.
             this.DataContext = new ViewModelAuditWindow(tables);
