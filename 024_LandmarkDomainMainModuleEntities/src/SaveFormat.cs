@@ -12,5 +12,9 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Tiff,
         Original,
+        Auto,
+        TIFF,
+        PDF,
+        TIFG4,
     }
 }

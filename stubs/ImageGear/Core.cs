@@ -10,17 +10,25 @@ using System.Runtime.InteropServices;
 
 namespace ImageGear.Core
 {
-    public enum ImGearColorSpaceIDs { I = 1, Gy = 2, RGB = 3 }
+    public enum ImGearColorSpaceIDs
+    {
+        I = 1, imGearColorSpaceIDBW = 1, ImGearColorSpaceIDsBitonalWhiteIsZero = 1,
+        Gy = 2, RGB = 3, ImGearColorSpaceIDsRGB = 3, Color = 3, BGR = 4,
+    }
 
-    public enum ImGearErrorCodes { InvalidArg = 1, UnsupportedFormat = 2 }
+    public enum ImGearErrorCodes { InvalidArg = 1, UnsupportedFormat = 2, TWAINNoSource = 3 }
 
     /// <summary>Where row 0 and column 0 of the stored image lie (the TIFF orientation values 1 to 8).</summary>
-    public enum ImGearOrientationModes { TopLeft = 1, TopRight, BottomRight, BottomLeft, LeftTop, RightTop, RightBottom, LeftBottom }
+    public enum ImGearOrientationModes
+    {
+        TopLeft = 1, TopRight, BottomRight, BottomLeft, LeftTop, RightTop, RightBottom, LeftBottom,
+        TOP_LEFT = TopLeft, LEFT_BOTTOM = LeftBottom, ImGear90DegreesClockwise = RightTop, ImGear270DegreesCounterClockwise = LeftBottom,
+    }
 
-    public enum ImGearResolutionUnits { INCHES = 1, CENTIMETERS = 2 }
+    public enum ImGearResolutionUnits { INCHES = 1, ImGearResolutionUnitsInches = 1, CENTIMETERS = 2 }
 
     /// <summary>The file format a document was read from.</summary>
-    public enum ImGearMetadataFormats { TIF = 1 }
+    public enum ImGearMetadataFormats { TIF = 1, TIFF = 1, JBIG = 2 }
 
     public class ImGearMetadataTree
     {
@@ -91,6 +99,15 @@ namespace ImageGear.Core
             XNumerator = xNumerator; XDenominator = xDenominator; YNumerator = yNumerator; YDenominator = yDenominator; Units = units;
         }
 
+        /// <summary>Restates the resolution in the given units (2.54 centimetres to the inch).</summary>
+        public void ConvertUnits(ImGearResolutionUnits units)
+        {
+            if (units == Units) return;
+            if (units == ImGearResolutionUnits.INCHES) { XNumerator *= 254; XDenominator *= 100; YNumerator *= 254; YDenominator *= 100; }
+            else { XNumerator *= 100; XDenominator *= 254; YNumerator *= 100; YDenominator *= 254; }
+            Units = units;
+        }
+
         public int XNumerator { get; private set; }
         public int XDenominator { get; private set; }
         public int YNumerator { get; private set; }
@@ -139,16 +156,17 @@ namespace ImageGear.Core
     {
         public ImGearRectangle() { }
 
-        public ImGearRectangle(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+        /// <summary>The rectangle at (left, top) of the given width and height.</summary>
+        public ImGearRectangle(int left, int top, int width, int height) { Left = left; Top = top; Width = width; Height = height; }
 
         public int Left { get; set; }
         public int Top { get; set; }
-        public int Right { get; set; }
-        public int Bottom { get; set; }
-        public int Width => Right - Left;
-        public int Height => Bottom - Top;
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public int Right { get => Left + Width; set => Width = value - Left; }
+        public int Bottom { get => Top + Height; set => Height = value - Top; }
 
-        public void Empty() { Left = Top = Right = Bottom = 0; }
+        public void Empty() { Left = Top = Width = Height = 0; }
     }
 
     public class ImGearDoubleRectangle
@@ -274,6 +292,8 @@ namespace ImageGear.Core
         public ImGearLUT(int length) { Table = new int[length]; }
 
         public int[] Table { get; private set; }
+
+        public int this[int index] { get => Table[index]; set => Table[index] = value; }
 
         public ImGearLUT Clone()
         {

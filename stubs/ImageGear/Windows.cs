@@ -19,10 +19,26 @@ namespace ImageGear.Windows
 
 namespace ImageGear.Windows.Controls
 {
+    /// <summary>What a mouse drag in the page view does.</summary>
+    public enum ImGearMouseTool
+    {
+        None = 0, Pan, Marquee, SetDisplayPoint, Stamper, TextAnnotation, MarkSelect,
+        IG_VMT_ARROW, IG_VMT_ZOOMIN, IG_VMT_ZOOMOUT, IG_VMT_ZOOMRECT, IG_VMT_ZOOMWINDOW, IG_VMT_SELECT, IG_VMT_HAND,
+        IG_VMT_ANNOTATION_POINT, IG_VMT_ANNOTATION_RECT,
+    }
+
+    /// <summary>The older names of the mouse tools.</summary>
+    public static class ImGearMouseToolConstants
+    {
+        public const ImGearMouseTool ImGearMouseToolTextAnnotation = ImGearMouseTool.TextAnnotation;
+        public const ImGearMouseTool ImGearMouseToolMarkSelect = ImGearMouseTool.MarkSelect;
+    }
+
     /// <summary>Shows the display's page fitted to the control's width.</summary>
-    public class PageView : Control, IImGearScrollableView
+    public partial class PageView : Control, IImGearScrollableView
     {
         public ImGearPresentationPageDisplay Display { get; set; }
+        public ImGearMouseTool MouseTool { get; set; }
 
         public ImGearRectangle ClientRectangle => new ImGearRectangle(0, 0, (int)ActualWidth, (int)ActualHeight);
 

@@ -5,6 +5,7 @@ using ImageGear.Formats;
 using ImageGear.Recognition;
 using ImageGear.Windows.Controls;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Infrastructure.CrossCutting.Utility.OCR;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;

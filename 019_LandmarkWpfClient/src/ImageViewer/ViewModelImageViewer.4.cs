@@ -13,13 +13,14 @@ using System.Windows.Input;
 using Landmark.Application.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
+using Landmark.Infrastructure.CrossCutting.Utility.OCR;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels;
 using Landmark.Wpf.Client.Views;
 using Landmark.Wpf.Client.Views.Orders;
-using GenericMessageBoxButton = Landmark.Wpf.Client.ViewModel.GenericMessageBoxButton;
-using GenericMessageBoxResult = Landmark.Wpf.Client.ViewModel.GenericMessageBoxResult;
+using GenericMessageBoxButton = Landmark.Wpf.Client.GenericMessageBoxButton;
+using GenericMessageBoxResult = Landmark.Wpf.Client.GenericMessageBoxResult;
 using ImageGear.Core;
 using ImageGear.Formats;
 using ImageGear.Formats.PDF;
@@ -37,7 +38,6 @@ using Size = System.Drawing.Size;
 using Path = System.IO.Path;
 using SaveFormat = Landmark.Domain.MainModule.Entities.SaveFormat;
 using Rectangle = System.Drawing.Rectangle;
-using ImGearOptions = ImageGear.Core.ImGearOptions;
 
 #endregion
 

@@ -18,6 +18,7 @@ using Landmark.Wpf.Client;
 using Landmark.Wpf.Client.Events;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
+using Landmark.Infrastructure.CrossCutting.Utility.OCR;
 
 
 
