@@ -9,6 +9,7 @@ namespace Landmark.Domain.MainModule.Entities
     {
         report,
         image,
+        ImageStream,
         label,
         checkendorsement,
         plats,

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Data;
 using System.Globalization;
 using System.Collections.Generic;
-using Main = Landmark.Wpf.Client.ViewModels.Main;
+using Main = Landmark.Wpf.Client.Main;
 using Landmark.Domain.MainModule.Entities.Business;
 using System.Collections.ObjectModel;
 using Landmark.Domain.MainModule.Entities;

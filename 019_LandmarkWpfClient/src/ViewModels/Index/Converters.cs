@@ -4,7 +4,7 @@ using System.Windows.Data;
 using System.Net;
 using System.Globalization;
 using System.Collections.Generic;
-using Main = Landmark.Wpf.Client.ViewModels.Main;
+using Main = Landmark.Wpf.Client.Main;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities;
 using System.Windows.Media;

@@ -18,7 +18,6 @@ using System.Data;
 using Telerik.Windows.Controls;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Telerik.Windows.Controls.Data.ValueFilter;
-using static Landmark.Wpf.Client.Controls.Controls_TransferTaxNumber;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {

@@ -16,11 +16,9 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Telerik.Windows.Controls.DataFormFields;
 using Telerik.Windows.Controls.GridView;
-using DataAttribute = Telerik.Windows.Controls.DataFormFields.DataAttribute;
 using Landmark.Wpf.Client.Views.Orders;
 using SimpleDelegateCommand = Landmark.Wpf.Client.ViewModel.SimpleDelegateCommand;
 using ViewModelBase = Landmark.Wpf.Client.ViewModel.ViewModelBase;
-using NameField = Landmark.Domain.MainModule.Entities.NameField;
 using Landmark.Wpf.Client.ViewModels.Index;
 using static Landmark.Domain.MainModule.Entities.Book;
 

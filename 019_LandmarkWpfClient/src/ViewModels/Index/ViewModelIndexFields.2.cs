@@ -213,7 +213,6 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             return null;
         }
 
-        List<DocumentTypeField> _allDocFields = null;
 
         public void RaiseDocumentChangedEvent()
         {
