@@ -1,9 +1,11 @@
-// A context-menu entry of the index screens (abbreviation look-up, accept/reject original while verifying): its text
-// is the header, and the command receives that text as its parameter.
 using System.Windows.Controls;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    /// <summary>
+    /// Entry of the abbreviation and verify-confirmation context menus: the header text is also the
+    /// command parameter, which SetAutoWord takes as the chosen description.
+    /// </summary>
     public class AutoWordMenuItem : MenuItem
     {
         public AutoWordMenuItem(string header)
