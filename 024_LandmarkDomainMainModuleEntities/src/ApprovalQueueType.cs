@@ -13,5 +13,6 @@ namespace Landmark.Domain.MainModule.Entities
         CondoDeposit,
         // names the application services use
         CheckRequest,
+        Count,
     }
 }

@@ -11,5 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
         SaveOnlyWhenChangesDetected,
 
         SaveOnlyWhenUserChooses,
+        System = SaveOnlyWhenChangesDetected,
+        User = SaveOnlyWhenUserChooses,
     }
 }

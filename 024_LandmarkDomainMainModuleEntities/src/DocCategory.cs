@@ -23,5 +23,15 @@ namespace Landmark.Domain.MainModule.Entities
         TransferBond,
         
         CondoDeposit,
+        Declaration,
+        DocumentType,
+        Error,
+        Film,
+        Image,
+        NEW_RECORDING,
+        Subsequent,
+        System,
+        Vital,
+        Legal = LegalField,
     }
 }

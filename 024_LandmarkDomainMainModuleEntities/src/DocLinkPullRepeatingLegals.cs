@@ -11,5 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
         PullIfNoExisting,
 
         Always,
+        No = PullIfNoExisting,
+        Replace = Always,
     }
 }

@@ -17,5 +17,7 @@ namespace Landmark.Domain.MainModule.Entities
         Cancel,
         
         Load,
+        Remove,
+        Add = Append,
     }
 }

@@ -23,5 +23,12 @@ namespace Landmark.Domain.MainModule.Entities
         TransferBond,
 
         CondoDeposit,
+        DEED,
+        DEED_OTHER,
+        IndexingGroup,
+        LegalGroupTemplate,
+        PERMIT,
+        NORMAL = Recordable,
+        Legal = LegalField,
     }
 }

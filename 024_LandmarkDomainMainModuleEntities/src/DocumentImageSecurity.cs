@@ -11,5 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         None,
         Normal = NORMAL,
+        Expunged = EXPUNGED,
+        Sealed = SEALED,
     }
 }

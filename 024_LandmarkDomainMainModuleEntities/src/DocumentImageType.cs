@@ -17,6 +17,7 @@ namespace Landmark.Domain.MainModule.Entities
         originalpure,
         // names the application services use
         HistoricallyStampedFile,
+        All,
         TransferForm = transferform,
         Normal = normal,
         NormalImages = normal,
@@ -30,5 +31,9 @@ namespace Landmark.Domain.MainModule.Entities
         TransferTax = transferform,
         Main = normal,
         TransferTaxForm = transferform,
+        Forms = transferform,
+        OriginalNormal = original,
+        Regular = normal,
+        Transferform = transferform,
     }
 }

@@ -18,5 +18,6 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Subdivision = SubDivisionLotBlock,
         PlatBookPageRange = PlatBookPage,
+        PlatIDPlatBookPlatPageOnly = PlatBookPage,
     }
 }

@@ -11,5 +11,8 @@ namespace Landmark.Domain.MainModule.Entities
         RbelmeTro,
 
         Correction,
+        Correcting,
+        RbelmeTroed = RbelmeTro,
+        Corrected = Correction,
     }
 }

@@ -48,5 +48,8 @@ namespace Landmark.Domain.MainModule.Entities
         TransferLabel = TransferFormLabel,
         Original = FirstPage,
         DeletedOnSite = Deleted,
+        First = FirstPage,
+        Second = MiddlePage,
+        Last = LastPage,
     }
 }

@@ -17,5 +17,8 @@ namespace Landmark.Domain.MainModule.Entities
         Website = ExternalWeb,
         PublicSearch = ExternalWeb,
         PrivateSearch = InternalWeb,
+        Web = ExternalWeb,
+        Indexing = WindowsClient,
+        Server = OnlyDatabase,
     }
 }

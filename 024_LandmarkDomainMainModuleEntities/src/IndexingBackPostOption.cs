@@ -12,5 +12,8 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Test,
         LocalProduction,
+        BackPost = BackPostIndexQueue,
+        Indexing = Indexing1Queue,
+        Choice = PromptForQueue,
     }
 }

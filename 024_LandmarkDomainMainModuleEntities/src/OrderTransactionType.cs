@@ -16,5 +16,7 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         CheckRequestRefund,
         CheckRequest,
+        Release,
+        Reduction,
     }
 }

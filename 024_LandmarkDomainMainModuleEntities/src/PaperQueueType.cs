@@ -7,6 +7,8 @@ namespace Landmark.Domain.MainModule.Entities
     public enum PaperQueueType
     {
         Cashier,
-        Return
+        Return,
+        CashierStation = Cashier,
+        CashierReturn = Return,
     }
 }

@@ -35,7 +35,18 @@ namespace Landmark.Domain.MainModule.Entities
         PreprocessingAndQC,
         OrderAssemblyTransferOnly,
         OrderAssemblyStandard,
+        Enter1,
+        ImportOrder,
+        PaperCopiesRequest,
+        PaperRequests_Posted,
         ReturnMail = Return,
         QCFullService = QC,
+        EfilingProcess_BelmeTro = BelmeTro,
+        EfilingProcess_DocPrep = DocPrep,
+        EfilingProcess_ImageQC = QC,
+        FTP_Queue = FTPSubscription,
+        PaperCashiering_Cashiers = Cashier,
+        PaperCashiering_ReturnDocumentsToCustomers = Return,
+        PaperRequests_Pending = PaperRequest,
     }
 }

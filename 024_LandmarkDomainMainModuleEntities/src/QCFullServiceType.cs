@@ -21,5 +21,12 @@ namespace Landmark.Domain.MainModule.Entities
         QCAndOrderProcess,
         Opt1,
         AllQueues,
+        Both,
+        BothReturnImageLoadOnly,
+        BothReturnImageLocal,
+        Cashier,
+        DocPrep,
+        ImageQC,
+        ReturnScanning,
     }
 }

@@ -13,5 +13,9 @@ namespace Landmark.Domain.MainModule.Entities
         BeforeScanning,
         AfterScanning = AfterScan,
         AfterRecording = AfterCashier,
+        Scan = AfterScan,
+        DocPrep = AfterDocPrep,
+        Cashier = AfterCashier,
+        Cashiering = AfterCashier,
     }
 }

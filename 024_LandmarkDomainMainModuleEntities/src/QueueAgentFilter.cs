@@ -11,5 +11,7 @@ namespace Landmark.Domain.MainModule.Entities
         NonGovtOnly,
         // names the application services use
         None = All,
+        Government = GovtOnly,
+        NonGovernment = NonGovtOnly,
     }
 }

@@ -71,6 +71,7 @@ namespace Landmark.Domain.MainModule.Entities
         PVAcknoweldgements,
         SpecialHandling,
         Record,
+        Document,
         // names the application services use
         ImageQCQ = imageqc,
         DocPreparerQ = docprep,
@@ -91,5 +92,9 @@ namespace Landmark.Domain.MainModule.Entities
         BackpostVerificationQ = backpostverify,
         BackpostIndexingQ = backpostindex,
         Accounting = belmetro,
+        Index1 = IndexingMode1,
+        Index2 = IndexingMode2,
+        Index3 = IndexingMode3,
+        Verify = verify,
     }
 }

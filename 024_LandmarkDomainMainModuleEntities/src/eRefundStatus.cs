@@ -12,6 +12,7 @@ namespace Landmark.Domain.MainModule.Entities
         COMBINED = 3,
         VOID = 4,
         PENDINGCHECK = 5,
-        PRINTED = 6
+        PRINTED = 6,
+        Paid,
     }
 }

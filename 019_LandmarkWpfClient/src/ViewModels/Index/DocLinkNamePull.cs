@@ -15,5 +15,6 @@ namespace Landmark.Wpf.Client.ViewModels.Index
         DirectNames,
         ReverseNamesAndSwap,
         ReverseNames,
+        None = DontPullNames,
     }
 }

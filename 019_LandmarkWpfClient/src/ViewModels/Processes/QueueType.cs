@@ -26,6 +26,12 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         IndexingMode2,
         IndexingMode3,
         OldVerify,
+        CashieringIndex,
+        CashieringVerify,
+        OldIndex,
+        Index1 = IndexingMode1,
+        Index2 = IndexingMode2,
+        Index3 = IndexingMode3,
     }
 
     /// <summary>
