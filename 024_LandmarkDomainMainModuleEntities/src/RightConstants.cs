@@ -167,5 +167,14 @@ namespace Landmark.Domain.MainModule.Entities
         RestrictWebUserFromUndownloadedImages,
         NoWatermarks,
         HideDocuments,
+        Administrator,
+        ApproveCheckRequest,
+        ApproveRefunds,
+        DeletePagePermanently,
+        ProcessEnter1,
+        ProcessScanEntry,
+        Process_MERSFTPSUBMISSION,
+        bksDelete,
+        eChangeConsiderationAmount,
     }
 }

@@ -156,7 +156,7 @@ namespace Landmark.Wpf.Client.ViewModels
         public Visibility RedactionRequestVisiblity => Main.Instance().GetSettingValue.ShowRedactionRequest() ? Visibility.Visible : Visibility.Collapsed;
         public Visibility FTPSubscriptionVisiblity => Main.Instance().GetSettingValue.ShowFTPSubscription() ? Visibility.Visible : Visibility.Collapsed;
         public Visibility ServiceRequestVisiblity => Main.Instance().GetSettingValue.ShowServiceRequest() ? Visibility.Visible : Visibility.Collapsed;
-        public Visibility ElectronicRequestVisibility => Main.DoesHavePermission(RightConstants.ProcessElectronicRequest) ? Visibility.Visible : Visibility.Collapsed;
+        public Visibility ElectronicRequestVisibility => Main.DoesHavePermission(RightConstants.Process_ElectronicRequest) ? Visibility.Visible : Visibility.Collapsed;
 
         public List<string> ServiceRequestQueues => _serviceRequestQueues;
 
@@ -178,7 +178,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 return _locations;
             }
         }
-        public Visibility PaperRequestVisibility => Main.DoesHavePermission(RightConstants.ProcessPaperRequest) ? Visibility.Visible : Visibility.Collapsed;
+        public Visibility PaperRequestVisibility => Main.DoesHavePermission(RightConstants.Process_PaperRequest) ? Visibility.Visible : Visibility.Collapsed;
 
         public Visibility BackPostVisibility => Main.Instance().GetSettingValue.ShowBackPostQueues ? Visibility.Visible : Visibility.Collapsed;
 
@@ -186,7 +186,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
         public string RefundsText => string.IsNullOrWhiteSpace(Main.Instance().GetSettingValue.RefundModuleText) ? "refunds" : Main.Instance().GetSettingValue.RefundModuleText;
 
-        public Visibility RefundsVisibility => Main.Instance().GetSettingValue.RefundModuleEnabled && Main.DoesHavePermission(RightConstants.ProcessRefund.ToString(), Main.Instance().CurrentLoggedInUserID()) ? Visibility.Visible : Visibility.Collapsed;
+        public Visibility RefundsVisibility => Main.Instance().GetSettingValue.RefundModuleEnabled && Main.DoesHavePermission(RightConstants.Process_Refund.ToString(), Main.Instance().CurrentLoggedInUserID()) ? Visibility.Visible : Visibility.Collapsed;
 
         /// <summary>
         /// Return is shown in centralized workflow, or when the QC full-service type maps to Return
@@ -288,9 +288,9 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         private void RedactionRequestProcessCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessRedactionRequest.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_RedactionRequest.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Redaction Request", RightConstants.ProcessRedactionRequest.ToString())) return;
+                if (!ViewModelOverride.GetOverride("Redaction Request", RightConstants.Process_RedactionRequest.ToString())) return;
             }
             IsBusy = true;
             try
@@ -330,9 +330,9 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         private void CashierBinItemOpenCommand_Execute(object parameter)
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessCashiering.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Cashier.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessCashiering.ToString(), RightConstants.ProcessCashiering.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Cashier.ToString(), RightConstants.Process_Cashier.ToString())) return;
             }
             _openProcess = ProcessQueue.PaperCashiering_Cashiers;
             if (parameter is BinItem) OpenOrderID();
@@ -348,9 +348,9 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         private void ReturnBinItemOpenCommand_Execute(object parameter)
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessReturnDocumentsToCustomer.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Return.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessReturnDocumentsToCustomer.ToString(), RightConstants.ProcessReturnDocumentsToCustomer.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Return.ToString(), RightConstants.Process_Return.ToString())) return;
             }
             _openProcess = ProcessQueue.PaperCashiering_ReturnDocumentsToCustomers;
             if (parameter is BinItem) OpenOrderID();
@@ -384,17 +384,17 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         private void ReturnCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessReturnDocumentsToCustomer.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Return.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessReturnDocumentsToCustomer.ToString(), RightConstants.ProcessReturnDocumentsToCustomer.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Return.ToString(), RightConstants.Process_Return.ToString())) return;
             }
             PaperQueueCommand(ProcessQueue.PaperCashiering_ReturnDocumentsToCustomers);
         }
         private void CashierCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessCashiering.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Cashier.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessCashiering.ToString(), RightConstants.ProcessCashiering.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Cashier.ToString(), RightConstants.Process_Cashier.ToString())) return;
             }
             PaperQueueCommand(ProcessQueue.PaperCashiering_Cashiers);
         }
@@ -839,9 +839,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void BackPostVerifyProcessByBookNumberCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessBackPostVerify.ToString(), RightConstants.ProcessBackPostVerify.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString())) return;
             }
             IsBusy = true;
             _timerAction = BackPostVerifyProcessByBookNumberCommand_ExecuteAction;
@@ -849,9 +849,9 @@ namespace Landmark.Wpf.Client.ViewModels
         }
         private void BackPostVerifyProcessByBookTypeCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessBackPostVerify.ToString(), RightConstants.ProcessBackPostVerify.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString())) return;
             }
             IsBusy = true;
             _timerAction = BackPostVerifyProcessByBookTypeCommand_ExecuteAction;
@@ -859,9 +859,9 @@ namespace Landmark.Wpf.Client.ViewModels
         }
         private void BackPostVerifyProcessCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessBackPostVerify.ToString(), RightConstants.ProcessBackPostVerify.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString())) return;
             }
 
             IsBusy = true;
@@ -974,9 +974,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void BackPostIndexProcessByBookNumberCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessBackPostIndex.ToString(), RightConstants.ProcessBackPostIndex.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString())) return;
             }
             IsBusy = true;
             _timerAction = BackPostIndexProcessByBookNumberCommand_ExecuteAction;
@@ -985,9 +985,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void BackPostIndexProcessByBookTypeCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessBackPostIndex.ToString(), RightConstants.ProcessBackPostIndex.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString())) return;
             }
             IsBusy = true;
             _timerAction = BackPostIndexProcessByBookTypeCommand_ExecuteAction;
@@ -996,9 +996,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void BackPostIndexProcessCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessBackPostIndex.ToString(), RightConstants.ProcessBackPostIndex.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString())) return;
             }
 
             IsBusy = true;
@@ -1098,9 +1098,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void BackPostImportCommand_Execute()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessBackPostImport.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_BackPostImport.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Back Post Import", RightConstants.ProcessBackPostImport.ToString())) return;
+                if (!ViewModelOverride.GetOverride("Back Post Import", RightConstants.Process_BackPostImport.ToString())) return;
             }
 
             IsBusy = true;
@@ -1472,9 +1472,9 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         private void Indexing1()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessIndexingMode1.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Indexing1.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessIndexingMode1.ToString(), RightConstants.ProcessIndexingMode1.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing1.ToString(), RightConstants.Process_Indexing1.ToString())) return;
             }
 
             IsBusy = true;
@@ -1508,9 +1508,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void Indexing2()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessIndexingMode2.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Indexing2.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessIndexingMode2.ToString(), RightConstants.ProcessIndexingMode2.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing2.ToString(), RightConstants.Process_Indexing2.ToString())) return;
             }
 
             IsBusy = true;
@@ -1544,9 +1544,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void Indexing3()
         {
-            if (!Main.DoesHavePermission(RightConstants.ProcessIndexingMode3.ToString(), Main.Instance().CurrentLoggedInUserID()))
+            if (!Main.DoesHavePermission(RightConstants.Process_Indexing3.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessIndexingMode3.ToString(), RightConstants.ProcessIndexingMode3.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing3.ToString(), RightConstants.Process_Indexing3.ToString())) return;
             }
 
             IsBusy = true;

@@ -4,7 +4,7 @@ namespace Landmark.Domain.MainModule.Entities.Business
     /// A link to another recorded document as keyed on the index screen: its clerk file number or
     /// its book type, book and page, within a group of links.
     /// </summary>
-    public class IndexDocLinkField
+    public partial class IndexDocLinkField
     {
         public int GroupNumber { get; set; }
         public string CFNKeyPunch { get; set; }

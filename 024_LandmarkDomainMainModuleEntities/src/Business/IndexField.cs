@@ -10,7 +10,7 @@ namespace Landmark.Domain.MainModule.Entities.Business
     /// keyed with them, the stored document they are checked against, and which fields the index
     /// and verify passes require.
     /// </summary>
-    public class IndexField
+    public partial class IndexField
     {
         /// <summary>Tells listeners whether a field's entry passed validation, and why not.</summary>
         public delegate void IndexValidationEventHandler(object sender, bool e, string validationMessage = "");

@@ -3,7 +3,7 @@ namespace Landmark.Domain.MainModule.Entities.Business
     /// <summary>
     /// A grantor or grantee name as keyed on the index screen.
     /// </summary>
-    public class IndexNameField
+    public partial class IndexNameField
     {
         public long Id { get; set; }
         public int? NameSequence { get; set; }

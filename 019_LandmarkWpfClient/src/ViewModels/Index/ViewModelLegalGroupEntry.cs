@@ -324,10 +324,10 @@ private void ValidateParcelWithAssessor()
                                         // prompt. If they refuse, the parcel and its remembered
                                         // value are both blanked, so the next lost-focus does not
                                         // look it up again.
-                                        if (!Main.DoesHavePermission(RightConstants.Indexer_LegalEntry_OverrideParcelLookup.ToString(), Main.Instance().CurrentLoggedInUserID()))
+                                        if (!Main.DoesHavePermission(RightConstants.ParcelNumberLookupNoMatch.ToString(), Main.Instance().CurrentLoggedInUserID()))
                                         {
                                                 // Local User then run the Local User Autherization override
-                                                if (!ViewModelOverride.GetOverride(string.Empty, RightConstants.Indexer_LegalEntry_OverrideParcelLookup.ToString(), 0, 0)) _originalParcel = _currentItem.ParcelId = "";
+                                                if (!ViewModelOverride.GetOverride(string.Empty, RightConstants.ParcelNumberLookupNoMatch.ToString(), 0, 0)) _originalParcel = _currentItem.ParcelId = "";
                                         }
                                 }
                                 else if (!lookupResult.ParcelNotFound && !lookupResult.HasError)
@@ -425,10 +425,10 @@ private void ValidateParcel()
                 }
                 else
                 {
-                        if (!Main.DoesHavePermission(RightConstants.Indexer_LegalEntry_OverrideParcelLookup.ToString(), Main.Instance().CurrentLoggedInUserID()))
+                        if (!Main.DoesHavePermission(RightConstants.ParcelNumberLookupNoMatch.ToString(), Main.Instance().CurrentLoggedInUserID()))
                         {
                                 // Local User then run the Local User Autherization override
-                                if (!ViewModelOverride.GetOverride(string.Empty, RightConstants.Indexer_LegalEntry_OverrideParcelLookup.ToString(), 0, 0)) _originalParcel = _currentItem.ParcelId = "";
+                                if (!ViewModelOverride.GetOverride(string.Empty, RightConstants.ParcelNumberLookupNoMatch.ToString(), 0, 0)) _originalParcel = _currentItem.ParcelId = "";
                         }
                 }
         }
@@ -521,10 +521,10 @@ public bool ValidatePlatBookPage()
                 }
                 else
                 {
-                        if (!Main.DoesHavePermission(RightConstants.Indexer_LegalEntry_OverridePlatBookLookup.ToString(), Main.Instance().CurrentLoggedInUserID()))
+                        if (!Main.DoesHavePermission(RightConstants.PlatBookPageLookupNoMatch.ToString(), Main.Instance().CurrentLoggedInUserID()))
                         {
                                 // Local User then run the Local User Autherization override
-                                if (!ViewModelOverride.GetOverride(string.Empty, RightConstants.Indexer_LegalEntry_OverridePlatBookLookup.ToString(), 0, 0))
+                                if (!ViewModelOverride.GetOverride(string.Empty, RightConstants.PlatBookPageLookupNoMatch.ToString(), 0, 0))
                                 {
                                         // On a refused override, book and page are blanked
                                         // together with their remembered values, so the empty

@@ -165,7 +165,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             switch (queue)
             {
                 case ProcessQueue.Scan:
-                    return RightConstants.ProcessScan;
+                    return RightConstants.Process_Scan;
 
                 case ProcessQueue.Enter1:
                     return RightConstants.ProcessEnter1;

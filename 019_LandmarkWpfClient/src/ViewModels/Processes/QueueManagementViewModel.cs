@@ -115,7 +115,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         {
             get
             {
-                return Main.DoesHavePermission(RightConstants.ProcessElectronicRequest) ? Visibility.Visible : Visibility.Collapsed;
+                return Main.DoesHavePermission(RightConstants.Process_ElectronicRequest) ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
@@ -123,7 +123,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         {
             get
             {
-                return Main.DoesHavePermission(RightConstants.ProcessPaperRequest) ? Visibility.Visible : Visibility.Collapsed;
+                return Main.DoesHavePermission(RightConstants.Process_PaperRequest) ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 

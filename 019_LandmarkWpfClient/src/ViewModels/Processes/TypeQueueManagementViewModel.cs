@@ -618,9 +618,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 {
                     // Without the right, a supervisor override is asked for; declining it ends
                     // here without opening the log.
-                    if (!Main.DoesHavePermission(RightConstants.ViewGSCCCALogs))
+                    if (!Main.DoesHavePermission(RightConstants.Admin_GSCCCALog))
                     {
-                        if (!ViewModelOverride.GetOverride("View GSCCCA Logs", RightConstants.ViewGSCCCALogs.ToString(), 0, 0))
+                        if (!ViewModelOverride.GetOverride("View GSCCCA Logs", RightConstants.Admin_GSCCCALog.ToString(), 0, 0))
                         {
                             return;
                         }
@@ -640,9 +640,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
         void ViewGSCCCALogs()
         {
-            if (!Main.DoesHavePermission(RightConstants.ViewGSCCCALogs))
+            if (!Main.DoesHavePermission(RightConstants.Admin_GSCCCALog))
             {
-                if (!ViewModelOverride.GetOverride("View GSCCCA Logs", RightConstants.ViewGSCCCALogs.ToString(), 0, 0))
+                if (!ViewModelOverride.GetOverride("View GSCCCA Logs", RightConstants.Admin_GSCCCALog.ToString(), 0, 0))
                 {
                     return;
                 }
@@ -892,15 +892,15 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                 case QueueType.BelmeTro:
 
-                    return RightConstants.Process_BelmeTro;
+                    return RightConstants.Process_belmeTro;
 
                 case QueueType.electronicRequest:
 
-                    return RightConstants.electronicRequest;
+                    return RightConstants.Process_ElectronicRequest;
 
                 case QueueType.paperRequest:
 
-                    return RightConstants.paperRequest;
+                    return RightConstants.Process_PaperRequest;
 
                 case QueueType.RedactionRequest:
 
@@ -911,7 +911,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                 case QueueType.ServiceRequest:
                 case QueueType.ServiceRequestPosted:
-                    return RightConstants.ProcessServiceRequest;
+                    return RightConstants.Process_ServiceRequest;
 
                 case QueueType.IndexingMode1:
 

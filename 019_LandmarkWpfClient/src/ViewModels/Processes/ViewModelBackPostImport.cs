@@ -687,7 +687,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
             if (!Main.Instance().GetSettingValue.SkipBackPostDeleteOverride)
             {
-                if (!ViewModelOverride.GetOverride("Delete Document From Back Post Batch", RightConstants.DeleteDocumentFromBackPostBatch.ToString(), 0, 0))
+                if (!ViewModelOverride.GetOverride("Delete Document From Back Post Batch", RightConstants.DeleteBackpostDocument.ToString(), 0, 0))
                 {
                     return;
                 }

@@ -103,7 +103,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         #region OpenTransaction Command
         public bool CanOpenTrans()
         {
-            var rightcheck = HasRightsFor(RightConstants.TransactionsView);
+            var rightcheck = HasRightsFor(RightConstants.TransactionWorkspace);
             // Opening the transaction requires the view right and a document with a nonzero
             // OrderId, since that id is the navigation key.
             return rightcheck && CurrentDocument != null && CurrentDocument.Document != null && CurrentDocument.Document.OrderId != 0;

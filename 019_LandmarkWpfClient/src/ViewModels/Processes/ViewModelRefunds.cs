@@ -169,7 +169,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 // Export is offered only in pending export mode, with the export right and a
                 // configured export query. Every selected refund must be approved, not voided and
                 // not yet exported.
-                return !SearchPendingExport || !Main.DoesHavePermission(RightConstants.ExportRefunds.ToString(), Main.Instance().CurrentLoggedInUserID()) || !HasRefundExportQuery || SelectedResults == null || SelectedResults.Count <= 0 || !SelectedResults.All(x => !x.ExportDate.HasValue && !x.IsVoid && x.IsApproved) ? Visibility.Collapsed : Visibility.Visible;
+                return !SearchPendingExport || !Main.DoesHavePermission(RightConstants.RefundExport.ToString(), Main.Instance().CurrentLoggedInUserID()) || !HasRefundExportQuery || SelectedResults == null || SelectedResults.Count <= 0 || !SelectedResults.All(x => !x.ExportDate.HasValue && !x.IsVoid && x.IsApproved) ? Visibility.Collapsed : Visibility.Visible;
             }
         }
         public Visibility ShowResetExportButton
@@ -177,7 +177,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             get
             {
                 // Reset is offered only when every selected refund is exported and not voided.
-                return !Main.DoesHavePermission(RightConstants.ExportRefunds.ToString(), Main.Instance().CurrentLoggedInUserID()) || SelectedResults == null || SelectedResults.Count <= 0 || !SelectedResults.All(x => x.IsExported && !x.IsVoid) ? Visibility.Collapsed : Visibility.Visible;
+                return !Main.DoesHavePermission(RightConstants.RefundExport.ToString(), Main.Instance().CurrentLoggedInUserID()) || SelectedResults == null || SelectedResults.Count <= 0 || !SelectedResults.All(x => x.IsExported && !x.IsVoid) ? Visibility.Collapsed : Visibility.Visible;
             }
         }
         public Visibility ShowVoidButton
@@ -269,7 +269,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             get
             {
                 // Combine needs at least two selected refunds, none voided, approved or denied.
-                return !Main.DoesHavePermission(RightConstants.CombineRefunds.ToString(), Main.Instance().CurrentLoggedInUserID()) || SelectedResults == null || SelectedResults.Count <= 1 || !SelectedResults.All(x => !x.IsVoid && !x.IsApproved && !x.IsDenied) ? Visibility.Collapsed : Visibility.Visible;
+                return !Main.DoesHavePermission(RightConstants.RefundCombine.ToString(), Main.Instance().CurrentLoggedInUserID()) || SelectedResults == null || SelectedResults.Count <= 1 || !SelectedResults.All(x => !x.IsVoid && !x.IsApproved && !x.IsDenied) ? Visibility.Collapsed : Visibility.Visible;
             }
         }
         public Visibility ShowPrintButton
@@ -278,7 +278,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             {
                 // Letters print only when every selected refund is approved and a refund letter
                 // query is configured.
-                return !Main.DoesHavePermission(RightConstants.PrintRefundLetters.ToString(), Main.Instance().CurrentLoggedInUserID()) || !HasRefundLetterQuery || SelectedResults == null || SelectedResults.Count <= 0 || !SelectedResults.All(x => x.IsApproved) ? Visibility.Collapsed : Visibility.Visible;
+                return !Main.DoesHavePermission(RightConstants.RefundPrintLetter.ToString(), Main.Instance().CurrentLoggedInUserID()) || !HasRefundLetterQuery || SelectedResults == null || SelectedResults.Count <= 0 || !SelectedResults.All(x => x.IsApproved) ? Visibility.Collapsed : Visibility.Visible;
             }
         }
 
