@@ -177,5 +177,14 @@ namespace Landmark.Domain.MainModule.Entities
         ProjectAccountMaintenance,
         GSCCCALOGS,
         UPDATE_ORDER,
+        Administrator,
+        ApproveCheckRequest,
+        ApproveRefunds,
+        DeletePagePermanently,
+        ProcessEnter1,
+        ProcessScanEntry,
+        Process_MERSFTPSUBMISSION,
+        bksDelete,
+        eChangeConsiderationAmount,
     }
 }
