@@ -122,7 +122,7 @@ namespace Landmark.Wpf.Client
 
                         if (currentView != null)
                         {
-                            ((MainWindow)Application.Current.MainWindow).ContentHolder.Children.Remove(currentView);
+                            ((MainWindow)System.Windows.Application.Current.MainWindow).ContentHolder.Children.Remove(currentView);
                             currentView = null;
                         }
                     });
@@ -142,9 +142,9 @@ namespace Landmark.Wpf.Client
             {
                 try
                 {
-                    if (Application.Current.MainWindow == null)
+                    if (System.Windows.Application.Current.MainWindow == null)
                         return true;
-                    return System.ComponentModel.DesignerProperties.GetIsInDesignMode(Application.Current.MainWindow);
+                    return System.ComponentModel.DesignerProperties.GetIsInDesignMode(System.Windows.Application.Current.MainWindow);
                 }
                 catch
                 {
@@ -246,11 +246,11 @@ namespace Landmark.Wpf.Client
         {
             if (view != null)
             {
-                ((MainWindow)Application.Current.MainWindow).ContentHolder.Children.Remove(currentView);
+                ((MainWindow)System.Windows.Application.Current.MainWindow).ContentHolder.Children.Remove(currentView);
 
                 if (viewModel != null)
                     view.DataContext = viewModel;
-                ((MainWindow)Application.Current.MainWindow).ContentHolder.Children.Add(view);
+                ((MainWindow)System.Windows.Application.Current.MainWindow).ContentHolder.Children.Add(view);
                 currentView = view;
             }
         }

@@ -18,5 +18,10 @@ namespace Landmark.Domain.MainModule.Entities
         PostToGL = PostGL,
         GetUnpostedReceipts = GetReleasedReceipts,
         GetOnHoldReceipts = GetHeldReceipts,
+        // the client's names: ToPost/ToUnPost list, Post/UnPost act
+        ToPost = GetHeldReceipts,
+        ToUnPost = GetReleasedReceipts,
+        Post = PostGL,
+        UnPost = UnPostGL,
     }
 }

@@ -17,5 +17,6 @@ namespace Landmark.Domain.MainModule.Entities
         Website = ExternalWeb,
         PublicSearch = ExternalWeb,
         PrivateSearch = InternalWeb,
+        IndexIndexTool = WindowsClient,
     }
 }

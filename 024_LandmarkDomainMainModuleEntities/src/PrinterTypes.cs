@@ -14,6 +14,9 @@ namespace Landmark.Domain.MainModule.Entities
         plats,
         largeCopies,
         Receipt,
-        slip
+        slip,
+        // printers the client names
+        Index,
+        Maillabel,
     }
 }

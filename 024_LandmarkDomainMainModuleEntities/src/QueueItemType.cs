@@ -91,5 +91,16 @@ namespace Landmark.Domain.MainModule.Entities
         BackpostVerificationQ = backpostverify,
         BackpostIndexingQ = backpostindex,
         Accounting = belmetro,
+        Index = index,
+        Verify = verify,
+        BackPostIndex = backpostindex,
+        BackPostVerify = backpostverify,
+        DocPrep = docprep,
+        ImageQC = imageqc,
+        BelmeTro = belmetro,
+        FTPSubscription = ftpSubscription,
+        ServiceRequest = serviceRequest,
+        ServiceRequestPosted = serviceRequestPosted,
+        Redaction = redactionRequest,
     }
 }

@@ -14,5 +14,7 @@ namespace Landmark.Domain.MainModule.Entities
         FilingDate = UseFilingDate,
         Document = UsbelmeTroDateAsNormal,
         DateField20 = UseDateField20,
+        OrderCreateDateForFilingDate = UseFilingDate,
+        OrderCreateDateAsDate20 = UseDateField20,
     }
 }

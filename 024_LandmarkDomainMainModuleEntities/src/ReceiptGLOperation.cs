@@ -32,6 +32,7 @@ namespace Landmark.Domain.MainModule.Entities
         FinishOrder,
         CancelCheckRequest,
         AssignCheckRequestNumber,
+        Credit,
         Post = Disburse,
         Posting = Disburse,
         PostCheckRequest = CR_Disburse,
@@ -41,5 +42,7 @@ namespace Landmark.Domain.MainModule.Entities
         ReviseCheckRequest = CR_Revice,
         PostOrder = Disburse,
         NoAction = None,
+        none = None,
+        postReceiptGL = Disburse,
     }
 }

@@ -12,5 +12,6 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Tiff,
         Original,
+        Landmark,
     }
 }

@@ -132,7 +132,7 @@ namespace Landmark.Wpf.Client.ViewModels
             // Invoking an empty delegate at Background priority from the UI thread only returns
             // after higher-priority work, including rendering, has run. This lets a new busy
             // message draw before a long blocking call.
-            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new System.Threading.ThreadStart(() => { }));
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new System.Threading.ThreadStart(() => { }));
         }
 
         #endregion HACK TO FORCE A REDRAW

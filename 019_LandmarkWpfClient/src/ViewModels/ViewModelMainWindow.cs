@@ -232,7 +232,7 @@ namespace Landmark.Wpf.Client.ViewModels
 								if (!_users.Any(x => x.Id == work.LandmarkLoginID))
 								{
 									var user = new ChatUser { Id = work.LandmarkLoginID.GetValueOrDefault(), UserName = work.LandmarkLoginUser, HostName = hostName };
-									Application.Current.Dispatcher.Invoke(new Action(() => AddSorted(_users, user, comparer)));
+									System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => AddSorted(_users, user, comparer)));
 								}
 							}
 						}
@@ -248,9 +248,9 @@ namespace Landmark.Wpf.Client.ViewModels
 									chatUser.LoggedOff = true;
 									// The open chat is kept and marked logged off, so its history
 									// stays visible.
-									Application.Current.Dispatcher.Invoke(new Action(() => chatUser.Chats.Add(new Chat { Time = DateTime.Now.ToShortTimeString(), Text = "User has logged off." })));
+									System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => chatUser.Chats.Add(new Chat { Time = DateTime.Now.ToShortTimeString(), Text = "User has logged off." })));
 								}
-								Application.Current.Dispatcher.Invoke(new Action(() => _users.RemoveAt(i)));
+								System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => _users.RemoveAt(i)));
 							}
 						}
 					}
@@ -566,7 +566,7 @@ namespace Landmark.Wpf.Client.ViewModels
 				}
 				else
 				{
-					Application.Current.Shutdown();
+					System.Windows.Application.Current.Shutdown();
 				}
 
 				string text = Main.Instance().ServiceAgentActiveConnection.UserName;
@@ -598,7 +598,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
 						// ChatEvent may arrive off the UI thread, so the collection is changed
 						// through the dispatcher.
-						Application.Current.Dispatcher.Invoke(new Action(() => _chatUsers.Add(user)));
+						System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => _chatUsers.Add(user)));
 					}
 					NewMessage(user, data.UserId, data.Message, data.Username);
 				}
@@ -607,7 +607,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
 		private void NewMessage(ChatUser user, long userId, string message, string username)
 		{
-			Application.Current.Dispatcher.Invoke(new Action(() =>
+			System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
 			{
 				user.Chats.Add(new Chat { UserId = userId, Text = message, Time = DateTime.Now.ToShortTimeString(), UserName = username });
 				user.NewChat = true;

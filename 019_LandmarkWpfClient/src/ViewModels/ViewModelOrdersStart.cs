@@ -819,7 +819,7 @@ namespace Landmark.Wpf.Client.ViewModels
             }
             var dlg = new PostACHView();
             var vm = (ViewModelPostACH)dlg.DataContext;
-            vm.Process = ACHProcess.Post;
+            vm.Process = ACHProcess.ToPost;
             dlg.Owner = MainWindow.GetInstance();
             dlg.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
             dlg.ShowDialog();
@@ -845,7 +845,7 @@ namespace Landmark.Wpf.Client.ViewModels
             }
             var dlg = new PostACHView();
             var vm = (ViewModelPostACH)dlg.DataContext;
-            vm.Process = ACHProcess.UnPost;
+            vm.Process = ACHProcess.ToUnPost;
             dlg.Owner = MainWindow.GetInstance();
             dlg.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
             dlg.ShowDialog();

@@ -16,7 +16,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
             // Additions are marshalled to the UI dispatcher because the callback can run on any
             // thread and ObservableCollection changes must happen on the dispatcher thread.
-            QueryMemory.AddActions.Add(x => Application.Current.Dispatcher.BeginInvoke(new Action(() => Items.Add(x))));
+            QueryMemory.AddActions.Add(x => System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() => Items.Add(x))));
         }
 
         public ObservableCollection<QueryEntry> Items { get; }

@@ -685,7 +685,7 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         public static void DoEvents()
         {
-            Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
+            System.Windows.Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
                                         new System.Threading.ThreadStart(delegate { }));
         }
 

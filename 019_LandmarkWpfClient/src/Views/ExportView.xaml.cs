@@ -39,7 +39,7 @@ namespace Landmark.Wpf.Client.Views
             firstPass.IsChecked = false;
             // Without Talnofen export, the view opens on Finance Export and the Talnofen tab's
             // header is relabelled "Export".
-            if (!Main.Instance().GetSettingValue.TalnofenExport)
+            if (!Client.Main.Instance().GetSettingValue.TalnofenExport)
             {
                 this.tbExportType.SelectedIndex = 2;
                 this.tbiHeader.Header = "Export";

@@ -25,7 +25,7 @@ namespace Landmark.Wpf.Client.Views
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             // show a red test build title when running in test mode.
-            if (Main.TestMode)
+            if (Client.Main.TestMode)
             {
                 txtdashboard.Text = "Test Build";
                 txtdashboard.Foreground = new SolidColorBrush(Colors.Red);
@@ -37,7 +37,7 @@ namespace Landmark.Wpf.Client.Views
             // The fee rounding rule is reapplied on every load, so a settings change takes effect
             // the next time the dashboard appears. The setting's number is cast straight to the
             // ExpressMath enum.
-            ExpressMath.ExpressionEngine.RoundingRule =(ExpressMath.ExpressionEngine.RoundingTieBreakingRule)Main.Instance().GetSettingValue.FeeCalculationRoundingRule;
+            ExpressMath.ExpressionEngine.RoundingRule =(ExpressMath.ExpressionEngine.RoundingTieBreakingRule)Client.Main.Instance().GetSettingValue.FeeCalculationRoundingRule;
         }
          
     }

@@ -253,7 +253,7 @@ namespace Landmark.Wpf.Client.Views
         {
             try
             {
-                if (Main.InChronicleMode == true)
+                if (Client.Main.InChronicleMode == true)
                 {
                     // Index 13 is the position of the Chronicle tab among the tab items.
                     tabControl.SelectedIndex = 13;
@@ -338,7 +338,7 @@ namespace Landmark.Wpf.Client.Views
         /// </summary>
         public static void DoEvents()
         {
-            Application.Current
+            System.Windows.Application.Current
                        .Dispatcher
                        .Invoke(DispatcherPriority.Background, new ThreadStart(() => { }));
         }
@@ -473,10 +473,10 @@ namespace Landmark.Wpf.Client.Views
         {
             try
             {
-                Document document = Main.Instance().OrderService.GetDocumentById(sr.DocumentId);
+                Document document = Client.Main.Instance().OrderService.GetDocumentById(sr.DocumentId);
 
                 // Fetches only the first page of the document as the thumbnail image.
-                byte[] imageBytes = Main.Instance().OrderService.GetSingleDocumentImagePage(
+                byte[] imageBytes = Client.Main.Instance().OrderService.GetSingleDocumentImagePage(
                     document, 1, 0,
                     ImageRequestLocation.IndexIndexTool,
                     0, 0, "", null);

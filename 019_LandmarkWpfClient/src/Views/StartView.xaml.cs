@@ -57,8 +57,8 @@ namespace Landmark.Wpf.Client.Views
         {
             // Runs on every Loaded, not once: WPF raises Loaded again each time the view is
             // re-attached to the visual tree, so both checks repeat.
-            Main.Instance().DaysNotClosedOutCheck();
-            Main.Instance().InitDocumentFields();
+            Client.Main.Instance().DaysNotClosedOutCheck();
+            Client.Main.Instance().InitDocumentFields();
 
         }
         public static StartView Getinstance()
@@ -125,7 +125,7 @@ namespace Landmark.Wpf.Client.Views
         {
             // Answering No aborts before any save event is published, so nothing is persisted on a
             // cancelled exit.
-            if (new MessageBoxService().Show("Are you sure you want to exit?", "Exiting " + Main.AppName, GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No) return;
+            if (new MessageBoxService().Show("Are you sure you want to exit?", "Exiting " + Client.Main.AppName, GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No) return;
 
             // Both save events are published synchronously before Close, giving subscribers the
             // chance to save while the window still exists.

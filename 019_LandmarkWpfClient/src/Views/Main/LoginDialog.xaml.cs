@@ -251,7 +251,7 @@ namespace Landmark.Wpf.Client.Views.Main
         {
             // Runs an empty delegate at Background priority; Invoke returns only after
             // higher-priority work, including rendering and input, has drained.
-            Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new System.Threading.ThreadStart(delegate { }));
+            System.Windows.Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new System.Threading.ThreadStart(delegate { }));
         }
                 
         private void GetWCFServiceVersion(LandmarkConnection connection)
