@@ -20,5 +20,6 @@ namespace Landmark.Domain.MainModule.Entities
         Web = ExternalWeb,
         Indexing = WindowsClient,
         Server = OnlyDatabase,
+        IndexIndexTool = WindowsClient,
     }
 }

@@ -17,5 +17,8 @@ namespace Landmark.Domain.MainModule.Entities
         Receipt,
         slip,
         Workstation
+        // printers the client names
+        Index,
+        Maillabel,
     }
 }

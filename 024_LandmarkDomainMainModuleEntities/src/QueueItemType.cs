@@ -96,5 +96,16 @@ namespace Landmark.Domain.MainModule.Entities
         Index2 = IndexingMode2,
         Index3 = IndexingMode3,
         Verify = verify,
+        Index = index,
+        Verify = verify,
+        BackPostIndex = backpostindex,
+        BackPostVerify = backpostverify,
+        DocPrep = docprep,
+        ImageQC = imageqc,
+        BelmeTro = belmetro,
+        FTPSubscription = ftpSubscription,
+        ServiceRequest = serviceRequest,
+        ServiceRequestPosted = serviceRequestPosted,
+        Redaction = redactionRequest,
     }
 }
