@@ -20,7 +20,7 @@ namespace ImageGear.Windows
 namespace ImageGear.Windows.Controls
 {
     /// <summary>Shows the display's page fitted to the control's width.</summary>
-    public class PageView : Control, IImGearScrollableView
+    public partial class PageView : Control, IImGearScrollableView
     {
         public ImGearPresentationPageDisplay Display { get; set; }
 
