@@ -13,6 +13,7 @@ using System.Windows.Input;
 using Landmark.Application.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility;
+using Landmark.Infrastructure.CrossCutting.Utility.OCR;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels;
@@ -37,7 +38,6 @@ using Size = System.Drawing.Size;
 using Path = System.IO.Path;
 using SaveFormat = Landmark.Domain.MainModule.Entities.SaveFormat;
 using Rectangle = System.Drawing.Rectangle;
-using ImGearOptions = ImageGear.Core.ImGearOptions;
 
 #endregion
 
