@@ -16,7 +16,7 @@ namespace Landmark.Domain.MainModule.Entities
         largeCopies,
         Receipt,
         slip,
-        Workstation
+        Workstation,
         // printers the client names
         Index,
         Maillabel,

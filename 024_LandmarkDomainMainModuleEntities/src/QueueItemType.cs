@@ -97,7 +97,6 @@ namespace Landmark.Domain.MainModule.Entities
         Index3 = IndexingMode3,
         Verify = verify,
         Index = index,
-        Verify = verify,
         BackPostIndex = backpostindex,
         BackPostVerify = backpostverify,
         DocPrep = docprep,

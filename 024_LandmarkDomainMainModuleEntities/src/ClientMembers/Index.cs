@@ -92,7 +92,6 @@ namespace Landmark.Domain.MainModule.Entities.Business
         /// <summary>The legals' parcel ids, comma separated, blanks left out.</summary>
         public string AllParcelIds => string.Join(",", Legals.Select(l => l.ParcelId).Where(p => !string.IsNullOrWhiteSpace(p)));
 
-        public long DocumentTypeID { get; set; }
         public long DocumentTypeIDB { get; set; }
         public long _previousDocumentTypeId;
         public long BlindKeyDocumentTypeID { get; set; }
@@ -120,13 +119,9 @@ namespace Landmark.Domain.MainModule.Entities.Business
         public int? TranserFormPageCount { get; set; }
         public bool CoverPage { get; set; }
         public bool CoverPageLastPage { get; set; }
-        public bool? BitField8 { get; set; }
-        public bool? BitField9 { get; set; }
         public bool? BitField21 { get; set; }
         public bool? ExpeditedService { get; set; }
         public bool? SpecialHandling { get; set; }
-        public DateTime? DateField1 { get; set; }
-        public DateTime? DateField2 { get; set; }
         public DateTime? BrideDOB { get; set; }
         public DateTime? GroomDOB { get; set; }
         public DateTime? PassportDOB { get; set; }
@@ -140,17 +135,6 @@ namespace Landmark.Domain.MainModule.Entities.Business
         public string CityDistrict { get; set; }
         public string ExemptCode { get; set; }
         public string TransferTaxNumber { get; set; }
-        public string TextField42 { get; set; }
-        public string TextField43 { get; set; }
-        public string TextField44 { get; set; }
-        public string TextField45 { get; set; }
-        public string TextField46 { get; set; }
-        public string TextField59 { get; set; }
-        public string TextField60 { get; set; }
-        public string TextField61 { get; set; }
-        public string TextField67 { get; set; }
-        public string TextField68 { get; set; }
-        public string TextField73 { get; set; }
         public string ETAX_TaxName { get; set; }
         public string ETAX_TaxAddress1 { get; set; }
         public string ETAX_TaxAddress2 { get; set; }
