@@ -22,12 +22,3 @@ namespace ImageGear.Windows.Controls
     }
 }
 
-namespace ImageGear.ART
-{
-    public class ImGearARTMarkEventArgs : EventArgs
-    {
-        public ImGearARTMarkEventArgs(ImGearARTMark mark) { Mark = mark; }
-
-        public ImGearARTMark Mark { get; }
-    }
-}
