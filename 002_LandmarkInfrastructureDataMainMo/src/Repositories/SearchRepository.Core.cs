@@ -19,10 +19,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         /// MaxResults (the caller reads it as "more results exist" and drops it), and a count query over the same
         /// documents in the form GetSearchSQLCount wraps: a select whose first FROM starts the documents' rows,
         /// ending with ORDER BY. Name searches join the names, since that count is made per document and name.
+        /// The filter is cleaned first, as the new search does, since the fragments compare with cleaned values.
         /// </summary>
         private void GetSearchSQL(SearchFilter searchFilter, out bool hideCount, out string nickname, out string countSQL, out string sql, out DateTime beginSearch)
         {
             hideCount = GetSetting<bool>("WebHideSearchCount");
+            RemoveFilterLeadingZeros(searchFilter);
+            RemoveFilterSpecialCharacters(searchFilter);
             var oneMore = searchFilter.FetchPage <= 0;
             if (oneMore)
                 searchFilter.MaxResults++;
