@@ -11,5 +11,9 @@ namespace Landmark.Domain.MainModule.Entities
         LANDS,
 
         BOOK,
+        // names the desk client (019) uses
+        Addition = ADDITION,
+        Lands = LANDS,
+        Book = BOOK,
     }
 }

@@ -33,5 +33,12 @@ namespace Landmark.Domain.MainModule.Entities
         Voided = VOID,
         SecurityStampImage = HIDE_NAMES_AND_IMAGES,
         Sealed = SEALED_DATA,
+        // levels the desk client's search detail screen names
+        CourtOrder = Unvoided + 1,
+        SealedCourtOrder,
+        SealedPartial,
+        Tax,
+        Vital,
+        PermanentlyDeleted,
     }
 }

@@ -177,5 +177,15 @@ namespace Landmark.Domain.MainModule.Entities
         ProjectAccountMaintenance,
         GSCCCALOGS,
         UPDATE_ORDER,
+        // names the client's search screens ask for
+        AllowSearchAndViewSealedNames,
+        CanChangeCFNRecordDate,
+        Delete_permanently_after_backup,
+        DocumentLegalList,
+        GSCCCA_ADMIN,
+        LegalAdmin,
+        MaintainIndexesInSearch,
+        Override_Permanent_Delete,
+        SaveImageInSearch,
     }
 }

@@ -16,6 +16,9 @@ namespace Landmark.Domain.MainModule.Entities
         GreaterThan = GreaterThanOrEqualsTo,
         Soundex = SoundsLike,
         Wildcard = Contains,
-        WildcardPost = StartsWith
+        WildcardPost = StartsWith,
+        // names the desk client (019) uses
+        Exact = Equals,
+        BeginsWith = StartsWith
     }
 }

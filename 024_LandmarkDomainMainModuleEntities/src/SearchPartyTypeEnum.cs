@@ -23,6 +23,8 @@ namespace Landmark.Domain.MainModule.Entities
 
         // names the search repository (002) reads: a Grantee search keeps names of NameType 0, the direct names
         EitherParty = Both,
-        Grantee = DirectName
+        Grantee = DirectName,
+        // the desk client (019) sets None when neither party is chosen
+        None = Both
     }
 }

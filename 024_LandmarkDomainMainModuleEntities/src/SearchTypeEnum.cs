@@ -44,6 +44,26 @@ namespace Landmark.Domain.MainModule.Entities
         LDSearch = 22,
         NameMatching = 23,
         Beginning = 24,
-        Document = 25
+        Document = 25,
+        // names the desk client (019) uses: the date tab, the document-legal and exact clerk-file-number
+        // searches are the values above; its other tabs and modes are searches of their own
+        Date = DateRangeSearch,
+        DocLegal = DocLegalSearch,
+        ClerkFileNumber = InstrumentExact,
+        LegalIndexed = 26,
+        ChronicleMobileHome = 27,
+        Chronicle = 28,
+        Statistical = 29,
+        Index = 30,
+        AbstractSearchAll = 31,
+        AgencyName = 32,
+        CFN = 33,
+        CFNMultiple = 34,
+        TownshipDocLegal = 35,
+        Bead = 36,
+        SingleBeadPage = 37,
+        SinglePage = 38,
+        InstrumentWithBook = 39,
+        Instrument2 = 40
     }
 }
