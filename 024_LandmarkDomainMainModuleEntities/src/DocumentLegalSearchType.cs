@@ -18,5 +18,10 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Subdivision = SubDivisionLotBlock,
         PlatBookPageRange = PlatBookPage,
+        // names the desk client's legal searches use
+        SubdivisionLotBlock = SubDivisionLotBlock,
+        LotBlockSubdivision = SubDivisionLotBlock,
+        SecTownRange = SectionTownshipRange,
+        Section = SectionTownshipRange,
     }
 }

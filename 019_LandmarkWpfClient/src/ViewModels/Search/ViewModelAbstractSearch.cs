@@ -34,6 +34,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             get { return DialogService; }
         }
 
+        private IMessageBoxService DialogService => adr;
+
         public AbstractSearchView View
         {
             get

@@ -10,6 +10,7 @@ using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Search;
 using Telerik.Windows.Controls;
+using DelegateCommand = Landmark.Wpf.Client.ViewModel.DelegateCommand;
 using Landmark.Wpf.Client.Properties;
 
 namespace Landmark.Wpf.Client.ViewModels.Search

@@ -30,6 +30,7 @@ using Telerik.Windows.Controls;
 using ComboItem = Landmark.Wpf.Client.Models.ComboItem;
 using Keys = System.Windows.Forms.Keys;
 using MessageBox = System.Windows.MessageBox;
+using ViewModelMessageBox = Landmark.Wpf.Client.GenericMessageBox;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {

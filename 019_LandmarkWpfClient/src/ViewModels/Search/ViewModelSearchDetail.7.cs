@@ -12,6 +12,7 @@ using Landmark.Wpf.Client.Models.Image;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using FENRIZA.Domain.Core.Entities;
+using SmartMessageBoxViewModel = Landmark.Wpf.Client.GenericMessageBox;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
