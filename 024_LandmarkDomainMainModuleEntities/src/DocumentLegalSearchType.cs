@@ -18,6 +18,7 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Subdivision = SubDivisionLotBlock,
         PlatBookPageRange = PlatBookPage,
+        PlatIDPlatBookPlatPageOnly = PlatBookPage,
         // names the desk client's legal searches use
         SubdivisionLotBlock = SubDivisionLotBlock,
         LotBlockSubdivision = SubDivisionLotBlock,

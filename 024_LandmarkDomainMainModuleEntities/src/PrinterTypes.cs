@@ -9,12 +9,16 @@ namespace Landmark.Domain.MainModule.Entities
     {
         report,
         image,
+        ImageStream,
         label,
         checkendorsement,
         plats,
         largeCopies,
         Receipt,
         slip,
-        Workstation
+        Workstation,
+        // printers the client names
+        Index,
+        Maillabel,
     }
 }
