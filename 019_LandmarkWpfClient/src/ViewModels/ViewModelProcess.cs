@@ -23,6 +23,7 @@ namespace Landmark.Wpf.Client.ViewModels
     /// </summary>
     public class ViewModelProcess : ViewModelBase
     {
+        private IMessageBoxService GenericMessageBoxHandler => adr;
         private ObservableCollection<string> _locations;
         public string ServiceRequestQueue { get; set; } = "Pending";
 

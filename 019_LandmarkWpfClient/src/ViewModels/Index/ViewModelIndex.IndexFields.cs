@@ -17,6 +17,7 @@ using DelegateCommand = Landmark.Wpf.Client.ViewModel.DelegateCommand;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
     public partial class ViewModelIndexFields : Landmark.Wpf.Client.ViewModel.ViewModelBase, IDataErrorInfo
     {
         public void AskToPullInAmountForBondLocal(long docID)

@@ -14,6 +14,7 @@ using Landmark.Wpf.Client.ViewModel;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    using Application = System.Windows.Application;
 	public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
 	{
         public static void DoEvents()

@@ -18,6 +18,7 @@ using Telerik.Windows.Data;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
     {
         #region Properties

@@ -33,7 +33,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
     public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
     {
         public enum DocLegalAddEditDuplicateWorkflow
-        { eNone, eAdd, eProcessDups };
+        { eNone, eAdd, eProcessDups, eEdit, eDuplicateNew };
 
         public DocLegalAddEditDuplicateWorkflow _DocLegalAddEditDuplicateWorkflow = DocLegalAddEditDuplicateWorkflow.eNone;
 

@@ -99,7 +99,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 if (dt == null || !dt.Code.NullSafeTrim().ToUpper().StartsWith("PA"))
                     return false;
 
-                if (OrderVM.SelectedOrderType.Id != (int)Enumerations.OrderType.Passport)
+                if (OrderVM.SelectedOrderType.Id != (int)OrderTransactionType.Passport)
                     return false;
 
                 return true;

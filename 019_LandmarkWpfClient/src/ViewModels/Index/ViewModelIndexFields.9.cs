@@ -24,6 +24,7 @@ using Landmark.Domain.MainModule.Entities.ExtensionMethods;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    using Application = System.Windows.Application;
 public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
     {
         public void SetDocumentDefaults(bool force = false)

@@ -32,6 +32,7 @@ using Telerik.Windows.Controls.GridView;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
     public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
     {
         #region private variables

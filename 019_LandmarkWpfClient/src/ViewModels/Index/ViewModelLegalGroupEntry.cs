@@ -12,6 +12,7 @@ using Landmark.Wpf.Client.ViewModels.Orders;
 using Landmark.Wpf.Client.ViewModels.Search;
 
 namespace Landmark.Wpf.Client.ViewModels.Index;
+using Application = System.Windows.Application;
 
 public class ViewModelLegalGroupEntry : ViewModelBase
 {

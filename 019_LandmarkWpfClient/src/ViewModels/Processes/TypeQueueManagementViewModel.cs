@@ -22,6 +22,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
     public class TypeQueueManagementViewModel : ViewModelBase, IRefreshModel
     {
+        private IMessageBoxService UniversalMessageBox => adr;
         private List<Queue> _holditems = null;
         private List<Queue> _openitems = null;
         private List<Queue> _queueItems;
@@ -968,7 +969,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             {
                 TraceLogging.LogInfo("Bring Up Redaction Request Queue");
                 // The queue item Id, as text, is the navigation key for the document process view.
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.RedactionRequest);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.RedactionRequest);
             }
         }
 
@@ -988,7 +989,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Index Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.Index);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.Index);
             }
         }
 
@@ -1009,7 +1010,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Verify Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.Verify);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.Verify);
             }
         }
 
@@ -1029,7 +1030,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Back Post Index Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.BackPostIndex);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.BackPostIndex);
             }
         }
 
@@ -1049,7 +1050,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Back Post Verify Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.BackPostVerify);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.BackPostVerify);
             }
         }
 
@@ -1072,7 +1073,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Indexing 1 Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.IndexingMode1);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.IndexingMode1);
             }
         }
 
@@ -1093,7 +1094,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Indexing 2 Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.IndexingMode2);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.IndexingMode2);
             }
         }
 
@@ -1114,7 +1115,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             else
             {
                 TraceLogging.LogInfo("Bring Up Indexing 3 Queue");
-                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), Views.Processes.QueueType.IndexingMode3);
+                NavigationController.NavigateToView(NavigationController.Workspace.Process, "Landmark.Wpf.Client.Views.Processes.DocumentProcessView", CurrentItem.Id.ToString(), QueueType.IndexingMode3);
             }
         }
     }

@@ -25,6 +25,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 {
     public partial class ViewModelBackPostImport : ViewModelBase
     {
+        private IMessageBoxService AlertDialogHelper => adr;
         private BackPostImportView _view;
         public ViewModelBackPostImport(BackPostImportView view)
             : base(false)

@@ -191,7 +191,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                         // Marriage names are rewritten only for Miscellaneous documents whose type
                         // has no direct or reverse names, using the comma trimming settings.
-                        if (_currentDocument.Document.Category == (int)DocumentTypeMasterCategory.Miscellaneous)
+                        if (_currentDocument.Document.Category == (int)DocTypeCategory.Misc)
                         {
                             if (!Main.ContainsDirectOrReverseNames(f.DocumentTypeID))
                                 f.UpdateMarriageNames(Main.Instance().GetSettingValue.TrimNamesBetweenComas, Main.Instance().GetSettingValue.NameComma);

@@ -26,6 +26,7 @@ using Telerik.Windows.Controls;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using OSInfo = Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
     public partial class ViewModelDocumentProcesses : Landmark.Wpf.Client.ViewModel.ViewModelBase
     {
         #region Event Handlers

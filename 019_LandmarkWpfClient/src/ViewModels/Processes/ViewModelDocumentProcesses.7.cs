@@ -15,6 +15,7 @@ using System.Security.AccessControl;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelDocumentProcesses : ViewModelBase
     {
         public void AnnotateImageWithoutReloading(AnnotateImageNoReplaceEventArgs e)
@@ -241,7 +242,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                                 t.ImageSequence.GetValueOrDefault() == pageNumber && t.ImageType == ViewerImageType.originalpure.ToString()))
                             {
                                 bt = Main.Instance().OrderService.GetSingleDocumentImagePage(d,
-                                    ImageViewerView.PageNumber() + 1, (int)DocumentImageRequestType.OriginalPure,
+                                    ImageViewerView.PageNumber() + 1, (int)DocumentImageType.originalpure,
                                     ImageRequestLocation.Web, 0, 0, "",null);
                                 var dii2 = d.OriginalPureImages.FirstOrDefault(t =>
                                     t.ImageSequence.GetValueOrDefault() == ImageViewerView.PageNumber() + 1);
@@ -512,14 +513,14 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             if (string.IsNullOrWhiteSpace(documentLocation))
             {
                 if ((type == QueueType.Index || type == QueueType.BackPostIndex) &&
-                    !string.IsNullOrWhiteSpace(Processes.ViewModelProcess._selectedLocationIndex))
+                    !string.IsNullOrWhiteSpace(ViewModelProcess._selectedLocationIndex))
                 {
-                    docLocation = Processes.ViewModelProcess._selectedLocationIndex;
+                    docLocation = ViewModelProcess._selectedLocationIndex;
                 }
                 else if ((type == QueueType.Verify || type == QueueType.BackPostVerify || type == QueueType.OldVerify) &&
-                         !string.IsNullOrWhiteSpace(Processes.ViewModelProcess._selectedLocationVerify))
+                         !string.IsNullOrWhiteSpace(ViewModelProcess._selectedLocationVerify))
                 {
-                    docLocation = Processes.ViewModelProcess._selectedLocationVerify;
+                    docLocation = ViewModelProcess._selectedLocationVerify;
                 }
             }
 

@@ -15,6 +15,7 @@ using Telerik.Windows.Documents.FormatProviders.Txt;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelRefunds : ViewModelBase
     {
         #region Private Member Vars

@@ -32,6 +32,7 @@ using Telerik.Windows.Controls;
 
 namespace Landmark.Wpf.Client.Views.Index
 {
+    using Main = Landmark.Wpf.Client.Main;
     /// <summary>
     /// Interaction logic for IndexFieldsView.xaml
     /// </summary>

@@ -19,6 +19,7 @@ using Telerik.Windows.Controls.Docking;
 
 namespace Landmark.Wpf.Client.Views.Processes
 {
+    using Application = System.Windows.Application;
     public partial class DocumentProcessView : UserControl, IUnSubscribe
     {
         /// <summary>

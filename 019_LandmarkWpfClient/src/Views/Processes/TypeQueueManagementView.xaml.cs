@@ -11,6 +11,7 @@ using System.Collections.Generic;
 
 namespace Landmark.Wpf.Client.Views.Processes
 {
+    using Main = Landmark.Wpf.Client.Main;
     /// <summary>
     /// Interaction logic for TypeQueueManagementView.xaml
     /// </summary>

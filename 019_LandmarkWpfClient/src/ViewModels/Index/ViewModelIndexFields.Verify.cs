@@ -1,0 +1,107 @@
+// Members of the index view model that its other parts call and no part declared: the message boxes, the abbreviation
+// expansion of typed names and legals, and the verify pass's accept/reject of an originally keyed name.
+using System;
+using System.Linq;
+using System.Windows.Input;
+using Landmark.Domain.MainModule.Entities.Business;
+using Landmark.Wpf.Client.ViewModel;
+
+namespace Landmark.Wpf.Client.ViewModels.Index
+{
+    public partial class ViewModelIndexFields
+    {
+        private IMessageBoxService ResultGenericMessageBox => adr;
+        private IMessageBoxService PopupNotification => adr;
+
+        /// <summary>Each word typed as an abbreviation code (any case) is replaced by the abbreviation's description.</summary>
+        public string ProcessAbbreviationsOnInput(string input)
+        {
+            if (string.IsNullOrWhiteSpace(input) || Abbreviations == null) return input;
+            return string.Join(" ", input.Split(' ').Select(word =>
+                Abbreviations.FirstOrDefault(a => string.Equals(a.Code, word, StringComparison.OrdinalIgnoreCase))?.Description ?? word));
+        }
+
+        public string ProcessAbbreviationsOnInputLegal(string input)
+        {
+            return ProcessAbbreviationsOnInput(input);
+        }
+
+        /// <summary>The first verifier and date are kept; later accepts or rejects do not overwrite them.</summary>
+        private void MarkNameVerified(IndexNameField field)
+        {
+            if (!field.VerifiedByUserId.HasValue)
+            {
+                field.VerifiedByUserId = Main.Instance().CurrentLoggedInUserID();
+                field.VerifiedDate = Main.Instance().GlobalService.GetCurrentDateTime();
+            }
+        }
+
+        public ICommand AcceptDirectNameCommand => new SimpleDelegateCommand(AcceptDirectName);
+        public ICommand RejectDirectNameCommand => new SimpleDelegateCommand(RejectDirectName);
+        public ICommand AcceptReverseNameCommand => new SimpleDelegateCommand(AcceptReverseName);
+        public ICommand RejectReverseNameCommand => new SimpleDelegateCommand(RejectReverseName);
+
+        // Accepting restores the originally keyed name; rejecting keeps the verifier's text. Either way the name is
+        // marked verified and the selection moves to the next name, as with document links.
+        private void AcceptDirectName()
+        {
+            if (VerifyingMode && CurrentDirectName != null)
+            {
+                AcceptName(CurrentDirectName);
+                DNFullName = CurrentDirectName.FullName;
+                RaisePropertyChanged(() => CurrentDirectName);
+            }
+            SelectDirectNameDown();
+        }
+
+        private void RejectDirectName()
+        {
+            if (VerifyingMode && CurrentDirectName != null)
+            {
+                RejectName(CurrentDirectName, DNFullName);
+                RaisePropertyChanged(() => CurrentDirectName);
+            }
+            SelectDirectNameDown();
+        }
+
+        private void AcceptReverseName()
+        {
+            if (VerifyingMode && CurrentReverseName != null)
+            {
+                AcceptName(CurrentReverseName);
+                RNFullName = CurrentReverseName.FullName;
+                RaisePropertyChanged(() => CurrentReverseName);
+            }
+            SelectReverseNameDown();
+        }
+
+        private void RejectReverseName()
+        {
+            if (VerifyingMode && CurrentReverseName != null)
+            {
+                RejectName(CurrentReverseName, RNFullName);
+                RaisePropertyChanged(() => CurrentReverseName);
+            }
+            SelectReverseNameDown();
+        }
+
+        private void AcceptName(IndexNameField name)
+        {
+            name.FullName = name.RealFullName;
+            name.VerifyName = name.FullName;
+            name.VerifierAction = "A";
+            MarkNameVerified(name);
+            RaisePropertyChanged(() => Doc);
+        }
+
+        private void RejectName(IndexNameField name, string typed)
+        {
+            name.FullName = typed;
+            name.VerifyName = typed;
+            name.RealFullName = typed;
+            name.VerifierAction = "R";
+            MarkNameVerified(name);
+            RaisePropertyChanged(() => Doc);
+        }
+    }
+}
