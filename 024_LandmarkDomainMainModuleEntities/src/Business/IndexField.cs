@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Collections.ObjectModel;
+using System.ComponentModel;
 
 namespace Landmark.Domain.MainModule.Entities.Business
 {
@@ -61,9 +61,9 @@ namespace Landmark.Domain.MainModule.Entities.Business
         public string ReturnState { get; set; }
         public string ReturnZip { get; set; }
 
-        public ObservableCollection<IndexNameField> DirectNames { get; set; }
-        public ObservableCollection<IndexNameField> ReverseNames { get; set; }
-        public ObservableCollection<IndexDocLinkField> DocLinks { get; set; } = new ObservableCollection<IndexDocLinkField>();
+        public BindingList<IndexNameField> DirectNames { get; set; } = new BindingList<IndexNameField>();
+        public BindingList<IndexNameField> ReverseNames { get; set; } = new BindingList<IndexNameField>();
+        public BindingList<IndexDocLinkField> DocLinks { get; set; } = new BindingList<IndexDocLinkField>();
 
         /// <summary>Fields that must be filled when indexing.</summary>
         public List<string> IndexFields { get; set; } = new List<string>();
