@@ -9,5 +9,7 @@ namespace Landmark.Domain.MainModule.Entities
         DEED,
 
         MORTGAGE,
+        // name the desk client uses
+        Deed = DEED,
     }
 }

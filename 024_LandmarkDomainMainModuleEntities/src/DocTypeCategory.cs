@@ -30,5 +30,8 @@ namespace Landmark.Domain.MainModule.Entities
         PERMIT,
         NORMAL = Recordable,
         Legal = LegalField,
+        // names the desk client's search screens use
+        Miscellaneous = Misc,
+        Land = Recordable,
     }
 }

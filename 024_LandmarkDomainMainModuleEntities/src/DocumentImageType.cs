@@ -35,5 +35,8 @@ namespace Landmark.Domain.MainModule.Entities
         OriginalNormal = original,
         Regular = normal,
         Transferform = transferform,
+        // names the desk client's search screens use
+        tranferform = transferform,
+        PureOriginal = originalpure,
     }
 }

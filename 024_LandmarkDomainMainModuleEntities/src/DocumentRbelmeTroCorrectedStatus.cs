@@ -14,5 +14,7 @@ namespace Landmark.Domain.MainModule.Entities
         Correcting,
         RbelmeTroed = RbelmeTro,
         Corrected = Correction,
+        // names the desk client's search screens use
+        IsRbelmeTro = RbelmeTro,
     }
 }

@@ -51,5 +51,7 @@ namespace Landmark.Domain.MainModule.Entities
         First = FirstPage,
         Second = MiddlePage,
         Last = LastPage,
+        // names the desk client's search screens use
+        Middle = MiddlePage,
     }
 }

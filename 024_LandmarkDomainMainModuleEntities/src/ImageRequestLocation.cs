@@ -21,5 +21,8 @@ namespace Landmark.Domain.MainModule.Entities
         Indexing = WindowsClient,
         Server = OnlyDatabase,
         IndexIndexTool = WindowsClient,
+        // names the desk client's search screens use
+        Client = WindowsClient,
+        Index = WindowsClient,
     }
 }

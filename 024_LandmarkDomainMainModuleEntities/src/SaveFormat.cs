@@ -17,5 +17,7 @@ namespace Landmark.Domain.MainModule.Entities
         PDF,
         TIFG4,
         Landmark,
+        // the LZW-compressed TIFF the case search loads its images as
+        TIFF_LZW,
     }
 }

@@ -11,5 +11,8 @@ namespace Landmark.Domain.MainModule.Entities
         LookupPrevDoc = 2,
         // names the application services use
         LookupPrev = LookupPrevDoc,
+        // names the desk client's search screens use
+        GetRelatedDocInfo = LookupPrevDoc,
+        SplitOnPage = Split,
     }
 }

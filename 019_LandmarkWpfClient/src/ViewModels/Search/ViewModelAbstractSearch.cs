@@ -1251,7 +1251,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             // Editing needs the legal-list right, or else an override granted for that right.
             if (!Main.DoesHavePermission(RightConstants.DocumentLegalList.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString()))
+                if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString(), 0))
                     return;
             }
             AllowEditing = true;
@@ -1737,7 +1737,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 if (!Main.DoesHavePermission(RightConstants.DocumentLegalList.ToString(), Main.Instance().CurrentLoggedInUserID()))
                 {
-                    if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString()))
+                    if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString(), 0))
                         return;
                 }
             }

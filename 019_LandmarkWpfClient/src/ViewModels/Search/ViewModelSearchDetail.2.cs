@@ -356,7 +356,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         SearchResult.DocumentInfo.OldPageCount = SearchResult.DocumentInfo.NormalImages.Count;
                         foreach (var ni in SearchResult.DocumentInfo.NormalImages)
                         {
-                            ni.ForceOldImageSequence();
+                            ni.ForceOldImageSequence(ni.ImageSequence.GetValueOrDefault());
                             ni.OldPageCount = SearchResult.DocumentInfo.NormalImages.Count;
                         }
                         LoadImagesIntoViewer(false, false);

@@ -435,7 +435,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     {
                         ValidateTalnofenBookAndPageNumbersForDocument(docin);
                     }
-                    docin.UpdateAllDocImageSequenceNumbers("");
+                    docin.UpdateAllDocImageSequenceNumbers("", "", false);
                     docin.BroadCastBookPageChange();
                 }
 

@@ -1,3 +1,5 @@
+using Flurl;
+using Flurl.Http;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Infrastructure.CrossCutting.Utility.PDFToTif;
 using Landmark.Wpf.Client.Helper.ServiceHelper;
