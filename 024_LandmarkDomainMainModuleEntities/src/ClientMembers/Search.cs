@@ -62,4 +62,26 @@ namespace Landmark.Domain.MainModule.Entities
             ThumbnailLoading = false;
         }
     }
+
+    // The torrens search screen starts a new certificate from here, as the other entities' CreateNew do
+    public partial class Torren
+    {
+        public static Torren CreateNew()
+        {
+            return new Torren();
+        }
+    }
+}
+
+namespace Landmark.Domain.MainModule.Entities.Business
+{
+    // The names keyed on a marriage record, which the search detail screen turns into its direct
+    // (groom) and reverse (bride) names on save
+    public partial class IndexField
+    {
+        public string GroomLastName { get; set; }
+        public string GroomFirstName { get; set; }
+        public string BrideLastName { get; set; }
+        public string BrideFirstName { get; set; }
+    }
 }

@@ -606,7 +606,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         Document doc = SearchResult.DocumentInfo;
                         bool proceed = true;
 
-                        using (DocDocumentImageChangedEventArgs de = new DocDocumentImageChangedEventArgs(e.ImageType, e.PageSequence, e.Action, e.ImageBytes,
+                        using (DocDocumentImageChangedEventArgs de = new DocDocumentImageChangedEventArgs(e.ImageType, e.PageSequence, (DocSelectImageAction)e.Action, e.ImageBytes,
                             new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs), proceed, doc, false, default(SaveFormat)))
                         {
                             DocumentType dt = Main.GetDocumentTypeByID(doc.DocumentTypeId);

@@ -149,7 +149,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 //NOTE : fake order for clerk stamp
                 Order order = null;
                 EndorsementStampType stampType = Document.GetStampType(SearchResult.DocumentInfo.NormalImages.Count, CurrentImage.ImageSequence ?? 0);
-                EndorsementStamp estamp = Main.Instance().OrderService.GetClerkStamp(order, SearchResult.DocumentInfo, CurrentImage, stampType, isPost: true);
+                EndorsementStamp estamp = Main.Instance().OrderService.GetClerkStamp(order, SearchResult.DocumentInfo, CurrentImage, stampType, null, null);
                 // The literal "FLOATING" is the value GetClerkStamp returns for floating
                 // placement.
                 return estamp.PageSideToApplyAnnotation == "FLOATING";
@@ -286,7 +286,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     Order orderForStamp = GetOrderForStamp(SearchResult.DocumentInfo.OrderId);
 
                     EndorsementStampType stampType = Document.GetStampType(doc.NormalImages.Count, currentpage.ImageSequence ?? 0);
-                    EndorsementStamp endorsementStamp = Main.Instance().OrderService.GetClerkStamp(orderForStamp, doc, currentpage, stampType, isPost: true);
+                    EndorsementStamp endorsementStamp = Main.Instance().OrderService.GetClerkStamp(orderForStamp, doc, currentpage, stampType, null, null);
 
                     var settingsBase = endorsementStamp.CreateStampSettings((SaveFormat)(currentpage.SaveFormat ?? 0), Main.Instance().GetSettingValue, false);
                     foreach (var endorsementSetting in endorInfo)
@@ -452,7 +452,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                                 }
 
                                 Order orderInfo = GetOrderForStamp(doc.OrderId);
-                                EndorsementStamp estamp = Main.Instance().OrderService.GetClerkStamp(orderInfo, doc, currentpage, stampType, customStampCode: stampC, isPost: true);
+                                EndorsementStamp estamp = Main.Instance().OrderService.GetClerkStamp(orderInfo, doc, currentpage, stampType, null, null, true, stampC);
                                 var settingsBase = estamp.CreateStampSettings((SaveFormat)(currentpage.SaveFormat ?? 0), Main.Instance().GetSettingValue, true, stampXLoc, stampYLoc, stampHeight, stampWidth, orientation, true);
                                 StampImage stampImage = AnnotateStamp.GetStampImage(currentpage.TempImageBytes, settingsBase);
 
@@ -468,7 +468,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         var annotations = doc.GetAnnotations();
 
                         Order orderForStamp = GetOrderForStamp(SearchResult.DocumentInfo.OrderId);
-                        EndorsementStamp endorsementStamp = Main.Instance().OrderService.GetClerkStamp(orderForStamp, doc, currentpage, stampType, isPost: true);
+                        EndorsementStamp endorsementStamp = Main.Instance().OrderService.GetClerkStamp(orderForStamp, doc, currentpage, stampType, null, null);
                         // The page is stamped only when the clerk stamp is floating, fits this
                         // page and is not already there. Otherwise it goes on only if the saved
                         // annotation names a custom stamp type.
@@ -507,7 +507,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                                 // which then selects the clerk stamp.
                                 List<CustomStamp> customStamp = ViewModelOrder.GetByTypeCustomStamp(doc, transactionStamp.CustomTypeCode);
                                 stampCustomCode = customStamp?.FirstOrDefault()?.Code;
-                                EndorsementStamp endorsementcustom = Main.Instance().OrderService.GetClerkStamp(orderForStamp, doc, currentpage, stampType, customStampCode: stampCustomCode, isPost: true);
+                                EndorsementStamp endorsementcustom = Main.Instance().OrderService.GetClerkStamp(orderForStamp, doc, currentpage, stampType, null, null, false, stampCustomCode);
                                 var settingsBase = endorsementcustom.CreateStampSettings((SaveFormat)(currentpage.SaveFormat ?? 0), Main.Instance().GetSettingValue, true, stampXLoc, stampYLoc, stampHeight, stampWidth, orientation, true);
                                 StampImage stampImage = AnnotateStamp.GetStampImage(currentpage.TempImageBytes, settingsBase);
 

@@ -216,7 +216,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 }
                 else if (docImagesForViewer.Count == 0)
                 {
-                    MyImageViewer.LoadDocument(null, SearchResult.DocumentInfo.ImagesSaveFormat);
+                    MyImageViewer.LoadDocument((byte[][])null, SearchResult.DocumentInfo.ImagesSaveFormat);
                 }
                 else
                 {

@@ -348,7 +348,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 Boolean.TryParse(settingtrimnames.SettingValue, out trimnames);
                 string space = trimnames ? "" : " ";
                 string comma = Main.Instance().GetSettingValue.NameComma;
-                indexField.ClearAllNames();
+                indexField.RemoveNames();
                 indexField.AddDirectName(indexField.GroomLastName + comma + space + indexField.GroomFirstName, null);
                 indexField.AddReverseName(indexField.BrideLastName + comma + space + indexField.BrideFirstName, null);
                 indexField.NameCount = 2;
