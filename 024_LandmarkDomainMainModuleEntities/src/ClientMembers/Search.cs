@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using Landmark.Domain.MainModule.Entities.Business;
 
 namespace Landmark.Domain.MainModule.Entities
 {
@@ -60,6 +62,35 @@ namespace Landmark.Domain.MainModule.Entities
             Thumbnail = imageBytes;
             ThumbnailLoaded = true;
             ThumbnailLoading = false;
+        }
+    }
+
+    // What the search detail screen keeps on the document it shows: the doclinks it loads for it, the parent
+    // a child document's pages come from, and the page moves made in its viewer
+    public partial class Document
+    {
+        private IndexField _docIndexField;
+        private DocumentDTO _childDocInnerSource;
+
+        public IndexField DocIndexField => _docIndexField ?? (_docIndexField = new IndexField());
+
+        public DocumentDTO ChildDocSource() => _childDocInnerSource;
+
+        public void SetChildDocInnerSource(DocumentDTO source) => _childDocInnerSource = source;
+
+        /// <summary>
+        /// Moves the page of the given image type from its sequence to the new one; the pages between
+        /// shift by one, so for example moving page 2 to 4 makes pages 3 and 4 pages 2 and 3.
+        /// </summary>
+        public void MovePage(DocMovePageEventArgs args)
+        {
+            var pages = ImagesOfType(args.ImageType, false).ToList();
+            var page = pages.FirstOrDefault(i => i.ImageSequence == args.CurrentPageSequence);
+            if (page == null || args.Direction == MoveDirection.None) return;
+            pages.Remove(page);
+            pages.Insert(Math.Min(Math.Max(args.NewPageSequence - 1, 0), pages.Count), page);
+            for (int i = 0; i < pages.Count; i++)
+                pages[i].ImageSequence = i + 1;
         }
     }
 
