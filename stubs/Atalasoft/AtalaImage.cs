@@ -16,7 +16,7 @@ namespace Atalasoft.Imaging
         public double Y;
     }
 
-    public class AtalaImage : IDisposable
+    public partial class AtalaImage : IDisposable
     {
         internal Bitmap Bitmap;
         // The source was one bit deep, so it is written back one bit deep.
@@ -26,8 +26,8 @@ namespace Atalasoft.Imaging
 
         internal AtalaImage(Bitmap source, bool disposeSource)
         {
-            Bitonal = source.PixelFormat == PixelFormat.Format1bppIndexed;
-            Bitmap = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb);
+            Bitonal = source.PixelFormat == System.Drawing.Imaging.PixelFormat.Format1bppIndexed;
+            Bitmap = new Bitmap(source.Width, source.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             // A bitmap made in memory under Mono has no resolution; Windows gives it the screen's 96.
             if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
                 Bitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
@@ -151,7 +151,7 @@ namespace Atalasoft.Imaging.ImageProcessing.Transforms
 
         public override ImageResults Apply(AtalaImage image)
         {
-            var canvas = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
+            var canvas = new Bitmap(size.Width, size.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             canvas.SetResolution(image.Bitmap.HorizontalResolution, image.Bitmap.VerticalResolution);
             using (Graphics g = Graphics.FromImage(canvas))
             {

@@ -14,10 +14,13 @@ namespace Atalasoft.Imaging.Codec
     public enum TiffCompression
     {
         Group3FaxEncoding = 2,
-        Lzw = 6
+        Group4FaxEncoding = 4,
+        Lzw = 6,
+        JpegCompression = 7,
+        Deflate = 8
     }
 
-    public class TiffEncoder
+    public partial class TiffEncoder
     {
         public TiffCompression Compression { get; set; } = TiffCompression.Group3FaxEncoding;
         public TiffTagCollection TiffTags { get; set; }
@@ -25,9 +28,15 @@ namespace Atalasoft.Imaging.Codec
         /// <summary>Fax compression and bitonal sources are written one bit deep (MINISWHITE), others as RGB.</summary>
         internal void Save(Stream stream, AtalaImage image)
         {
-            bool bitonal = image.Bitonal || Compression == TiffCompression.Group3FaxEncoding;
-            Bitmap bmp = image.Bitmap;
             using (LT.Tiff tif = LT.Tiff.ClientOpen("page", "w", stream, new LT.TiffStream()))
+                WritePage(tif, image);
+        }
+
+        /// <summary>Writes the image as the next page (directory) of the TIFF.</summary>
+        private void WritePage(LT.Tiff tif, AtalaImage image)
+        {
+            bool bitonal = image.Bitonal || Compression == TiffCompression.Group3FaxEncoding || Compression == TiffCompression.Group4FaxEncoding;
+            Bitmap bmp = image.Bitmap;
             {
                 tif.SetField(LT.TiffTag.IMAGEWIDTH, bmp.Width);
                 tif.SetField(LT.TiffTag.IMAGELENGTH, bmp.Height);
@@ -35,7 +44,7 @@ namespace Atalasoft.Imaging.Codec
                 tif.SetField(LT.TiffTag.SAMPLESPERPIXEL, bitonal ? 1 : 3);
                 tif.SetField(LT.TiffTag.PHOTOMETRIC, bitonal ? LT.Photometric.MINISWHITE : LT.Photometric.RGB);
                 tif.SetField(LT.TiffTag.PLANARCONFIG, LT.PlanarConfig.CONTIG);
-                tif.SetField(LT.TiffTag.COMPRESSION, Compression == TiffCompression.Lzw ? LT.Compression.LZW : LT.Compression.CCITTFAX3);
+                tif.SetField(LT.TiffTag.COMPRESSION, ToLibTiff(Compression, bitonal));
                 tif.SetField(LT.TiffTag.ROWSPERSTRIP, bmp.Height);
                 tif.SetField(LT.TiffTag.XRESOLUTION, (double)bmp.HorizontalResolution);
                 tif.SetField(LT.TiffTag.YRESOLUTION, (double)bmp.VerticalResolution);
@@ -50,7 +59,7 @@ namespace Atalasoft.Imaging.Codec
                     tif.SetField(id, tag.Data);
                 }
 
-                BitmapData data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                BitmapData data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 try
                 {
                     var bgr = new byte[data.Stride];

@@ -26,7 +26,7 @@ namespace ImageGear.ART
         ImGearARTFontStyleRegular = 0, IG_ART_FONT_STYLE_NORMAL = 0,
     }
 
-    public enum ImGearARTMarkType { Text = 1, Image = 2, Rectangle = 3, Line = 4, Ruler = 5 }
+    public enum ImGearARTMarkType { Text = 1, Image = 2, Rectangle = 3, Line = 4, Ruler = 5, Point = 6 }
 
     /// <summary>The older names of the mark types.</summary>
     public static class ImGearARTMarkTypes
@@ -46,9 +46,14 @@ namespace ImageGear.ART
 
         internal abstract void Draw(Graphics graphics);
 
-        internal static Color ToColor(ImGearRGBQuad color) => System.Drawing.Color.FromArgb(color.Red, color.Green, color.Blue);
+        internal static Color ToColor(IImGearRGBQuad color) => System.Drawing.Color.FromArgb(color.Red, color.Green, color.Blue);
 
         internal static RectangleF ToRectangle(ImGearRectangle r) => new RectangleF(r.Left, r.Top, r.Width, r.Height);
+    }
+
+    public class ImGearARTBorder
+    {
+        public IImGearRGBQuad Color { get; set; }
     }
 
     public class ImGearARTMarkEventArgs : System.EventArgs
@@ -60,15 +65,22 @@ namespace ImageGear.ART
 
     public class ImGearARTText : ImGearARTMark
     {
-        public ImGearARTText(ImGearRectangle rectangle, string text, ImGearRGBQuad color)
+        /// <summary>The text tool's template: an empty box.</summary>
+        public ImGearARTText() : this(new ImGearRectangle(), "", new ImGearRGBQuad(0, 0, 0)) { }
+
+        public ImGearARTText(ImGearRectangle rectangle, string text, IImGearRGBQuad color)
         {
             Rectangle = rectangle; Text = text; TextColor = color;
         }
 
         public ImGearRectangle Rectangle { get; private set; }
         public string Text { get; set; }
-        public ImGearRGBQuad Color => TextColor;
-        public ImGearRGBQuad TextColor { get; set; }
+        public IImGearRGBQuad Color => TextColor;
+        public IImGearRGBQuad TextColor { get; set; }
+        /// <summary>The box behind the text: filled when FillColor is set, Opacity 0 to 255.</summary>
+        public IImGearRGBQuad FillColor { get; set; }
+        public int Opacity { get; set; } = 255;
+        public ImGearARTBorder Border { get; } = new ImGearARTBorder();
         public string FontName { get; set; } = "Arial";
         /// <summary>Font size in points, scaled by the page's resolution.</summary>
         public double FontSize { get; set; } = 12;
@@ -88,6 +100,9 @@ namespace ImageGear.ART
             var format = new StringFormat();
             if (Orientation == ImGearOrientationModes.RightTop || Orientation == ImGearOrientationModes.LeftBottom)
                 format.FormatFlags = StringFormatFlags.DirectionVertical;
+            if (FillColor != null)
+                using (var fill = new SolidBrush(System.Drawing.Color.FromArgb(Opacity, ToColor(FillColor))))
+                    graphics.FillRectangle(fill, ToRectangle(Rectangle));
             using (var font = new Font(FontName, (float)FontSize, style, GraphicsUnit.Point))
             using (var brush = new SolidBrush(ToColor(TextColor)))
                 graphics.DrawString(Text, font, brush, ToRectangle(Rectangle), format);

@@ -18,6 +18,10 @@ namespace ImageGear.ART
         }
 
         public string FileName { get; private set; }
+        public int X => rectangle.Left;
+        public int Y => rectangle.Top;
+        public int Width => rectangle.Width;
+        public int Height => rectangle.Height;
         /// <summary>TopLeft is upright; RightTop turns the picture 90 degrees clockwise, LeftBottom 90 degrees counter-clockwise.</summary>
         public ImGearOrientationModes Orientation { get; set; } = ImGearOrientationModes.TopLeft;
         public override ImGearARTMarkType Type => ImGearARTMarkType.Image;
@@ -40,13 +44,19 @@ namespace ImageGear.ART
     {
         private readonly ImGearRectangle rectangle;
 
-        public ImGearARTRectangle(ImGearRectangle rectangle, ImGearRGBQuad fillColor)
+        /// <summary>The rectangle tool's template: an empty black rectangle.</summary>
+        public ImGearARTRectangle() : this(new ImGearRectangle(), new ImGearRGBQuad(0, 0, 0)) { }
+
+        public ImGearARTRectangle(ImGearRectangle rectangle, IImGearRGBQuad fillColor)
         {
             this.rectangle = rectangle;
             FillColor = fillColor;
         }
 
-        public ImGearRGBQuad FillColor { get; set; }
+        public IImGearRGBQuad FillColor { get; set; }
+        /// <summary>0 (clear) to 255 (hides what is under it).</summary>
+        public int Opacity { get; set; } = 255;
+        public ImGearARTBorder Border { get; } = new ImGearARTBorder();
         public int X => rectangle.Left;
         public int Y => rectangle.Top;
         public int Width => rectangle.Width;
@@ -56,8 +66,11 @@ namespace ImageGear.ART
 
         internal override void Draw(Graphics graphics)
         {
-            using (var brush = new SolidBrush(ToColor(FillColor)))
+            using (var brush = new SolidBrush(System.Drawing.Color.FromArgb(Opacity, ToColor(FillColor))))
                 graphics.FillRectangle(brush, ToRectangle(rectangle));
+            if (Border.Color != null)
+                using (var pen = new Pen(ToColor(Border.Color)))
+                    graphics.DrawRectangle(pen, rectangle.Left, rectangle.Top, rectangle.Width, rectangle.Height);
         }
     }
 
@@ -85,8 +98,8 @@ namespace ImageGear.ART
     }
 
     /// <summary>
-    /// A line with a tick and a label every AspectDenominatorX pixels along x (one unit of the page
-    /// resolution when set from it), labelled with the unit count and " in".
+    /// A line with a tick and a label every AspectDenominatorX / AspectNumeratorX pixels along x
+    /// (one unit of the page resolution when set from it); "%d" in Label is the unit count.
     /// </summary>
     public class ImGearARTRuler : ImGearARTLine
     {
@@ -98,21 +111,39 @@ namespace ImageGear.ART
         public ImGearResolution Resolution { get; private set; }
         public int AspectDenominatorX { get; set; } = 1;
         public int AspectDenominatorY { get; set; } = 1;
+        public int AspectNumeratorX { get; set; } = 1;
+        public int AspectNumeratorY { get; set; } = 1;
+        public string Label { get; set; } = "%d";
         public override ImGearARTMarkType Type => ImGearARTMarkType.Ruler;
 
         internal override void Draw(Graphics graphics)
         {
             base.Draw(graphics);
-            if (AspectDenominatorX <= 0) return;
+            int unit = AspectNumeratorX <= 0 ? 0 : AspectDenominatorX / AspectNumeratorX;
+            if (unit <= 0) return;
             int left = System.Math.Min(Start.X, End.X), right = System.Math.Max(Start.X, End.X);
             using (var pen = new Pen(ToColor(Color)))
             using (var brush = new SolidBrush(ToColor(Color)))
             using (var font = new Font("Arial", 8))
-                for (int x = left, n = 0; x <= right; x += AspectDenominatorX, n++)
+                for (int x = left, n = 0; x <= right; x += unit, n++)
                 {
                     graphics.DrawLine(pen, x, Start.Y, x, Start.Y + 10);
-                    graphics.DrawString(n + " in", font, brush, x, Start.Y + 12);
+                    graphics.DrawString((Label ?? "").Replace("%d", n.ToString()), font, brush, x, Start.Y + 12);
                 }
         }
+    }
+
+    /// <summary>A point placed with the point tool; the viewer replaces it by the stamp its UserData names.</summary>
+    public class ImGearARTPoint : ImGearARTMark
+    {
+        public ImGearARTPoint() : this(new ImGearPoint(0, 0)) { }
+
+        public ImGearARTPoint(ImGearPoint point) { Point = point; }
+
+        public ImGearPoint Point { get; private set; }
+        public override ImGearARTMarkType Type => ImGearARTMarkType.Point;
+        public override ImGearRectangle Bounds => new ImGearRectangle(Point.X, Point.Y, 0, 0);
+
+        internal override void Draw(Graphics graphics) { }
     }
 }

@@ -76,6 +76,13 @@ namespace ImageGear.Core
         public static void SetSolutionKey(uint key1, uint key2, uint key3, uint key4) { }
     }
 
+    /// <summary>Short names of the colour spaces.</summary>
+    public static class ColorSpaces
+    {
+        public const ImGearColorSpaceIDs Bilevel = ImGearColorSpaceIDs.I;
+        public const ImGearColorSpaceIDs RGB = ImGearColorSpaceIDs.RGB;
+    }
+
     public class ImGearColorSpace
     {
         public ImGearColorSpace(ImGearColorSpaceIDs value) { Value = value; }
@@ -142,6 +149,13 @@ namespace ImageGear.Core
         public int ChannelCount => values.Length;
 
         public int this[int channel] { get => values[channel]; set => values[channel] = value; }
+
+        public ImGearPixel Clone()
+        {
+            var copy = new ImGearPixel(values.Length, Depth);
+            values.CopyTo(copy.values, 0);
+            return copy;
+        }
     }
 
     public class ImGearPoint
@@ -175,6 +189,8 @@ namespace ImageGear.Core
         public double Top { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }
+        public double Right => Left + Width;
+        public double Bottom => Top + Height;
     }
 
     /// <summary>Pixels of a raster page: packed rows, ChannelDepths bits per channel, channels interleaved.</summary>
@@ -316,9 +332,18 @@ namespace ImageGear.Core
     {
     }
 
+    /// <summary>How a page is to be turned when shown (the TIFF orientation tag).</summary>
+    public class ImGearOrientation
+    {
+        public ImGearOrientationModes Value { get; set; } = ImGearOrientationModes.TopLeft;
+    }
+
     public abstract class ImGearPage
     {
         public ImGearDIB DIB { get; internal set; }
+        public ImGearOrientation Orientation { get; } = new ImGearOrientation();
+        /// <summary>The document whose page list holds the page (null when in none).</summary>
+        public ImGearDocument Document { get; internal set; }
 
         public abstract ImGearPage Clone();
     }
@@ -333,13 +358,49 @@ namespace ImageGear.Core
         internal ImGearRasterPage(ImGearDIB dib) { DIB = dib; }
 
         public override ImGearPage Clone() => new ImGearRasterPage(DIB.Copy());
+
+        /// <summary>A new page holding the part of this page inside the rectangle (cut to the page).</summary>
+        public ImGearRasterPage DuplicateRect(ImGearRectangle rectangle)
+        {
+            int left = Math.Max(0, rectangle.Left), top = Math.Max(0, rectangle.Top);
+            int width = Math.Max(0, Math.Min(rectangle.Right, DIB.Width) - left), height = Math.Max(0, Math.Min(rectangle.Bottom, DIB.Height) - top);
+            var page = new ImGearRasterPage(width, height, DIB.ColorSpace, (int[])DIB.ChannelDepths.Clone(), true);
+            page.DIB.Palette = DIB.Palette; page.DIB.ImageResolution = DIB.ImageResolution;
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                {
+                    DIB.GetRgb(left + x, top + y, out int r, out int g, out int b);
+                    page.DIB.SetRgb(x, y, r, g, b);
+                }
+            return page;
+        }
+    }
+
+    /// <summary>The pages of a document; a page added is told its document.</summary>
+    public class ImGearPageCollection : System.Collections.ObjectModel.Collection<ImGearPage>
+    {
+        private readonly ImGearDocument document;
+
+        internal ImGearPageCollection(ImGearDocument document) { this.document = document; }
+
+        protected override void InsertItem(int index, ImGearPage item)
+        {
+            if (item != null) item.Document = document;
+            base.InsertItem(index, item);
+        }
+
+        protected override void SetItem(int index, ImGearPage item)
+        {
+            if (item != null) item.Document = document;
+            base.SetItem(index, item);
+        }
     }
 
     public class ImGearDocument
     {
-        public ImGearDocument() { Pages = new List<ImGearPage>(); }
+        public ImGearDocument() { Pages = new ImGearPageCollection(this); }
 
-        public List<ImGearPage> Pages { get; private set; }
+        public ImGearPageCollection Pages { get; private set; }
         public ImGearMetadataTree Metadata { get; set; }
     }
 }

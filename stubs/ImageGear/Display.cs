@@ -14,7 +14,12 @@ namespace ImageGear.Display
     public interface IImGearScrollableView
     {
         ImGearRectangle ClientRectangle { get; }
+
+        /// <summary>Sets the view's scroll bar from the scroll info.</summary>
+        void SetScrollParams(ImGearScrollBarType type, ImGearScrollInfo scrollInfo, bool redraw);
     }
+
+    public enum ImGearScrollBarType { Horizontal = 0, Vertical = 1 }
 
     public abstract class ImGearDisplayScaleSettings
     {
@@ -23,19 +28,28 @@ namespace ImageGear.Display
     public class ImGearNativeDisplayScaleSettings : ImGearDisplayScaleSettings
     {
     }
+
+    /// <summary>Scales pages to WPF units (1/96 inch) from their resolution.</summary>
+    public class ImGearWpfDisplayScaleSettings : ImGearDisplayScaleSettings
+    {
+    }
 }
 
 namespace ImageGear.Display
 {
-    public enum ImGearFitModes { FIT_NONE = 0, FIT_WIDTH = 1 }
+    public enum ImGearFitModes
+    {
+        FIT_NONE = 0, ActualSize = 0, FIT_WIDTH = 1, FitToWidth = 1, FitWidth = 1, Width = 1, FIT_TO_HEIGHT = 2,
+    }
 
-    public enum ImGearAliasModes { NONE = 0, SCALE_TO_GRAY = 1 }
+    public enum ImGearAliasModes { NONE = 0, SCALE_TO_GRAY = 1, Method1 = 1 }
 
-    public enum ImGearColorAliasModes { NONE = 0, Bitmap = 1 }
+    public enum ImGearColorAliasModes { NONE = 0, Method0 = 0, Bitmap = 1, GrayBilevelMethod1 = 2 }
 
     public class ImGearAntiAliasOptions
     {
         public ImGearAliasModes Method { get; set; }
+        public int Threshold { get; set; }
     }
 
     public class ImGearColorAntiAliasOptions
@@ -62,11 +76,20 @@ namespace ImageGear.Display
         public ImGearZoomValue Vertical { get; } = new ImGearZoomValue();
     }
 
+    /// <summary>One scroll bar: position and largest position, in page pixels.</summary>
+    public class ImGearScrollBarInfo
+    {
+        public int Pos { get; set; }
+        public int Max { get; set; }
+    }
+
     /// <summary>The page point shown at the view's top left.</summary>
     public class ImGearScrollInfo
     {
-        public int X { get; set; }
-        public int Y { get; set; }
+        public ImGearScrollBarInfo Horizontal { get; } = new ImGearScrollBarInfo();
+        public ImGearScrollBarInfo Vertical { get; } = new ImGearScrollBarInfo();
+        public int X { get => Horizontal.Pos; set => Horizontal.Pos = value; }
+        public int Y { get => Vertical.Pos; set => Vertical.Pos = value; }
 
         public void InitToDefault() { X = 0; Y = 0; }
     }
@@ -99,6 +122,30 @@ namespace ImageGear.Display
         public ImGearAntiAliasOptions AntiAliasing { get; private set; } = new ImGearAntiAliasOptions();
         public ImGearColorAntiAliasOptions ColorAntiAliasing { get; private set; } = new ImGearColorAntiAliasOptions();
         public ImGearLayout Layout { get; private set; } = new ImGearLayout();
+        /// <summary>The look-up table the page's values pass through when shown (null: none).</summary>
+        public ImGearMultichannelLUT LUT { get; set; }
+
+        /// <summary>Sets LUT to the input tables with the contrast settings applied to each output value.</summary>
+        public void UpdateLUT(ImGearMultichannelLUT input, IImGearContrastSettings settings)
+        {
+            var from = input as ImGearRGBLUT;
+            var to = LUT as ImGearRGBLUT;
+            if (from == null || to == null) return;
+            ImGearLUT[] source = { from.RedLUT, from.GreenLUT, from.BlueLUT }, target = { to.RedLUT, to.GreenLUT, to.BlueLUT };
+            for (int c = 0; c < 3; c++)
+                for (int i = 0; i < target[c].Table.Length && i < source[c].Table.Length; i++)
+                    target[c][i] = ImGearContrastSettings.Apply(settings, source[c][i]);
+        }
+
+        /// <summary>The page as shown: a 24-bit raster page with the visible marks drawn on it.</summary>
+        public ImGearRasterPage Export()
+        {
+            var page = new ImGearRasterPage(Page.DIB.Width, Page.DIB.Height, new ImGearColorSpace(ImGearColorSpaceIDs.RGB), new[] { 8, 8, 8 }, true);
+            page.DIB.ImageResolution = Page.DIB.ImageResolution;
+            using (System.Drawing.Bitmap bitmap = RenderBitmap())
+                page.DIB.CopyFrom(bitmap);
+            return page;
+        }
 
         public ImGearPresentationPageDisplay Clone()
         {
@@ -121,7 +168,12 @@ namespace ImageGear.Display
 
         public void UpdateZoomFrom(ImGearZoomInfo zoomInfo) => zoom = zoomInfo;
 
-        public ImGearScrollInfo GetScrollInfo(IImGearScrollableView view) => new ImGearScrollInfo { X = scroll.X, Y = scroll.Y };
+        public ImGearScrollInfo GetScrollInfo(IImGearScrollableView view)
+        {
+            var info = new ImGearScrollInfo { X = scroll.X, Y = scroll.Y };
+            if (Page != null) { info.Horizontal.Max = Page.DIB.Width; info.Vertical.Max = Page.DIB.Height; }
+            return info;
+        }
 
         public void UpdateScrollFrom(IImGearScrollableView view, ImGearScrollInfo scrollInfo) => scroll = scrollInfo;
 
@@ -142,9 +194,11 @@ namespace ImageGear.Display
             double scaleX, scaleY;
             if (Layout.FitMode == ImGearFitModes.FIT_WIDTH)
                 scaleX = scaleY = canvas.Width / dib.Width;
+            else if (Layout.FitMode == ImGearFitModes.FIT_TO_HEIGHT)
+                scaleX = scaleY = canvas.Height / dib.Height;
             else
             {
-                bool wpfUnits = renderSettings != null && renderSettings.ImageScaleSettings is ImageGear.Windows.ImGearWpfDisplayScaleSettings;
+                bool wpfUnits = renderSettings != null && renderSettings.ImageScaleSettings is ImGearWpfDisplayScaleSettings;
                 ImGearResolution resolution = dib.ImageResolution;
                 scaleX = zoom.Horizontal.Value * (wpfUnits ? 96.0 * resolution.XDenominator / resolution.XNumerator : 1);
                 scaleY = zoom.Vertical.Value * (wpfUnits ? 96.0 * resolution.YDenominator / resolution.YNumerator : 1);
@@ -159,12 +213,8 @@ namespace ImageGear.Display
         /// <summary>The page as a 24-bit WPF bitmap with the visible marks of the annotation page drawn on it.</summary>
         internal BitmapSource Render()
         {
-            using (System.Drawing.Bitmap bitmap = Page.DIB.ToBitmap())
+            using (System.Drawing.Bitmap bitmap = RenderBitmap())
             {
-                if (ARTPage != null)
-                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
-                        foreach (ImGearARTMark mark in ARTPage)
-                            if (mark.Visible) mark.Draw(graphics);
                 var data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height),
                     System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 try
@@ -178,5 +228,26 @@ namespace ImageGear.Display
                 }
             }
         }
+    
+        /// <summary>The page through the display LUT, with the visible marks of the annotation page drawn on it.</summary>
+        private System.Drawing.Bitmap RenderBitmap()
+        {
+            System.Drawing.Bitmap bitmap = Page.DIB.ToBitmap();
+            var lut = LUT as ImGearRGBLUT;
+            if (lut != null && lut.RedLUT != null && lut.GreenLUT != null && lut.BlueLUT != null)
+                for (int y = 0; y < bitmap.Height; y++)
+                    for (int x = 0; x < bitmap.Width; x++)
+                    {
+                        System.Drawing.Color c = bitmap.GetPixel(x, y);
+                        bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb(Clamp(lut.RedLUT, c.R), Clamp(lut.GreenLUT, c.G), Clamp(lut.BlueLUT, c.B)));
+                    }
+            if (ARTPage != null)
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+                    foreach (ImGearARTMark mark in ARTPage)
+                        if (mark.Visible) mark.Draw(graphics);
+            return bitmap;
+        }
+
+        private static int Clamp(ImGearLUT table, int value) => value < table.Table.Length ? Math.Max(0, Math.Min(255, table[value])) : value;
     }
 }

@@ -20,9 +20,13 @@ namespace ImageGear.Formats
     {
     }
 
-    public enum ImGearSavingFormats { TIF_G3 = 1, TIF_G4 = 2, TIF_LZW = 3, TIF_JPG = 0x90014 }
+    public enum ImGearSavingFormats
+    {
+        TIF_G3 = 1, TIF_G4 = 2, imGearSaveTIFFG4 = 2, BINARY_TIFF = 2, FORMAT_BINARY_TIFF = 2,
+        TIF_LZW = 3, Tiff = 3, imGearSaveTIFF = 3, TIF_JPG = 0x90014, Pdf = 0x100,
+    }
 
-    public enum ImGearSavingModes { OVERWRITE = 0 }
+    public enum ImGearSavingModes { OVERWRITE = 0, Default = 0, ImGear = 0, imGearSaveSingle = 0 }
 
     public static class ImGearCommonFormats
     {
@@ -86,11 +90,17 @@ namespace ImageGear.Formats
         public static void SaveDocument(ImGearDocument document, Stream stream, int pageIndex, ImGearSavingModes savingMode, ImGearSavingFormats format, ImGearSaveOptions options)
             => Save(document.Pages, stream, format);
 
+        /// <summary>The file-dialog filter for the saving format.</summary>
+        public static string GetSavingFilter(ImGearSavingFormats format)
+            => format == ImGearSavingFormats.Pdf ? "PDF files (*.pdf)|*.pdf" : "TIFF files (*.tif;*.tiff)|*.tif;*.tiff";
+
         /// <summary>The page as a 24-bit System.Drawing bitmap.</summary>
         public static System.Drawing.Bitmap ExportPageToBitmap(ImGearPage page) => page.DIB.ToBitmap();
 
         private static void Save(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format)
         {
+            if (format == ImGearSavingFormats.Pdf)
+                ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "PDF documents are not written by this stand-in.");
             foreach (IImGearFormat filter in Filters)
             {
                 if (filter is TiffFormat)
@@ -189,6 +199,8 @@ namespace ImageGear.Formats
                 for (int i = 0; i < red.Length; i++)
                     dib.Palette[i] = new ImGearRGBQuad((red[i] >> 8) & 0xFF, (green[i] >> 8) & 0xFF, (blue[i] >> 8) & 0xFF);
             }
+            FieldValue[] orientation = tiff.GetField(TiffTag.ORIENTATION);
+            if (orientation != null) page.Orientation.Value = (ImGearOrientationModes)orientation[0].ToInt();
             FieldValue[] xres = tiff.GetField(TiffTag.XRESOLUTION), yres = tiff.GetField(TiffTag.YRESOLUTION);
             if (xres != null && yres != null)
                 dib.ImageResolution = new ImGearResolution((int)(xres[0].ToFloat() + 0.5f), 1, (int)(yres[0].ToFloat() + 0.5f), 1, ImGearResolutionUnits.INCHES);
@@ -280,6 +292,22 @@ namespace ImageGear.Formats.PDF
 
 namespace ImageGear.Formats.Office
 {
+    /// <summary>A page of a Word document. Word documents are not read here, so such a page only holds the pixels it was made with.</summary>
+    public class ImGearWordPage : ImGearPage
+    {
+        public ImGearWordPage(ImGearDIB dib) { DIB = dib; }
+
+        public override ImGearPage Clone() => new ImGearWordPage(DIB.Copy());
+
+        /// <summary>A raster page of the page's pixels at the given resolution (dots per inch).</summary>
+        public ImGearPage Rasterize(int xResolution, int yResolution)
+        {
+            var page = new ImGearRasterPage(DIB.Copy());
+            page.DIB.ImageResolution = new ImGearResolution(xResolution, 1, yResolution, 1, ImGearResolutionUnits.INCHES);
+            return page;
+        }
+    }
+
     /// <summary>The Word filter: a DOCX (zip) document is recognised, not rendered here.</summary>
     public static class ImGearOffice
     {

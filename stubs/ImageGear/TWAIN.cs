@@ -86,6 +86,8 @@ namespace ImageGear.TWAIN
 
         public ImGearPage Page { get; private set; }
         public int PageNumber { get; private set; }
+        /// <summary>Set by a handler to stop the scan after this page.</summary>
+        public bool CancelScanning { get; set; }
     }
 
     /// <summary>The TWAIN session. No data source is installed here: every call that needs one throws.</summary>

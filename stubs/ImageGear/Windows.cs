@@ -1,6 +1,6 @@
-// Stand-in for the ImageGear toolkit's Windows front ends: the WPF page control and display scale
-// settings (ImageGear.Windows, ImageGear.Windows.Controls) and the WinForms helpers that show
-// exceptions and warnings (ImageGear.Windows.Forms). Only the members the program calls.
+// Stand-in for the ImageGear toolkit's Windows front ends: the WPF page control with its mouse tools
+// (ImageGear.Windows.Controls) and the WinForms helpers that show exceptions and warnings
+// (ImageGear.Windows.Forms). Only the members the program calls.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -8,14 +8,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using ImageGear.Core;
 using ImageGear.Display;
-
-namespace ImageGear.Windows
-{
-    /// <summary>Scales pages to WPF units (1/96 inch) from their resolution.</summary>
-    public class ImGearWpfDisplayScaleSettings : ImGearDisplayScaleSettings
-    {
-    }
-}
 
 namespace ImageGear.Windows.Controls
 {
@@ -25,6 +17,26 @@ namespace ImageGear.Windows.Controls
         None = 0, Pan, Marquee, SetDisplayPoint, Stamper, TextAnnotation, MarkSelect,
         IG_VMT_ARROW, IG_VMT_ZOOMIN, IG_VMT_ZOOMOUT, IG_VMT_ZOOMRECT, IG_VMT_ZOOMWINDOW, IG_VMT_SELECT, IG_VMT_HAND,
         IG_VMT_ANNOTATION_POINT, IG_VMT_ANNOTATION_RECT,
+    }
+
+    /// <summary>The marks the annotation tools draw: copies of these templates.</summary>
+    public class ImGearAnnotationTemplates
+    {
+        public ImageGear.ART.ImGearARTPoint Point { get; } = new ImageGear.ART.ImGearARTPoint();
+        public ImageGear.ART.ImGearARTRectangle Rectangle { get; } = new ImageGear.ART.ImGearARTRectangle();
+        public ImageGear.ART.ImGearARTText Text { get; } = new ImageGear.ART.ImGearARTText();
+    }
+
+    public class ImGearAnnotationToolSettings
+    {
+        /// <summary>The style of the outline drawn round selected marks.</summary>
+        public Style SelectionStyle { get; set; }
+        public ImGearAnnotationTemplates Templates { get; } = new ImGearAnnotationTemplates();
+    }
+
+    public class ImGearMouseToolSettings
+    {
+        public ImGearAnnotationToolSettings Annotation { get; } = new ImGearAnnotationToolSettings();
     }
 
     /// <summary>The older names of the mouse tools.</summary>
@@ -39,6 +51,38 @@ namespace ImageGear.Windows.Controls
     {
         public ImGearPresentationPageDisplay Display { get; set; }
         public ImGearMouseTool MouseTool { get; set; }
+        public ImGearMouseToolSettings MouseToolSettings { get; } = new ImGearMouseToolSettings();
+        /// <summary>How the page is scaled when shown (WPF units or device pixels).</summary>
+        public ImGearDisplayScaleSettings ImageScaleSettings { get; set; } = new ImGearWpfDisplayScaleSettings();
+
+        /// <summary>The display's page; setting it gives the view a display when it has none.</summary>
+        public ImGearPage Page
+        {
+            get => Display?.Page;
+            set
+            {
+                if (Display == null) Display = new ImGearPresentationPageDisplay();
+                Display.Page = value;
+            }
+        }
+
+        /// <summary>A canvas of the view's size holding the page as shown (an Image child).</summary>
+        public Canvas Canvas
+        {
+            get
+            {
+                var canvas = new Canvas { Width = ActualWidth, Height = ActualHeight };
+                if (Display != null && Display.Page != null)
+                    Display.DrawToCanvas(canvas, new ImGearRenderSettings { ImageScaleSettings = ImageScaleSettings });
+                return canvas;
+            }
+        }
+
+        /// <summary>The page is drawn from the display's scroll position, so only a redraw is needed.</summary>
+        public void SetScrollParams(ImGearScrollBarType type, ImGearScrollInfo scrollInfo, bool redraw)
+        {
+            if (redraw) Update();
+        }
 
         public ImGearRectangle ClientRectangle => new ImGearRectangle(0, 0, (int)ActualWidth, (int)ActualHeight);
 

@@ -37,6 +37,8 @@ using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels;
 using System.Printing;
 using ExpressMath;
+using Atalasoft.Imaging.Codec.Pdf;
+using Atalasoft.Imaging.ImageSources;
 
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
 
