@@ -16,5 +16,6 @@ namespace Landmark.Domain.MainModule.Entities
         TIFF,
         PDF,
         TIFG4,
+        Landmark,
     }
 }

@@ -20,10 +20,8 @@ using Application = System.Windows.Application;
 using Clipboard = System.Windows.Clipboard;
 using Landmark.Wpf.Client.Models;
 using System.Windows.Forms;
-using DialogResult = Landmark.Wpf.Client.Models.DialogResult;
 using Document = Landmark.Domain.MainModule.Entities.Document;
 using SearchFilter = Landmark.Domain.MainModule.Entities.SearchFilter;
-using TabControl = Telerik.Windows.Controls.TabControl;
 using TextBox = System.Windows.Controls.TextBox;
 using DelegateCommand = Landmark.Wpf.Client.ViewModel.DelegateCommand;
 using Landmark.Wpf.Client.Views;
@@ -40,6 +38,7 @@ using Landmark.Wpf.Client.ViewModels;
 
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelSearchDetail : ViewModelBase
     {
         public ICommand EnableSaveCommand
