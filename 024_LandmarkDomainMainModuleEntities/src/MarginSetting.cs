@@ -3,7 +3,7 @@ namespace Landmark.Domain.MainModule.Entities
     /// <summary>
     /// Page margins read from a "top,bottom,left,right" preference; missing parts stay 0.
     /// </summary>
-    public class MarginSetting
+    public partial class MarginSetting
     {
         public int Top { get; set; }
         public int Bottom { get; set; }

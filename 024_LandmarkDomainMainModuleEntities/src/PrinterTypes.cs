@@ -20,5 +20,6 @@ namespace Landmark.Domain.MainModule.Entities
         // printers the client names
         Index,
         Maillabel,
+        LegalDocument,
     }
 }

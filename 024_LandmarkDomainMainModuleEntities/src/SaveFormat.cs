@@ -17,5 +17,8 @@ namespace Landmark.Domain.MainModule.Entities
         PDF,
         TIFG4,
         Landmark,
+        BlackAndWhiteTiff,
+        Grayscale,
+        All,
     }
 }

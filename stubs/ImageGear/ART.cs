@@ -83,7 +83,7 @@ namespace ImageGear.ART
         public ImGearARTBorder Border { get; } = new ImGearARTBorder();
         public string FontName { get; set; } = "Arial";
         /// <summary>Font size in points, scaled by the page's resolution.</summary>
-        public double FontSize { get; set; } = 12;
+        public float FontSize { get; set; } = 12;
         public ImGearARTFontStyles FontStyleART { get; set; }
         /// <summary>Which way the text runs: TopLeft is upright, the 90-degree modes turn it.</summary>
         public ImGearOrientationModes Orientation { get; set; } = ImGearOrientationModes.TopLeft;

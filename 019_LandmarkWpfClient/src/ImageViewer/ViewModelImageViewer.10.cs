@@ -664,7 +664,7 @@ namespace Landmark.Wpf.Client.ImageViewer
 
         public AnnotateImageEventArgs(string viewerGUID, byte[] original,
             byte[] annotated, int imagesequence, string annotations, ViewerImageType imageType,
-            int? imageSaveFormat)
+            int? imageSaveFormat = null)
         {
             ViewerGUID = viewerGUID;
             OriginalBytes = original;

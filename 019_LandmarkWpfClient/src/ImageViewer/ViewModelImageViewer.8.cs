@@ -602,7 +602,7 @@ namespace Landmark.Wpf.Client.ImageViewer
                         doc.Pages[0].DIB.BitDepth != 1 &&
                         SaveFormat == ImGearSavingFormats.TIF_G4)
                     {
-                        using (var stream1bpp = ImageManipulation.Tiff.Get1BitTif(stream))  // Convert to 1bpp tiff for saving purposes.
+                        using (var stream1bpp = Tiff.Get1BitTif(stream))  // Convert to 1bpp tiff for saving purposes.
                         {
                             doc = ImGearFileFormats.LoadDocument(stream1bpp, 0, -1);
                         }

@@ -98,7 +98,7 @@ namespace Landmark.Wpf.Client.ImageViewer
         public static void DoEvents()
         {
             // Update the form's display  
-            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new System.Threading.ThreadStart(delegate { }));
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new System.Threading.ThreadStart(delegate { }));
         }
         #endregion
 
@@ -198,7 +198,7 @@ namespace Landmark.Wpf.Client.ImageViewer
                                                 }
                                                 break;
                                             default:
-                                                foreach (byte[] temp in BitMiracleWrap.SinglePageFromMultiPage(PDFConverter.GetTifFromPDF(File.ReadAllBytes(fileName), (int)SelectedSaveFormat, 300), (int)SelectedSaveFormat))
+                                                foreach (byte[] temp in TiffUtility.SinglePageFromMultiPage(PDFConverter.GetTifFromPDF(File.ReadAllBytes(fileName), (int)SelectedSaveFormat, 300), (int)SelectedSaveFormat))
                                                 {
                                                     singles.Add(temp);
                                                 }
@@ -211,7 +211,7 @@ namespace Landmark.Wpf.Client.ImageViewer
                         }
                         // Pages from all selected files are joined in the order the files were
                         // selected, and each file keeps its own page order.
-                        ba = BitMiracleWrap.FromSinglePagesToMultiPageALT(singles);
+                        ba = Tiff.FromSinglePagesToMultiPageALT(singles, (int)SelectedSaveFormat);
 
                         // GetRandomFileName gives a name that isn't reserved, so any leftover file
                         // with that name is removed before writing.

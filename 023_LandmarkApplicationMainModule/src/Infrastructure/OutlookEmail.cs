@@ -7,9 +7,16 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
     /// Sends a message through the Outlook installed on this machine (its COM automation
     /// object); without Outlook it throws.
     /// </summary>
-    public static class OutlookEmail
+    public static partial class OutlookEmail
     {
         public static void SendEMail(string toAddress, string body, string subject)
+        {
+            object mail = NewMail(toAddress, body, subject);
+            mail.GetType().InvokeMember("Send", BindingFlags.InvokeMethod, null, mail, null);
+        }
+
+        /// <summary>An Outlook mail item with the address, subject and body set.</summary>
+        private static object NewMail(string toAddress, string body, string subject)
         {
             Type outlook = Type.GetTypeFromProgID("Outlook.Application");
             if (outlook == null)
@@ -20,7 +27,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
             item.InvokeMember("To", BindingFlags.SetProperty, null, mail, new object[] { toAddress });
             item.InvokeMember("Subject", BindingFlags.SetProperty, null, mail, new object[] { subject });
             item.InvokeMember("Body", BindingFlags.SetProperty, null, mail, new object[] { body });
-            item.InvokeMember("Send", BindingFlags.InvokeMethod, null, mail, null);
+            return mail;
         }
     }
 }

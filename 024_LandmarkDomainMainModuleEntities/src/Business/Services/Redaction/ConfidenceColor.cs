@@ -8,6 +8,11 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.Redaction
         Gray = 0,
         Green = 1,
         Yellow = 2,
-        Red = 3
+        Red = 3,
+        // the names the image viewer gives the levels
+        Base = 0,
+        Low = 1,
+        Medium = 2,
+        High = 3
     }
 }
