@@ -21,5 +21,6 @@ namespace Landmark.Domain.MainModule.Entities
         Index,
         Maillabel,
         Document,
+        LegalDocument,
     }
 }

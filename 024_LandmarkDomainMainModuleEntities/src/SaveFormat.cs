@@ -19,5 +19,8 @@ namespace Landmark.Domain.MainModule.Entities
         Landmark,
         // the LZW-compressed TIFF the case search loads its images as
         TIFF_LZW,
+        BlackAndWhiteTiff,
+        Grayscale,
+        All,
     }
 }
