@@ -58,7 +58,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             Parms.AddDocLink = true;
             Parms.SelectedDocLink = this.SelectedDocLink;
 
-            this.NavigationController.CloseAddDocLinkWindow();
+            NavigationController.CloseAddDocLinkWindow();
         }
 
         public ICommand AddCommentDocLinkCommand => new DelegateCommand(this.AddCommentDocLink);
@@ -75,14 +75,14 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             Parms.AddComment = true;
             Parms.SelectedDocLink = this.SelectedDocLink;
 
-            this.NavigationController.CloseAddDocLinkWindow();
+            NavigationController.CloseAddDocLinkWindow();
         }
 
         public ICommand CancelCommand => new DelegateCommand(this.Cancel);
 
         public void Cancel()
         {
-            this.NavigationController.CloseAddDocLinkWindow();
+            NavigationController.CloseAddDocLinkWindow();
         }
 
         private string _processingMessage = "Searching...";

@@ -383,6 +383,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         {
             get { return new SimpleDelegateCommand(RefreshCustomSearch); }
         }
+        private void RefreshCustomSearch() => PerformSearch();
         public string CheckName
         {
             get { return _checkName; }

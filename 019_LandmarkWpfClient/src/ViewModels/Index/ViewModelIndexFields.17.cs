@@ -1,5 +1,6 @@
 // Members of the index view model that its other parts call and no part declared: the message boxes, the abbreviation
-// expansion of typed names and legals, and the verify pass's accept/reject of an originally keyed name.
+// expansion of typed names and legals, the verify pass's accept/reject of an originally keyed name, and the name
+// look-up (auto-complete) box's commands, which enter the chosen or typed name as the name box does.
 using System;
 using System.Linq;
 using System.Windows.Input;
@@ -103,5 +104,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             MarkNameVerified(name);
             RaisePropertyChanged(() => Doc);
         }
+
+        private void AddDirectNameToLookupList(object sender) => AddNewDirectName(sender);
+        private void DirectNamesAutoCompleteLostFocus(object sender) => AddNewDirectName(sender);
+        private void AddReverseNameToLookupList(object sender) => AddNewReverseName(sender);
+        private void ReverseNamesAutoCompleteLostFocus(object sender) => AddNewReverseName(sender);
     }
 }
