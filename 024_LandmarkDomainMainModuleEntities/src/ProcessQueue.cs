@@ -48,5 +48,6 @@ namespace Landmark.Domain.MainModule.Entities
         PaperCashiering_Cashiers = Cashier,
         PaperCashiering_ReturnDocumentsToCustomers = Return,
         PaperRequests_Pending = PaperRequest,
+        ImageQC = QC,
     }
 }

@@ -291,7 +291,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_RedactionRequest.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Redaction Request", RightConstants.Process_RedactionRequest.ToString())) return;
+                if (!ViewModelOverride.GetOverride("Redaction Request", RightConstants.Process_RedactionRequest.ToString(), 0)) return;
             }
             IsBusy = true;
             try
@@ -333,7 +333,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Cashier.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Cashier.ToString(), RightConstants.Process_Cashier.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Cashier.ToString(), RightConstants.Process_Cashier.ToString(), 0)) return;
             }
             _openProcess = ProcessQueue.PaperCashiering_Cashiers;
             if (parameter is BinItem) OpenOrderID();
@@ -351,7 +351,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Return.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Return.ToString(), RightConstants.Process_Return.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Return.ToString(), RightConstants.Process_Return.ToString(), 0)) return;
             }
             _openProcess = ProcessQueue.PaperCashiering_ReturnDocumentsToCustomers;
             if (parameter is BinItem) OpenOrderID();
@@ -387,7 +387,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Return.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Return.ToString(), RightConstants.Process_Return.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Return.ToString(), RightConstants.Process_Return.ToString(), 0)) return;
             }
             PaperQueueCommand(ProcessQueue.PaperCashiering_ReturnDocumentsToCustomers);
         }
@@ -395,7 +395,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Cashier.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Cashier.ToString(), RightConstants.Process_Cashier.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Cashier.ToString(), RightConstants.Process_Cashier.ToString(), 0)) return;
             }
             PaperQueueCommand(ProcessQueue.PaperCashiering_Cashiers);
         }
@@ -408,7 +408,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(ProcessSteps.GetRightForProcess(queue).ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(ProcessSteps.GetRightForProcess(queue).ToString(), ProcessSteps.GetRightForProcess(queue).ToString())) return;
+                if (!ViewModelOverride.GetOverride(ProcessSteps.GetRightForProcess(queue).ToString(), ProcessSteps.GetRightForProcess(queue).ToString(), 0)) return;
             }
             _openProcess = queue;
             OpenOrderID();
@@ -522,7 +522,7 @@ namespace Landmark.Wpf.Client.ViewModels
             IsBusy = true;
             UIHelper.SetTimeout(500, () =>
             {
-                NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.Orders.OrderView1", "scanningtransaction");
+                NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.Orders.OrderView1", "scanningtransaction", null);
                 IsBusy = false;
             });
         }
@@ -552,7 +552,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(ProcessSteps.GetRightForProcess(queue).ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(ProcessSteps.GetRightForProcess(queue).ToString(), ProcessSteps.GetRightForProcess(queue).ToString())) return;
+                if (!ViewModelOverride.GetOverride(ProcessSteps.GetRightForProcess(queue).ToString(), ProcessSteps.GetRightForProcess(queue).ToString(), 0)) return;
             }
 
             _timerProcessQueueParam = queue;
@@ -804,7 +804,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.ProcessScanEntry.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.ProcessScanEntry.ToString(), RightConstants.ProcessScanEntry.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.ProcessScanEntry.ToString(), RightConstants.ProcessScanEntry.ToString(), 0)) return;
             }
 
             RaisePropertyChanged(() => LastScanOrdersVisibility);
@@ -842,7 +842,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString(), 0)) return;
             }
             IsBusy = true;
             _timerAction = BackPostVerifyProcessByBookNumberCommand_ExecuteAction;
@@ -852,7 +852,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString(), 0)) return;
             }
             IsBusy = true;
             _timerAction = BackPostVerifyProcessByBookTypeCommand_ExecuteAction;
@@ -862,7 +862,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostVerify.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostVerify.ToString(), RightConstants.Process_BackPostVerify.ToString(), 0)) return;
             }
 
             IsBusy = true;
@@ -977,7 +977,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString(), 0)) return;
             }
             IsBusy = true;
             _timerAction = BackPostIndexProcessByBookNumberCommand_ExecuteAction;
@@ -988,7 +988,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString(), 0)) return;
             }
             IsBusy = true;
             _timerAction = BackPostIndexProcessByBookTypeCommand_ExecuteAction;
@@ -999,7 +999,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostIndex.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_BackPostIndex.ToString(), RightConstants.Process_BackPostIndex.ToString(), 0)) return;
             }
 
             IsBusy = true;
@@ -1101,7 +1101,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_BackPostImport.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Back Post Import", RightConstants.Process_BackPostImport.ToString())) return;
+                if (!ViewModelOverride.GetOverride("Back Post Import", RightConstants.Process_BackPostImport.ToString(), 0)) return;
             }
 
             IsBusy = true;
@@ -1127,7 +1127,7 @@ namespace Landmark.Wpf.Client.ViewModels
             // This right and the ones below are plain strings, not RightConstants values.
             if (!Main.DoesHavePermission("Process_QueueManagement", Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Queue Management", "Process_QueueManagement")) return;
+                if (!ViewModelOverride.GetOverride("Queue Management", "Process_QueueManagement", 0)) return;
             }
 
             IsBusy = true;
@@ -1152,7 +1152,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission("Process_Index", Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Index Process", "Process_Index")) return;
+                if (!ViewModelOverride.GetOverride("Index Process", "Process_Index", 0)) return;
             }
 
             IsBusy = true;
@@ -1187,7 +1187,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission("Process_Verify", Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Verify Process", "Process_Verify")) return;
+                if (!ViewModelOverride.GetOverride("Verify Process", "Process_Verify", 0)) return;
             }
 
             IsBusy = true;
@@ -1226,7 +1226,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission("Process_Verify", Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("Verify Process", "Process_Verify")) return;
+                if (!ViewModelOverride.GetOverride("Verify Process", "Process_Verify", 0)) return;
             }
 
             IsBusy = true;
@@ -1475,7 +1475,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Indexing1.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing1.ToString(), RightConstants.Process_Indexing1.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing1.ToString(), RightConstants.Process_Indexing1.ToString(), 0)) return;
             }
 
             IsBusy = true;
@@ -1511,7 +1511,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Indexing2.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing2.ToString(), RightConstants.Process_Indexing2.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing2.ToString(), RightConstants.Process_Indexing2.ToString(), 0)) return;
             }
 
             IsBusy = true;
@@ -1547,7 +1547,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (!Main.DoesHavePermission(RightConstants.Process_Indexing3.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing3.ToString(), RightConstants.Process_Indexing3.ToString())) return;
+                if (!ViewModelOverride.GetOverride(RightConstants.Process_Indexing3.ToString(), RightConstants.Process_Indexing3.ToString(), 0)) return;
             }
 
             IsBusy = true;

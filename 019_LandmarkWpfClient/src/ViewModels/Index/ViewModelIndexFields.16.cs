@@ -111,7 +111,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                         // used as the document-type category directly.
                         if (_doc.Category != DocCategory.NEW_RECORDING)
                         {
-                            category = _doc.Category;
+                            category = (DocTypeCategory)_doc.Category;
                         }
 
                         if (Main.InChronicleMode)

@@ -33,7 +33,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
     public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
     {
         public enum DocLegalAddEditDuplicateWorkflow
-        { eNone, eAdd, eProcessDups, eEdit, eDuplicateNew };
+        { eNone, eAdd, eProcessDups, eEdit, eDuplicateNew, eDuplicateExisiting };
 
         public DocLegalAddEditDuplicateWorkflow _DocLegalAddEditDuplicateWorkflow = DocLegalAddEditDuplicateWorkflow.eNone;
 
@@ -247,7 +247,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     if (Main.Instance().GetSettingValue.CheckRightsWhenChangingConsiderationAfterDocRecorded == 2 || ViewModelOrder.HasPermission(RightConstants.eChangeConsiderationAmount.ToString()) == false)
                     {
-                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString()) == false)
+                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString(), _doc.Document?.OrderId ?? 0) == false)
                         {
                             // Setting the flag before restoring the previous value keeps the
                             // restore from re-entering this handler and prompting for a second
@@ -277,7 +277,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     if (Main.Instance().GetSettingValue.CheckRightsWhenChangingConsiderationAfterDocRecorded == 2 || ViewModelOrder.HasPermission(RightConstants.eChangeConsiderationAmount.ToString()) == false)
                     {
-                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString()) == false)
+                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString(), _doc.Document?.OrderId ?? 0) == false)
                         {
                             _changingConsideration2 = true;
                             _doc.Consideration2 = _doc._prevConsideration2;
@@ -299,7 +299,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     if (Main.Instance().GetSettingValue.CheckRightsWhenChangingConsiderationAfterDocRecorded == 2 || ViewModelOrder.HasPermission(RightConstants.eChangeConsiderationAmount.ToString()) == false)
                     {
-                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString()) == false)
+                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString(), _doc.Document?.OrderId ?? 0) == false)
                         {
                             _changingConsideration3 = true;
                             _doc.Consideration3 = _doc._prevConsideration3;
@@ -321,7 +321,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     if (Main.Instance().GetSettingValue.CheckRightsWhenChangingConsiderationAfterDocRecorded == 2 || ViewModelOrder.HasPermission(RightConstants.eChangeConsiderationAmount.ToString()) == false)
                     {
-                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString()) == false)
+                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString(), _doc.Document?.OrderId ?? 0) == false)
                         {
                             _changingConsideration4 = true;
                             _doc.Consideration4 = _doc._prevConsideration4;
@@ -342,7 +342,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     if (Main.Instance().GetSettingValue.CheckRightsWhenChangingConsiderationAfterDocRecorded == 2 || ViewModelOrder.HasPermission(RightConstants.eChangeConsiderationAmount.ToString()) == false)
                     {
-                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString()) == false)
+                        if (ViewModelOverride.GetOverride("Change Consideration", RightConstants.eChangeConsiderationAmount.ToString(), _doc.Document?.OrderId ?? 0) == false)
                         {
                             _changingConsideration5 = true;
                             _doc.Consideration5 = _doc._prevConsideration5;

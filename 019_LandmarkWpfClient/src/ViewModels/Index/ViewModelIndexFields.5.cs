@@ -519,9 +519,9 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 // The template's fields are listed in DisplayOrder, and a null order sorts as 0,
                 // ahead of positive orders. A template id that resolves to null throws here.
                 DocumentType dt = Main.GetDocumentTypeByID(CurrentLegal.TemplateId);
-                foreach (DocumentTypeField field in dt.DocumentTypeFields.OrderBy(t => t.DisplayOrder.GetValueOrDefault()))
+                foreach (DocumentTypeField @field in dt.DocumentTypeFields.OrderBy(t => t.DisplayOrder.GetValueOrDefault()))
                 {
-                    results.Add(CreateGroupLegalEntry(field));
+                    results.Add(CreateGroupLegalEntry(@field));
                 }
 
                 return results;

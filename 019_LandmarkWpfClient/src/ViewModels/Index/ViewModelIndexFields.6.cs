@@ -347,7 +347,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     // Keeps only Legal and System documents and drops the one being indexed, so a
                     // document can never be offered as its own copy source. A missing Category
                     // counts as the enum's default value.
-                    return new ObservableCollection<Document>(OrderDocuments.Where(t => t.Category.GetValueOrDefault() == DocCategory.Legal || t.Category.GetValueOrDefault() == DocCategory.System).Except(new[] { Doc.Document }));
+                    return new ObservableCollection<Document>(OrderDocuments.Where(t => (DocCategory)t.Category.GetValueOrDefault() == DocCategory.Legal || (DocCategory)t.Category.GetValueOrDefault() == DocCategory.System).Except(new[] { Doc.Document }));
             }
         }
 

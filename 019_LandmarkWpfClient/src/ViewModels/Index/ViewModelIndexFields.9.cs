@@ -96,7 +96,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                                 if ((dateMatchesDoctypeEntrySee
                                  || @last == null)
                                  || (OldDocumentTypeFieldView != null
-                                  && @last == OldDocumentTypeFieldView.FirstOrDefault(x => x.FieldName.CompareValue() == fld.FieldName.CompareValue()).NullSafeGetValue(e => e.GetDefaultValue(false))))
+                                  && @last == OldDocumentTypeFieldView.FirstOrDefault(x => x.FieldName.CompareValue() == fld.FieldName.CompareValue())?.GetDefaultValue(false)))
                                 {
                                     // Any failure while setting one property is swallowed, so one
                                     // bad default does not stop the remaining fields.
@@ -311,7 +311,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                     || ((Main.Instance().GetSettingValue.AutoPopulateNumNamesForOnlyBelmeTros)
                         && IsBelmeTroOrder))
                     Doc.NameCount = Doc.DirectNames.Count + Doc.ReverseNames.Count;
-                return Doc.NameCount;
+                return Doc.NameCount.GetValueOrDefault();
             }
             set
             {
@@ -332,7 +332,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
             {
                 if (Main.Instance().GetSettingValue.AutoPopulatePageCount && !SkipAutoPopulatePageCount)
                     Doc.PageCount = Doc.Document.DocumentImagesCount(DocumentImageType.All, true);
-                return Doc.PageCount;
+                return Doc.PageCount.GetValueOrDefault();
             }
             set
             {
@@ -356,7 +356,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
             {
                 if (Main.Instance().GetSettingValue.AutoPopulatePageCount)
                     Doc.TranserFormPageCount = Doc.Document.TransferPageCount;
-                return Doc.TranserFormPageCount;
+                return Doc.TranserFormPageCount.GetValueOrDefault();
             }
             set
             {
@@ -659,7 +659,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                                 _doc.DocumentTypeID = _doc._previousDocumentTypeId;
                                 return;
                             }
-                            else if (Main.MessageBoxService.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo)
+                            else if (adr.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo)
                                      == GenericMessageBoxResult.No)
                             {
                                 _doc.DocumentTypeID = _doc._previousDocumentTypeId; ;
@@ -688,7 +688,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
 
                         return;
                     }
-                    else if (Main.MessageBoxService.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo) 
+                    else if (adr.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo) 
                         == GenericMessageBoxResult.No)
                     {
                         _doc.DocumentTypeID = _doc._previousDocumentTypeId; ;

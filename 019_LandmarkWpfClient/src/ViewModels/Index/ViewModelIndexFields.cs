@@ -298,7 +298,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 // Documents whose type category is Legal never show the confidential toggle. For
                 // all other documents it appears only in edit mode, outside search mode, and when
                 // confidential text is configured.
-                if (Doc != null && Doc.Document != null && Doc.Document.DocType != null && (Doc.Document.DocType.Category == DocTypeCategory.Legal))
+                if (Doc != null && Doc.Document != null && Doc.Document.DocType != null && (Doc.Document.DocType.Category == (int)DocTypeCategory.Legal))
                     return Visibility.Collapsed;
 
                 return ((ShowDocTypeCombo && !SearchMode) && !ReadOnly && !string.IsNullOrWhiteSpace(Main.Instance().GetSettingValue.DocumentFieldConfidentialText)) ? Visibility.Visible : Visibility.Collapsed;

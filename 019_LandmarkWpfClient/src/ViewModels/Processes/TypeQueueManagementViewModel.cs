@@ -946,7 +946,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             TraceLogging.LogInfo($"Bring Up {type.ToString()} Queue");
 
             // Passes the queue item itself along with its order Id; a missing OrderId becomes 0.
-            NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.Orders.OrderView1", "ProcessQueue", new ProcessQueueParameter() { Process = type, OrderId = CurrentItem.OrderId.GetValueOrDefault(), Queue = CurrentItem });
+            NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.Orders.OrderView1", "ProcessQueue", new ProcessQueueParameter() { Process = (ProcessQueue)Enum.Parse(typeof(ProcessQueue), type.ToString(), true), OrderId = CurrentItem.OrderId.GetValueOrDefault(), Queue = CurrentItem });
         }
 
         private void RedactionRequestProcessCommand_Execute()

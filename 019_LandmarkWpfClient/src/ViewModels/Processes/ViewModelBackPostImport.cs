@@ -20,6 +20,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Drawing;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
+using Landmark.Infrastructure.CrossCutting.Utility.Barcode;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {

@@ -189,7 +189,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 ResizeMode = ResizeMode.CanResize
             };
 
-            w.ImageControl.LoadDocument(Main.Instance().OrderService.GetDocumentImagePages(document),SelectedSaveFormat);
+            w.ImageControl.LoadDocument(Main.Instance().OrderService.GetDocumentImagePages(document, 0),SelectedSaveFormat);
             w.ImageControl.NavigateToPage(1);
             w.ImageControl.ReadOnly = true; // probably not required as we need to scroll which scrolls page as well
             w.Show();

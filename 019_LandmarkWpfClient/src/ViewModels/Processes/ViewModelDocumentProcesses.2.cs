@@ -31,6 +31,7 @@ using Landmark.Wpf.Client.ImageViewer;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using TraceLogging = Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging;
     #region ViewModelDocumentProcesses
 
 	/// <summary>
@@ -264,9 +265,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         {
                             Main.Instance().OrderService.UnLockQueue(this._currentDocument);
                             this._currentDocument = value;
-                            this._doNotUpdateQueue = true;
+                            _doNotUpdateQueue = true;
                             this.OpenQueueItem(this._openingQueueItem);
-                            this._doNotUpdateQueue = false;
+                            _doNotUpdateQueue = false;
                         }
                            
                         // A reset of the index filter also discards the errored document and pulls
@@ -277,9 +278,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                             this._resettingIndexFilter = false;
                             Main.Instance().OrderService.UnLockQueue(this._currentDocument);
                             this._currentDocument = value;
-                            this._doNotUpdateQueue = true;
+                            _doNotUpdateQueue = true;
                             this.GetNextQueueDocument(this.QueueType, string.Empty);
-                            this._doNotUpdateQueue = false;
+                            _doNotUpdateQueue = false;
                         }
                         else
                         {

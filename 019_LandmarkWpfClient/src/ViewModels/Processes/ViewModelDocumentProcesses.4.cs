@@ -160,7 +160,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                             // had a cover page.
                             foreach (DocumentImage di in CurrentDocument.Document.NormalImages)
                             {
-                                di.ForceOldImageSequence();
+                                di.ForceOldImageSequence(di.ImageSequence.GetValueOrDefault());
                                 di.OldPageCount = CurrentDocument.Document.NormalImages.Count;
                             }
 

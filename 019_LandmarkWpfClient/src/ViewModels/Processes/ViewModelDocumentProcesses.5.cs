@@ -372,7 +372,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 				{
 					// For a single page, both the normal and the original-normal image bytes are
 					// loaded before restoring that page.
-					var result = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == DocumentImageType.Normal.ToString()).FirstOrDefault();
+					var result = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == Document.ImageTypeName(DocumentImageType.Normal)).FirstOrDefault();
 					if (result != null )
 					{
 						if (result.TempImageBytes == null)
@@ -381,7 +381,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 						}
 					}
 
-					var result2 = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == DocumentImageType.OriginalNormal.ToString()).FirstOrDefault();
+					var result2 = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == Document.ImageTypeName(DocumentImageType.OriginalNormal)).FirstOrDefault();
 					if (result2 != null)
 					{
 						if (result2.TempImageBytes == null)
@@ -492,7 +492,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 			var document = CurrentDocument.Document;
 			var replacingWithSameDocumentType = true;
 			// replacingWithSameDocumentType is always true here.
-			using (var args = new DocDocumentImageChangedEventArgs(e.ImageType, e.PageSequence, e.Action, e.ImageBytes, new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs), replacingWithSameDocumentType, document))
+			using (var args = new DocDocumentImageChangedEventArgs(e.ImageType, e.PageSequence, (DocSelectImageAction)Enum.Parse(typeof(DocSelectImageAction), e.Action.ToString()), e.ImageBytes, new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs), replacingWithSameDocumentType, document))
 			{
 				var dt = Main.GetDocumentTypeByID(document.DocumentTypeId);
 				// Endorsement info is built only when the document type is found. The book is

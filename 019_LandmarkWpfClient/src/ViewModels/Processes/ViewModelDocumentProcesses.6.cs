@@ -59,7 +59,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 EndorsementStamp stamp = Main.Instance().OrderService.GetClerkStamp(order
                                                                                     , CurrentDocument.Document
                                                                                     , CurrentImage
-                                                                                    , stampType);
+                                                                                    , stampType, null, null);
                 return stamp.PageSideToApplyAnnotation == "FLOATING";
             }
             return false;
@@ -519,7 +519,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         && this.ImageViewerView.ImageType != ViewerImageType.originaltransferform)
                     {
                         var additionalSaveProps = new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs);
-                        var orderImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageType == DocumentImageType.Normal.ToString()
+                        var orderImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageType == Document.ImageTypeName(DocumentImageType.Normal)
                             && x.ImageSequence == e.ImageSequence).FirstOrDefault();
                                  
                         if (orderImage != null)
@@ -545,7 +545,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         var transferFormImageSaveProps = new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs);
                         // Transfer form pages are looked up by their own image type, because their
                         // sequences can repeat those of normal pages.
-                        var orderImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageType == DocumentImageType.TransferForm.ToString()
+                        var orderImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageType == Document.ImageTypeName(DocumentImageType.TransferForm)
                                                                             && x.ImageSequence == e.ImageSequence).FirstOrDefault();
                         if (orderImage != null)
                         {

@@ -29,12 +29,12 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     if ((e.ImageType == ViewerImageType.originalpure || e.ImageType == ViewerImageType.original))
                     {
                         this.CurrentDocument.Document.AddOriginalFloatingBurninImageIfNecassry(e.OriginalBytes, e.AnnotatedBytes, e.ImageSequence, docImageSaveProps,
-                            saveFloatingBurninAnnotation: false);
+                            burn: false);
                     }
                     else if (e.ImageType == ViewerImageType.transferform || e.ImageType == ViewerImageType.originaltransferform)
                     {
                         var tf = this.CurrentDocument.Document.DocumentImages.Where(x =>
-                                x.ImageType == DocumentImageType.Transferform.ToString() && x.ImageSequence == e.ImageSequence)
+                                x.ImageType == Document.ImageTypeName(DocumentImageType.Transferform) && x.ImageSequence == e.ImageSequence)
                             .FirstOrDefault();
                         if (tf != null)
                         {
@@ -59,7 +59,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     else
                     {
                         var docImage = this.CurrentDocument.Document.DocumentImages.Where(x =>
-                                x.ImageType == DocumentImageType.Regular.ToString() && x.ImageSequence == e.ImageSequence)
+                                x.ImageType == Document.ImageTypeName(DocumentImageType.Regular) && x.ImageSequence == e.ImageSequence)
                             .FirstOrDefault();
                         if (docImage != null)
                         {
@@ -156,8 +156,8 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         SaveCurrentItem(true);
                     var sImageType = e.ImageType == ViewerImageType.transferform ||
                                      e.ImageType == ViewerImageType.originaltransferform
-                        ? DocumentImageType.Transferform.ToString()
-                        : DocumentImageType.Regular.ToString();
+                        ? Document.ImageTypeName(DocumentImageType.Transferform)
+                        : Document.ImageTypeName(DocumentImageType.Regular);
                     var doci = this.CurrentDocument.Document.DocumentImages
                         .FirstOrDefault(x => x.ImageType == sImageType && x.ImageSequence == e.ImageSequence);
                     if (doci == null) return;
@@ -557,7 +557,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 {
                     Queue queue = null;
                     if (this._indexerId == 0)
-                        queue = Main.Instance().OrderService.GetNextDocumentInQueue((int)type, documentLocation, this._belmeTroQueueOnly, this.ViewModelProcess.BookNumber);
+                        queue = Main.Instance().OrderService.GetNextDocumentInQueue((int)type, documentLocation, this._belmeTroQueueOnly, ViewModelProcess.BookNumber);
                     else
                         queue = Main.Instance().OrderService.GetDocumentInQueueByIndexUser((int)type, _indexerId);
 

@@ -195,7 +195,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         private void GoBackToManageQueuesScreenCommand_Execute() //Order Queue Management
         {
             var per1 = Main.DoesHavePermission("Process_QueueManagement", Main.Instance().CurrentLoggedInUserID());
-            var per2 = ViewModelOverride.GetOverride("Queue Management", "Process_QueueManagement");
+            var per2 = ViewModelOverride.GetOverride("Queue Management", "Process_QueueManagement", 0);
 
             // Either the permission or an override is enough to open queue management.
             if (!per1 && !per2) return;

@@ -166,7 +166,7 @@ namespace Landmark.Wpf.Client.Views.Processes
         {
             if (ViewModel != null)
             {
-                ViewModel.UnLockCurrentQueue(justsaveDoc: true);
+                ViewModel.UnLockCurrentQueue(skipUnLock: true);
             }
         }
 
