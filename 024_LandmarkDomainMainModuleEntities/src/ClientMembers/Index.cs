@@ -85,8 +85,20 @@ namespace Landmark.Domain.MainModule.Entities.Business
     }
 
     // The keyed document's own fields, groups, legals and the verify pass's saved values that the index screens read and set.
-    public partial class IndexField : INotifyPropertyChanged
+    public partial class IndexField : INotifyPropertyChanged, IDataErrorInfo
     {
+        public string Error => null;
+
+        /// <summary>"Is required." for a field the index (or verify) pass requires and the keying left empty, as IndexLegalField does for its fields.</summary>
+        public string this[string columnName]
+        {
+            get
+            {
+                var required = (IsIndexMode && IndexFields.Contains(columnName)) || (IsVerifyMode && VerifyFields.Contains(columnName));
+                return required && !DocumentQ.DoesFieldHaveValue(this, columnName) ? "Is required." : null;
+            }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
         public event IndexValidationEventHandler ValidationChanged;
 

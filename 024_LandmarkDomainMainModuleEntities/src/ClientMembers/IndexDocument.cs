@@ -22,6 +22,12 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>The empty-field rule the third indexing compares legals with.</summary>
         public EmptyLegalRule Index3EmptyLegalRule { get; set; }
 
+        /// <summary>The value of the document's property of that name; null for a name it does not have.</summary>
+        public object this[string propertyName]
+        {
+            get { return GetType().GetProperty(propertyName)?.GetValue(this); }
+        }
+
         /// <summary>For a child document, the order's document it was split from; null otherwise.</summary>
         public Document Source()
         {

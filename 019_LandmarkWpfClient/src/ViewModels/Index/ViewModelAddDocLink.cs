@@ -17,6 +17,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
 {
     public class ViewModelAddDocLink : ViewModelBase, System.ComponentModel.INotifyPropertyChanged
     {
+        private IMessageBoxService GenericMessageBox => adr;
         /// <summary>
         /// While true, setting SelectedDocLink only raises change notice and skips the preview
         /// load, so the list can be filled first.

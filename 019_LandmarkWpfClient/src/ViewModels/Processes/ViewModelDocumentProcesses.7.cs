@@ -296,7 +296,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             catch (Exception ex)
             {
 
-                Main.LogInfo("Index/Verify - GetDocumentImage Excpetion:" + ex.Message, null, doc);
+                Main.LogInfo("Index/Verify - GetDocumentImage Excpetion:" + ex.Message, null, doc, null);
                 Main.Instance().LogException(ex);
                 if (ex.Message.NullSafeTrim().ToLower().IndexOf("could not find file") > -1)
                 {
