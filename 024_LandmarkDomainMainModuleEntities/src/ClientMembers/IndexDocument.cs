@@ -34,12 +34,6 @@ namespace Landmark.Domain.MainModule.Entities
             return IsChildDoc ? Order?.Documents?.FirstOrDefault(d => d.Id == ParentDocId) : null;
         }
 
-        /// <summary>The stored annotations of the document's pages, in page order.</summary>
-        public List<string> GetAnnotations()
-        {
-            return NormalImages.OrderBy(i => i.ImageSequence).Select(i => i.Annotations).ToList();
-        }
-
         /// <summary>True when the document's type asks for its no-tax flag (BitField9) among the tax fields and the flag is set.</summary>
         public bool IsBitField9TrueForNoTaxFee(IEnumerable<DocumentTypeField> taxFields)
         {
