@@ -24,5 +24,13 @@ namespace Landmark.Domain.MainModule.Entities
         BottomCenter,
 
         BottomRight,
+        // names the client uses
+        UpperLeft = TopLeft,
+        UpperMiddle = TopCenter,
+        UpperRight = TopRight,
+        MiddleLeft = CenterLeft,
+        MiddleMiddle = CenterCenter,
+        MiddleRight = CenterRight,
+        BottomMiddle = BottomCenter,
     }
 }

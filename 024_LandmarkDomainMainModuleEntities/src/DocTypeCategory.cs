@@ -30,5 +30,7 @@ namespace Landmark.Domain.MainModule.Entities
         PERMIT,
         NORMAL = Recordable,
         Legal = LegalField,
+        // names the client uses
+        Title = 3,
     }
 }

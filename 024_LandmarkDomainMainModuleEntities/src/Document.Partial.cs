@@ -130,6 +130,7 @@ namespace Landmark.Domain.MainModule.Entities
         public string Jurisdiction
         {
             get { return DocumentLegals.Select(l => l.Jurisdiction).FirstOrDefault(j => !j.IsEmpty()); }
+            set { var legal = DocumentLegals.FirstOrDefault(); if (legal != null) legal.Jurisdiction = value; }
         }
 
         public bool IsChildDoc

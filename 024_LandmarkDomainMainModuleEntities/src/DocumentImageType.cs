@@ -35,5 +35,7 @@ namespace Landmark.Domain.MainModule.Entities
         OriginalNormal = original,
         Regular = normal,
         Transferform = transferform,
+        // names the client uses
+        Document = normal,
     }
 }

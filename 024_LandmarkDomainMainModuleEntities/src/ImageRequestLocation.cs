@@ -21,5 +21,7 @@ namespace Landmark.Domain.MainModule.Entities
         Indexing = WindowsClient,
         Server = OnlyDatabase,
         IndexIndexTool = WindowsClient,
+        // names the client uses
+        AllOverlays = WindowsClient,
     }
 }

@@ -48,5 +48,18 @@ namespace Landmark.Domain.MainModule.Entities
         PaperCashiering_Cashiers = Cashier,
         PaperCashiering_ReturnDocumentsToCustomers = Return,
         PaperRequests_Pending = PaperRequest,
+        // names the client uses
+        DocumentScan = Scan,
+        DocPreparation = DocPrep,
+        Cashiering = Cashier,
+        belmeTro = BelmeTro,
+        Initialization = OrderAssemblyStandard + 1,
+        DocDataEntry,
+        Completion,
+        WorkProcess,
+        DeferredMonitorPayments,
+        Deeds,
+        Transfer,
+        NewFAAService,
     }
 }

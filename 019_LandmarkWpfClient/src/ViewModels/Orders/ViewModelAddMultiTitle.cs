@@ -54,7 +54,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public static void DoEvents()
         {
-            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate{}));
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate{}));
         }
         public string ProcessingMessage
         {

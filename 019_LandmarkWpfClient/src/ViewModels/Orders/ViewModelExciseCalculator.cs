@@ -180,12 +180,12 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                     if (lookupResult.HasError)
                     {
                         var errorMessage = string.Join(Environment.NewLine, lookupResult.Errors);
-                        AlertWindow.Show(errorMessage, "Assessor Parcel Lookup", null);
+                        adr.Show(errorMessage, "Assessor Parcel Lookup", null);
                     }
 
                     if (lookupResult.ParcelNotFound)
                     {
-                        AlertWindow.Show(
+                        adr.Show(
                             "Parcel " + parcelID + " not found.", "Assessor Parcel Lookup", null);
                     }
                     else if (!lookupResult.ParcelNotFound && !lookupResult.HasError)

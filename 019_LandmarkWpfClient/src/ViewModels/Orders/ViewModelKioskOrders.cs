@@ -152,7 +152,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 message += "Date: " + CurrentItem.LockDate.GetValueOrDefault().ToString("MM/dd/yyyy hh:mm tt") + "\n";
                 message += "Workstation: " + CurrentItem.LockWorkstation;
 
-                MessageBoxWindow.Show("This Transaction is already opened by:\n" + message, "Transaction Locked", GenericMessageBoxButton.Ok, KioskOrdersDialog.GetInstance());
+                adr.Show("This Transaction is already opened by:\n" + message, "Transaction Locked", GenericMessageBoxButton.Ok, KioskOrdersDialog.GetInstance());
 
                 // If the override is refused, the dialog stays open and no bypass is recorded.
                 if (!ViewModelOverride.GetOverride("Open Locked Transaction", RightConstants.OrderEditLockOverride_79.ToString(), CurrentItem.OrderId, 0)) return;
@@ -196,7 +196,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             //c.	No search can be performed if “Date” field is blank and this should be a mandatory field.
             if (this.DateRangeFrom == DateTime.MinValue)
             {
-                MessageBoxWindow.Show("Create Date cannot be empty", "Create Date Missing", null);
+                adr.Show("Create Date cannot be empty", "Create Date Missing", null);
                 return;
             }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
+using Landmark.Domain.MainModule.Entities;
 
 namespace Landmark.Wpf.Client.ViewModels.Orders
 {

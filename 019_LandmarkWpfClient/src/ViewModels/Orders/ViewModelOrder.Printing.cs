@@ -97,7 +97,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 List<string> lines = text.Split("||".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).ToList();
                 using (PrintItem item = new PrintItem(lines, GetStampPrinterName(printerName, stamp)))
                 {
-                    item.SetParameters(stamp.CreateStampSettings(SaveFormat.Landmark, Main.Instance().GetSettingValue, false, 0, 0, 0, 0, 1));
+                    item.SetParameters(stamp.CreateStampSettings(SaveFormat.BlackAndWhite, Main.Instance().GetSettingValue, false, 0, 0, 0, 0, 1));
                     item.PrintToPrinter();
                 }
             }
@@ -142,7 +142,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         private static CustomStampImage GetCustomStampImage(Document doc, Endorsement endorsement, Receipt receipt)
         {
             var stamp = Main.Instance().OrderService.GetClerkStamp(doc.Order, doc, null, EndorsementStampType.Null, receipt, null, true, endorsement.Code);
-            var image = AnnotateStamp.GetStampImage(null, stamp.CreateStampSettings(SaveFormat.Landmark, Main.Instance().GetSettingValue, false, 0, 0, 0, 0, 1));
+            var image = AnnotateStamp.GetStampImage(null, stamp.CreateStampSettings(SaveFormat.BlackAndWhite, Main.Instance().GetSettingValue, false, 0, 0, 0, 0, 1));
             return new CustomStampImage { Image = image.Image, Width = image.Width, Height = image.Height, X = stamp.XLoc, Y = stamp.YLoc };
         }
 

@@ -167,7 +167,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
 
         public static void DoEvents()
         {
-            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
         }
         #endregion
 

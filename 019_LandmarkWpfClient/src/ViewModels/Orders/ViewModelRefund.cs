@@ -132,7 +132,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         {
             get
             {
-                return Instance;
+                return adr;
             }
         }
         #endregion Refund

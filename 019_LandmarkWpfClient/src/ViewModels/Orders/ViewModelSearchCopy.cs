@@ -62,7 +62,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
 
         public IMessageBoxService MessageBoxService
         {
-            get { return this.MessageBox; }
+            get { return this.adr; }
         }
 
         public bool IsPosted

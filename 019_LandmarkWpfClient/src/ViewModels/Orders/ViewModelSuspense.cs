@@ -128,7 +128,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         {
             get
             {
-                return Instance;
+                return adr;
             }
         }
 

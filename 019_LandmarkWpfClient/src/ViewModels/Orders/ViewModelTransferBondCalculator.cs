@@ -440,9 +440,9 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 // next one is built, so only one exists at a time.
                 if (Main.DocumentTypes.Any(t => t.Id == -8675309))
                 {
-                    foreach (DocumentTypeField field in Main.DocumentTypes.FirstOrDefault(t=>t.Id == -8675309).DocumentTypeFields)
+                    foreach (DocumentTypeField @field in Main.DocumentTypes.FirstOrDefault(t=>t.Id == -8675309).DocumentTypeFields)
                     {
-                        Main.DocumentTypeFields.Remove(field);
+                        Main.DocumentTypeFields.Remove(@field);
                     }
                     Main.DocumentTypes.Remove(Main.DocumentTypes.FirstOrDefault(t => t.Id == -8675309));
                 }

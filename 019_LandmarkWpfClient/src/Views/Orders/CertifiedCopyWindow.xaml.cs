@@ -13,6 +13,7 @@ using System.Reflection;
 
 namespace Landmark.Wpf.Client.Views.Orders
 {
+	using Main = Landmark.Wpf.Client.Main;
 	/// <summary>
 	/// Interaction logic for CertifiedCopyWindow.xaml
 	/// </summary>

@@ -13,6 +13,7 @@ using Validation = System.Windows.Controls.Validation;
 
 namespace Landmark.Wpf.Client.Views.Orders
 {
+    using Main = Landmark.Wpf.Client.Main;
     public partial class CreditCardInfoWindow
     {
         readonly Timer cardTimer = new Timer();
@@ -75,7 +76,7 @@ namespace Landmark.Wpf.Client.Views.Orders
                 DataContext = new ViewModelCreditCardInfo((ExpDate.DisplayDateStart.Value.Month).ToString(),(ExpDate.DisplayDateStart.Value.Year).ToString(),firstName,lastName,phoneNumber);
             }
 
-            Owner = Application.Current.MainWindow;
+            Owner = System.Windows.Application.Current.MainWindow;
         }
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace Landmark.Wpf.Client.Views.Orders
 			// An empty list closes the dialog at once.
 			if (TileList1.Items.Count > 0)
 			{
-				var mainWindow = Application.Current.MainWindow;
+				var mainWindow = System.Windows.Application.Current.MainWindow;
 				Left = mainWindow.Left + (mainWindow.ActualWidth - ActualWidth) / 2;
 				Top = mainWindow.Top + (mainWindow.ActualHeight - ActualHeight) / 2;
 

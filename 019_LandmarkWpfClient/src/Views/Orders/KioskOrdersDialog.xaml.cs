@@ -105,7 +105,7 @@ namespace Landmark.Wpf.Client.Views.Orders {
         }
 
         private void SetFocusToFirstRow() {
-            (this.DataContext as ViewModelLookupZip).SetFocusToFirstItem();
+            (this.DataContext as ViewModelKioskOrders).SetFocusToFirstItem();
         }
 
         private void MouseRightButtonUp(object sender, MouseButtonEventArgs e) {

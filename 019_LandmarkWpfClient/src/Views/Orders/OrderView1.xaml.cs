@@ -36,6 +36,7 @@ using System.Reflection;
 
 namespace Landmark.Wpf.Client.Views.Orders
 {
+    using Main = Landmark.Wpf.Client.Main;
     /// <summary>
     /// Interaction logic for OrderView1.xaml
     /// </summary>
@@ -76,7 +77,7 @@ namespace Landmark.Wpf.Client.Views.Orders
                 PreviewKeyDown -= ImageQuaility_PreviewKeyDown;
                 // Current_Exit will not run after disposal, so the lock must be released through
                 // UnSubscribe below.
-                Application.Current.Exit -= Current_Exit;
+                System.Windows.Application.Current.Exit -= Current_Exit;
                 //Unsubscribe from things
                 DocumentCarousel.Loaded -= RadCarouselPanel_Loaded;
                 ReceiptButton.Click -= Receipt_Click;
@@ -180,7 +181,7 @@ namespace Landmark.Wpf.Client.Views.Orders
             SetImageViewerInModels();
             // Unlocks an electronic-queue order if the application closes while this view is still
             // open.
-            Application.Current.Exit += Current_Exit; //This method kills the lock,
+            System.Windows.Application.Current.Exit += Current_Exit; //This method kills the lock,
                                                       //This wont fire if they come from an imvns queue and don't exit out
             this.FeesGrid.KeyboardCommandProvider = new CustomKeyboardCommandProvider(this.FeesGrid);
             LoadDropDownTimers();
@@ -197,7 +198,7 @@ namespace Landmark.Wpf.Client.Views.Orders
                 }
             }
             // One-shot: the handler detaches itself so that it cannot run twice.
-            Application.Current.Exit -= Current_Exit;
+            System.Windows.Application.Current.Exit -= Current_Exit;
         }
 
         #region controls

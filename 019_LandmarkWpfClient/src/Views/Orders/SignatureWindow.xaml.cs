@@ -41,7 +41,7 @@ namespace Landmark.Wpf.Client.Views.Orders
         {
             Owner = MainWindow.GetInstance();
             InitializeComponent();
-            (this as System.Windows.Controls.HeaderedContentControl).Header = prompt;
+            Header = prompt;
             if (sigPlusNET1.TabletConnectQuery())
             {
                 paintSurfaceGrid.Visibility = Visibility.Hidden;

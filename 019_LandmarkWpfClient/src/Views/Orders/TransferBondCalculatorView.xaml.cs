@@ -25,6 +25,7 @@ using Telerik.Windows.Documents.UI;
 
 namespace Landmark.Wpf.Client.Views.Orders
 {
+	using Main = Landmark.Wpf.Client.Main;
 	/// <summary>
 	/// Interaction logic for TransferBondCalculatorView.xaml
 	/// </summary>

@@ -12,6 +12,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment
     {
         Credit,
     
-        ECheck
+        ECheck,
+        Debit
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
@@ -141,9 +142,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo
             catch { return ""; }
         }
 
-        public static string[] InstalledPrinters()
+        public static List<string> InstalledPrinters()
         {
-            return PrinterSettings.InstalledPrinters.Cast<string>().ToArray();
+            return PrinterSettings.InstalledPrinters.Cast<string>().ToList();
         }
     }
 }
