@@ -87,7 +87,7 @@ namespace Landmark.Wpf.Client.Views.Orders
 		{
 			ImageViewer.CloseDocument();
 			// Fetches just the one page as a TIFF, from the source document when there is one.
-			ImageViewer.LoadDocument(Main.Instance().OrderService.GetPageAsTif(ImageViewer.CurrentDocument.Source() ?? ImageViewer.CurrentDocument, _initialPage), ImageViewer.CurrentDocument.ImagesSaveFormat);
+			ImageViewer.LoadDocument(Main.Instance().OrderService.GetPageAsTif(ImageViewer.CurrentDocument.Source() ?? ImageViewer.CurrentDocument, _initialPage, (int)ImageViewer.ImageType), ImageViewer.CurrentDocument.ImagesSaveFormat);
 			AddStamp(ImageViewer.CertifiedStamps.SelectedStamp);
 		}
 
