@@ -46,6 +46,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 CurrentDocument = _currentItem?.Documents.FirstOrDefault();
                 CurrentReceipt = null;
                 RaisePropertyChanged(() => CurrentItem);
+                RaisePropertyChanged(() => SelectedOrderType);
                 RaisePropertyChanged(() => IsPostedOrSuspended);
             }
         }
@@ -107,13 +108,17 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
 
         public WizValidationSummary Validation { get; } = new WizValidationSummary();
 
-        private OrderTransType _selectedOrderType;
+        private readonly System.Collections.Generic.List<OrderTransType> _orderTypes = OrderTransType.GetItems();
+        /// <summary>
+        /// The order's transaction type (the ids of OrderTransType are those of OrderTransactionType).
+        /// </summary>
         public OrderTransType SelectedOrderType
         {
-            get => _selectedOrderType ?? (_selectedOrderType = OrderTransType.GetItems().First());
+            get => _orderTypes.FirstOrDefault(x => x.Id == (CurrentItem?.TransactionType ?? 0)) ?? _orderTypes.First();
             set
             {
-                _selectedOrderType = value;
+                if (CurrentItem != null && value != null)
+                    CurrentItem.TransactionType = value.Id;
                 RaisePropertyChanged(() => SelectedOrderType);
             }
         }
@@ -197,7 +202,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                     return;
             }
             CurrentItem = Order.CreateNew();
-            SelectedOrderType = OrderTransType.GetItems().First(x => x.Id == typeId);
+            SelectedOrderType = _orderTypes.First(x => x.Id == typeId);
             WizStep = 0;
             DoValidate();
         }
