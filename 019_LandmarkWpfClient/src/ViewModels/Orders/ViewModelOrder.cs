@@ -179,14 +179,16 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         #region Parameters, saving, validation
         /// <summary>
         /// The order kinds of the start screen open a new order of that transaction type (ids of
-        /// OrderTransType); any other parameter holding a transaction id opens that order.
+        /// OrderTransType); a process queue parameter or a transaction id opens that order.
         /// </summary>
         public override void SetParameter(string name, object value)
         {
             int typeId;
             switch (name.NullSafeTrim().ToLower())
             {
-                case "neworder": typeId = 0; break;
+                case "neworder":
+                case "scanningtransaction": typeId = 0; break;
+                case "searchorder": typeId = 1; break;
                 case "passportorder": typeId = 2; break;
                 case "marriageorder": typeId = 4; break;
                 case "deferredorder": typeId = 5; break;
@@ -194,7 +196,15 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 case "condodepositorder": typeId = 8; break;
                 default:
                     long id;
-                    if (value != null && long.TryParse(value.ToString().Trim(), out id) && id > 0)
+                    var queueParameter = value as ProcessQueueParameter;
+                    if (queueParameter != null)
+                    {
+                        // an order opened from a process queue keeps its queue entry for the lock
+                        var order = Main.Instance().OrderService.GetOrder(queueParameter.OrderId > 0 ? queueParameter.OrderId : queueParameter.Queue?.OrderId ?? 0, false);
+                        if (order != null) SetParameter(name, value, order);
+                        CurrentQueue = queueParameter.Queue;
+                    }
+                    else if (value != null && long.TryParse(value.ToString().Trim(), out id) && id > 0)
                     {
                         var order = Main.Instance().OrderService.GetOrder(id, false);
                         if (order != null) SetParameter(name, value, order);
