@@ -33,5 +33,7 @@ namespace Landmark.Domain.MainModule.Entities
         // names the desk client's search screens use
         Miscellaneous = Misc,
         Land = Recordable,
+        // names the client uses
+        Title = 3,
     }
 }

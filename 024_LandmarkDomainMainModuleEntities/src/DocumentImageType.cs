@@ -38,5 +38,7 @@ namespace Landmark.Domain.MainModule.Entities
         // names the desk client's search screens use
         tranferform = transferform,
         PureOriginal = originalpure,
+        // names the client uses
+        Document = normal,
     }
 }

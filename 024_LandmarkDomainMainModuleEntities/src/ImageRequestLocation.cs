@@ -24,5 +24,7 @@ namespace Landmark.Domain.MainModule.Entities
         // names the desk client's search screens use
         Client = WindowsClient,
         Index = WindowsClient,
+        // names the client uses
+        AllOverlays = WindowsClient,
     }
 }
