@@ -13,7 +13,7 @@ namespace Landmark.Wpf.Client.ViewModel
     /// the message box and dialog services registered by the Bootstrapper, the shared event
     /// aggregator, and the item operations of IViewModelBase, which screens override.
     /// </summary>
-    public abstract class ViewModelBase : NotificationObject, IViewModelBase
+    public abstract partial class ViewModelBase : NotificationObject, IViewModelBase
     {
         private readonly Dictionary<string, object> _propertyValues = new Dictionary<string, object>();
 

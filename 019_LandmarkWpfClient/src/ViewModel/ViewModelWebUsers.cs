@@ -12,6 +12,7 @@ using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views;
 using Landmark.Wpf.Client.Views.Administration;
 using Landmark.Wpf.Client.Events;
+using Landmark.Wpf.Client.ViewModels;
 
 namespace Landmark.Wpf.Client.ViewModel
 {

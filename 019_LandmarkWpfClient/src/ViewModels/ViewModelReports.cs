@@ -907,6 +907,15 @@ namespace Landmark.Wpf.Client.ViewModels
             }
         }
 
+        /// <summary>
+        /// Opens the preview tab on the first selected report, which the SelectedReport setter presents.
+        /// </summary>
+        private void ShowReports()
+        {
+            SelectSubPreviewTab();
+            SelectedReport = SelectedReports[0];
+        }
+
         private Visibility _vis = Visibility.Visible;
         public Visibility ReportPresenterVisibility
         {

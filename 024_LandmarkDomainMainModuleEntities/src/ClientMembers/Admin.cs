@@ -10,4 +10,19 @@ namespace Landmark.Domain.MainModule.Entities
         ExportDocumentPage = ExportDocumentTypeEnum.PDA,
         ExportDocument = ExportDocumentTypeEnum.LDA,
     }
+
+    public partial class User
+    {
+        private bool _selected;
+
+        /// <summary>Ticked in the security screen's select-users dialog; not saved, so it leaves the user unmodified.</summary>
+        public bool Selected
+        {
+            get { return _selected; }
+            set { _selected = value; OnNavigationPropertyChanged("Selected"); }
+        }
+
+        /// <summary>"First Last", as the client shows the logged-on user.</summary>
+        public string FullName => FirstName + " " + LastName;
+    }
 }

@@ -76,7 +76,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             var parcels = Main.Instance().OrderService.GetParcelJurisdictions(new ParcelJurisdictionFilter() { ParcelID = valueStr });
             if (parcels == null || parcels.Count == 0)
             {
-                MessageDialog.Show("Nothing found for ParcelID = " + valueStr, "Nothing Found", null);
+                adr.Show("Nothing found for ParcelID = " + valueStr, "Nothing Found", null);
             }
             else
             {

@@ -28,7 +28,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 .CreateNewColumn("FilingDate", AdminColumnTemplate.AdministrationDateTimeTemplate)
                 .CreateNewColumn("Location", AdminColumnTemplate.AdministrationComboBoxTemplate,
                     Main.Instance().GetSettingValue.Locations().Select(x => new g<string, string>(x, x)),
-                    displayMember: "k", valueMember: "v");
+                    listDisplayPath: "k", listValuePath: "v");
 
         }
         public ICommand DuplicateCommand

@@ -69,7 +69,7 @@ catch (System.Exception)
 
 public void FilterActiveIfDefault()
 {
-if (Main.Instance().GetSettingValue.DefaultAdminLooksToActive)
+if (Client.Main.Instance().GetSettingValue.DefaultAdminLooksToActive)
 {
 FilterActive();
 }

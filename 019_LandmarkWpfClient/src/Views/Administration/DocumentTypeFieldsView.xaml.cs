@@ -17,7 +17,7 @@ namespace Landmark.Wpf.Client.Views.Administration
             AdministrationBase admin = new AdministrationBase();
             // Only the title changes by mode. In Chronicle mode the same field list is presented
             // as project fields.
-            if (Main.InChronicleMode)
+            if (Client.Main.InChronicleMode)
                 admin.SetContext<DocumentTypeField>(this, new ViewModelDocumentTypeFields("Project Fields", parent, closeWindow));
             else
                 admin.SetContext<DocumentTypeField>(this, new ViewModelDocumentTypeFields("Document Type Fields", parent, closeWindow));

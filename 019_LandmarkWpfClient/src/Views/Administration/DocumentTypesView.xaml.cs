@@ -19,7 +19,7 @@ namespace Landmark.Wpf.Client.Views.Administration
 		public DocumentTypesView()
 		{
 			_base = new AdministrationBase();
-			if (Main.InChronicleMode)
+			if (Client.Main.InChronicleMode)
 				_base.SetContext<DocumentType>(this, new ViewModelDocumentTypes("Projects"));
 			else
 				_base.SetContext<DocumentType>(this, new ViewModelDocumentTypes("Document Types"));

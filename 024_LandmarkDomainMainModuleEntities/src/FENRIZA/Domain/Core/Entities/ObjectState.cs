@@ -35,5 +35,8 @@ namespace FENRIZA.Domain.Core.Entities
         bool Dirty { get; set; }
         long CreateByUserId { get; set; }
         long? ModifyByUserId { get; set; }
+        // shown by the client's administration grids (AdminGridRow)
+        DateTime CreateDate { get; set; }
+        DateTime? ModifyDate { get; set; }
     }
 }
