@@ -943,7 +943,7 @@ namespace Landmark.Wpf.Client.ViewModels
             // With nothing loaded yet the selected report is presented first, so the viewer has
             // been initialized before printing.
             if (!_atLeastOneReportWasLoaded) PresentReport();
-            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.Report);
+            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.report);
             if (printername.IsEmpty()) return;
 
             ReportStatusText = "Printing Report...";
@@ -1050,7 +1050,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 }
             }
 
-            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.Report);
+            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.report);
             if (printername.IsEmpty()) return;
 
             ReportStatusText = "Printing Reports...";
