@@ -36,7 +36,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// Adds every page of the image (single or multi-page TIFF) after the last page of the
         /// given type, stored as the save props say.
         /// </summary>
-        public void AppendPages(byte[] image, DocumentImageSaveProps props, DocumentImageType imageType, SaveFormat saveFormat)
+        public void AppendPages(byte[] image, DocumentImageSaveProps props, DocumentImageType imageType = DocumentImageType.normal, SaveFormat saveFormat = SaveFormat.BlackAndWhite)
         {
             int sequence = Pages(imageType).Select(p => p.ImageSequence.GetValueOrDefault()).DefaultIfEmpty(0).Max();
             foreach (byte[] pageBytes in Tiff.ToSinglePages(image, (int)saveFormat))

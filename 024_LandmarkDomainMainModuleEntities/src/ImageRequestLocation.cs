@@ -21,5 +21,7 @@ namespace Landmark.Domain.MainModule.Entities
         Indexing = WindowsClient,
         Server = OnlyDatabase,
         IndexIndexTool = WindowsClient,
+        // the client's load test reads a document's pages straight from the database
+        FromDatabaseDownloadToDocumentCachePath = OnlyDatabase,
     }
 }

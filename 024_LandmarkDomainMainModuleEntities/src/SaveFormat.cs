@@ -17,5 +17,6 @@ namespace Landmark.Domain.MainModule.Entities
         PDF,
         TIFG4,
         Landmark,
+        Bit,
     }
 }

@@ -25,4 +25,20 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>"First Last", as the client shows the logged-on user.</summary>
         public string FullName => FirstName + " " + LastName;
     }
+
+    public partial class Document
+    {
+        /// <summary>
+        /// The client's load test appends its sample images (bitmaps of the client's resources): the bitmap is
+        /// written as TIFF and its pages appended as normal pages.
+        /// </summary>
+        public void AppendPages(System.Drawing.Bitmap image, DocumentImageSaveProps props)
+        {
+            using (var stream = new System.IO.MemoryStream())
+            {
+                image.Save(stream, System.Drawing.Imaging.ImageFormat.Tiff);
+                AppendPages(stream.ToArray(), props);
+            }
+        }
+    }
 }

@@ -485,7 +485,7 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
             {
                 if (Main.DoesHavePermission(RightConstants.UPDATE_ORDER) == false)
                 {
-                    if (ViewModelOverride.GetOverride("CreateOrderLoadTest", RightConstants.UPDATE_ORDER.ToString()) == false)
+                    if (ViewModelOverride.GetOverride("CreateOrderLoadTest", RightConstants.UPDATE_ORDER.ToString(), Main.Instance().LastOrderOpenedId) == false)
                     {
                         return;
                     }
@@ -960,10 +960,10 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
             payment.GLNumberId = paymentType.GLNumberId;
             receipt.ReceiptPayments.Add(payment);
 
-            receiptEntity.GLOperation = ReceiptGLOperation.Sales;//For posting
+            receiptEntity.GLOperation = ReceiptGLOperation.Post;//For posting
             // resubmitonfail: false means a failed post is reported through PostExceptionMessage,
             // not resubmitted.
-            receiptEntity = Main.PostandRetryAsNeeded(receiptEntity, resubmitonfail: false);
+            receiptEntity = Main.PostandRetryAsNeeded(receiptEntity, allowUserRetry: false);
             if (StringExtensions.IsEmpty(receiptEntity.PostExceptionMessage) == false)
             {
                 LoadTest ltx = null;
@@ -1008,14 +1008,14 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
                 bitmap.Save(memoryStream, ImageFormat.Tiff);
                  ms = memoryStream.ToArray();
                 }
-            retval = Tiff.ToSinglePages(ms);
+            retval = Tiff.ToSinglePages(ms, 0);
             return retval;
         }
 
 
         private void AppendPages(Document doc, byte[] ba, bool orderPosted, ref int pagecount)
         {
-            List<byte[]> pages = Tiff.ToSinglePages(ba);
+            List<byte[]> pages = Tiff.ToSinglePages(ba, 0);
             AppendPages(doc, pages, orderPosted, ref pagecount);
 
         }
@@ -1029,7 +1029,7 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
             foreach (byte[] page in pages)
             {
                 pagecount = pagecount + 1;
-                DocDocumentImageChangedEventArgs di = new DocDocumentImageChangedEventArgs(0, pagecount, DocSelectImageAction.Added, page, new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs), orderPosted, doc, false, SaveFormat.Auto);
+                DocDocumentImageChangedEventArgs di = new DocDocumentImageChangedEventArgs(0, pagecount, DocSelectImageAction.Append, page, new DocumentImageSaveProps(Main.Instance().GetSettingValue.Prefs), orderPosted, doc, false, SaveFormat.Auto);
                 doc.DocumentImageChanged(di);
             }
         }
@@ -1056,7 +1056,7 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
                 retval.Orders = orders;
             retval.Order.DataInGoodState = true;
             retval.LoggedInUser = Main.Instance().CurrentLoggedInUserID();
-            retval.GLOperation = ReceiptGLOperation.Sales;
+            retval.GLOperation = ReceiptGLOperation.Post;
             return retval;
         }
 
