@@ -7,7 +7,6 @@ namespace Landmark.Wpf.Client.ViewModels
     using System.Windows;
     using System.Windows.Input;
     using Landmark.Domain.MainModule.Entities;
-    using Entities = Landmark.Domain.MainModule.Entities;
     using Landmark.Domain.MainModule.Entities.Business;
     using Landmark.Wpf.Client.ViewModel;
     using Landmark.Wpf.Client.Views;
@@ -80,11 +79,11 @@ namespace Landmark.Wpf.Client.ViewModels
         private List<string> _exportFileFormats;
         private string _selectedExportFileFormat;
         private ObservableCollection<Book> _bookTypes;
-        private ObservableCollection<Entities.ExportFile> _exportFiles;
-        private List<Entities.ExportFile> _expFiles;
-        private ObservableCollection<Entities.ExportFile> _historicDeedexportFiles;
-        private ObservableCollection<Entities.ExportFile> _historicexportFiles;
-        private Entities.ExportFile _selectedExportFile;
+        private ObservableCollection<ExportFile> _exportFiles;
+        private List<ExportFile> _expFiles;
+        private ObservableCollection<ExportFile> _historicDeedexportFiles;
+        private ObservableCollection<ExportFile> _historicexportFiles;
+        private ExportFile _selectedExportFile;
         private List<Query> _financeExportQueries;
         private Query _selectedFinaceExportQuery;
         private bool _excludeBackpostDocument;
@@ -392,63 +391,63 @@ namespace Landmark.Wpf.Client.ViewModels
             }
         }
 
-        public ObservableCollection<Entities.ExportFile> ExportFiles
+        public ObservableCollection<ExportFile> ExportFiles
         {
             get
             {
                 if (_exportFiles == null)
                 {
-                    _exportFiles = new ObservableCollection<Entities.ExportFile>(expFiles.Where(x => x.IsTalnofenAuthorityExport).OrderBy(t => t.ExportFormatDesc));
+                    _exportFiles = new ObservableCollection<ExportFile>(expFiles.Where(x => x.IsTalnofenAuthorityExport).OrderBy(t => t.ExportFormatDesc));
                 }
 
                 return _exportFiles;
             }
         }
 
-        public List<Entities.ExportFile> expFiles
+        public List<ExportFile> expFiles
         {
             get
             {
                 if (_expFiles == null)
-                    _expFiles = Main<Entities.ExportFile>.GetAll();
+                    _expFiles = Main<ExportFile>.GetAll();
 
                 return _expFiles;
             }
         }
 
-        public ObservableCollection<Entities.ExportFile> HistoricDeedExportFiles
+        public ObservableCollection<ExportFile> HistoricDeedExportFiles
         {
             get
             {
                 if (_historicDeedexportFiles == null)
                 {
-                    _historicDeedexportFiles = new ObservableCollection<Entities.ExportFile>(expFiles.Where(x => x.IsHistoricTalnofenAuthorityExport).OrderBy(t => t.ExportFormatDesc));
+                    _historicDeedexportFiles = new ObservableCollection<ExportFile>(expFiles.Where(x => x.IsHistoricTalnofenAuthorityExport).OrderBy(t => t.ExportFormatDesc));
                 }
 
                 return _historicDeedexportFiles;
             }
         }
 
-        public ObservableCollection<Entities.ExportFile> HistoricExportFiles
+        public ObservableCollection<ExportFile> HistoricExportFiles
         {
             get
             {
                 if (_historicexportFiles == null)
                 {
-                    _historicexportFiles = new ObservableCollection<Entities.ExportFile>(expFiles.Where(x => x.IsHistoricNONTalnofenAuthorityExport).OrderBy(t => t.ExportFormatDesc));
+                    _historicexportFiles = new ObservableCollection<ExportFile>(expFiles.Where(x => x.IsHistoricNONTalnofenAuthorityExport).OrderBy(t => t.ExportFormatDesc));
                 }
 
                 return _historicexportFiles;
             }
         }
 
-        public Entities.ExportFile SelectedExportFile
+        public ExportFile SelectedExportFile
         {
             get { return _selectedExportFile; }
             set
             {
                 _selectedExportFile = value;
-                RaisePropertyChanged<Entities.ExportFile>(() => SelectedExportFile);
+                RaisePropertyChanged<ExportFile>(() => SelectedExportFile);
             }
         }
 
@@ -1302,7 +1301,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void ExportAndImportNonAuthorityItems()
         {
-            foreach (Entities.ExportFile expFile in ExportFiles.Where(t => t.IsNONTalnofenAuthorityExport))
+            foreach (ExportFile expFile in ExportFiles.Where(t => t.IsNONTalnofenAuthorityExport))
             {
                 // Stamps the current time as the good-through date before the Historic export,
                 // which needs at least one such date.
@@ -1353,7 +1352,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 return;
             }
 
-            foreach (Entities.ExportFile expFile in this.HistoricExportFiles.Where(t => t.IsHistoricNONTalnofenAuthorityExport))
+            foreach (ExportFile expFile in this.HistoricExportFiles.Where(t => t.IsHistoricNONTalnofenAuthorityExport))
             {
                 expFile.GoodThroughDate = DateTime.Now;
             }
@@ -1409,9 +1408,9 @@ namespace Landmark.Wpf.Client.ViewModels
         /// Returns MinValue both for an id not found and for an unset date, so callers test a
         /// single sentinel. Only the authority list is searched.
         /// </summary>
-        private DateTime? GetGoodThroughDate(Entities.ExportFile expFile)
+        private DateTime? GetGoodThroughDate(ExportFile expFile)
         {
-            foreach (Entities.ExportFile item in this.ExportFiles)
+            foreach (ExportFile item in this.ExportFiles)
             {
                 if (item.Id == expFile.Id)
                 {
@@ -1439,7 +1438,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 TalnofenExportFilter filter;
                 if (GAExportMode == TalnofenExportModeType.Historic)
                 {
-                    foreach (Entities.ExportFile item in this.ExportFiles.Where(t => t.IsNONTalnofenAuthorityExport))
+                    foreach (ExportFile item in this.ExportFiles.Where(t => t.IsNONTalnofenAuthorityExport))
                     {
                         if (item.GoodThroughDate.GetValueOrDefault() != DateTime.MinValue)
                         {
@@ -1450,7 +1449,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 }
                 else if (GAExportMode == TalnofenExportModeType.Deeds)
                 {
-                    foreach (Entities.ExportFile item in this.HistoricExportFiles.Where(t => t.IsHistoricNONTalnofenAuthorityExport))
+                    foreach (ExportFile item in this.HistoricExportFiles.Where(t => t.IsHistoricNONTalnofenAuthorityExport))
                     {
                         // In Deeds mode, From and To must both be set or both be blank, From must
                         // not be after To, and both must fall before the BackDate day. The first
@@ -1500,9 +1499,9 @@ namespace Landmark.Wpf.Client.ViewModels
                         // When moving dates for historic deeds, each historic deed file first
                         // takes its good-through date from the authority file whose format is "d".
                         // The date is then checked.
-                        Entities.ExportFile baseHistFile = ExportFiles.FirstOrDefault(t => StringExtensions.NullSafeTrimToLower(t.ExportFormat) == "d");
+                        ExportFile baseHistFile = ExportFiles.FirstOrDefault(t => StringExtensions.NullSafeTrimToLower(t.ExportFormat) == "d");
 
-                        foreach (Entities.ExportFile item in this.HistoricDeedExportFiles.Where(t => t.IsHistoricTalnofenAuthorityExport))
+                        foreach (ExportFile item in this.HistoricDeedExportFiles.Where(t => t.IsHistoricTalnofenAuthorityExport))
                         {
                             if (baseHistFile != null && baseHistFile.Id > 0)
                             {
@@ -1533,7 +1532,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 }
                 else
                 {
-                    foreach (Entities.ExportFile item in this.ExportFiles.Where(t => t.IsTalnofenAuthorityExport))
+                    foreach (ExportFile item in this.ExportFiles.Where(t => t.IsTalnofenAuthorityExport))
                     {
                         if (item.GoodThroughDate.GetValueOrDefault().Date > DateTime.Now.Date)
                         {
@@ -1574,7 +1573,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 // Reads the ExportFile records again from the store so the pending flags are
                 // current. The good-through date still comes from the on-screen list through
                 // GetGoodThroughDate.
-                foreach (Entities.ExportFile efCur in Main<Entities.ExportFile>.GetAll())
+                foreach (ExportFile efCur in Main<ExportFile>.GetAll())
                 {
                     if (GAExportMode == TalnofenExportModeType.Historic && !efCur.IsNONTalnofenAuthorityExport)
                         continue;
@@ -1597,7 +1596,7 @@ namespace Landmark.Wpf.Client.ViewModels
                             if (adr.Show("Export already pending for " + efCur.ExportFormatDesc + " book types, do you wish to cancel the previous export?", "Export Pending", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.Yes)
                             {
                                 efCur.CancelPendingExport();
-                                Main<Entities.ExportFile>.Change(efCur);
+                                Main<ExportFile>.Change(efCur);
                             }
                         }
                         else if (efCur.ExportPending.GetValueOrDefault() && GetGoodThroughDate(efCur) != DateTime.MinValue)
@@ -1607,7 +1606,7 @@ namespace Landmark.Wpf.Client.ViewModels
                                 if (adr.Show("Export already pending for " + efCur.ExportFormatDesc + " book types, do you wish to cancel the previous export?", "Export Pending", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.Yes)
                                 {
                                     efCur.CancelPendingExport();
-                                    Main<Entities.ExportFile>.Change(efCur);
+                                    Main<ExportFile>.Change(efCur);
                                 }
                             }
                             else
@@ -1615,7 +1614,7 @@ namespace Landmark.Wpf.Client.ViewModels
                                 // Other file types that are pending with a good-through date are
                                 // cancelled without asking.
                                 efCur.CancelPendingExport();
-                                Main<Entities.ExportFile>.Change(efCur);
+                                Main<ExportFile>.Change(efCur);
                             }
                         }
                     }
@@ -1625,7 +1624,7 @@ namespace Landmark.Wpf.Client.ViewModels
                         if (efCur.ExportPending.GetValueOrDefault() && GetGoodThroughDate(efCur) != DateTime.MinValue)
                         {
                             efCur.CancelPendingExport();
-                            Main<Entities.ExportFile>.Change(efCur);
+                            Main<ExportFile>.Change(efCur);
                         }
                     }
 
@@ -1634,7 +1633,7 @@ namespace Landmark.Wpf.Client.ViewModels
                         if (efCur.ExportPending.GetValueOrDefault() && this.GetGoodThroughDate(efCur) != DateTime.MinValue)
                         {
                             efCur.CancelPendingExport();
-                            Main<Entities.ExportFile>.Change(efCur);
+                            Main<ExportFile>.Change(efCur);
                         }
                     }
                 }
@@ -1671,9 +1670,9 @@ namespace Landmark.Wpf.Client.ViewModels
                 // passed to the service.
                 if (moveDate)
                 {
-                    filter.MoveDateExportFiles = new List<Entities.ExportFile>() { };
+                    filter.MoveDateExportFiles = new List<ExportFile>() { };
 
-                    foreach (Entities.ExportFile expFile in ExportFiles.Where(t => (t.GoodThroughDate.GetValueOrDefault()) != DateTime.MinValue))
+                    foreach (ExportFile expFile in ExportFiles.Where(t => (t.GoodThroughDate.GetValueOrDefault()) != DateTime.MinValue))
                     {
                         expFile.MoveAcceptanceDate = true;
                         filter.MoveDateExportFiles.Add(expFile);
@@ -1681,7 +1680,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
                     if (GAExportMode == TalnofenExportModeType.HistoricDeeds)
                     {
-                        foreach (Entities.ExportFile expFile in HistoricDeedExportFiles.Where(t => (t.GoodThroughDate.GetValueOrDefault()) != DateTime.MinValue))
+                        foreach (ExportFile expFile in HistoricDeedExportFiles.Where(t => (t.GoodThroughDate.GetValueOrDefault()) != DateTime.MinValue))
                         {
                             expFile.MoveAcceptanceDate = true;
                             filter.MoveDateExportFiles.Add(expFile);
@@ -1692,18 +1691,18 @@ namespace Landmark.Wpf.Client.ViewModels
                 // ExportFilesDates carries the on-screen files so the service sees the dates
                 // entered here. HistoricDeeds mode uses the historic deed list instead of the
                 // authority list.
-                filter.ExportFilesDates = new List<Entities.ExportFile>() { };
+                filter.ExportFilesDates = new List<ExportFile>() { };
 
                 if (GAExportMode == TalnofenExportModeType.HistoricDeeds)
                 {
-                    foreach (Entities.ExportFile expFile in HistoricDeedExportFiles)
+                    foreach (ExportFile expFile in HistoricDeedExportFiles)
                     {
                         filter.ExportFilesDates.Add(expFile);
                     }
                 }
                 else
                 {
-                    foreach (Entities.ExportFile expFile in ExportFiles)
+                    foreach (ExportFile expFile in ExportFiles)
                     {
                         filter.ExportFilesDates.Add(expFile);
                     }
@@ -1828,9 +1827,9 @@ namespace Landmark.Wpf.Client.ViewModels
                 OfflineViewing = this.OfflineViewing
             };
 
-            filter.ExportFilesDates = new List<Entities.ExportFile>() { };
+            filter.ExportFilesDates = new List<ExportFile>() { };
 
-            foreach (Entities.ExportFile expFile in ExportFiles)
+            foreach (ExportFile expFile in ExportFiles)
             {
                 filter.ExportFilesDates.Add(expFile);
             }
