@@ -26,5 +26,7 @@ namespace Landmark.Domain.MainModule.Entities
         Index = WindowsClient,
         // names the client uses
         AllOverlays = WindowsClient,
+        // the client's load test reads a document's pages straight from the database
+        FromDatabaseDownloadToDocumentCachePath = OnlyDatabase,
     }
 }

@@ -22,5 +22,6 @@ namespace Landmark.Domain.MainModule.Entities
         BlackAndWhiteTiff,
         Grayscale,
         All,
+        Bit,
     }
 }
