@@ -927,7 +927,7 @@ namespace Landmark.Wpf.Client
             {
                 if (forceRefresh || reportQuery.ReportData == null)
                     reportQuery.ReportData = Instance().QueryService.GetReportDataTable(reportQuery, null);
-                return reportQuery.ReportData.ConvertByteArrayToDataTable();
+                return DataTableConverter.ConvertByteArrayToDataTable(reportQuery.ReportData);
             }
             else
             {

@@ -204,7 +204,7 @@ namespace Landmark.Wpf.Client.ViewModels
 					{
 						IComparer<ChatUser> comparer = new UserComparer();
 						PeerNameResolver resolver = new PeerNameResolver();
-						PeerNambelmeTroCollection collection = resolver.Resolve(_peer);
+						var collection = resolver.Resolve(_peer);
 						// Lazy query: every later enumeration, including each check in the removal
 						// loop, resolves DNS again.
 						IEnumerable<string> collectionHostNames = collection
