@@ -9,12 +9,14 @@ namespace Landmark.Domain.MainModule.Entities
     {
         report,
         image,
+        ImageStream,
         label,
         checkendorsement,
         plats,
         largeCopies,
         Receipt,
         slip,
+        Workstation,
         // printers the client names
         Index,
         Maillabel,

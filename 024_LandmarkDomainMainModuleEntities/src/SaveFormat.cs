@@ -12,6 +12,10 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Tiff,
         Original,
+        Auto,
+        TIFF,
+        PDF,
+        TIFG4,
         Landmark,
     }
 }
