@@ -921,7 +921,7 @@ namespace Landmark.Wpf.Client
         /// is set. The direct application-layer path builds the DataTable itself and does not
         /// cache. The order argument is not used.
         /// </summary>
-        public DataTable GetReportDataTableAsDT(Query reportQuery, Order order, bool forceRefresh)
+        public DataTable GetReportDataTableAsDT(Query reportQuery, Order order = null, bool forceRefresh = false)
         {
             if (Instance().WCFConnection())
             {

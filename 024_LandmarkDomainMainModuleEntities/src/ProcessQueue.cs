@@ -39,6 +39,8 @@ namespace Landmark.Domain.MainModule.Entities
         ImportOrder,
         PaperCopiesRequest,
         PaperRequests_Posted,
+        // queue the client files problem orders under
+        Problems,
         ReturnMail = Return,
         QCFullService = QC,
         EfilingProcess_BelmeTro = BelmeTro,

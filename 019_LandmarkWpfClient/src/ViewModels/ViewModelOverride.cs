@@ -87,7 +87,7 @@ namespace Landmark.Wpf.Client.ViewModels
         /// <param name="overrideFriendlyText">The Override Text that appears in the box where you enter the reason</param>
         /// <param name="rightName">The Name of the right, pulled from the database</param>
         /// <param name="orderId">Order ID needs to be here because it is required in the database</param>
-        public static bool GetOverride(string overrideFriendlyText, string rightName, long orderId, long preventUser = 0)
+        public static bool GetOverride(string overrideFriendlyText, string rightName, long orderId = 0, long preventUser = 0)
         {
             bool answer = false;
             User currentUser = null;

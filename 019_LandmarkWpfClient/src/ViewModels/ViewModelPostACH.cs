@@ -154,7 +154,7 @@ namespace Landmark.Wpf.Client.ViewModels
                         Comment = "";
                     else
                     {
-                        foreach (ReceiptPayment rp in (ReceiptPayments)_selectedReceipt.ReceiptPayments)
+                        foreach (ReceiptPayment rp in _selectedReceipt.ReceiptPayments)
                         {
                             if (rp.ACHHold)
                             {

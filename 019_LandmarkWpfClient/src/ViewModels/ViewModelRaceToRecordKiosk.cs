@@ -44,6 +44,9 @@ namespace Landmark.Wpf.Client.ViewModels
             : base(false)
         {
         }
+
+        // the kiosk's notices go through the view model's message box service
+        private IMessageBoxService MessageWindow { get { return adr; } }
     }
     
     public partial class ViewModelRaceToRecordKiosk

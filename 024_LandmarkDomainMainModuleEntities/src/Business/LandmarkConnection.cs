@@ -427,7 +427,9 @@ namespace Landmark.Domain.MainModule.Entities.Business
         {
             ValidateUserName = 0,
             ValidatePassword = 1,
-            ValidatePasswordAndOnlyAllowWindowsAuthentication = 2
+            ValidatePasswordAndOnlyAllowWindowsAuthentication = 2,
+            // the client's name for the unset value
+            None = ValidateUserName
         }
         
         public WindowsAuthenticateMethod GetWindowsAuthenticateType ()

@@ -7,6 +7,7 @@ using System.Windows.Media;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Infrastructure.CrossCutting.Utility.Logging;
+using TraceLogging = Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging;
 using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.ViewModels;

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using Telerik.Windows.Controls;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 

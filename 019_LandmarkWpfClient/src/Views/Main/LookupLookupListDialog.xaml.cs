@@ -8,6 +8,7 @@ using System.Windows.Input;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModels.Orders;
 using Telerik.Windows.Controls;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 

@@ -5,6 +5,7 @@ using Landmark.Wpf.Client.ViewModels;
 using System;
 using System.Windows;
 using System.Windows.Input;
+using WindowsAuthenticateType = Landmark.Domain.MainModule.Entities.Business.LandmarkConnection.WindowsAuthenticateMethod;
 
 namespace Landmark.Wpf.Client.Views.Main
 {
