@@ -295,7 +295,7 @@ namespace Landmark.Wpf.Client.ViewModels
         /// <summary>
         /// Opens a modal preview window; ShowDialog blocks until the user closes it.
         /// </summary>
-        public static void PrintPreview(GridViewDataControl source, PageOrientation orientation = PageOrientation.Landscape, ZoomType zoom = ZoomType.TwoWide, List<string> headers=null)
+        public static void PrintPreview(this GridViewDataControl source, PageOrientation orientation = PageOrientation.Landscape, ZoomType zoom = ZoomType.TwoWide, List<string> headers=null)
         {
             Window win = new Window();
             win.Title = "Print Preview";
