@@ -1,6 +1,6 @@
 // Stand-in for the ImageGear toolkit's WPF page-view pieces the desk client's XAML names
 // (ImageGear.Windows.Controls): the page view's toolbar and context menu and the page view's
-// MarkAdded event with its arguments (ImageGear.ART).
+// MarkAdded event.
 using System;
 using System.Windows.Controls;
 using ImageGear.ART;
@@ -19,15 +19,5 @@ namespace ImageGear.Windows.Controls
     {
         /// <summary>Raised when a mark is drawn on the page.</summary>
         public event EventHandler<ImGearARTMarkEventArgs> MarkAdded;
-    }
-}
-
-namespace ImageGear.ART
-{
-    public class ImGearARTMarkEventArgs : EventArgs
-    {
-        public ImGearARTMarkEventArgs(ImGearARTMark mark) { Mark = mark; }
-
-        public ImGearARTMark Mark { get; }
     }
 }
