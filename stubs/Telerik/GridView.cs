@@ -152,7 +152,7 @@ namespace Telerik.Windows.Controls
     }
 
     // Telerik's grid Items: the grid's items with a public CollectionChanged
-    public class DataItemCollection : IEnumerable
+    public partial class DataItemCollection : IEnumerable
     {
         private readonly ItemCollection items;
 
@@ -187,7 +187,7 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.GridView
 {
-    public class GridViewDataControl : MultiSelector
+    public partial class GridViewDataControl : MultiSelector
     {
         public GridViewColumnCollection Columns { get; }
         public new DataItemCollection Items { get; }
