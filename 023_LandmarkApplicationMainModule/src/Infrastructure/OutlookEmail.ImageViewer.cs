@@ -13,7 +13,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
         /// </summary>
         public static void CreateEMail(string toAddress, string subject, bool send, string body, StringCollection attachments)
         {
-            object mail = NewMail(toAddress, body, subject);
+            object mail = NewMail(toAddress, subject, body);
             Type item = mail.GetType();
             object attached = item.InvokeMember("Attachments", BindingFlags.GetProperty, null, mail, null);
             foreach (string file in attachments)

@@ -11,12 +11,6 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
     {
         public static void SendEMail(string toAddress, string body, string subject)
         {
-            object mail = NewMail(toAddress, body, subject);
-            mail.GetType().InvokeMember("Send", BindingFlags.InvokeMethod, null, mail, null);
-        }
-
-        /// <summary>An Outlook mail item with the address, subject and body set.</summary>
-        private static object NewMail(string toAddress, string body, string subject)
             object mail = NewMail(toAddress, subject, body);
             mail.GetType().InvokeMember("Send", BindingFlags.InvokeMethod, null, mail, null);
         }
