@@ -30,5 +30,10 @@ namespace Landmark.Domain.MainModule.Entities
         PERMIT,
         NORMAL = Recordable,
         Legal = LegalField,
+        // names the desk client's search screens use
+        Miscellaneous = Misc,
+        Land = Recordable,
+        // names the client uses
+        Title = 3,
     }
 }

@@ -19,5 +19,10 @@ namespace Landmark.Domain.MainModule.Entities
         Subdivision = SubDivisionLotBlock,
         PlatBookPageRange = PlatBookPage,
         PlatIDPlatBookPlatPageOnly = PlatBookPage,
+        // names the desk client's legal searches use
+        SubdivisionLotBlock = SubDivisionLotBlock,
+        LotBlockSubdivision = SubDivisionLotBlock,
+        SecTownRange = SectionTownshipRange,
+        Section = SectionTownshipRange,
     }
 }

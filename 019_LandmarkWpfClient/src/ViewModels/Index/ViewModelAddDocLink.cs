@@ -17,6 +17,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
 {
     public class ViewModelAddDocLink : ViewModelBase, System.ComponentModel.INotifyPropertyChanged
     {
+        private IMessageBoxService GenericMessageBox => adr;
         /// <summary>
         /// While true, setting SelectedDocLink only raises change notice and skips the preview
         /// load, so the list can be filled first.
@@ -58,7 +59,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             Parms.AddDocLink = true;
             Parms.SelectedDocLink = this.SelectedDocLink;
 
-            this.NavigationController.CloseAddDocLinkWindow();
+            NavigationController.CloseAddDocLinkWindow();
         }
 
         public ICommand AddCommentDocLinkCommand => new DelegateCommand(this.AddCommentDocLink);
@@ -75,14 +76,14 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             Parms.AddComment = true;
             Parms.SelectedDocLink = this.SelectedDocLink;
 
-            this.NavigationController.CloseAddDocLinkWindow();
+            NavigationController.CloseAddDocLinkWindow();
         }
 
         public ICommand CancelCommand => new DelegateCommand(this.Cancel);
 
         public void Cancel()
         {
-            this.NavigationController.CloseAddDocLinkWindow();
+            NavigationController.CloseAddDocLinkWindow();
         }
 
         private string _processingMessage = "Searching...";

@@ -46,6 +46,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 CurrentDocument = _currentItem?.Documents.FirstOrDefault();
                 CurrentReceipt = null;
                 RaisePropertyChanged(() => CurrentItem);
+                RaisePropertyChanged(() => SelectedOrderType);
                 RaisePropertyChanged(() => IsPostedOrSuspended);
             }
         }
@@ -107,13 +108,17 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
 
         public WizValidationSummary Validation { get; } = new WizValidationSummary();
 
-        private OrderTransType _selectedOrderType;
+        private readonly System.Collections.Generic.List<OrderTransType> _orderTypes = OrderTransType.GetItems();
+        /// <summary>
+        /// The order's transaction type (the ids of OrderTransType are those of OrderTransactionType).
+        /// </summary>
         public OrderTransType SelectedOrderType
         {
-            get => _selectedOrderType ?? (_selectedOrderType = OrderTransType.GetItems().First());
+            get => _orderTypes.FirstOrDefault(x => x.Id == (CurrentItem?.TransactionType ?? 0)) ?? _orderTypes.First();
             set
             {
-                _selectedOrderType = value;
+                if (CurrentItem != null && value != null)
+                    CurrentItem.TransactionType = value.Id;
                 RaisePropertyChanged(() => SelectedOrderType);
             }
         }
@@ -167,21 +172,23 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
 
         public static void DoEvents()
         {
-            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new ThreadStart(delegate { }));
         }
         #endregion
 
         #region Parameters, saving, validation
         /// <summary>
         /// The order kinds of the start screen open a new order of that transaction type (ids of
-        /// OrderTransType); any other parameter holding a transaction id opens that order.
+        /// OrderTransType); a process queue parameter or a transaction id opens that order.
         /// </summary>
         public override void SetParameter(string name, object value)
         {
             int typeId;
             switch (name.NullSafeTrim().ToLower())
             {
-                case "neworder": typeId = 0; break;
+                case "neworder":
+                case "scanningtransaction": typeId = 0; break;
+                case "searchorder": typeId = 1; break;
                 case "passportorder": typeId = 2; break;
                 case "marriageorder": typeId = 4; break;
                 case "deferredorder": typeId = 5; break;
@@ -189,7 +196,15 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 case "condodepositorder": typeId = 8; break;
                 default:
                     long id;
-                    if (value != null && long.TryParse(value.ToString().Trim(), out id) && id > 0)
+                    var queueParameter = value as ProcessQueueParameter;
+                    if (queueParameter != null)
+                    {
+                        // an order opened from a process queue keeps its queue entry for the lock
+                        var order = Main.Instance().OrderService.GetOrder(queueParameter.OrderId > 0 ? queueParameter.OrderId : queueParameter.Queue?.OrderId ?? 0, false);
+                        if (order != null) SetParameter(name, value, order);
+                        CurrentQueue = queueParameter.Queue;
+                    }
+                    else if (value != null && long.TryParse(value.ToString().Trim(), out id) && id > 0)
                     {
                         var order = Main.Instance().OrderService.GetOrder(id, false);
                         if (order != null) SetParameter(name, value, order);
@@ -197,7 +212,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                     return;
             }
             CurrentItem = Order.CreateNew();
-            SelectedOrderType = OrderTransType.GetItems().First(x => x.Id == typeId);
+            SelectedOrderType = _orderTypes.First(x => x.Id == typeId);
             WizStep = 0;
             DoValidate();
         }

@@ -20,11 +20,13 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Drawing;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
+using Landmark.Infrastructure.CrossCutting.Utility.Barcode;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
     public partial class ViewModelBackPostImport : ViewModelBase
     {
+        private IMessageBoxService AlertDialogHelper => adr;
         private BackPostImportView _view;
         public ViewModelBackPostImport(BackPostImportView view)
             : base(false)

@@ -31,6 +31,7 @@ using Landmark.Wpf.Client.ImageViewer;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using TraceLogging = Landmark.Infrastructure.CrossCutting.Utility.Logging.TraceLogging;
     #region ViewModelDocumentProcesses
 
 	/// <summary>
@@ -191,7 +192,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                         // Marriage names are rewritten only for Miscellaneous documents whose type
                         // has no direct or reverse names, using the comma trimming settings.
-                        if (_currentDocument.Document.Category == (int)DocumentTypeMasterCategory.Miscellaneous)
+                        if (_currentDocument.Document.Category == (int)DocTypeCategory.Misc)
                         {
                             if (!Main.ContainsDirectOrReverseNames(f.DocumentTypeID))
                                 f.UpdateMarriageNames(Main.Instance().GetSettingValue.TrimNamesBetweenComas, Main.Instance().GetSettingValue.NameComma);
@@ -264,9 +265,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         {
                             Main.Instance().OrderService.UnLockQueue(this._currentDocument);
                             this._currentDocument = value;
-                            this._doNotUpdateQueue = true;
+                            _doNotUpdateQueue = true;
                             this.OpenQueueItem(this._openingQueueItem);
-                            this._doNotUpdateQueue = false;
+                            _doNotUpdateQueue = false;
                         }
                            
                         // A reset of the index filter also discards the errored document and pulls
@@ -277,9 +278,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                             this._resettingIndexFilter = false;
                             Main.Instance().OrderService.UnLockQueue(this._currentDocument);
                             this._currentDocument = value;
-                            this._doNotUpdateQueue = true;
+                            _doNotUpdateQueue = true;
                             this.GetNextQueueDocument(this.QueueType, string.Empty);
-                            this._doNotUpdateQueue = false;
+                            _doNotUpdateQueue = false;
                         }
                         else
                         {

@@ -15,6 +15,7 @@ using System.Security.AccessControl;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelDocumentProcesses : ViewModelBase
     {
         public void AnnotateImageWithoutReloading(AnnotateImageNoReplaceEventArgs e)
@@ -28,12 +29,12 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     if ((e.ImageType == ViewerImageType.originalpure || e.ImageType == ViewerImageType.original))
                     {
                         this.CurrentDocument.Document.AddOriginalFloatingBurninImageIfNecassry(e.OriginalBytes, e.AnnotatedBytes, e.ImageSequence, docImageSaveProps,
-                            saveFloatingBurninAnnotation: false);
+                            burn: false);
                     }
                     else if (e.ImageType == ViewerImageType.transferform || e.ImageType == ViewerImageType.originaltransferform)
                     {
                         var tf = this.CurrentDocument.Document.DocumentImages.Where(x =>
-                                x.ImageType == DocumentImageType.Transferform.ToString() && x.ImageSequence == e.ImageSequence)
+                                x.ImageType == Document.ImageTypeName(DocumentImageType.Transferform) && x.ImageSequence == e.ImageSequence)
                             .FirstOrDefault();
                         if (tf != null)
                         {
@@ -58,7 +59,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     else
                     {
                         var docImage = this.CurrentDocument.Document.DocumentImages.Where(x =>
-                                x.ImageType == DocumentImageType.Regular.ToString() && x.ImageSequence == e.ImageSequence)
+                                x.ImageType == Document.ImageTypeName(DocumentImageType.Regular) && x.ImageSequence == e.ImageSequence)
                             .FirstOrDefault();
                         if (docImage != null)
                         {
@@ -155,8 +156,8 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         SaveCurrentItem(true);
                     var sImageType = e.ImageType == ViewerImageType.transferform ||
                                      e.ImageType == ViewerImageType.originaltransferform
-                        ? DocumentImageType.Transferform.ToString()
-                        : DocumentImageType.Regular.ToString();
+                        ? Document.ImageTypeName(DocumentImageType.Transferform)
+                        : Document.ImageTypeName(DocumentImageType.Regular);
                     var doci = this.CurrentDocument.Document.DocumentImages
                         .FirstOrDefault(x => x.ImageType == sImageType && x.ImageSequence == e.ImageSequence);
                     if (doci == null) return;
@@ -241,7 +242,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                                 t.ImageSequence.GetValueOrDefault() == pageNumber && t.ImageType == ViewerImageType.originalpure.ToString()))
                             {
                                 bt = Main.Instance().OrderService.GetSingleDocumentImagePage(d,
-                                    ImageViewerView.PageNumber() + 1, (int)DocumentImageRequestType.OriginalPure,
+                                    ImageViewerView.PageNumber() + 1, (int)DocumentImageType.originalpure,
                                     ImageRequestLocation.Web, 0, 0, "",null);
                                 var dii2 = d.OriginalPureImages.FirstOrDefault(t =>
                                     t.ImageSequence.GetValueOrDefault() == ImageViewerView.PageNumber() + 1);
@@ -295,7 +296,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             catch (Exception ex)
             {
 
-                Main.LogInfo("Index/Verify - GetDocumentImage Excpetion:" + ex.Message, null, doc);
+                Main.LogInfo("Index/Verify - GetDocumentImage Excpetion:" + ex.Message, null, doc, null);
                 Main.Instance().LogException(ex);
                 if (ex.Message.NullSafeTrim().ToLower().IndexOf("could not find file") > -1)
                 {
@@ -512,14 +513,14 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             if (string.IsNullOrWhiteSpace(documentLocation))
             {
                 if ((type == QueueType.Index || type == QueueType.BackPostIndex) &&
-                    !string.IsNullOrWhiteSpace(Processes.ViewModelProcess._selectedLocationIndex))
+                    !string.IsNullOrWhiteSpace(ViewModelProcess._selectedLocationIndex))
                 {
-                    docLocation = Processes.ViewModelProcess._selectedLocationIndex;
+                    docLocation = ViewModelProcess._selectedLocationIndex;
                 }
                 else if ((type == QueueType.Verify || type == QueueType.BackPostVerify || type == QueueType.OldVerify) &&
-                         !string.IsNullOrWhiteSpace(Processes.ViewModelProcess._selectedLocationVerify))
+                         !string.IsNullOrWhiteSpace(ViewModelProcess._selectedLocationVerify))
                 {
-                    docLocation = Processes.ViewModelProcess._selectedLocationVerify;
+                    docLocation = ViewModelProcess._selectedLocationVerify;
                 }
             }
 
@@ -556,7 +557,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 {
                     Queue queue = null;
                     if (this._indexerId == 0)
-                        queue = Main.Instance().OrderService.GetNextDocumentInQueue((int)type, documentLocation, this._belmeTroQueueOnly, this.ViewModelProcess.BookNumber);
+                        queue = Main.Instance().OrderService.GetNextDocumentInQueue((int)type, documentLocation, this._belmeTroQueueOnly, ViewModelProcess.BookNumber);
                     else
                         queue = Main.Instance().OrderService.GetDocumentInQueueByIndexUser((int)type, _indexerId);
 

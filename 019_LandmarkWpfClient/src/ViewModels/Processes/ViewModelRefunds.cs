@@ -15,6 +15,7 @@ using Telerik.Windows.Documents.FormatProviders.Txt;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using Application = System.Windows.Application;
     public partial class ViewModelRefunds : ViewModelBase
     {
         #region Private Member Vars
@@ -382,6 +383,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         {
             get { return new SimpleDelegateCommand(RefreshCustomSearch); }
         }
+        private void RefreshCustomSearch() => PerformSearch();
         public string CheckName
         {
             get { return _checkName; }
