@@ -153,6 +153,7 @@ namespace ImageGear.Display
             copy.AntiAliasing.Method = AntiAliasing.Method;
             copy.ColorAntiAliasing.Method = ColorAntiAliasing.Method;
             copy.Layout.FitMode = Layout.FitMode;
+            copy.LUT = LUT;
             copy.UpdateZoomFrom(zoom);
             copy.scroll = new ImGearScrollInfo { X = scroll.X, Y = scroll.Y };
             return copy;

@@ -94,6 +94,56 @@ namespace ImageGear.Windows.Controls
             BitmapSource page = Display.Render();
             drawingContext.DrawImage(page, new Rect(0, 0, ActualWidth, ActualWidth * page.PixelHeight / page.PixelWidth));
         }
+
+        private Point? dragStart;
+
+        protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            dragStart = e.GetPosition(this);
+        }
+
+        /// <summary>
+        /// The annotation tools add a copy of their template over the dragged rectangle (the point
+        /// tool at the point released) to the display's annotation page and raise MarkAdded.
+        /// </summary>
+        protected override void OnMouseLeftButtonUp(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            if (dragStart == null || Display == null || Display.Page == null || Display.ARTPage == null || ActualWidth <= 0) return;
+            double scale = Display.Page.DIB.Width / ActualWidth;
+            Point a = dragStart.Value, b = e.GetPosition(this);
+            dragStart = null;
+            var rectangle = new ImGearRectangle((int)(Math.Min(a.X, b.X) * scale), (int)(Math.Min(a.Y, b.Y) * scale),
+                (int)(Math.Abs(a.X - b.X) * scale), (int)(Math.Abs(a.Y - b.Y) * scale));
+            ImGearAnnotationTemplates templates = MouseToolSettings.Annotation.Templates;
+            ImageGear.ART.ImGearARTMark mark;
+            switch (MouseTool)
+            {
+                case ImGearMouseTool.IG_VMT_ANNOTATION_RECT:
+                case ImGearMouseTool.Marquee:
+                    var box = new ImageGear.ART.ImGearARTRectangle(rectangle, templates.Rectangle.FillColor) { Opacity = templates.Rectangle.Opacity };
+                    box.Border.Color = templates.Rectangle.Border.Color;
+                    mark = box;
+                    mark.UserData = templates.Rectangle.UserData;
+                    break;
+                case ImGearMouseTool.TextAnnotation:
+                    var text = new ImageGear.ART.ImGearARTText(rectangle, "", templates.Text.TextColor) { FillColor = templates.Text.FillColor, Opacity = templates.Text.Opacity };
+                    text.Border.Color = templates.Text.Border.Color;
+                    mark = text;
+                    mark.UserData = templates.Text.UserData;
+                    break;
+                case ImGearMouseTool.IG_VMT_ANNOTATION_POINT:
+                    mark = new ImageGear.ART.ImGearARTPoint(new ImGearPoint((int)(b.X * scale), (int)(b.Y * scale)));
+                    mark.UserData = templates.Point.UserData;
+                    break;
+                default:
+                    return;
+            }
+            Display.ARTPage.AddMark(mark, ImageGear.ART.ImGearARTCoordinatesType.ImGearARTCoordinatesImage);
+            MarkAdded?.Invoke(this, new ImageGear.ART.ImGearARTMarkEventArgs(mark));
+            Update();
+        }
     }
 }
 
