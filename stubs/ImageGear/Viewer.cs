@@ -1,7 +1,7 @@
 // Stand-in for the parts of the ImageGear toolkit's core, display and processing API (namespaces
 // ImageGear.Core, ImageGear.Display, ImageGear.Processing) that the desk client's image viewer calls:
-// look-up tables, contrast settings, rotation, resizing, deskew and despeckle. Pixel work runs on
-// the DIB's own pixels. Only the members the program calls.
+// look-up tables, contrast settings, turning a page and resizing its canvas. Pixel work runs on the
+// DIB's own pixels. Only the members the program calls.
 using System;
 using ImageGear.Core;
 
