@@ -907,6 +907,15 @@ namespace Landmark.Wpf.Client.ViewModels
             }
         }
 
+        /// <summary>
+        /// Opens the preview tab on the first selected report, which the SelectedReport setter presents.
+        /// </summary>
+        private void ShowReports()
+        {
+            SelectSubPreviewTab();
+            SelectedReport = SelectedReports[0];
+        }
+
         private Visibility _vis = Visibility.Visible;
         public Visibility ReportPresenterVisibility
         {
@@ -934,7 +943,7 @@ namespace Landmark.Wpf.Client.ViewModels
             // With nothing loaded yet the selected report is presented first, so the viewer has
             // been initialized before printing.
             if (!_atLeastOneReportWasLoaded) PresentReport();
-            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.Report);
+            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.report);
             if (printername.IsEmpty()) return;
 
             ReportStatusText = "Printing Report...";
@@ -1041,7 +1050,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 }
             }
 
-            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.Report);
+            var printername = ViewModelSelectPrinter.GetPrinterName(PrinterTypes.report);
             if (printername.IsEmpty()) return;
 
             ReportStatusText = "Printing Reports...";

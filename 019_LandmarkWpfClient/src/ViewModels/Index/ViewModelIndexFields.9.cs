@@ -24,6 +24,7 @@ using Landmark.Domain.MainModule.Entities.ExtensionMethods;
 
 namespace Landmark.Wpf.Client.ViewModels.Index
 {
+    using Application = System.Windows.Application;
 public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
     {
         public void SetDocumentDefaults(bool force = false)
@@ -95,7 +96,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                                 if ((dateMatchesDoctypeEntrySee
                                  || @last == null)
                                  || (OldDocumentTypeFieldView != null
-                                  && @last == OldDocumentTypeFieldView.FirstOrDefault(x => x.FieldName.CompareValue() == fld.FieldName.CompareValue()).NullSafeGetValue(e => e.GetDefaultValue(false))))
+                                  && @last == OldDocumentTypeFieldView.FirstOrDefault(x => x.FieldName.CompareValue() == fld.FieldName.CompareValue())?.GetDefaultValue(false)))
                                 {
                                     // Any failure while setting one property is swallowed, so one
                                     // bad default does not stop the remaining fields.
@@ -310,7 +311,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                     || ((Main.Instance().GetSettingValue.AutoPopulateNumNamesForOnlyBelmeTros)
                         && IsBelmeTroOrder))
                     Doc.NameCount = Doc.DirectNames.Count + Doc.ReverseNames.Count;
-                return Doc.NameCount;
+                return Doc.NameCount.GetValueOrDefault();
             }
             set
             {
@@ -331,7 +332,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
             {
                 if (Main.Instance().GetSettingValue.AutoPopulatePageCount && !SkipAutoPopulatePageCount)
                     Doc.PageCount = Doc.Document.DocumentImagesCount(DocumentImageType.All, true);
-                return Doc.PageCount;
+                return Doc.PageCount.GetValueOrDefault();
             }
             set
             {
@@ -355,7 +356,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
             {
                 if (Main.Instance().GetSettingValue.AutoPopulatePageCount)
                     Doc.TranserFormPageCount = Doc.Document.TransferPageCount;
-                return Doc.TranserFormPageCount;
+                return Doc.TranserFormPageCount.GetValueOrDefault();
             }
             set
             {
@@ -658,7 +659,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                                 _doc.DocumentTypeID = _doc._previousDocumentTypeId;
                                 return;
                             }
-                            else if (Main.MessageBoxService.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo)
+                            else if (adr.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo)
                                      == GenericMessageBoxResult.No)
                             {
                                 _doc.DocumentTypeID = _doc._previousDocumentTypeId; ;
@@ -687,7 +688,7 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
 
                         return;
                     }
-                    else if (Main.MessageBoxService.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo) 
+                    else if (adr.Show("Are you sure you want to change the Document Type for this Document?", "Document Type", GenericMessageBoxButton.YesNo) 
                         == GenericMessageBoxResult.No)
                     {
                         _doc.DocumentTypeID = _doc._previousDocumentTypeId; ;

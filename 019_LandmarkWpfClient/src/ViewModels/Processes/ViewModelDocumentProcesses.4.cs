@@ -26,6 +26,7 @@ using Telerik.Windows.Controls;
 
 namespace Landmark.Wpf.Client.ViewModels.Processes
 {
+    using OSInfo = Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
     public partial class ViewModelDocumentProcesses : Landmark.Wpf.Client.ViewModel.ViewModelBase
     {
         #region Event Handlers
@@ -159,7 +160,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                             // had a cover page.
                             foreach (DocumentImage di in CurrentDocument.Document.NormalImages)
                             {
-                                di.ForceOldImageSequence();
+                                di.ForceOldImageSequence(di.ImageSequence.GetValueOrDefault());
                                 di.OldPageCount = CurrentDocument.Document.NormalImages.Count;
                             }
 

@@ -19,6 +19,7 @@ using Telerik.Windows.Controls.Docking;
 
 namespace Landmark.Wpf.Client.Views.Processes
 {
+    using Application = System.Windows.Application;
     public partial class DocumentProcessView : UserControl, IUnSubscribe
     {
         /// <summary>
@@ -165,7 +166,7 @@ namespace Landmark.Wpf.Client.Views.Processes
         {
             if (ViewModel != null)
             {
-                ViewModel.UnLockCurrentQueue(justsaveDoc: true);
+                ViewModel.UnLockCurrentQueue(skipUnLock: true);
             }
         }
 
