@@ -1,9 +1,11 @@
 // Members of the index view model that its other parts call and no part declared: the message boxes, the abbreviation
 // expansion of typed names and legals, the verify pass's accept/reject of an originally keyed name, and the name
-// look-up (auto-complete) box's commands, which enter the chosen or typed name as the name box does.
+// look-up (auto-complete) boxes' commands: leaving the box enters the typed name as the name box does, and a typed
+// name can be added to the name field's lookup list.
 using System;
 using System.Linq;
 using System.Windows.Input;
+using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Wpf.Client.ViewModel;
 
@@ -105,9 +107,27 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             RaisePropertyChanged(() => Doc);
         }
 
-        private void AddDirectNameToLookupList(object sender) => AddNewDirectName(sender);
         private void DirectNamesAutoCompleteLostFocus(object sender) => AddNewDirectName(sender);
-        private void AddReverseNameToLookupList(object sender) => AddNewReverseName(sender);
         private void ReverseNamesAutoCompleteLostFocus(object sender) => AddNewReverseName(sender);
+        private void AddDirectNameToLookupList(object sender) => AddNameToLookupList("DirectNames", DNFullName);
+        private void AddReverseNameToLookupList(object sender) => AddNameToLookupList("ReverseNames", RNFullName);
+
+        /// <summary>
+        /// The typed name joins the lookup list of the document type's name field (its ComboList, read as GetComboItems
+        /// reads it), as the legal lookups add a subdivision; a name already in the list is not added again.
+        /// </summary>
+        private void AddNameToLookupList(string fieldName, string name)
+        {
+            var field = DocumentTypeFieldView?.FirstOrDefault(x => x.FieldName == fieldName);
+            if (name.IsEmpty() || field == null || string.IsNullOrWhiteSpace(field.ComboList)) return;
+            var listName = field.ComboList.Substring(1);
+            if (Main.LookupRetriever.GetComboItems(listName).Any(v => v.NullSafeTrimToLower() == name.NullSafeTrimToLower())) return;
+            var entry = LookupList.CreateNew();
+            entry.ListName = listName;
+            entry.ListValue = name;
+            Main<LookupList>.Add(entry);
+            Main.ClearLookups();
+            _lookups.Remove(field.ComboList);
+        }
     }
 }
