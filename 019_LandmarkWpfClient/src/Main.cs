@@ -921,13 +921,13 @@ namespace Landmark.Wpf.Client
         /// is set. The direct application-layer path builds the DataTable itself and does not
         /// cache. The order argument is not used.
         /// </summary>
-        public DataTable GetReportDataTableAsDT(Query reportQuery, Order order, bool forceRefresh)
+        public DataTable GetReportDataTableAsDT(Query reportQuery, Order order = null, bool forceRefresh = false)
         {
             if (Instance().WCFConnection())
             {
                 if (forceRefresh || reportQuery.ReportData == null)
                     reportQuery.ReportData = Instance().QueryService.GetReportDataTable(reportQuery, null);
-                return reportQuery.ReportData.ConvertByteArrayToDataTable();
+                return DataTableConverter.ConvertByteArrayToDataTable(reportQuery.ReportData);
             }
             else
             {

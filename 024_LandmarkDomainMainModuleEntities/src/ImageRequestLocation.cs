@@ -21,5 +21,12 @@ namespace Landmark.Domain.MainModule.Entities
         Indexing = WindowsClient,
         Server = OnlyDatabase,
         IndexIndexTool = WindowsClient,
+        // names the desk client's search screens use
+        Client = WindowsClient,
+        Index = WindowsClient,
+        // names the client uses
+        AllOverlays = WindowsClient,
+        // the client's load test reads a document's pages straight from the database
+        FromDatabaseDownloadToDocumentCachePath = OnlyDatabase,
     }
 }

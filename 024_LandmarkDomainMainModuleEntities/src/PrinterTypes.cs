@@ -20,5 +20,7 @@ namespace Landmark.Domain.MainModule.Entities
         // printers the client names
         Index,
         Maillabel,
+        Document,
+        LegalDocument,
     }
 }

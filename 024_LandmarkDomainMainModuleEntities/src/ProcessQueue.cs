@@ -39,6 +39,8 @@ namespace Landmark.Domain.MainModule.Entities
         ImportOrder,
         PaperCopiesRequest,
         PaperRequests_Posted,
+        // queue the client files problem orders under
+        Problems,
         ReturnMail = Return,
         QCFullService = QC,
         EfilingProcess_BelmeTro = BelmeTro,
@@ -49,5 +51,18 @@ namespace Landmark.Domain.MainModule.Entities
         PaperCashiering_ReturnDocumentsToCustomers = Return,
         PaperRequests_Pending = PaperRequest,
         ImageQC = QC,
+        // names the client uses
+        DocumentScan = Scan,
+        DocPreparation = DocPrep,
+        Cashiering = Cashier,
+        belmeTro = BelmeTro,
+        Initialization = OrderAssemblyStandard + 1,
+        DocDataEntry,
+        Completion,
+        WorkProcess,
+        DeferredMonitorPayments,
+        Deeds,
+        Transfer,
+        NewFAAService,
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the ImageGear toolkit's WPF page-view pieces the desk client's XAML names
 // (ImageGear.Windows.Controls): the page view's toolbar and context menu and the page view's
-// MarkAdded event with its arguments (ImageGear.ART).
+// MarkAdded event.
 using System;
 using System.Windows.Controls;
 using ImageGear.ART;
@@ -21,4 +21,3 @@ namespace ImageGear.Windows.Controls
         public event EventHandler<ImGearARTMarkEventArgs> MarkAdded;
     }
 }
-

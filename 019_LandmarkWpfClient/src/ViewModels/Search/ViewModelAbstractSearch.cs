@@ -34,6 +34,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             get { return DialogService; }
         }
 
+        private IMessageBoxService DialogService => adr;
+
         public AbstractSearchView View
         {
             get
@@ -1249,7 +1251,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             // Editing needs the legal-list right, or else an override granted for that right.
             if (!Main.DoesHavePermission(RightConstants.DocumentLegalList.ToString(), Main.Instance().CurrentLoggedInUserID()))
             {
-                if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString()))
+                if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString(), 0))
                     return;
             }
             AllowEditing = true;
@@ -1735,7 +1737,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 if (!Main.DoesHavePermission(RightConstants.DocumentLegalList.ToString(), Main.Instance().CurrentLoggedInUserID()))
                 {
-                    if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString()))
+                    if (!ViewModelOverride.GetOverride("", RightConstants.DocumentLegalList.ToString(), 0))
                         return;
                 }
             }
