@@ -318,7 +318,7 @@ namespace Landmark.Wpf.Client
             }
         }
 
-        public static void NavigateToView(Workspace workspace, string viewName, string parameterName, object parameterValue)
+        public static void NavigateToView(Workspace workspace, string viewName, string parameterName, object parameterValue = null)
         {
             NavigateToView(workspace, viewName, parameterName, parameterValue, null);
         }

@@ -5,7 +5,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
 {
     /// <summary>
     /// Sends a message through the Outlook installed on this machine (its COM automation
-    /// object), or opens one there for the user to finish; without Outlook it throws.
+    /// object); without Outlook it throws.
     /// </summary>
     public static partial class OutlookEmail
     {
@@ -17,27 +17,6 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.EMail
 
         /// <summary>An Outlook mail item with the address, subject and body set.</summary>
         private static object NewMail(string toAddress, string body, string subject)
-            object mail = NewMail(toAddress, subject, body);
-            mail.GetType().InvokeMember("Send", BindingFlags.InvokeMethod, null, mail, null);
-        }
-
-        /// <summary>
-        /// Opens a new message with the file attached (Outlook copies it in, so the caller may
-        /// delete it afterwards) and leaves it on screen unsent.
-        /// </summary>
-        public static void CreateEMail(string subject, string body, string toAddress, string attachmentPath)
-        {
-            object mail = NewMail(toAddress, subject, body);
-            Type item = mail.GetType();
-            if (!string.IsNullOrEmpty(attachmentPath))
-            {
-                object attachments = item.InvokeMember("Attachments", BindingFlags.GetProperty, null, mail, null);
-                attachments.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, attachments, new object[] { attachmentPath });
-            }
-            item.InvokeMember("Display", BindingFlags.InvokeMethod, null, mail, new object[] { false });
-        }
-
-        private static object NewMail(string toAddress, string subject, string body)
         {
             Type outlook = Type.GetTypeFromProgID("Outlook.Application");
             if (outlook == null)

@@ -85,14 +85,6 @@ namespace Landmark.Domain.MainModule.Entities
         }
     }
 
-    public partial class User
-    {
-        public string FullName
-        {
-            get { return ((FirstName ?? "").Trim() + " " + (LastName ?? "").Trim()).Trim(); }
-        }
-    }
-
     // The check fields dialog edits the payee fields in place; afterwards their owners tell bound views to read them again.
     public partial class Refund
     {
