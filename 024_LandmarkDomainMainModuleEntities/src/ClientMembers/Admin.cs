@@ -21,6 +21,9 @@ namespace Landmark.Domain.MainModule.Entities
             get { return _selected; }
             set { _selected = value; OnNavigationPropertyChanged("Selected"); }
         }
+
+        /// <summary>"First Last", as the client shows the logged-on user.</summary>
+        public string FullName => FirstName + " " + LastName;
     }
 
     public partial class Document
