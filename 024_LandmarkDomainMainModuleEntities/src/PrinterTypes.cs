@@ -9,7 +9,6 @@ namespace Landmark.Domain.MainModule.Entities
     {
         report,
         image,
-        ImageStream,
         label,
         checkendorsement,
         plats,
@@ -22,5 +21,6 @@ namespace Landmark.Domain.MainModule.Entities
         Maillabel,
         Document,
         LegalDocument,
+        ImageStream,
     }
 }
