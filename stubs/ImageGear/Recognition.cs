@@ -1,7 +1,6 @@
 // Stand-in for the ImageGear toolkit's OCR engine (namespace ImageGear.Recognition). A recognition
 // engine is not rebuilt here: recognition finds no text (the direct-text output is empty) and blank
-// page detection reports a page blank only when all its pixels are white. Only the members the
-// program calls.
+// page detection counts the page's dark pixels. Only the members the program calls.
 using System;
 using System.IO;
 using ImageGear.Core;
@@ -19,15 +18,16 @@ namespace ImageGear.Recognition
 
         public void Preprocess() { }
 
-        /// <summary>True when every pixel of the page is white.</summary>
+        /// <summary>True when fewer than one pixel in a thousand is dark (scanner specks are let pass).</summary>
         public bool DetectBlankPage()
         {
             ImGearDIB dib = page.DIB;
+            long dark = 0, allowed = (long)dib.Width * dib.Height / 1000;
             for (int y = 0; y < dib.Height; y++)
                 for (int x = 0; x < dib.Width; x++)
                 {
                     dib.GetRgb(x, y, out int r, out int g, out int b);
-                    if (r < 255 || g < 255 || b < 255) return false;
+                    if (r * 299 + g * 587 + b * 114 < 128000 && ++dark > allowed) return false;
                 }
             return true;
         }
