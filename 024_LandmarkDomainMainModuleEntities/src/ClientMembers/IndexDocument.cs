@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using Landmark.Domain.MainModule.Entities.Business;
 
@@ -122,6 +123,7 @@ namespace Landmark.Domain.MainModule.Entities
                     VerifierAction = n.VerifierResult, AddedAfterVerify = n.AddedAfterVerify, DeletedAfterVerify = n.DeletedAfterVerify,
                     Confidential = n.Confidential == true, ParentIndexField = field
                 };
+                Link(name, n);
                 (n.NameType.GetValueOrDefault() == 0 ? field.DirectNames : field.ReverseNames).Add(name);
             }
             foreach (var r in DocumentReferences.OrderBy(r => r.ReferenceSequence))
@@ -135,12 +137,14 @@ namespace Landmark.Domain.MainModule.Entities
                     DeletedAfterVerify = r.DeletedAfterVerify == true, Confidential = r.Confidential == true, ParentIndexField = field
                 };
                 link.RealInfo = link.Clone();
+                Link(link, r);
                 field.DocLinks.Add(link);
             }
             foreach (var l in DocumentLegals)
             {
                 var legal = new IndexLegalField();
                 CopyValues(l, legal, null);
+                Link(legal, l);
                 field.Legals.Add(legal);
             }
             return field;
@@ -158,16 +162,11 @@ namespace Landmark.Domain.MainModule.Entities
             DocumentTypeId = field.DocumentTypeID;
 
             var names = field.DirectNames.Select(n => new { n, type = 0 }).Concat(field.ReverseNames.Select(n => new { n, type = 1 })).ToList();
-            foreach (var stale in DocumentNames.Where(d => d.Id > 0 && !names.Any(x => x.n.Id == d.Id)).ToList())
-                DocumentNames.Remove(stale);
-            foreach (var x in names)
+            var nameEntities = Sync(names.Select(x => x.n), DocumentNames, n => n.Id, d => d.Id);
+            for (int i = 0; i < names.Count; i++)
             {
-                var name = x.n.Id > 0 ? DocumentNames.FirstOrDefault(d => d.Id == x.n.Id) : null;
-                if (name == null)
-                {
-                    name = new DocumentName();
-                    DocumentNames.Add(name);
-                }
+                var x = names[i];
+                var name = nameEntities[i];
                 name.FullName = x.n.FullName;
                 name.NameType = x.type;
                 name.NameSequence = x.n.NameSequence;
@@ -180,23 +179,17 @@ namespace Landmark.Domain.MainModule.Entities
                 name.DeletedAfterVerify = x.n.DeletedAfterVerify;
             }
 
-            foreach (var stale in DocumentReferences.Where(d => d.Id > 0 && !field.DocLinks.Any(l => l.Id == d.Id)).ToList())
-                DocumentReferences.Remove(stale);
-            int sequence = 0;
-            foreach (var l in field.DocLinks)
+            var links = Sync(field.DocLinks, DocumentReferences, l => l.Id, d => d.Id);
+            for (int i = 0; i < links.Count; i++)
             {
-                var link = l.Id > 0 ? DocumentReferences.FirstOrDefault(d => d.Id == l.Id) : null;
-                if (link == null)
-                {
-                    link = new DocumentReference();
-                    DocumentReferences.Add(link);
-                }
+                var l = field.DocLinks[i];
+                var link = links[i];
                 link.DisplayText = l.DisplayText;
                 link.DocumentRefId = l.RefDocId;
                 link.CFNKeyPunch = l.CFNKeyPunch;
                 link.BookKeyPunch = l.BookKeyPunch;
                 link.PageKeyPunch = l.PageKeyPunch;
-                link.ReferenceSequence = ++sequence;
+                link.ReferenceSequence = i + 1;
                 link.GroupNumber = l.GroupNumber;
                 link.VerifyDisplayText = l.VerifyDisplayText;
                 link.VerifyDocumentRefId = l.VerifyRefDocId;
@@ -207,18 +200,45 @@ namespace Landmark.Domain.MainModule.Entities
                 link.DeletedAfterVerify = l.DeletedAfterVerify;
             }
 
-            foreach (var stale in DocumentLegals.Where(d => d.Id > 0 && !field.Legals.Any(l => l.Id == d.Id)).ToList())
-                DocumentLegals.Remove(stale);
-            foreach (var l in field.Legals)
+            var legals = Sync(field.Legals, DocumentLegals, l => l.Id, d => d.Id);
+            for (int i = 0; i < legals.Count; i++)
+                CopyValues(field.Legals[i], legals[i], p => p.Name != "Id" && p.Name != "DocumentId");
+        }
+
+        // Which stored row each keyed name, link or legal was read from or written to, so that writing the keying back
+        // again (each save) updates the same rows instead of adding new ones for entries not yet stored.
+        private static readonly ConditionalWeakTable<object, object> IndexEntities = new ConditionalWeakTable<object, object>();
+
+        /// <summary>
+        /// The stored row of each keyed entry, in the entries' order: the row it was read from or last written to, else
+        /// the row with its Id, else a new row; rows no entry keeps are removed.
+        /// </summary>
+        private static List<TEntity> Sync<TItem, TEntity>(IEnumerable<TItem> items, ICollection<TEntity> entities, Func<TItem, long> itemId, Func<TEntity, long> entityId)
+            where TItem : class where TEntity : class, new()
+        {
+            var rows = new List<TEntity>();
+            foreach (var item in items)
             {
-                var legal = l.Id > 0 ? DocumentLegals.FirstOrDefault(d => d.Id == l.Id) : null;
-                if (legal == null)
+                object known;
+                var row = IndexEntities.TryGetValue(item, out known) && entities.Contains((TEntity)known) ? (TEntity)known
+                    : itemId(item) > 0 ? entities.FirstOrDefault(e => entityId(e) == itemId(item) && !rows.Contains(e)) : null;
+                if (row == null)
                 {
-                    legal = new DocumentLegal();
-                    DocumentLegals.Add(legal);
+                    row = new TEntity();
+                    entities.Add(row);
                 }
-                CopyValues(l, legal, p => p.Name != "Id" && p.Name != "DocumentId");
+                Link(item, row);
+                rows.Add(row);
             }
+            foreach (var stale in entities.Where(e => !rows.Contains(e)).ToList())
+                entities.Remove(stale);
+            return rows;
+        }
+
+        private static void Link(object item, object row)
+        {
+            IndexEntities.Remove(item);
+            IndexEntities.Add(item, row);
         }
 
         /// <summary>Copies every readable value or text property to the same-named writable property of the same type.</summary>
