@@ -24,4 +24,14 @@ namespace Landmark.Domain.MainModule.Entities
             return new Refund();
         }
     }
+
+    public partial class CheckRequest
+    {
+        /// <summary>
+        /// Whether the check's fields fit PeopleSoft's field lengths. Those lengths are not in this code base (the
+        /// client's check fields dialog held them), so, as the check requests screen does with no selection, every
+        /// check passes until they are given.
+        /// </summary>
+        public bool PassesPeopleSoftFieldLengths => true;
+    }
 }
