@@ -18,5 +18,11 @@ namespace Landmark.Domain.MainModule.Entities
         CheckRequest,
         Release,
         Reduction,
+        // names the client's order start screen uses
+        MarriageApply = Marriage,
+        PassportApply = Passport,
+        SearchLookup = Search,
+        Switchboard = DeferredPayment,
+        Transaction = Recording,
     }
 }

@@ -732,7 +732,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 // through and open normally.
                 if (item != null && !item.IsPosted() && item.BelmeTroOrder.GetValueOrDefault())
                 {
-                    Landmark.Wpf.Client.Views.GenericMessageBox.Show("This Transaction is from the belmeTro Queue.", "Cannot Open belmeTro Transaction Directly", GenericMessageBoxButton.Ok, null);
+                    GenericMessageBox.Show("This Transaction is from the belmeTro Queue.", "Cannot Open belmeTro Transaction Directly", GenericMessageBoxButton.Ok, null);
                     _opening = false;
                     IsBusy = false;
                     return;
