@@ -1,0 +1,20 @@
+using System.Linq;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Wpf.Client.ViewModels.Administration;
+using Xunit;
+
+namespace Landmark.Tests.Client
+{
+    public class DocumentTypeAdminTests
+    {
+        [Fact]
+        public void DocumentTypeSaveFormatsOfferEveryStoredFormatButBit()
+        {
+            var formats = SaveFormatType.GetSaveFormats();
+
+            Assert.DoesNotContain(formats, f => f.Description == "Bit");
+            Assert.Contains(formats, f => f.Id == (int)SaveFormat.BlackAndWhite && f.Description == "BlackAndWhite");
+            Assert.Equal(formats.Count, formats.Select(f => f.Id).Distinct().Count());
+        }
+    }
+}
