@@ -3199,3 +3199,20 @@ BEGIN
     OFFSET @ToSkip ROWS FETCH NEXT 1 ROWS ONLY;
 END
 GO
+
+-- The integer the digits of an alphanumeric value make, in their order ('12A' and 'A1-2' give 12); 0 when it has none.
+CREATE FUNCTION [dbo].[fnGetIntFromAlphaNumeric] (@Value nvarchar(max))
+RETURNS int
+AS
+BEGIN
+    DECLARE @Digits nvarchar(max) = N'';
+    DECLARE @i int = 1;
+    WHILE @i <= LEN(@Value)
+    BEGIN
+        IF SUBSTRING(@Value, @i, 1) LIKE N'[0-9]'
+            SET @Digits = @Digits + SUBSTRING(@Value, @i, 1);
+        SET @i = @i + 1;
+    END
+    RETURN CASE WHEN @Digits = N'' THEN 0 ELSE CONVERT(int, @Digits) END;
+END
+GO

@@ -82,24 +82,138 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }).ToList();
         }
 
+        /// <summary>
+        /// The documents recorded per day over the last 30 days, and the last verified document, the
+        /// last returned redaction and the last eRecorded order. The gauges of List (which queues,
+        /// their RedFactor) are named nowhere in this source, so List stays empty, and with it the
+        /// filter's pickup/return rights go unread.
+        /// </summary>
         public Metrics GetMetrics(FilterMetrics filter)
         {
-            throw new NotSupportedException("Dashboard metrics: the queries behind them are not part of this source.");
+            var metrics = new Metrics();
+            metrics.Recordings = _CurrentUoW.ExecuteQuery<Recording>(
+                "select cast(count(*) as float) as NumberofRecordings, convert(nvarchar(10), cast(RecordDate as date), 101) as RecordDate " +
+                "from Document with (nolock) where RecordDate >= @p0 group by cast(RecordDate as date) order by cast(RecordDate as date)",
+                DateTime.Today.AddDays(-30)).ToList();
+            var verified = _CurrentUoW.ExecuteQuery<Metrics>(
+                "select top 1 convert(nvarchar(30), VerifyDate, 120) as VerifiedDate, ClerkFileNumber as VerifiedCFN " +
+                "from Document with (nolock) where VerifyDate is not null order by VerifyDate desc").FirstOrDefault();
+            if (verified != null)
+            {
+                metrics.VerifiedDate = verified.VerifiedDate;
+                metrics.VerifiedCFN = verified.VerifiedCFN;
+            }
+            metrics.RedactDate = _CurrentUoW.ExecuteQuery<string>("select convert(nvarchar(30), max(DateReturned), 120) from Redact with (nolock)").FirstOrDefault();
+            metrics.BelmeTroDate = _CurrentUoW.ExecuteQuery<string>("select convert(nvarchar(30), max(CreateDate), 120) from [Order] with (nolock) where BelmeTroOrder = 1").FirstOrDefault();
+            return metrics;
         }
 
+        // Process name, then the Document columns of its date, user, location and duration.
+        private static readonly string[][] UserMetricProcesses =
+        {
+            new[] { "Scan", "ScanDate", "ScanByUserId", "ScanLocation", "ScanDuration" },
+            new[] { "DocPrep", "PrepByDate", "PrepByUserId", "PrepLocation", "PrepDuration" },
+            new[] { "ImageQC", "ImageQCDate", "ImageQCByUserId", "ImageQCLocation", "ImageQCDuration" },
+            new[] { "Index", "IndexDate", "IndexByUserId", "IndexLocation", "IndexDuration" },
+            new[] { "Indexing1", "Indexing1Date", "Indexing1ByUserId", "Indexing1Location", "Indexing1Duration" },
+            new[] { "Indexing2", "Indexing2Date", "Indexing2ByUserId", "Indexing2Location", "Indexing2Duration" },
+            new[] { "Indexing3", "Indexing3Date", "Indexing3ByUserId", "Indexing3Location", "Indexing3Duration" },
+            new[] { "Verify", "VerifyDate", "VerifyByUserId", "VerifyLocation", "VerifyDuration" },
+            new[] { "Cashier", "RecordDate", "RecordByUserId", "CashierLocation", "CashierDuration" },
+            new[] { "Return", "ReturnDate", "ReturnByUserId", "ReturnLocation", "ReturnDuration" },
+        };
+
+        /// <summary>
+        /// Per process, user and day (and location when asked) from StartDate up to EndDate: the
+        /// documents the user did, their orders and the time spent. The log-on fields are left to the
+        /// caller, which reads them from the work stations.
+        /// </summary>
         public List<UserMetric> GetUserMetrics(UserMetricFilter filter)
         {
-            throw new NotSupportedException("User metrics: the queries behind them are not part of this source.");
+            var sql = string.Join(" union all ", UserMetricProcesses.Select(p =>
+                string.Format("select N'{0}' as Process, u.UserName, cast(cast(d.{1} as date) as datetime) as [Date], {3} as Location, " +
+                    "isnull(sum(d.{4}), 0) as Duration, count(*) as DocumentCount, count(distinct d.OrderId) as OrderCount " +
+                    "from Document d with (nolock) join [User] u with (nolock) on u.Id = d.{2} " +
+                    "where d.{1} >= @p0 and d.{1} < @p1 group by u.UserName, cast(d.{1} as date){5}",
+                    p[0], p[1], p[2], filter.ShowLocation ? "d." + p[3] : "cast(null as nvarchar(max))", p[4], filter.ShowLocation ? ", d." + p[3] : "")));
+            return _CurrentUoW.ExecuteQuery<UserMetric>(sql + " order by Process, UserName, [Date]", filter.StartDate, filter.EndDate).ToList();
         }
 
+        /// <summary>
+        /// The orders waiting at the cashier (every document prepped, and image QC'd unless QC comes
+        /// after the cashier, and the order not posted) or for return (posted, every document QC'd
+        /// when QC comes after the cashier, not every document returned), with each stage's latest
+        /// date and the user who did it.
+        /// </summary>
         public IEnumerable<PaperQueue> GetPaperQueueItems(PaperQueueType type)
         {
-            throw new NotSupportedException("Paper queues: the queries behind them are not part of this source.");
+            bool qcAfterCashier = _CurrentUoW.Setting.QCPosition == QCProcessPositionType.AfterCashier;
+            string having = type == PaperQueueType.Cashier
+                ? "isnull(o.Status, '') <> @p0 and count(d.PrepByDate) = count(*)" + (qcAfterCashier ? "" : " and count(d.ImageQCDate) = count(*)")
+                : "isnull(o.Status, '') = @p0 and count(d.ReturnDate) < count(*)" + (qcAfterCashier ? " and count(d.ImageQCDate) = count(*)" : "");
+            var sql = "select o.Id as OrderId, o.Bin, " +
+                "max(d.PrepByDate) as DocPrepDate, " + LastUser("PrepByUserId", "PrepByDate", "d2.OrderId = o.Id") + " as DocPrepByUserId, " +
+                "max(d.ImageQCDate) as ImageQCDate, " + LastUser("ImageQCByUserId", "ImageQCDate", "d2.OrderId = o.Id") + " as ImageQCByUserId, " +
+                "max(d.RecordDate) as RecordDate, " + LastUser("RecordByUserId", "RecordDate", "d2.OrderId = o.Id") + " as RecordByUserId " +
+                "from [Order] o with (nolock) join Document d with (nolock) on d.OrderId = o.Id " +
+                "group by o.Id, o.Bin, o.Status having " + having + " order by o.Id";
+            return _CurrentUoW.ExecuteQuery<PaperQueueRow>(sql, "Posted").Select(r => new PaperQueue
+            {
+                OrderId = r.OrderId,
+                Bin = r.Bin,
+                DocPrepDate = r.DocPrepDate ?? DateTime.MinValue,
+                DocPrepByUserId = r.DocPrepByUserId ?? 0,
+                ImageQCDate = r.ImageQCDate ?? DateTime.MinValue,
+                ImageQCByUserId = r.ImageQCByUserId ?? 0,
+                RecordDate = r.RecordDate ?? DateTime.MinValue,
+                RecordByUserId = r.RecordByUserId ?? 0
+            }).ToList();
         }
 
+        /// <summary>The paper queue columns as they come from SQL, a stage not done yet being null.</summary>
+        private class PaperQueueRow
+        {
+            public long OrderId { get; set; }
+            public string Bin { get; set; }
+            public DateTime? DocPrepDate { get; set; }
+            public long? DocPrepByUserId { get; set; }
+            public DateTime? ImageQCDate { get; set; }
+            public long? ImageQCByUserId { get; set; }
+            public DateTime? RecordDate { get; set; }
+            public long? RecordByUserId { get; set; }
+        }
+
+        /// <summary>
+        /// SQL for the value of column on the document (d2, its order o2) with the latest dateColumn
+        /// of those the where clause picks.
+        /// </summary>
+        private static string LastUser(string column, string dateColumn, string where)
+        {
+            return "(select top 1 d2." + column + " from Document d2 with (nolock) join [Order] o2 with (nolock) on o2.Id = d2.OrderId " +
+                "where " + where + " and d2." + dateColumn + " is not null order by d2." + dateColumn + " desc)";
+        }
+
+        /// <summary>
+        /// Per bin holding orders: its documents, how many passed each stage and the oldest date of
+        /// each, the user who last did each stage, and the open suspensions of its orders.
+        /// </summary>
         public List<BinMetric> GetBinMetrics(BinFilter filter)
         {
-            throw new NotSupportedException("Bin metrics: the queries behind them are not part of this source.");
+            Func<string, string> lastUserName = (stage) => "(select UserName from [User] with (nolock) where Id = " +
+                LastUser(stage + "ByUserId", stage == "Prep" ? "PrepByDate" : stage + "Date", "o2.Bin = o.Bin") + ")";
+            var sql = "select o.Bin, count(d.Id) as Total, count(d.Id) as Created, count(d.ScanDate) as Scanned, count(d.PrepByDate) as DocPreped, " +
+                "count(d.ImageQCDate) as ImageQCed, count(d.RecordDate) as Recorded, count(d.ReturnDate) as Returned, " +
+                "(select count(*) from Suspense s with (nolock) join [Order] o3 with (nolock) on o3.Id = s.OrderId where o3.Bin = o.Bin and s.UnsuspendDate is null) as HoldCount, " +
+                "min(d.CreateDate) as OldestCreated, min(d.ScanDate) as OldestScanned, min(d.PrepByDate) as OldestDocPreped, " +
+                "min(d.ImageQCDate) as OldestImageQCed, min(d.RecordDate) as OldestRecorded, min(d.ReturnDate) as OldestReturned, " +
+                lastUserName("Scan") + " as LastScanned, " + lastUserName("Prep") + " as LastDocPreped, " + lastUserName("ImageQC") + " as LastImageQCed, " +
+                lastUserName("Record") + " as LastRecorded, " + lastUserName("Return") + " as LastReturned " +
+                "from [Order] o with (nolock) left join Document d with (nolock) on d.OrderId = o.Id " +
+                "where o.Bin is not null group by o.Bin order by o.Bin";
+            var bins = _CurrentUoW.ExecuteQuery<BinMetric>(sql).ToList();
+            var position = _CurrentUoW.Setting.QCPosition;
+            bins.ForEach(b => b.QCPosition = position);
+            return bins;
         }
 
         /// <summary>

@@ -61,14 +61,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var order = direction == NavigationDirectionEnum.Previous ? " DESC" : " ASC";
             const string page = "CONVERT(int,dbo.fnGetIntFromAlphaNumeric(d.PageNumber))";
             const string book = "CONVERT(int,dbo.fnGetIntFromAlphaNumeric(d.BookNumber))";
+            const string cfn = "RIGHT(REPLICATE('0', 20) + d.ClerkFileNumber, 20)";
             var parameters = new List<SqlParameter>();
             string where, orderBy;
 
             switch (searchFilter.NavigationItemType)
             {
                 case NavigationItemTypeEnum.CFN:
-                    where = "d.ClerkFileNumberSort " + compare + " RIGHT(REPLICATE('0', 20) + @cfn, 20)";
-                    orderBy = "d.ClerkFileNumberSort" + order;
+                    where = cfn + " " + compare + " RIGHT(REPLICATE('0', 20) + @cfn, 20)";
+                    orderBy = cfn + order;
                     parameters.Add(new SqlParameter("@cfn", searchFilter.InstrumentNumberCurrent.NullSafeTrim() ?? ""));
                     break;
                 case NavigationItemTypeEnum.Book:
@@ -77,7 +78,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     break;
                 default:
                     where = "b.Code = @bookType AND d.BookNumber = @book AND " + page + " " + compare + " CONVERT(int,dbo.fnGetIntFromAlphaNumeric(@page))";
-                    orderBy = page + order + ", d.ClerkFileNumberSort" + order;
+                    orderBy = page + order + ", " + cfn + order;
                     parameters.Add(new SqlParameter("@page", searchFilter.PageCurrent.NullSafeTrim() ?? ""));
                     break;
             }

@@ -12,7 +12,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.Redaction
     /// reaches the inner instance only through the SettingRetriever property, so it must be
     /// assigned before Init for Init to see it.
     /// </summary>
-    public class QuameRenRepository : IRedactionProviderRepository
+    public class QuameRenRedactionRepository : IRedactionProviderRepository
     {
         /// <summary>
         /// Created along with the adapter, so the property setters below always have an instance to

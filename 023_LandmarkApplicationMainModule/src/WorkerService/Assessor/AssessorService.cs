@@ -45,8 +45,8 @@ namespace Landmark.Application.MainModule.WorkerService.Assessor
 
         /// <summary>
         /// Sends every document waiting for the assessor (its type flagged for the assessor, not
-        /// sent yet), in Id order, and stamps each one the provider took; false when the provider
-        /// reported an error for any of them.
+        /// sent yet), in Id order, and stamps each one the provider took; the pass ends at the first
+        /// document the provider reports an error for (it stays unsent), and that gives false.
         /// </summary>
         public bool DoAssessorWork(AssessorRepositorySetting settings)
         {
@@ -72,7 +72,7 @@ namespace Landmark.Application.MainModule.WorkerService.Assessor
                 if (response == null || response.HasError)
                 {
                     allSent = false;
-                    continue;
+                    break;
                 }
                 _assessorRepository.UpdateSendToAssessorDate(document.Id);
             }
