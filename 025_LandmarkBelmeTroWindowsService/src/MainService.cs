@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.ServiceProcess;
 using System.Threading;
@@ -30,11 +31,11 @@ namespace Landmark.BelmeTro.WindowsService
         public static int IntervalSeconds => int.Parse(ConfigurationManager.AppSettings["BelmeTroServiceInterval"]);
 
         /// <summary>
-        /// Runs one pass, as the service does on each interval.
+        /// Runs one pass, as the service does on each interval; gives the workers that failed, with their errors.
         /// </summary>
-        public void Test()
+        public Dictionary<string, Exception> Test()
         {
-            RunPass();
+            return RunPass();
         }
 
         protected override void OnStart(string[] args)
@@ -71,16 +72,58 @@ namespace Landmark.BelmeTro.WindowsService
             }
         }
 
-        private void RunPass()
+        /// <summary>
+        /// One pass: the eRecording worker, the filing provider's pending packages, the package files of
+        /// the input share, then the other workers the service agents offer (document info with its
+        /// scheduled tasks, assessor, redaction), as this is the program's only service. Each one checks
+        /// its own settings; one that fails is logged and the pass goes on with the next.
+        /// </summary>
+        private Dictionary<string, Exception> RunPass()
         {
-            BelmeTroServiceResult result;
-            do
+            var failures = new Dictionary<string, Exception>();
+            Run(failures, "DoServiceWork", () =>
             {
-                result = ProxyLocator.BelmeTroService.DoServiceWork();
-                if (result != null && result.HasError)
-                    TraceLogging.LogInfo("BelmeTro Windows Service: " + (result.Error ?? result.Exception?.Message));
+                BelmeTroServiceResult result;
+                do
+                {
+                    result = ProxyLocator.BelmeTroService.DoServiceWork();
+                    if (result != null && result.HasError)
+                        TraceLogging.LogInfo("BelmeTro Windows Service: " + (result.Error ?? result.Exception?.Message));
+                }
+                while (!_stopping && result != null && !result.StopStatus);
+            });
+            // each call of the other workers takes one step of its work; the next pass takes the next
+            Run(failures, "DoFilingProviderWork", () => ProxyLocator.BelmeTroService.DoFilingProviderWork());
+            Run(failures, "DoXmlFileLoadWork", () => ProxyLocator.BelmeTroService.DoXmlFileLoadWork());
+            Run(failures, "DoDocInfoWork", () => ProxyLocator.Service().DoDocInfoWork());
+            Run(failures, "DoAssessorWork", () => ProxyLocator.AssessorService.DoAssessorWork(ProxyLocator.AssessorService.GetAssessorSettings()));
+            Run(failures, "Redaction", () =>
+            {
+                var redaction = ProxyLocator.Service();
+                var settings = redaction.GetRedactionSettings();
+                redaction.DoSkipWork(settings);
+                foreach (var transferForm in settings.TransferForms ? new[] { false, true } : new[] { false })
+                {
+                    redaction.DoSendWork(settings, transferForm);
+                    redaction.DoReceiveWork(settings, transferForm);
+                }
+                redaction.DoSendTruthDataWork(settings);
+            });
+            return failures;
+        }
+
+        private void Run(Dictionary<string, Exception> failures, string worker, Action work)
+        {
+            if (_stopping) return;
+            try
+            {
+                work();
             }
-            while (!_stopping && result != null && !result.StopStatus);
+            catch (Exception ex)
+            {
+                failures[worker] = ex;
+                TraceLogging.LogInfo("BelmeTro Windows Service: " + worker + ": " + ex);
+            }
         }
     }
 }

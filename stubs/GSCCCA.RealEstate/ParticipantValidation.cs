@@ -1,6 +1,6 @@
 // Stand-in for the participant check of GSCCCA.RealEstate (the Georgia clerks' eFiling client): whether a
-// participant ID is a valid eFiling participant. Like FilingHandler, the call would reach the service, whose
-// protocol is not part of this repository, so it says so instead of answering.
+// participant ID is a valid eFiling participant, the QueryParticipantID operation of QueryService.asmx at the
+// validation endpoint. The wire format is written from the callers (see GSCCCAServiceClient.cs).
 using Landmark.Domain.MainModule.BelmeTroProvider;
 
 namespace GSCCCA.RealEstate
@@ -10,6 +10,11 @@ namespace GSCCCA.RealEstate
         public ParticipantValidation(string endpoint, GSCCCALogger logger)
             : base(null, null, endpoint, logger) { }
 
-        public bool IsValidParticipant(string participantId, string participantType) { throw ServiceUnavailable(nameof(IsValidParticipant)); }
+        /// <summary>The boolean result of the query.</summary>
+        public bool IsValidParticipant(string participantId, string participantType)
+        {
+            return Call("QueryService.asmx", "QueryParticipantID", NewLog(null, null), result => (bool)result,
+                Parameter("participantID", participantId), Parameter("participantType", participantType));
+        }
     }
 }

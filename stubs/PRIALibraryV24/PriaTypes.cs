@@ -1,20 +1,33 @@
 // Stand-in for PRIALibraryV24, the library of PRIA 2.4 eRecording request/response classes that
 // the GSCCCA eRecording provider reads and writes: only the types and members the Landmark code
 // uses. Names of the "_Type" classes are the XML element names without the suffix; simple values
-// travel as attributes, groups as elements.
+// travel as attributes, groups as elements. Element names, enumerations and members follow the
+// first commit's own PRIA 2.4.2 classes (024 PriaClasses/PriaRequestv242.cs).
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 
 namespace PRIALibraryV24
 {
-    public enum PRIA_PRIARequestType_Enumerated { RecordDocuments }
+    public enum PRIA_PRIARequestType_Enumerated { RecordDocuments, StatusUpdate, FeeQuote, Other }
 
-    public enum PRIA_RecordableDocumentTypeEnumerated { Other }
+    public enum PRIA_RecordableDocumentTypeEnumerated
+    {
+        AbstractofJudgment, AffidavitofDeath, Assignment,
+        AssignmentofDeedofTrust, AssignmentOfMortgage, BargainAndSaleDeed,
+        BlanketAssignment, Deed, DeedOfTrust, FederalTaxLien, Judgment,
+        ModificationAgreementOrConsolidationAgreements, Mortgage, Other,
+        PartialSatisfactionOfLien, PowerofAttorney, QuitClaimDeed,
+        Reconveyance, ReleaseofFederalTaxLien, ReleaseOfLien,
+        ReleaseofStateTaxLien, SatisfactionOfLien, SatisfactionofMortgage,
+        StateTaxLien, SecurityInstrument, SignatureAffidavit,
+        SubordinateLienAgreement, SubstitutionofTrustee, TreasurersTaxLien,
+        WarrantyDeed
+    }
 
-    public enum PRIA_RecordingEndorsementVolumeTypeEnumerated { Deed, Plat, Other }
+    public enum PRIA_RecordingEndorsementVolumeTypeEnumerated { Deed, Plat, Mortgage, Maps, Other }
 
-    [XmlRoot("PRIA_REQUEST_GROUP")]
+    [XmlRoot("REQUEST_GROUP", Namespace = "")]
     public class PRIA_REQUEST_GROUP_Type
     {
         [XmlAttribute] public string PRIAVersionIdentifier { get; set; }
@@ -45,6 +58,8 @@ namespace PRIALibraryV24
 
     public class PRIA_KEY_Type
     {
+        [XmlAttribute] public string _Name { get; set; }
+        [XmlAttribute] public string _Value { get; set; }
     }
 
     public class PRIA_REQUEST_Type
@@ -54,7 +69,7 @@ namespace PRIALibraryV24
         [XmlElement] public List<PRIA_PACKAGE_Type> PACKAGE { get; set; }
     }
 
-    [XmlRoot("PRIA_RESPONSE_GROUP")]
+    [XmlRoot("RESPONSE_GROUP", Namespace = "")]
     public class PRIA_RESPONSE_GROUP_Type
     {
         [XmlElement] public List<RESPONSE_Type> RESPONSE { get; set; }
@@ -90,7 +105,7 @@ namespace PRIALibraryV24
         [XmlAttribute] public string PRIAVersionIdentifier { get; set; }
         [XmlAttribute] public string DocumentNonRecordableIndicator { get; set; }
         [XmlAttribute] public string RecordableDocumentSequenceIdentifier { get; set; }
-        [XmlAttribute] public PRIA_RecordableDocumentTypeEnumerated RecordableDocumentTypeCode { get; set; }
+        [XmlAttribute("RecordableDocumentType")] public PRIA_RecordableDocumentTypeEnumerated RecordableDocumentTypeCode { get; set; } = PRIA_RecordableDocumentTypeEnumerated.Other;
         [XmlAttribute] public string RecordableDocumentTypeOtherDescription { get; set; }
         [XmlElement] public PRIA_GRANTOR_Type[] GRANTOR { get; set; }
         [XmlElement] public PRIA_GRANTEE_Type[] GRANTEE { get; set; }
@@ -100,6 +115,28 @@ namespace PRIALibraryV24
     }
 
     public class PRIA_PARTIES_Type
+    {
+        [XmlElement] public PRIA_PARTIES_RETURN_TO_PARTY_Type[] _RETURN_TO_PARTY { get; set; }
+        [XmlElement] public PRIA_PARTIES_PREPARED_BY_PARTY_Type[] _PREPARED_BY_PARTY { get; set; }
+        [XmlAttribute] public string _ID { get; set; }
+    }
+
+    /// <summary>The members the return-to and the prepared-by party have in common.</summary>
+    public abstract class PRIA_PARTIES_PARTY_Type : PRIA_PARTY_Type
+    {
+        [XmlAttribute] public string _County { get; set; }
+        [XmlAttribute] public string _Country { get; set; }
+        [XmlAttribute] public string _CountryCode { get; set; }
+        [XmlAttribute] public string _SequenceIdentifier { get; set; }
+        [XmlAttribute] public string _TitleDescription { get; set; }
+    }
+
+    public class PRIA_PARTIES_RETURN_TO_PARTY_Type : PRIA_PARTIES_PARTY_Type
+    {
+        [XmlAttribute] public string _TelephoneNumber { get; set; }
+    }
+
+    public class PRIA_PARTIES_PREPARED_BY_PARTY_Type : PRIA_PARTIES_PARTY_Type
     {
     }
 

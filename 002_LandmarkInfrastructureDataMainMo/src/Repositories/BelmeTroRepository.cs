@@ -347,6 +347,16 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             return id;
         }
 
+        /// <summary>
+        /// Takes the order's queue items off the "Waiting for Merge..." hold they were created with.
+        /// </summary>
+        public void ClearBelmeTroQueueHold(long orderId)
+        {
+            IMainModuleUnitOfWork unitOfWork = UnitOfWork as IMainModuleUnitOfWork;
+
+            unitOfWork.ExecuteCommand("UPDATE [QUEUE] SET Hold = 0, HoldDate = NULL, HoldId = NULL WHERE OrderId = {0} AND Hold = 1 AND Comment = {1}", orderId, "Waiting for Merge...");
+        }
+
         public List<BelmeTro> GetForBelmeTroing()
         {
             var context = UnitOfWork as IMainModuleUnitOfWork;

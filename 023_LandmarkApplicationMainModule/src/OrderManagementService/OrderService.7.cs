@@ -327,8 +327,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
         }
         public void ClearBelmeTroQueueHold(long orderId)
         {
-            // Only the repository call is made here and its result is discarded.
             _orderRepository.GetOrderForWebImagesById(orderId);
+            _belmeTroRepository.ClearBelmeTroQueueHold(orderId);
         }
         public Order SaveOrder(Order order)
         {

@@ -234,8 +234,9 @@ namespace Landmark.ServiceAgents
   
         public void ClearBelmeTroQueueHold(long orderId)
         {
-            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
             ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.ClearBelmeTroQueueHold(orderId);
         }
         #endregion
 

@@ -117,12 +117,15 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         }
 
         /// <summary>
-        /// The logged call's request and response.
+        /// The one document of the logged call that is asked for: its reply, or for an AcceptPackage
+        /// call the package it sent, with the reply as the second document (Get2ndXML).
         /// </summary>
         public string GetGSCCCAXML(GSCCCALog log)
         {
             var stored = _gSCCCALogRepository.ByIdWithNoLock((int)log.Id) ?? log;
-            return stored.XMLRequest + stored.XMLResponse;
+            if (stored.EndPoint == "REService.asmx.AcceptPackage" && !log.Get2ndXML)
+                return stored.XMLRequest;
+            return stored.XMLResponse;
         }
 
         /// <summary>

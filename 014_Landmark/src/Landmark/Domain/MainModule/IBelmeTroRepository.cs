@@ -37,6 +37,7 @@ namespace Landmark.Domain.MainModule
         BelmeTro GetBelmeTroFromCrossRefNumber(string crossRef);
         string GetGSCCCAFilingFromCrossRef(string crossref);
         List<GSCCCALog> GetGSCCCALogs(GSCCCASearchFilter filter);
+        void ClearBelmeTroQueueHold(long orderId);
     }
   
 }
