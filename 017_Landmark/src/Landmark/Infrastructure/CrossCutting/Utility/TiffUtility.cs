@@ -157,9 +157,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility
                                     // is carried over, not just a fixed list.
                                     FieldValue[] value = tiffIn.GetField(tag);
                                     if (value != null)
-                                        // don't set compression as it should be copied FROM TIFF FIELD compression
-                                        if (tag != TiffTag.COMPRESSION)
-                                            tiffOut.GetTagMethods().SetField(tiffOut, tag, value);
+                                        tiffOut.GetTagMethods().SetField(tiffOut, tag, value);
 
                                 }
 

@@ -855,6 +855,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                     p24BitBitmap.Width,
                     p24BitBitmap.Height,
                     System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+                out1Bmp.SetResolution(p24BitBitmap.HorizontalResolution, p24BitBitmap.VerticalResolution);
 
                 System.Drawing.Imaging.BitmapData bmOutData = out1Bmp.LockBits(
                     new Rectangle(0, 0, out1Bmp.Width, out1Bmp.Height),
