@@ -1,7 +1,7 @@
 // The first commit has no MainWindow code-behind: the shell window written from its callers
 // (MainWindow.GetInstance(), IsClosing read by the search views that hide instead of closing; ViewModel, a
 // ViewModelMainWindow, which signs in on construction; the start view that NavigationController.NavigateToViewFromMain
-// shows on startup; HookKeys/UnHookKeys from App's Activated/Deactivated, carrying the keys the KeyPressedEvent handlers
+// shows on startup, with its HomeView as the first workspace; HookKeys/UnHookKeys from App's Activated/Deactivated, carrying the keys the KeyPressedEvent handlers
 // ask for (plain F1, Ctrl+F5) through ViewModelMainWindow.PublishKeyEvent; MoveWindow from the start view's title strip).
 using System;
 using System.ComponentModel;
@@ -53,7 +53,12 @@ namespace Landmark.Wpf.Client
         {
             base.OnInitialized(e);
             DataContext = new ViewModelMainWindow();
-            Loaded += (s, a) => NavigationController.NavigateToViewFromMain(new StartView { DataContext = new ViewModelStart() }, null, true);
+            Loaded += (s, a) =>
+            {
+                // the start view's HomeView is the first workspace, so opening another one swaps it out of ContentHolder
+                var start = new StartView { DataContext = new ViewModelStart() };
+                NavigationController.NavigateToViewFromMain(start, start.HomeView, true);
+            };
         }
 
         public ViewModelMainWindow ViewModel

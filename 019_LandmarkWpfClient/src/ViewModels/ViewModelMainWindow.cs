@@ -563,6 +563,8 @@ namespace Landmark.Wpf.Client.ViewModels
 					// Data caching runs on its own thread so the UI is not held up after sign-in.
 					Thread _chacheData = new Thread(Main.Instance().CacheData);
 					_chacheData.Start();
+
+					StartupChat();
 				}
 				else
 				{

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Landmark.Domain.MainModule.Entities.Business;
+using Landmark.ServiceAgents;
+using Xunit;
+
+namespace Landmark.Tests.Client
+{
+    [Collection("ActiveConnection")]
+    public class ClientConnectionTests
+    {
+        /// <summary>
+        /// The desk client's output folder (bin/&lt;configuration&gt;/net48, as this test's own) gives the
+        /// connection its login dialog and main window start from, as LandmarkConnections loads it beside the exe.
+        /// </summary>
+        [Fact]
+        public void ClientOutputFolderGivesTheActiveConnection()
+        {
+            var testBin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+            string clientBin = Path.Combine(testBin.Parent.Parent.Parent.Parent.Parent.FullName,
+                "019_LandmarkWpfClient", "bin", testBin.Parent.Name, testBin.Name);
+
+            var connections = new LandmarkConnections { Connections = new List<LandmarkConnection>() };
+            connections.CheckPath(clientBin);
+            GlobalConnectionSingleton.GetInstance().ActiveConnection = null;
+
+            var active = GlobalConnectionSingleton.GetInstance().ActiveConnection;
+            Assert.NotNull(active);
+            Assert.Equal("Landmark", active.FriendlyConnectionName);
+            Assert.Equal("ApplicationLayer", active.BusinessLayerConnection);
+            Assert.Equal(active.DefaultLoginUserID, active.UserID);
+        }
+    }
+}
