@@ -9,6 +9,22 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
     /// </summary>
     public partial class ViewModelOrder
     {
+        /// <summary>
+        /// Fees of the current document may change: the fee tables are loaded (as the other fee
+        /// callers do through Main.DomainServiceCalls) and the order allows fee changes.
+        /// </summary>
+        private bool CanChangeFees()
+        {
+            if (CurrentDocument == null) return false;
+            Main.DomainServiceCalls.InitFeeCalculationClass(false);
+            return FeeCalculation.AllowFeeChange(CurrentItem);
+        }
+
+        /// <summary>
+        /// The order's fee total (all documents), shown beside the payments.
+        /// </summary>
+        public decimal TotalFees => CurrentItem?.TotalFees() ?? 0;
+
         public bool HasFee(string feeDescription)
         {
             return CurrentDocument != null && CurrentDocument.IsFeeAttachedByDescString(feeDescription);
@@ -19,19 +35,21 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public void AddFee(string feeDescription)
         {
-            if (CurrentDocument == null || !FeeCalculation.AllowFeeChange(CurrentItem)) return;
+            if (!CanChangeFees()) return;
             var fee = Main.Fees.FirstOrDefault(f => f.Description.NullSafeTrimToLower() == feeDescription.NullSafeTrimToLower());
             if (fee == null) return;
             FeeCalculation.AddAndCalculateFeeToDocument(fee, CurrentDocument);
             RaisePropertyChanged(() => CurrentDocument);
+            RaisePropertyChanged(() => TotalFees);
         }
 
         public void RemoveFee(string feeDescription)
         {
-            if (CurrentDocument == null || !FeeCalculation.AllowFeeChange(CurrentItem)) return;
+            if (!CanChangeFees()) return;
             foreach (var df in CurrentDocument.DocumentFees.Where(f => f.Description.NullSafeTrimToLower() == feeDescription.NullSafeTrimToLower()).ToList())
                 CurrentDocument.DocumentFees.Remove(df);
             RaisePropertyChanged(() => CurrentDocument);
+            RaisePropertyChanged(() => TotalFees);
         }
 
         /// <summary>
@@ -39,9 +57,10 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public void CheckLegalsForExciseFees()
         {
-            if (CurrentDocument == null || !FeeCalculation.AllowFeeChange(CurrentItem)) return;
+            if (!CanChangeFees()) return;
             FeeCalculation.UpdateDocumentFees(CurrentDocument);
             RaisePropertyChanged(() => CurrentDocument);
+            RaisePropertyChanged(() => TotalFees);
         }
 
         /// <summary>
@@ -49,7 +68,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public void ResetLegalExciseFees()
         {
-            if (CurrentDocument == null || !FeeCalculation.AllowFeeChange(CurrentItem)) return;
+            if (!CanChangeFees()) return;
             foreach (var df in CurrentDocument.DocumentFees.Where(f => f.DocumentLegalId.HasValue).ToList())
                 CurrentDocument.DocumentFees.Remove(df);
             CheckLegalsForExciseFees();
@@ -70,9 +89,10 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public void DocTypeChanged(long newDocTypeId, long oldDocTypeId, bool keepFees)
         {
-            if (CurrentDocument == null || keepFees || newDocTypeId == oldDocTypeId || !FeeCalculation.AllowFeeChange(CurrentItem)) return;
+            if (keepFees || newDocTypeId == oldDocTypeId || !CanChangeFees()) return;
             FeeCalculation.DocumentTypeChanged(CurrentItem, CurrentDocument, oldDocTypeId, newDocTypeId);
             RaisePropertyChanged(() => CurrentDocument);
+            RaisePropertyChanged(() => TotalFees);
             DoValidate();
         }
 

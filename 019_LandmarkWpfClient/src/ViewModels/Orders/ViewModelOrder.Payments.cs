@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows;
+using System.Windows.Input;
 using System.Xml.Serialization;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;
 
 namespace Landmark.Wpf.Client.ViewModels.Orders
@@ -29,18 +31,169 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         private void SaveCheckRequest(CheckRequest checkRequest, ReceiptGLOperation operation)
         {
             if (CurrentItem == null || checkRequest == null) return;
+            var postParams = NewPostParams(operation);
+            postParams.CheckRequest = checkRequest;
+            ShowPosted(Main.PostandRetryAsNeeded(postParams));
+        }
+
+        private ReceiptPostParams NewPostParams(ReceiptGLOperation operation)
+        {
             var postParams = new ReceiptPostParams();
             postParams.Orders = new List<Order> { CurrentItem };
             postParams.Receipt = CurrentReceipt;
-            postParams.CheckRequest = checkRequest;
             postParams.GLOperation = operation;
             postParams.Location = Main.GetUserLocationPreference();
             postParams.LoggedInUser = Main.Instance().CurrentLoggedInUserID();
-            postParams = Main.PostandRetryAsNeeded(postParams);
+            return postParams;
+        }
+
+        /// <summary>
+        /// Shows the order and receipt as the post left them (read again from the order service),
+        /// with the ledger brought up to date and the post's error, if any, as the message.
+        /// </summary>
+        private void ShowPosted(ReceiptPostParams postParams)
+        {
             var order = postParams.Orders?.FirstOrDefault() ?? CurrentItem;
             CurrentItem = Main.Instance().OrderService.GetOrder(order.Id, false) ?? order;
             CurrentItem.UpdateLedgers(true, CurrentReceipt);
+            if (!postParams.PostExceptionMessage.IsEmpty())
+            {
+                Message = postParams.PostExceptionMessage;
+                ShowMessage = Visibility.Visible;
+            }
+            RaisePaymentsChanged();
+            DoValidate();
         }
+
+        #region Receipt payments and posting (the cashier step)
+        /// <summary>
+        /// The payment types the cashier can take (cash, check, card, ...): the active ones.
+        /// </summary>
+        public List<PaymentType> PaymentTypes => Main.PaymentTypes.Where(t => t.Active.GetValueOrDefault()).ToList();
+
+        private PaymentType _selectedPaymentType;
+        public PaymentType SelectedPaymentType
+        {
+            get => _selectedPaymentType;
+            set
+            {
+                _selectedPaymentType = value;
+                RaisePropertyChanged(() => SelectedPaymentType);
+            }
+        }
+
+        private decimal _paymentAmount;
+        public decimal PaymentAmount
+        {
+            get => _paymentAmount;
+            set
+            {
+                _paymentAmount = value;
+                RaisePropertyChanged(() => PaymentAmount);
+            }
+        }
+
+        private string _paymentReference = "";
+        /// <summary>
+        /// The check number or card reference of the payment being entered.
+        /// </summary>
+        public string PaymentReference
+        {
+            get => _paymentReference;
+            set
+            {
+                _paymentReference = value;
+                RaisePropertyChanged(() => PaymentReference);
+            }
+        }
+
+        private ReceiptPayment _selectedPayment;
+        public ReceiptPayment SelectedPayment
+        {
+            get => _selectedPayment;
+            set
+            {
+                _selectedPayment = value;
+                RaisePropertyChanged(() => SelectedPayment);
+            }
+        }
+
+        public decimal TotalPayments => CurrentReceipt?.TotalPayments() ?? 0;
+
+        /// <summary>
+        /// Fees less payments: positive is still owed, negative is overpaid.
+        /// </summary>
+        public decimal BalanceDue => TotalFees - TotalPayments;
+
+        private void RaisePaymentsChanged()
+        {
+            RaisePropertyChanged(() => CurrentReceipt);
+            RaisePropertyChanged(() => TotalFees);
+            RaisePropertyChanged(() => TotalPayments);
+            RaisePropertyChanged(() => BalanceDue);
+        }
+
+        public ICommand AddPaymentCommand => new DelegateCommand(AddPayment);
+
+        /// <summary>
+        /// Adds the entered payment to the order's receipt; an order not yet stored is saved first,
+        /// since its receipt names it. The amount then offers what is still owed.
+        /// </summary>
+        public void AddPayment()
+        {
+            if (!CanEditPayments() || SelectedPaymentType == null || PaymentAmount == 0) return;
+            if (CurrentReceipt == null)
+            {
+                if (CurrentItem.Id == 0) SaveCurrentItem(true);
+                CurrentReceipt = Receipt.CreateNew(CurrentItem);
+            }
+            CurrentReceipt.AddPayment(SelectedPaymentType, PaymentAmount, PaymentReference);
+            PaymentReference = "";
+            RaisePaymentsChanged();
+            PaymentAmount = BalanceDue > 0 ? BalanceDue : 0;
+            DoValidate();
+        }
+
+        public ICommand RemovePaymentCommand => new DelegateCommand(RemovePayment);
+
+        public void RemovePayment()
+        {
+            if (!CanEditPayments() || SelectedPayment == null || CurrentReceipt == null) return;
+            CurrentReceipt.ReceiptPayments.Remove(SelectedPayment);
+            SelectedPayment = null;
+            RaisePaymentsChanged();
+            DoValidate();
+        }
+
+        public ICommand PostCommand => new DelegateCommand(Post);
+
+        /// <summary>
+        /// Posts the order with its receipt: a shortage beyond the allowed one or an overage beyond
+        /// the limit stops it; otherwise the shortage, change and overage lines are added and the
+        /// receipt is posted through the order service (card payments go to the card provider there).
+        /// </summary>
+        public void Post()
+        {
+            if (!CanEditPayments() || CurrentReceipt == null) return;
+            var postParams = NewPostParams(ReceiptGLOperation.Posting);
+            CurrentReceipt.UpdateReceiptInfoFromOrder(CurrentItem);
+            if (Main.DomainServiceCalls.DoesOutofRangeShortageExist(postParams))
+            {
+                Message = "The payments do not cover the fees: " + BalanceDue.ToString("C") + " still due.";
+                ShowMessage = Visibility.Visible;
+                return;
+            }
+            if (Main.DomainServiceCalls.OverageAmountExceeded(postParams))
+            {
+                Message = "The payments exceed the fees by more than the allowed overage.";
+                ShowMessage = Visibility.Visible;
+                return;
+            }
+            HideMessage();
+            Main.DomainServiceCalls.PrePost(postParams);
+            ShowPosted(Main.PostandRetryAsNeeded(postParams));
+        }
+        #endregion
 
         /// <summary>
         /// Opens another order (a ledger line's transaction) in the order screen.

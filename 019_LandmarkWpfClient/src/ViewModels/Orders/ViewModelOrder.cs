@@ -9,6 +9,7 @@ using Landmark.Wpf.Client.Events;
 using Landmark.Wpf.Client.ImageViewer;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;
+using Landmark.Wpf.Client.Views.Reports;
 
 namespace Landmark.Wpf.Client.ViewModels.Orders
 {
@@ -22,6 +23,9 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         public ViewModelOrder(OrderView1 view, bool existingOrder) : base(false)
         {
             MyOrderView1 = view;
+            CheckRequestsViewModel = new CheckRequestsViewModel { ViewModelOrder = this };
+            LedgerViewModel = new LedgerViewModel { ViewModelOrder = this };
+            AddValidationRules();
             // A new order screen starts with a new order; an existing one waits for SetParameter.
             if (!existingOrder)
                 CurrentItem = Order.CreateNew();
@@ -30,8 +34,36 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         #region Views
         public OrderView1 MyOrderView1 { get; set; }
         public ImageViewerView MyImageViewerView { get; set; }
-        public CheckRequestsView MyCheckRequestsView { get; set; }
-        public LedgerView MyLedgerView { get; set; }
+        private CheckRequestsView _myCheckRequestsView;
+        /// <summary>
+        /// The order screen's check requests view; it shows this screen's CheckRequestsViewModel.
+        /// </summary>
+        public CheckRequestsView MyCheckRequestsView
+        {
+            get => _myCheckRequestsView;
+            set
+            {
+                _myCheckRequestsView = value;
+                if (value != null) value.DataContext = CheckRequestsViewModel;
+            }
+        }
+
+        private LedgerView _myLedgerView;
+        /// <summary>
+        /// The order screen's ledger view; it shows this screen's LedgerViewModel.
+        /// </summary>
+        public LedgerView MyLedgerView
+        {
+            get => _myLedgerView;
+            set
+            {
+                _myLedgerView = value;
+                if (value != null) value.DataContext = LedgerViewModel;
+            }
+        }
+
+        public CheckRequestsViewModel CheckRequestsViewModel { get; }
+        public LedgerViewModel LedgerViewModel { get; }
         public Window ReportViewerWindow { get; set; }
         #endregion
 
@@ -45,7 +77,10 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 _currentItem = value;
                 CurrentDocument = _currentItem?.Documents.FirstOrDefault();
                 CurrentReceipt = null;
+                if (CheckRequestsViewModel != null) CheckRequestsViewModel.ViewModelOrder = this;
+                if (LedgerViewModel != null) LedgerViewModel.ViewModelOrder = this;
                 RaisePropertyChanged(() => CurrentItem);
+                RaisePaymentsChanged();
                 RaisePropertyChanged(() => SelectedOrderType);
                 RaisePropertyChanged(() => IsPostedOrSuspended);
             }
@@ -109,6 +144,8 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         public WizValidationSummary Validation { get; } = new WizValidationSummary();
 
         private readonly System.Collections.Generic.List<OrderTransType> _orderTypes = OrderTransType.GetItems();
+        public System.Collections.Generic.List<OrderTransType> OrderTypes => _orderTypes;
+
         /// <summary>
         /// The order's transaction type (the ids of OrderTransType are those of OrderTransactionType).
         /// </summary>
@@ -139,6 +176,11 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         }
 
         public static ObservableCollection<string> States => CheckRequestsViewModel.States;
+
+        /// <summary>
+        /// The agents the order can be taken for (filtered by the user's location when set so).
+        /// </summary>
+        public System.Collections.Generic.List<Agent> Agents => Main.LocationFilteredAgents;
         #endregion
 
         #region Message
@@ -194,6 +236,9 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 case "deferredorder": typeId = 5; break;
                 case "transferbondorder": typeId = 7; break;
                 case "condodepositorder": typeId = 8; break;
+                case "searchreport":
+                    AddSearchReport(value as SearchReport);
+                    return;
                 default:
                     long id;
                     var queueParameter = value as ProcessQueueParameter;
@@ -234,12 +279,66 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             DoValidate();
         }
 
+        /// <summary>
+        /// A search report from the search reports window becomes a document of a new search order
+        /// (or, when Existing, of the order on the screen), with the fee of the report's
+        /// ProgramControl and the report's PDF as its pages.
+        /// </summary>
+        private void AddSearchReport(SearchReport report)
+        {
+            if (report == null) return;
+            if (!report.Existing || CurrentItem == null)
+            {
+                CurrentItem = Order.CreateNew();
+                SelectedOrderType = _orderTypes.First(x => x.Id == 1);
+            }
+            CurrentDocument = CurrentItem.AddDocument();
+            Main.DomainServiceCalls.InitFeeCalculationClass(false);
+            var fee = Main.Fees.FirstOrDefault(f => f.ProgramControl.NullSafeTrimToLower() == report.ProgramControl.NullSafeTrimToLower());
+            if (fee != null)
+                FeeCalculation.AddAndCalculateFeeToDocument(fee, CurrentDocument);
+            if (report.Report != null)
+                MyImageViewerView?.ViewModel?.LoadDocument(report.Report, SaveFormat.PDF);
+            RaisePaymentsChanged();
+            WizStep = 0;
+            DoValidate();
+        }
+
         public override void SaveCurrentItem(bool save = true)
         {
             if (CurrentItem == null || !save) return;
             var current = CurrentDocument?.Id ?? 0;
             CurrentItem = Main.Instance().OrderService.SaveOrder(CurrentItem);
             CurrentDocument = CurrentItem?.Documents.FirstOrDefault(x => x.Id == current) ?? CurrentDocument;
+        }
+
+        /// <summary>
+        /// The wizard's rules, from the fields each step requires: the agent details need an agent
+        /// or a contact name, the documents a document type each, and the balance payments that
+        /// cover the fees; while a rule fails, the steps after its own stay closed.
+        /// </summary>
+        private void AddValidationRules()
+        {
+            AddValidationRule(0, "Enter an agent or a contact name", new[] { 1, 2, 3, 4 },
+                () => CurrentItem == null || CurrentItem.AgentId.GetValueOrDefault() > 0 || !CurrentItem.ContactName.IsEmpty(), () => CurrentItem);
+            AddValidationRule(1, "Every document needs a document type", new[] { 2, 3, 4 },
+                () => CurrentItem == null || CurrentItem.Documents.All(d => d.DocumentTypeId > 0),
+                () => CurrentItem?.Documents.FirstOrDefault(d => d.DocumentTypeId <= 0));
+            AddValidationRule(3, "The payments do not cover the fees", new[] { 4 },
+                () => IsPostedOrSuspended || BalanceDue <= 0, () => CurrentReceipt);
+        }
+
+        private void AddValidationRule(int step, string description, int[] disabledSteps, Func<bool> isValid, Func<object> item)
+        {
+            var entry = new WizValidationEntry(MyOrderView1)
+            {
+                Name = description,
+                Description = description,
+                WizardStep = step,
+                DisabledWizardSteps = disabledSteps.ToList(),
+                IsValidFunc = () => new WizFocusItem { Valid = isValid(), Item = item(), Description = description }
+            };
+            Validation.AddValidation(entry);
         }
 
         /// <summary>
