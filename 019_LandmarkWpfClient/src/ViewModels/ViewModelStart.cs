@@ -7,7 +7,8 @@ namespace Landmark.Wpf.Client.ViewModels
 
     public class ViewModelStart : ViewModelBase
     {
-        private Visibility _homeMenuVisibility = Visibility.Visible;
+        // the start shows HomeView, for which NavigationController hides the home menu
+        private Visibility _homeMenuVisibility = Visibility.Collapsed;
 
         public ViewModelStart()
             : base(false)
