@@ -1,0 +1,167 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using FENRIZA.Domain.Core;
+using Landmark.Domain.MainModule;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Infrastructure.CrossCutting.IoC;
+using Landmark.Infrastructure.Data.MainModule.Repositories.Redaction;
+using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
+using Landmark.Tests.Agents;
+using Unity.Lifetime;
+using Xunit;
+
+namespace Landmark.Tests.Data
+{
+    /// <summary>
+    /// The dashboard, paper-queue and export repositories as the container builds them, over the real
+    /// unit of work whose raw SQL is kept instead of sent (no server) and whose settings are given.
+    /// </summary>
+    [Collection("ActiveConnection")]
+    public class ReportQueryTests
+    {
+        public class SqlKeepingUnitOfWork : RecordingMainModuleUnitOfWork, IMainModuleUnitOfWork
+        {
+            public readonly List<KeyValuePair<string, object[]>> Sql = new List<KeyValuePair<string, object[]>>();
+            public readonly Dictionary<Type, IEnumerable> Rows = new Dictionary<Type, IEnumerable>();
+            public List<Setting> Settings = new List<Setting>();
+
+            public SqlKeepingUnitOfWork() : base(ConnectionGenerator.GenerateConnectionString("localhost", "Landmark", "landmark", "secret", false, 100, null)) { }
+
+            IEnumerable<T> ISQL.ExecuteQuery<T>(string sqlQuery, params object[] parameters)
+            {
+                Sql.Add(new KeyValuePair<string, object[]>(sqlQuery, parameters));
+                return Rows.TryGetValue(typeof(T), out var rows) ? rows.Cast<T>().ToList() : new List<T>();
+            }
+
+            int ISQL.ExecuteCommand(string sqlCommand, params object[] parameters)
+            {
+                Sql.Add(new KeyValuePair<string, object[]>(sqlCommand, parameters));
+                return 1;
+            }
+
+            Landmark.Domain.MainModule.Entities.Setting.Retriever IMainModuleUnitOfWork.Setting => new Landmark.Domain.MainModule.Entities.Setting.Retriever(Settings);
+        }
+
+        private static Setting Setting(string key, string value)
+        {
+            var setting = Landmark.Domain.MainModule.Entities.Setting.CreateNew();
+            setting.SettingKey = key;
+            setting.SettingValue = value;
+            return setting;
+        }
+
+        /// <summary>The repository T resolved from a container for the test connection, over a SQL-keeping unit of work.</summary>
+        private static T Resolve<T>(out SqlKeepingUnitOfWork uow)
+        {
+            var key = ActiveConnectionCollection.UseLocalConnection("ApplicationLayer").ConnectionKey;
+            var container = new IoCUnityContainer();
+            container.RegisterType<IMainModuleUnitOfWork, SqlKeepingUnitOfWork>(key, new ContainerControlledLifetimeManager());
+            uow = (SqlKeepingUnitOfWork)container.Resolve<IMainModuleUnitOfWork>(key);
+            return container.Resolve<T>(key);
+        }
+
+        [Fact]
+        public void CashierPaperQueue_TakesUnpostedOrdersWhoseDocumentsArePreppedAndQCd_WhenQCComesBeforeTheCashier()
+        {
+            var repository = Resolve<IRecentOrderRepository>(out var uow);
+            uow.Settings.Add(Setting("QCProcessPosition", ((int)QCProcessPositionType.AfterDocPrep).ToString()));
+
+            Assert.Empty(repository.GetPaperQueueItems(PaperQueueType.Cashier));
+
+            var sql = uow.Sql.Single();
+            Assert.Contains("from [Order] o with (nolock) join Document d with (nolock) on d.OrderId = o.Id group by o.Id, o.Bin, o.Status", sql.Key);
+            Assert.Contains("having isnull(o.Status, '') <> @p0 and count(d.PrepByDate) = count(*) and count(d.ImageQCDate) = count(*)", sql.Key);
+            Assert.Contains("order by d2.PrepByDate desc) as DocPrepByUserId", sql.Key);
+            Assert.Equal(new object[] { "Posted" }, sql.Value);
+        }
+
+        [Fact]
+        public void BinAndUserMetrics_AreCountedFromTheDocumentsProcessColumns_WithTheFiltersDates()
+        {
+            var repository = Resolve<IRecentOrderRepository>(out var uow);
+            uow.Settings.Add(Setting("QCProcessPosition", ((int)QCProcessPositionType.AfterCashier).ToString()));
+            uow.Rows[typeof(BinMetric)] = new[] { new BinMetric { Bin = "B-7", Total = 3 } };
+
+            var bin = repository.GetBinMetrics(new BinFilter()).Single();
+            var filter = new UserMetricFilter { StartDate = new DateTime(2024, 3, 1), EndDate = new DateTime(2024, 3, 8), ShowLocation = true };
+            repository.GetUserMetrics(filter);
+
+            Assert.Equal(QCProcessPositionType.AfterCashier, bin.QCPosition);
+            Assert.Contains("count(d.ScanDate) as Scanned", uow.Sql[0].Key);
+            Assert.Contains("where o.Bin is not null group by o.Bin", uow.Sql[0].Key);
+            var users = uow.Sql[1];
+            Assert.Contains("select N'Scan' as Process, u.UserName, cast(cast(d.ScanDate as date) as datetime) as [Date], d.ScanLocation as Location", users.Key);
+            Assert.Contains("where d.ScanDate >= @p0 and d.ScanDate < @p1 group by u.UserName, cast(d.ScanDate as date), d.ScanLocation", users.Key);
+            Assert.Contains("join [User] u with (nolock) on u.Id = d.RecordByUserId", users.Key);
+            Assert.Equal(new object[] { filter.StartDate, filter.EndDate }, users.Value);
+        }
+
+        [Fact]
+        public void ExportContent_NamesRowsOfTheBookRange_LeaveOutConfidentialNamesAndBackPosts()
+        {
+            var repository = Resolve<IExportRepository>(out var uow);
+
+            repository.GetExportContent(new ExportFilter
+            {
+                Type = ExportType.Book, BookType = "OR", BookFrom = 10, BookTo = 20,
+                ExportDocumentType = (int)ExportDocumentTypeEnum.PDA, ExcludeBackpostDocument = true
+            });
+
+            var sql = uow.Sql.Single();
+            Assert.Contains("N'DPA' as RecordFormatType, n.Id as NameId", sql.Key);
+            Assert.Contains("join DocumentName n with (nolock) on n.DocumentId = d.Id and isnull(n.Confidential, 0) = 0", sql.Key);
+            Assert.Contains("where d.RecordDate is not null and b.Code = @p0 and dbo.fnGetIntFromAlphaNumeric(d.BookNumber) >= @p1 " +
+                "and dbo.fnGetIntFromAlphaNumeric(d.BookNumber) <= @p2 and d.BackPostBatchId is null", sql.Key);
+            Assert.Equal(new object[] { "OR", 10, 20 }, sql.Value);
+        }
+
+        [Fact]
+        public void CustomExport_RunsTheStoredQueryWithItsParameters()
+        {
+            var repository = Resolve<IExportRepository>(out var uow);
+            var query = new Query { QueryText = "select FileName, Result from ExportRun where AgentId = @AgentId and Code = @Code" };
+            query.QueryParameters.Add(new QueryParameter { Parameter = "AgentId", ParameterType = "long", ParamValue = "12" });
+            query.QueryParameters.Add(new QueryParameter { Parameter = "Code", ParameterType = "string", ParamValue = "DEED" });
+
+            Assert.Empty(repository.RunCustomExportQuery(query));
+
+            var sql = uow.Sql.Single();
+            Assert.Equal(query.QueryText, sql.Key);
+            var parameters = sql.Value.Cast<SqlParameter>().ToList();
+            Assert.Equal(new[] { "@AgentId", "@Code" }, parameters.Select(x => x.ParameterName));
+            Assert.Equal(new object[] { "12", "DEED" }, parameters.Select(x => x.Value));
+        }
+
+        [Fact]
+        public void Talnofen_LastCFNOfTheBlock_AndTheBooksReleasedThroughTheAcceptedFile()
+        {
+            var repository = Resolve<IExportRepository>(out var uow);
+            uow.Rows[typeof(string)] = new[] { "20240001000123" };
+            var released = new DateTime(2024, 3, 1);
+
+            Assert.Equal("20240001000123", repository.GetLastCFNForYear("20240001"));
+            repository.UpdateReleaseThruSettings(new ExportFile
+            {
+                BookTypes = "'OR','PL'", ReleasedThroughDate = released, ReleasedThroughCFN = "20240001000123",
+                ReleasedThroughBook = "100", ReleasedThroughPage = "25"
+            });
+
+            Assert.Equal("select max(ClerkFileNumber) from Document with (nolock) where ClerkFileNumber like @p0", uow.Sql[0].Key);
+            Assert.Equal(new object[] { "20240001%" }, uow.Sql[0].Value);
+            Assert.Equal("update Book set ReleasedThroughDate = @p0, ReleasedThroughCFN = @p1, ReleasedThroughBookNumber = @p2, " +
+                "ReleasedThroughPageNumber = @p3 where Code in (@p4, @p5)", uow.Sql[1].Key);
+            Assert.Equal(new object[] { released, "20240001000123", "100", "25", "OR", "PL" }, uow.Sql[1].Value);
+        }
+
+        [Fact]
+        public void RedactionProvider_QuameRen_IsLoadedByItsSettingName()
+        {
+            var repository = Resolve<IRedactionRepository>(out _);
+
+            Assert.IsType<QuameRenRedactionRepository>(repository.GetRedactionProvider("QuameRen"));
+        }
+    }
+}
