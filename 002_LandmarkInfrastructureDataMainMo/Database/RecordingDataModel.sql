@@ -3200,12 +3200,13 @@ BEGIN
 END
 GO
 
--- The integer the digits of an alphanumeric value make, in their order ('12A' and 'A1-2' give 12); 0 when it has none.
+-- The digits of an alphanumeric value, in their order ('12A' and 'A1-2' give '12'; '' when it has none);
+-- the search and order SQL converts them to int.
 CREATE FUNCTION [dbo].[fnGetIntFromAlphaNumeric] (@Value nvarchar(max))
-RETURNS int
+RETURNS nvarchar(4000)
 AS
 BEGIN
-    DECLARE @Digits nvarchar(max) = N'';
+    DECLARE @Digits nvarchar(4000) = N'';
     DECLARE @i int = 1;
     WHILE @i <= LEN(@Value)
     BEGIN
@@ -3213,6 +3214,15 @@ BEGIN
             SET @Digits = @Digits + SUBSTRING(@Value, @i, 1);
         SET @i = @i + 1;
     END
-    RETURN CASE WHEN @Digits = N'' THEN 0 ELSE CONVERT(int, @Digits) END;
+    RETURN @Digits;
 END
+GO
+
+-- The clerk file number's sort keys the search SQL reads (not in the EF model): the number padded to 20
+-- places, its digits padded to 20 places, and its other characters.
+ALTER TABLE [dbo].[Document] ADD
+    [ClerkFileNumberSort] AS RIGHT(REPLICATE('0', 20) + [ClerkFileNumber], 20),
+    [ClerkFileNumberSortNumeric] AS RIGHT(REPLICATE('0', 20) + [dbo].[fnGetIntFromAlphaNumeric]([ClerkFileNumber]), 20),
+    [ClerkFileNumberSortNonNumeric] AS REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE([ClerkFileNumber],
+        '0', ''), '1', ''), '2', ''), '3', ''), '4', ''), '5', ''), '6', ''), '7', ''), '8', ''), '9', '');
 GO
