@@ -1,6 +1,5 @@
-// Stand-in for the local-report part of Microsoft Report Viewer (Microsoft.Reporting.WinForms,
-// and compiled a second time with WEBFORMS for Microsoft.Reporting.WebForms), which is not
-// served here. LocalReport reads the data-set and parameter names from the .rdlc definition
+// Stand-in for the local-report part of Microsoft Report Viewer (Microsoft.Reporting.WinForms),
+// which is not served here. LocalReport reads the data-set and parameter names from the .rdlc definition
 // (an XML file) and keeps the data sources and parameter values it is given; there is no
 // rendering engine, so Render throws NotSupportedException.
 using System;
@@ -11,11 +10,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 
-#if WEBFORMS
-namespace Microsoft.Reporting.WebForms
-#else
 namespace Microsoft.Reporting.WinForms
-#endif
 {
     public delegate Stream CreateStreamCallback(string name, string extension, Encoding encoding, string mimeType, bool willSeek);
 
