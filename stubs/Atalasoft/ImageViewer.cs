@@ -1,11 +1,16 @@
 // Stand-in for the Atalasoft DotImage members the desk client's image viewer calls when it turns a
 // PDF into a TIFF (Atalasoft.Imaging, .Codec, .Codec.Pdf): the pixel format of an image, a source of
 // page images, the multi-page TIFF save with a per-page compression choice, and the PDF page source.
-// Rendering PDF pages is not part of this stand-in (no served package does it here): opening a
-// PdfImageSource throws NotSupportedException.
+// PdfImageSource reads and renders PDF pages with the served package Docnet.Core (PDFium).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
+using Docnet.Core;
+using Docnet.Core.Models;
+using Docnet.Core.Readers;
 using LT = BitMiracle.LibTiff.Classic;
 
 namespace Atalasoft.Imaging
@@ -42,14 +47,53 @@ namespace Atalasoft.Imaging.Codec.Pdf
     /// <summary>The pages of a PDF as images at Resolution dots per inch.</summary>
     public class PdfImageSource : Atalasoft.Imaging.ImageSources.ImageSource
     {
+        private readonly byte[] _pdf;
+
         public PdfImageSource(Stream stream)
         {
-            throw new NotSupportedException("Rendering PDF pages is not part of the Atalasoft stand-in.");
+            var ms = new MemoryStream();
+            stream.CopyTo(ms);
+            _pdf = ms.ToArray();
         }
 
         public int Resolution { get; set; }
         public RenderSettings RenderSettings { get; set; }
-        public override IEnumerable<AtalaImage> Images { get { yield break; } }
+
+        /// <summary>Each page rendered on white, one at a time; a page is released when the next is asked for.</summary>
+        public override IEnumerable<AtalaImage> Images
+        {
+            get
+            {
+                // PDF pages are measured at 72 points an inch.
+                using (IDocReader doc = DocLib.Instance.GetDocReader(_pdf, new PageDimensions(Resolution / 72.0)))
+                    for (int i = 0; i < doc.GetPageCount(); i++)
+                        using (AtalaImage image = Render(doc, i))
+                            yield return image;
+            }
+        }
+
+        private AtalaImage Render(IDocReader doc, int index)
+        {
+            bool annotations = RenderSettings == null || RenderSettings.AnnotationSettings == AnnotationRenderSettings.RenderAll;
+            using (IPageReader page = doc.GetPageReader(index))
+            using (var bgra = new Bitmap(page.GetPageWidth(), page.GetPageHeight(), System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            {
+                BitmapData data = bgra.LockBits(new Rectangle(0, 0, bgra.Width, bgra.Height), ImageLockMode.WriteOnly, bgra.PixelFormat);
+                byte[] pixels = page.GetImage(annotations ? RenderFlags.RenderAnnotations : 0);
+                Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+                bgra.UnlockBits(data);
+
+                // PDFium leaves the unpainted page transparent.
+                var white = new Bitmap(bgra.Width, bgra.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                white.SetResolution(Resolution, Resolution);
+                using (Graphics g = Graphics.FromImage(white))
+                {
+                    g.Clear(Color.White);
+                    g.DrawImage(bgra, new Rectangle(0, 0, bgra.Width, bgra.Height));
+                }
+                return new AtalaImage(white, true);
+            }
+        }
     }
 }
 
