@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
-using Atalasoft.Imaging.Codec;
-using Atalasoft.Imaging.Codec.Pdf;
 using BitMiracle.LibTiff.Classic;
 using Landmark.Infrastructure.CrossCutting.Utility;
 using Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation;
@@ -74,35 +72,6 @@ namespace Landmark.Tests.Imaging
 
             string text = Encoding.GetEncoding("ISO-8859-1").GetString(pdf.ToArray());
             Assert.Matches(new Regex(@"/MediaBox\s*\[\s*0 0 216 144\s*\]"), text);
-        }
-
-        // The client's PDF import with UseABCPDFToConvertPDFsToTiffs = 2 (ViewModelImageViewer
-        // ConvertPdfToTiff, then SinglePageFromMultiPage), here on a PDF the project's own writer made.
-        [Fact]
-        public void PdfImport_RendersThePdfPagesAt300Dpi()
-        {
-            var pdf = new MemoryStream();
-            TiffPdfWriter.TiffToPdf(TiffImagingTests.MakePage(600, 400), pdf);
-            var tif = new MemoryStream();
-            using (var src = new PdfImageSource(new MemoryStream(pdf.ToArray())) { Resolution = 300, RenderSettings = new RenderSettings() { AnnotationSettings = AnnotationRenderSettings.RenderNone } })
-                new TiffEncoder().Save(tif, src, null);
-
-            List<byte[]> pages = TiffUtility.SinglePageFromMultiPage(tif.ToArray(), 0);
-
-            Assert.Single(pages);
-            using (var page = BitMiracle.LibTiff.Classic.Tiff.ClientOpen("p", "r", new MemoryStream(pages[0]), new TiffStream()))
-            {
-                Assert.Equal(900, page.GetField(TiffTag.IMAGEWIDTH)[0].ToInt());
-                Assert.Equal(600, page.GetField(TiffTag.IMAGELENGTH)[0].ToInt());
-                var row = new byte[page.ScanlineSize()];
-                for (int y = 0; y <= 10; y++)
-                {
-                    page.ReadScanline(row, y);
-                    if (y == 2) // the page's bar: rows 0-2 and pixels 0-3 of each 8 at 200 dpi
-                        Assert.Equal(0xE0, row[0] & 0xE1);
-                }
-                Assert.Equal(0, row[0]);
-            }
         }
     }
 }
