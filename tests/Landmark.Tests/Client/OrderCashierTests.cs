@@ -79,15 +79,23 @@ namespace Landmark.Tests.Client
             });
         }
 
+        static readonly PaymentType Cash = new PaymentType { Id = 5, Code = "CA", Description = "Cash", ProgramControl = "cash", Active = true };
+
+        // the order screen's post: the order of a document type, its receipt paid in cash
+        static ReceiptPostParams PostPaidInCash(decimal amount)
+        {
+            var order = OrderOfType(100);
+            var post = new ReceiptPostParams { Orders = new List<Order> { order }, Receipt = Receipt.CreateNew(order), GLOperation = ReceiptGLOperation.Posting };
+            post.Receipt.AddPayment(Cash, amount);
+            return post;
+        }
+
         [Fact]
         public void BeforeThePost_CashOverTheFeesIsGivenBackAsChange_SoTheReceiptBalances()
         {
-            var cash = new PaymentType { Id = 5, Code = "CA", Description = "Cash", ProgramControl = "cash", Active = true };
             WithFeeTables(() =>
             {
-                var order = OrderOfType(100);
-                var post = new ReceiptPostParams { Orders = new List<Order> { order }, Receipt = Receipt.CreateNew(order), GLOperation = ReceiptGLOperation.Posting };
-                post.Receipt.AddPayment(cash, 20m);
+                var post = PostPaidInCash(20m);
                 Assert.False(FeeCalculation.DoesOutofRangeShortageExist(post));
                 Assert.False(FeeCalculation.OverageAmountExceeded(post));
 
@@ -98,22 +106,19 @@ namespace Landmark.Tests.Client
                 Assert.Equal(14m, payment.PaymentAmount);
                 Assert.Equal(20m, payment.PaymentAmountTendered);
                 Assert.Equal(6m, payment.Change);
-            }, cash);
+            }, Cash);
         }
 
         [Fact]
         public void BeforeThePost_ShortPaymentsBeyondTheAllowedShortageStopIt()
         {
-            var cash = new PaymentType { Id = 5, Code = "CA", Description = "Cash", ProgramControl = "cash", Active = true };
             WithFeeTables(() =>
             {
-                var order = OrderOfType(100);
-                var post = new ReceiptPostParams { Orders = new List<Order> { order }, Receipt = Receipt.CreateNew(order), GLOperation = ReceiptGLOperation.Posting };
-                post.Receipt.AddPayment(cash, 10m);
+                var post = PostPaidInCash(10m);
 
                 Assert.True(FeeCalculation.DoesOutofRangeShortageExist(post));
                 Assert.Equal("Shortage Amount exceeds limit", Assert.Throws<System.Exception>(() => FeeCalculation.PrePost(post)).Message);
-            }, cash);
+            }, Cash);
         }
 
         [Fact]
