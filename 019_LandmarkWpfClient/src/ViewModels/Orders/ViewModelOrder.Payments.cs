@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Xml.Serialization;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;
 
@@ -148,6 +149,10 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 CurrentReceipt = Receipt.CreateNew(CurrentItem);
             }
             CurrentReceipt.AddPayment(SelectedPaymentType, PaymentAmount, PaymentReference);
+            // a card taken at the counter: the order service's card stage charges the payments
+            // that carry card information, through the card provider the settings name
+            if (FeeCalculation.CheckPaymentType(SelectedPaymentType.Id, "creditonline"))
+                CurrentReceipt.ReceiptPayments.Last().CreditInfo = new CreditCardInformation { Channel = CreditCardInformation.cChannelClient };
             PaymentReference = "";
             RaisePaymentsChanged();
             PaymentAmount = BalanceDue > 0 ? BalanceDue : 0;
@@ -170,12 +175,13 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// <summary>
         /// Posts the order with its receipt: a shortage beyond the allowed one or an overage beyond
         /// the limit stops it; otherwise the shortage, change and overage lines are added and the
-        /// receipt is posted through the order service (card payments go to the card provider there).
+        /// order service runs its stages: the charges (card payments to the card provider, sequence
+        /// and receipt numbers), then the post of the order on the receipt.
         /// </summary>
         public void Post()
         {
             if (!CanEditPayments() || CurrentReceipt == null) return;
-            var postParams = NewPostParams(ReceiptGLOperation.Posting);
+            var postParams = NewPostParams(ReceiptGLOperation.PostMultipleOrders);
             CurrentReceipt.UpdateReceiptInfoFromOrder(CurrentItem);
             if (Main.DomainServiceCalls.DoesOutofRangeShortageExist(postParams))
             {
@@ -191,7 +197,14 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             }
             HideMessage();
             Main.DomainServiceCalls.PrePost(postParams);
-            ShowPosted(Main.PostandRetryAsNeeded(postParams));
+            postParams.GLOperation = ReceiptGLOperation.PostCharges;
+            postParams = Main.PostandRetryAsNeeded(postParams);
+            if (postParams.PostExceptionMessage.IsEmpty() && postParams.Receipt.ProcessMessage.IsEmpty())
+            {
+                postParams.GLOperation = ReceiptGLOperation.PostMultipleOrders;
+                postParams = Main.PostandRetryAsNeeded(postParams);
+            }
+            ShowPosted(postParams);
         }
         #endregion
 
