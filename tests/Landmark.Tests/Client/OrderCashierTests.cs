@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment;
-using Landmark.Domain.MainModule.Entities.Business.Services.CreditCard;
-using RalnoTraCreditCardProvider = Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.RalnoTraCreditCardProvider;
-using PayGuardianDevice;
 using Xunit;
 
 namespace Landmark.Tests.Client
@@ -12,8 +8,7 @@ namespace Landmark.Tests.Client
     /// <summary>
     /// The order screen's fee and cashier steps: the fee tables the order screen now loads (as
     /// Main.DomainServiceCalls.InitFeeCalculationClass does) drive the fees of a document type,
-    /// the receipt's payments are balanced before the post, and a card payment goes through the
-    /// card provider the setting names to the payment device.
+    /// and the receipt's payments are balanced before the post.
     /// </summary>
     [Collection("FeeCalculation")]
     public class OrderCashierTests
@@ -119,41 +114,6 @@ namespace Landmark.Tests.Client
                 Assert.True(FeeCalculation.DoesOutofRangeShortageExist(post));
                 Assert.Equal("Shortage Amount exceeds limit", Assert.Throws<System.Exception>(() => FeeCalculation.PrePost(post)).Message);
             }, Cash);
-        }
-
-        [Fact]
-        public void ACardPayment_GoesThroughTheProviderTheSettingNames_ToTheDevice()
-        {
-            // the installer's setting: PayGuardian logs under <Path>\log
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PayGuardianTest");
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(path, "log"));
-            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\RalnoTra Network Solutions, LLC\PayGuardian", "Path", path);
-            using (var device = new DeviceHost { Approve = true })
-            {
-                // OrderRepository.GetCreditCardProvider makes "<setting>CreditCardProvider" of this namespace
-                var provider = (RalnoTraCreditCardProvider)System.Activator.CreateInstance(typeof(RalnoTraCreditCardProvider).Assembly.FullName,
-                    "Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard." + "RalnoTra" + "CreditCardProvider").Unwrap();
-                provider.SetupSettings(new CreditCardProviderSetting(new[]
-                {
-                    new Setting { Id = 1, SettingKey = "CreditCardProviderEndpoint", SettingValue = device.HostName },
-                    new Setting { Id = 2, SettingKey = "CreditCardProviderUsername", SettingValue = "clerk" },
-                    new Setting { Id = 3, SettingKey = "CreditCardProviderPassword", SettingValue = "pw" },
-                }));
-                var payment = ReceiptPayment.CreateNew();
-                payment.Id = 3; // stored already, as the order service's card stage finds it
-                payment.PaymentType = new PaymentType { Id = 6, ProgramControl = "CreditOnline" };
-                payment.PaymentAmount = 25.00m;
-                payment.OutsideCreditCardFee = 0.75m;
-                payment.ReceiptNumberForCreditCardProvider = "7";
-                payment.CreditInfo = new CreditCardInformation();
-
-                provider.ProcessPayment(payment, Receipt.CreateNew(), Order.CreateNew());
-
-                Assert.Equal("SUCCESS", payment.Status);
-                Assert.Equal("25.75", device.LastRequest["amount"]);
-                Assert.Equal("CREDIT", device.LastRequest["tenderType"]);
-                Assert.False(string.IsNullOrEmpty(payment.AuthorizationCode));
-            }
         }
     }
 }

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Landmark.Tests.PayGuardian
 {
+    [Collection("PayGuardian")]
     public class PaymentPageTests
     {
         private static PaymentPage Page(DeviceHost device)
