@@ -13,14 +13,11 @@ namespace Landmark.Domain.MainModule.Entities
         Tiff,
         Original,
         Auto,
-        TIFF,
         PDF,
         TIFG4,
         Landmark,
         // the LZW-compressed TIFF the case search loads its images as
         TIFF_LZW,
-        BlackAndWhiteTiff,
-        Grayscale,
         All,
         Bit,
     }

@@ -28,7 +28,7 @@ namespace ImageGear.Core
     public enum ImGearResolutionUnits { INCHES = 1, ImGearResolutionUnitsInches = 1, CENTIMETERS = 2 }
 
     /// <summary>The file format a document was read from.</summary>
-    public enum ImGearMetadataFormats { TIF = 1, TIFF = 1, JBIG = 2 }
+    public enum ImGearMetadataFormats { UNKNOWN = 0, TIF = 1, TIFF = 1, JBIG = 2 }
 
     public class ImGearMetadataTree
     {

@@ -1,6 +1,7 @@
 // Stand-in for the ImageGear toolkit's file-format API (namespace ImageGear.Formats): the filter list,
 // format registration and loading/saving of documents and pages. TIFF reading and writing hand on to
-// BitMiracle.LibTiff.NET; only the members the program and the toolkit parts call.
+// BitMiracle.LibTiff.NET, PNG, JPEG and BMP reading to System.Drawing; only the members the program
+// and the toolkit parts call.
 using System.Collections.Generic;
 using System.IO;
 using BitMiracle.LibTiff.Classic;
@@ -30,12 +31,12 @@ namespace ImageGear.Formats
 
     public static class ImGearCommonFormats
     {
-        public static void Initialize() => TiffFormat.Register();
+        public static void Initialize() { ImGearFileFormats.Register<TiffFormat>(); ImGearFileFormats.Register<BitmapFormat>(); }
     }
 
     public static class ImGearAdvancedFormats
     {
-        public static void Initialize() => TiffFormat.Register();
+        public static void Initialize() { ImGearFileFormats.Register<TiffFormat>(); ImGearFileFormats.Register<BitmapFormat>(); }
     }
 
     /// <summary>No camera raw filter is part of this stand-in; TIFF-based raw files go through the TIFF filter.</summary>
@@ -82,7 +83,14 @@ namespace ImageGear.Formats
         public static ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount)
             => FindFilter(stream).LoadDocument(stream, firstPage, pageCount);
 
-        public static int GetPageCount(Stream stream) => LoadDocument(stream).Pages.Count;
+        /// <summary>Counts the pages and leaves the stream where it was, for the load that follows.</summary>
+        public static int GetPageCount(Stream stream)
+        {
+            long position = stream.Position;
+            int count = LoadDocument(stream).Pages.Count;
+            stream.Position = position;
+            return count;
+        }
 
         public static void SavePage(ImGearPage page, Stream stream, int pageIndex, ImGearSavingModes savingMode, ImGearSavingFormats format)
             => Save(new[] { page }, stream, format);
@@ -112,6 +120,14 @@ namespace ImageGear.Formats
             ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "No filter is registered for the saving format " + format + ".");
         }
 
+        /// <summary>Adds the filter once, however often the formats are initialized.</summary>
+        internal static void Register<T>() where T : IImGearFormat, new()
+        {
+            foreach (IImGearFormat filter in Filters)
+                if (filter is T) return;
+            Filters.Add(new T());
+        }
+
         private static IImGearFormat FindFilter(Stream stream)
         {
             foreach (IImGearFormat filter in Filters)
@@ -129,13 +145,6 @@ namespace ImageGear.Formats
     /// <summary>The TIFF filter: bitonal, 8-bit grey/palette and 24-bit RGB pages through LibTiff.</summary>
     internal sealed class TiffFormat : IImGearFormat
     {
-        internal static void Register()
-        {
-            foreach (IImGearFormat filter in ImGearFileFormats.Filters)
-                if (filter is TiffFormat) return;
-            ImGearFileFormats.Filters.Add(new TiffFormat());
-        }
-
         public bool Detect(Stream stream)
         {
             var head = new byte[4];
@@ -274,6 +283,42 @@ namespace ImageGear.Formats
         {
             public override void Close(object clientData) { }
         }
+    }
+
+    /// <summary>The PNG, JPEG and BMP filter: one page read through System.Drawing, 1-bit pages kept 1-bit, others as 24-bit RGB.</summary>
+    internal sealed class BitmapFormat : IImGearFormat
+    {
+        private static readonly byte[][] Signatures = { new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new byte[] { 0xFF, 0xD8, 0xFF }, new byte[] { (byte)'B', (byte)'M' } };
+
+        public bool Detect(Stream stream)
+        {
+            var head = new byte[4];
+            int read = stream.Read(head, 0, 4);
+            foreach (byte[] signature in Signatures)
+                if (read >= signature.Length && System.Linq.Enumerable.SequenceEqual(System.Linq.Enumerable.Take(head, signature.Length), signature))
+                    return true;
+            return false;
+        }
+
+        public ImGearDocument LoadDocument(Stream stream, int firstPage, int pageCount)
+        {
+            var document = new ImGearDocument { Metadata = new ImGearMetadataTree(ImGearMetadataFormats.UNKNOWN) };
+            using (var image = new System.Drawing.Bitmap(stream))
+            {
+                if (firstPage > 0 || pageCount == 0) return document;
+                bool bitonal = image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format1bppIndexed;
+                var page = bitonal
+                    ? new ImGearRasterPage(image.Width, image.Height, new ImGearColorSpace(ImGearColorSpaceIDs.I), new[] { 1 }, true)
+                    : new ImGearRasterPage(image.Width, image.Height, new ImGearColorSpace(ImGearColorSpaceIDs.RGB), new[] { 8, 8, 8 }, true);
+                page.DIB.CopyFrom(image);
+                page.DIB.ImageResolution = new ImGearResolution((int)(image.HorizontalResolution + 0.5f), 1, (int)(image.VerticalResolution + 0.5f), 1, ImGearResolutionUnits.INCHES);
+                document.Pages.Add(page);
+            }
+            return document;
+        }
+
+        public void SavePages(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format)
+            => ImGearException.ThrowError(ImGearErrorCodes.UnsupportedFormat, "PNG, JPEG and BMP documents are not written by this stand-in.");
     }
 }
 

@@ -48,7 +48,7 @@ namespace Landmark.Wpf.Client.ImageViewer
             // The stored fit setting is cast straight to ImGearFitModes, so it must hold a valid
             // enum value.
             _fitMode = (ImGearFitModes)Properties.Settings.Default.ImageFitTo;
-            SelectedSaveFormat = Landmark.Domain.MainModule.Entities.SaveFormat.TIFF;
+            SelectedSaveFormat = Landmark.Domain.MainModule.Entities.SaveFormat.Tiff;
             string defaultCursor = Main.Instance().GetSettingValue.GetPreference("DefaultImageViewerMouseCursor");
             ImGearMouseTool defaultMouseTool = ImGearMouseTool.Pan;
             // When the preference is missing or invalid, TryParse still writes
@@ -530,7 +530,7 @@ namespace Landmark.Wpf.Client.ImageViewer
 
                 if (cap != null && cap.ContainerType == ImGearContainerType.Enumeration)
                 {
-                    ((ImGearCapEnumeration)cap).CurrentValueIndex = (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.TIFF) ? 0 : 2;
+                    ((ImGearCapEnumeration)cap).CurrentValueIndex = (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.Tiff) ? 0 : 2;
                     try
                     {
                         IMGearTWAIN.SetCapability(cap, ImGearMessages.Set);

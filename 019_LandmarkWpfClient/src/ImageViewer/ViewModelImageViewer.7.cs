@@ -82,7 +82,7 @@ namespace Landmark.Wpf.Client.ImageViewer
                 var docPage = (ImGearRasterPage)imGearPage;
 
                 //Deskew by rotating the full size image
-                if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.TIFF)
+                if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.Tiff)
                 {
                     // For TIFF output the full-size page is rotated or deskewed in place, with the
                     // canvas expanded to fit.
@@ -142,7 +142,7 @@ namespace Landmark.Wpf.Client.ImageViewer
             for (int pageCount = 0; pageCount < doc.Pages.Count; pageCount++)
             {
                 //if tif : rotate the whole tiff.
-                if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.TIFF)
+                if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.Tiff)
                 {
                     //Deskew by rotating the full size image
                     ImGearRasterProcessing.Deskew((ImGearRasterPage)doc.Pages[pageCount], 0, ImGearRotationModes.EXPAND, null);

@@ -596,12 +596,12 @@ namespace Landmark.Wpf.Client.ImageViewer
                     int numPages = ImGearFileFormats.GetPageCount(stream);
                     doc = ImGearFileFormats.LoadDocument(stream, 0, numPages);
                     // Non-1-bit TIFFs are reloaded as 1bpp when saving as G4. The same stream is
-                    // reused for the conversion, so its position after the first load matters to
-                    // Get1BitTif.
+                    // reused for the conversion, read again from its start.
                     if (doc.Metadata.Format == ImGearMetadataFormats.TIFF &&
                         doc.Pages[0].DIB.BitDepth != 1 &&
                         SaveFormat == ImGearSavingFormats.TIF_G4)
                     {
+                        stream.Position = 0;
                         using (var stream1bpp = Tiff.Get1BitTif(stream))  // Convert to 1bpp tiff for saving purposes.
                         {
                             doc = ImGearFileFormats.LoadDocument(stream1bpp, 0, -1);

@@ -63,7 +63,7 @@ namespace Landmark.Wpf.Client.ImageViewer
                 _selectedSaveFormat = value;
                 switch (_selectedSaveFormat)
                 {
-                    case Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhiteTiff:
+                    case Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhite:
                         SaveFormat = ImGearSavingFormats.TIF_G4;
                         break;
 
@@ -129,7 +129,7 @@ namespace Landmark.Wpf.Client.ImageViewer
             {
                 // Despeckle is offered only for black-and-white saves and only while the image
                 // options are shown.
-                return ImageOptionsVisible == System.Windows.Visibility.Visible && SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhiteTiff;
+                return ImageOptionsVisible == System.Windows.Visibility.Visible && SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhite;
             }
         }
         public System.Windows.Visibility DespeckleVisiblity
@@ -177,7 +177,7 @@ namespace Landmark.Wpf.Client.ImageViewer
         /// </summary>
         private void ConvertColorImageToBlackAndWhite()
         {
-            if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhiteTiff)
+            if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhite)
             {
                 // The check is against the chosen save format, not the page's real bit depth. A
                 // page shown as black and white but still stored in color is refused here.
@@ -218,7 +218,7 @@ namespace Landmark.Wpf.Client.ImageViewer
                         // The format is switched after the pixels change so that the format menu,
                         // despeckle and convert visibilities are raised against the new state.
                         // This also makes later saves use TIF_G4.
-                        SelectFormat(Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhiteTiff);
+                        SelectFormat(Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhite);
 
                         // The page bytes are read a second time here, so the event carries both
                         // the original and the reduced image.
@@ -251,11 +251,11 @@ namespace Landmark.Wpf.Client.ImageViewer
 
         public System.Windows.Input.ICommand BlackAndWhiteFormatCommand
         {
-            get { return new ViewModel.SimpleDelegateCommand(() => SelectFormat(Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhiteTiff)); }
+            get { return new ViewModel.SimpleDelegateCommand(() => SelectFormat(Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhite)); }
         }
         public System.Windows.Input.ICommand GrayscaleFormatCommand
         {
-            get { return new ViewModel.SimpleDelegateCommand(() => SelectFormat(Landmark.Domain.MainModule.Entities.SaveFormat.Grayscale)); }
+            get { return new ViewModel.SimpleDelegateCommand(() => SelectFormat(Landmark.Domain.MainModule.Entities.SaveFormat.GrayScale)); }
         }
         public System.Windows.Input.ICommand ColorFormatCommand
         {
@@ -300,14 +300,14 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             get
             {
-                return SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhiteTiff ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                return SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.BlackAndWhite ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             }
         }
         public System.Windows.Visibility GrayscaleFormatSelectedVisibility
         {
             get
             {
-                return SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.Grayscale ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                return SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.GrayScale ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             }
         }
         public System.Windows.Visibility ColorFormatSelectedVisibility

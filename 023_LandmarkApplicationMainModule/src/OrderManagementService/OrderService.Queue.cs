@@ -70,37 +70,42 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
         public Queue GetNextDocumentInQueue(int queueType, string documentLocation, bool belmeTroOnly, string bookNumber)
         {
-            return _queueDocumentRepository.GetNextQueueDocument(new QueueDocumentRequest
-            {
-                RequestType = QueueDocumentRequestType.Default,
-                QueueType = queueType,
-                UserID = _connection.UserID,
-                DocumentLocation = documentLocation,
-                BelmeTroOnly = belmeTroOnly,
-                BookNumber = bookNumber
-            });
+            var request = NewQueueDocumentRequest(QueueDocumentRequestType.Default, queueType);
+            request.DocumentLocation = documentLocation;
+            request.BelmeTroOnly = belmeTroOnly;
+            request.BookNumber = bookNumber;
+            return _queueDocumentRepository.GetNextQueueDocument(request);
         }
 
         public Queue GetDocumentInQueueByCFN(int queueType, string cfn)
         {
-            return _queueDocumentRepository.GetNextQueueDocument(new QueueDocumentRequest
-            {
-                RequestType = QueueDocumentRequestType.CFN,
-                QueueType = queueType,
-                UserID = _connection.UserID,
-                CFN = cfn
-            });
+            var request = NewQueueDocumentRequest(QueueDocumentRequestType.CFN, queueType);
+            request.CFN = cfn;
+            return _queueDocumentRepository.GetNextQueueDocument(request);
         }
 
         public Queue GetDocumentInQueueByIndexUser(int queueType, long indexUser)
         {
-            return _queueDocumentRepository.GetNextQueueDocument(new QueueDocumentRequest
+            var request = NewQueueDocumentRequest(QueueDocumentRequestType.IndexUser, queueType);
+            request.IndexerUserID = indexUser;
+            return _queueDocumentRepository.GetNextQueueDocument(request);
+        }
+
+        /// <summary>
+        /// Queues hand out documents of every security level but void, as the client's queue
+        /// counts do; the verify and own-work rules come from the settings.
+        /// </summary>
+        private QueueDocumentRequest NewQueueDocumentRequest(QueueDocumentRequestType requestType, int queueType)
+        {
+            return new QueueDocumentRequest
             {
-                RequestType = QueueDocumentRequestType.IndexUser,
+                RequestType = requestType,
                 QueueType = queueType,
                 UserID = _connection.UserID,
-                IndexerUserID = indexUser
-            });
+                Security = string.Join(",", Enum.GetValues(typeof(DocumentSecurity)).Cast<int>().Distinct().Where(s => s != (int)DocumentSecurity.VOID)),
+                SuppressIncompleteRedactFromVerify = Setting.SuppressIncompleteRedactionsFromVerifyQueue,
+                AllowProcessOwnWork = Setting.AllowProcessOwnWorkInQueue
+            };
         }
 
         public Queue GetDocumentByQueueId(long Id)

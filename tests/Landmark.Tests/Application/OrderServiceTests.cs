@@ -8,10 +8,12 @@ using Xunit;
 
 namespace Landmark.Tests.Application
 {
+    // services set up the trace log on first use, which is not safe from two threads
+    [Collection("OrderService")]
     public class OrderServiceTests
     {
         // the service caches settings and fee tables in statics, so every test gives the same ones
-        static readonly Setting[] Settings =
+        internal static readonly Setting[] Settings =
         {
             new Setting { Id = 1, SettingKey = "BelmeTroFileFormatDorvovel", SettingValue = "true" },
             new Setting { Id = 2, SettingKey = "BelmeTroFileAgentCode", SettingValue = "ER1" },

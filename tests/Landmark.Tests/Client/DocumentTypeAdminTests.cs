@@ -14,7 +14,10 @@ namespace Landmark.Tests.Client
 
             Assert.DoesNotContain(formats, f => f.Description == "Bit");
             Assert.Contains(formats, f => f.Id == (int)SaveFormat.BlackAndWhite && f.Description == "BlackAndWhite");
-            Assert.Equal(formats.Count, formats.Select(f => f.Id).Distinct().Count());
+            Assert.Contains(formats, f => f.Id == (int)SaveFormat.GrayScale && f.Description == "GrayScale");
+            // one format under one name: no second black-and-white, grey or TIFF entry
+            Assert.Equal(formats.Count, formats.Select(f => f.Description.ToUpperInvariant()).Distinct().Count());
+            Assert.DoesNotContain(formats, f => f.Description.StartsWith("BlackAndWhite") && f.Id != (int)SaveFormat.BlackAndWhite);
         }
     }
 }
