@@ -10,7 +10,7 @@ namespace Landmark.Tests.Client
     /// Main.DomainServiceCalls.InitFeeCalculationClass does) drive the fees of a document type,
     /// and the receipt's payments are balanced before the post.
     /// </summary>
-    [Collection("FeeCalculation")]
+    [Collection("OrderService")]
     public class OrderCashierTests
     {
         static Fee FlatFee(long id, string description, decimal amount)
