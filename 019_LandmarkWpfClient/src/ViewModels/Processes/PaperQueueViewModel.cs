@@ -51,6 +51,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             get { return _items; }
             set
             {
+                _provider = null;
                 _items = value;
                 RaisePropertyChanged(() => Items);
 

@@ -1,16 +1,24 @@
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Controls;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Wpf.Client.ViewModels.Processes;
 
 namespace Landmark.Wpf.Client.Views.Processes
 {
     public partial class RefundsView : UserControl
     {
-        /// <summary>
-        /// Hosts the refunds grid; the view sets no data context, so the grid's data comes from
-        /// whatever context it inherits or is assigned.
-        /// </summary>
         public RefundsView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The approve, deny, void and export commands act on every row selected in the grid.
+        /// </summary>
+        private void refundsGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ViewModelRefunds)DataContext).SelectedResults = new ObservableCollection<Refund>(refundsGrid.SelectedItems.Cast<Refund>());
         }
     }
 }
