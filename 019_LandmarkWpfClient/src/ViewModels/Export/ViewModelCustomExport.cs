@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Input;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Infrastructure.CrossCutting.Utility.FTP;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views;
 
@@ -32,7 +34,7 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
     /// </summary>
     public ICommand TestConnectionCommand =>
     new DelegateCommand(
-        () => FTP.TestConnection(ExportFilter.FtpSite, ExportFilter.Password, ExportFilter.UserName));
+        () => FTP.TestConnection(ExportFilter.FtpSite, ExportFilter.UserName, ExportFilter.Password));
 
     public ICommand DirectorySearchCommand =>
         new DelegateCommand(() =>
@@ -57,8 +59,7 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
             // gathered back here.
             ExportFilter.Parameters = CurrentGroups.SelectMany(x => x.Parameters).ToList();
             var result = Main.Instance().ExportService.RunCustomExport(SelectedQuery);
-
-        
+            CustomExportResultWriter.Write(ExportFilter, result);
         });
 
     #endregion
@@ -101,4 +102,26 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
     }
 
     #endregion
+}
+
+/// <summary>
+/// Writes each file a custom export returns to the screen's folder, or through a temp file to the
+/// FTP site, as the standard export writes its data files.
+/// </summary>
+public static class CustomExportResultWriter
+{
+    public static void Write(CustomExportFilter filter, IEnumerable<CustomExportResult> results)
+    {
+        foreach (var result in results)
+        {
+            string fullPath = filter.UseFTP ? Path.Combine(Path.GetTempPath(), result.FileName) : Path.Combine(filter.DirectoryLocation, result.FileName);
+            File.WriteAllText(fullPath, result.Result);
+            if (filter.UseFTP)
+            {
+                FTPWrap.Upload(FTPSettings.Create(FTP.GetFtpServer(filter.FtpSite), filter.UserName, filter.Password, null, false, true, "None", null, 0, false),
+                    fullPath, Path.Combine(FTP.GetFtpPath(filter.FtpSite), result.FileName), true);
+                File.Delete(fullPath);
+            }
+        }
+    }
 }
