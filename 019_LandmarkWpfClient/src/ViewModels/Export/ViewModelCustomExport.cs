@@ -59,7 +59,7 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
             // gathered back here.
             ExportFilter.Parameters = CurrentGroups.SelectMany(x => x.Parameters).ToList();
             var result = Main.Instance().ExportService.RunCustomExport(SelectedQuery);
-            CustomExportResultWriter.Write(ExportFilter, result);
+            CustomExportResultWriter.Write(result, ExportFilter.UseFTP, ExportFilter.DirectoryLocation, ExportFilter.FtpSite, ExportFilter.UserName, ExportFilter.Password);
         });
 
     #endregion
@@ -110,16 +110,16 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
 /// </summary>
 public static class CustomExportResultWriter
 {
-    public static void Write(CustomExportFilter filter, IEnumerable<CustomExportResult> results)
+    public static void Write(IEnumerable<CustomExportResult> results, bool useFtp, string directoryLocation, string ftpSite, string userName, string password)
     {
         foreach (var result in results)
         {
-            string fullPath = filter.UseFTP ? Path.Combine(Path.GetTempPath(), result.FileName) : Path.Combine(filter.DirectoryLocation, result.FileName);
+            string fullPath = useFtp ? Path.Combine(Path.GetTempPath(), result.FileName) : Path.Combine(directoryLocation, result.FileName);
             File.WriteAllText(fullPath, result.Result);
-            if (filter.UseFTP)
+            if (useFtp)
             {
-                FTPWrap.Upload(FTPSettings.Create(FTP.GetFtpServer(filter.FtpSite), filter.UserName, filter.Password, null, false, true, "None", null, 0, false),
-                    fullPath, Path.Combine(FTP.GetFtpPath(filter.FtpSite), result.FileName), true);
+                FTPWrap.Upload(FTPSettings.Create(FTP.GetFtpServer(ftpSite), userName, password, null, false, true, "None", null, 0, false),
+                    fullPath, Path.Combine(FTP.GetFtpPath(ftpSite), result.FileName), true);
                 File.Delete(fullPath);
             }
         }
