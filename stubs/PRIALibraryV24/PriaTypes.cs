@@ -178,7 +178,7 @@ namespace PRIALibraryV24
     public class PRIA_RECORDING_ENDORSEMENT_Type
     {
         [XmlAttribute] public string _Volume { get; set; }
-        [XmlAttribute] public PRIA_RecordingEndorsementVolumeTypeEnumerated _VolumeTypeValue { get; set; }
+        [XmlAttribute("_VolumeType")] public PRIA_RecordingEndorsementVolumeTypeEnumerated _VolumeTypeValue { get; set; }
         [XmlAttribute] public string _InstrumentNumberIdentifier { get; set; }
         [XmlAttribute] public string _RecordedDateTime { get; set; }
         [XmlElement] public PRIA_VOLUME_PAGE_Type[] _VOLUME_PAGE { get; set; }

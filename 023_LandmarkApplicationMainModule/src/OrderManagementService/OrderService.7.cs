@@ -327,7 +327,6 @@ namespace Landmark.Application.MainModule.OrderManagementService
         }
         public void ClearBelmeTroQueueHold(long orderId)
         {
-            _orderRepository.GetOrderForWebImagesById(orderId);
             _belmeTroRepository.ClearBelmeTroQueueHold(orderId);
         }
         public Order SaveOrder(Order order)
