@@ -139,6 +139,7 @@ namespace Landmark.Tests.ERecording
             var results = new Dictionary<string, object>
             {
                 ["GetPendingPackages"] = new[] { Package, Filing }.Select(id => new XElement(XName.Get("string", "http://tempuri.org/"), id)),
+                ["GetPendingPackage"] = PriaReply,
                 ["AcceptPackage"] = PriaReply.Replace("RECEIVED", "ACCEPTED"),
                 ["RejectPackage"] = PriaReply.Replace("RECEIVED", "REJECTED"),
                 ["ValidatePT61Status"] = new[] { new XElement(XName.Get("Valid", "http://tempuri.org/"), "true"), new XElement(XName.Get("Book", "http://tempuri.org/"), "77") },
@@ -150,10 +151,11 @@ namespace Landmark.Tests.ERecording
                 var belmeTro = new BelmeTroEntity { Id = 5, OrderId = 9 };
 
                 Assert.Equal(new[] { Package, Filing }, provider.GetPendingPackageIDs());
+                provider.GetPendingPackage(Package, out _);
                 // the accept takes the package from the logged GetPendingPackage reply and adds the recorded endorsement
                 var response = new BelmeTroResponse
                 {
-                    BelmeTro = belmeTro, VendorId = Package, PackageXML = PriaReply,
+                    BelmeTro = belmeTro, VendorId = Package, PackageXML = logs[1].XMLResponse,
                     Documents = new List<BelmeTroResponseDocument> { new BelmeTroResponseDocument { VendorId = Filing, Book = "900", Page = "12", ClerkFileNumber = "2020-1",
                         NormalImageBytes = new byte[] { 1, 2 }, Fees = new List<BelmeTroResponseDocumentFee>() } },
                 };
@@ -170,17 +172,17 @@ namespace Landmark.Tests.ERecording
                 order.BelmeTroParticipants.Add(new BelmeTroParticipant { ReferenceNumber = "P-17", ParticipantType = "Filer" });
                 Assert.False(validator.ValidateParticipants(belmeTro, order, log => logs.Add(log)));
 
-                Assert.Equal(new[] { "REService.asmx.GetPendingPackages", "REService.asmx.AcceptPackage", "REService.asmx.RejectPackage",
+                Assert.Equal(new[] { "REService.asmx.GetPendingPackages", "REService.asmx.GetPendingPackage", "REService.asmx.AcceptPackage", "REService.asmx.RejectPackage",
                     "REService.asmx.ValidatePT61Status", "QueryService.asmx.QueryParticipantID" }, logs.Select(l => l.EndPoint));
                 Assert.All(logs, l => Assert.False(string.IsNullOrEmpty(l.XMLRequest) || string.IsNullOrEmpty(l.XMLResponse)));
-                Assert.Equal(new[] { "RECEIVED", "ACCEPTED", "REJECTED", "RECEIVED", "RECEIVED" }, logs.Select(l => l.ResponseStatus));
-                Assert.Equal(5, logs[1].BelmeTroId);
-                var sent = service.Requests[1].Element(XName.Get("packageXML", "http://tempuri.org/")).Value;
+                Assert.Equal(new[] { "RECEIVED", "RECEIVED", "ACCEPTED", "REJECTED", "RECEIVED", "RECEIVED" }, logs.Select(l => l.ResponseStatus));
+                Assert.Equal(5, logs[2].BelmeTroId);
+                var sent = service.Requests[2].Element(XName.Get("packageXML", "http://tempuri.org/")).Value;
                 Assert.Contains("_Volume=\"900\"", sent);
                 Assert.Contains("<_VOLUME_PAGE _NumberIdentifier=\"12\" />", sent);
                 Assert.Contains("_InstrumentNumberIdentifier=\"2020-1\"", sent);
-                Assert.Equal("illegible", service.Requests[2].Element(XName.Get("rejectionReasons", "http://tempuri.org/")).Value);
-                Assert.Equal(new[] { "P-17", "Filer" }, service.Requests[4].Elements().Select(x => x.Value));
+                Assert.Equal("illegible", service.Requests[3].Element(XName.Get("rejectionReasons", "http://tempuri.org/")).Value);
+                Assert.Equal(new[] { "P-17", "Filer" }, service.Requests[5].Elements().Select(x => x.Value));
             }
         }
     }
