@@ -11,12 +11,13 @@ namespace PRIALibraryV24
 {
     public enum PRIA_PRIARequestType_Enumerated { RecordDocuments, StatusUpdate, FeeQuote, Other }
 
+    // Other first: it is the value a document without a (known) type takes
     public enum PRIA_RecordableDocumentTypeEnumerated
     {
-        AbstractofJudgment, AffidavitofDeath, Assignment,
+        Other, AbstractofJudgment, AffidavitofDeath, Assignment,
         AssignmentofDeedofTrust, AssignmentOfMortgage, BargainAndSaleDeed,
         BlanketAssignment, Deed, DeedOfTrust, FederalTaxLien, Judgment,
-        ModificationAgreementOrConsolidationAgreements, Mortgage, Other,
+        ModificationAgreementOrConsolidationAgreements, Mortgage,
         PartialSatisfactionOfLien, PowerofAttorney, QuitClaimDeed,
         Reconveyance, ReleaseofFederalTaxLien, ReleaseOfLien,
         ReleaseofStateTaxLien, SatisfactionOfLien, SatisfactionofMortgage,
@@ -105,7 +106,14 @@ namespace PRIALibraryV24
         [XmlAttribute] public string PRIAVersionIdentifier { get; set; }
         [XmlAttribute] public string DocumentNonRecordableIndicator { get; set; }
         [XmlAttribute] public string RecordableDocumentSequenceIdentifier { get; set; }
-        [XmlAttribute("RecordableDocumentType")] public PRIA_RecordableDocumentTypeEnumerated RecordableDocumentTypeCode { get; set; } = PRIA_RecordableDocumentTypeEnumerated.Other;
+        [XmlIgnore] public PRIA_RecordableDocumentTypeEnumerated RecordableDocumentTypeCode { get; set; }
+        /// <summary>The type as the XML carries it (024 keeps it as text); a type not listed reads as Other.</summary>
+        [XmlAttribute("RecordableDocumentType")]
+        public string RecordableDocumentType
+        {
+            get { return RecordableDocumentTypeCode.ToString(); }
+            set { RecordableDocumentTypeCode = System.Enum.TryParse(value, out PRIA_RecordableDocumentTypeEnumerated type) ? type : PRIA_RecordableDocumentTypeEnumerated.Other; }
+        }
         [XmlAttribute] public string RecordableDocumentTypeOtherDescription { get; set; }
         [XmlElement] public PRIA_GRANTOR_Type[] GRANTOR { get; set; }
         [XmlElement] public PRIA_GRANTEE_Type[] GRANTEE { get; set; }

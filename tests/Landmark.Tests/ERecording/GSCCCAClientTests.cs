@@ -31,7 +31,7 @@ namespace Landmark.Tests.ERecording
             "<RESPONSE_GROUP PRIAVersionIdentifier=\"2.4.2\"><RESPONSE>" +
             "<KEY _Name=\"CountyID\" _Value=\"060\" /><STATUS _Condition=\"Success\" _Description=\"RECEIVED\" />" +
             "<RESPONSE_DATA><PACKAGE _Identifier=\"" + Package + "\">" +
-            "<PRIA_DOCUMENT _UniqueIdentifier=\"" + Filing + "\" _Code=\"SEC DEED\" RecordableDocumentType=\"Mortgage\" DocumentNonRecordableIndicator=\"N\">" +
+            "<PRIA_DOCUMENT _UniqueIdentifier=\"" + Filing + "\" _Code=\"SEC DEED\" RecordableDocumentType=\"SecurityDeed\" DocumentNonRecordableIndicator=\"N\">" +
             "<GRANTOR _UnparsedName=\"JOHN SMITH\" NonPersonEntityIndicator=\"N\" /><GRANTEE _UnparsedName=\"FIRST BANK\" NonPersonEntityIndicator=\"Y\" />" +
             "<PARTIES><_RETURN_TO_PARTY _UnparsedName=\"LAW OFFICE\" _City=\"ATLANTA\" /></PARTIES>" +
             "<RECORDING_ENDORSEMENT _Volume=\"123\" _VolumeType=\"Mortgage\" _RecordedDateTime=\"2020-01-02T10:30:00\"><_VOLUME_PAGE _NumberIdentifier=\"45\" />" +
