@@ -89,6 +89,17 @@ namespace Landmark.Wpf.Client.ViewModels
         public void GoOrders() { NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.OrdersStartView"); }
         public void GoSearch()
         {
+            // With an external (ShowCase) document search set up, the user picks which documents to search.
+            if (!string.IsNullOrWhiteSpace(Main.Instance().GetSettingValue.ExternalDocumentSearchSettings))
+            {
+                var selection = new Views.Search.SearchDocumentSelectionWindow { Owner = MainWindow.GetInstance() };
+                if (selection.ShowDialog() != true) return;
+                if (selection.DocumentType == Views.Search.SearchDocumentType.ShowCase)
+                {
+                    new Views.Search.ShowCaseSearchWindow { Owner = MainWindow.GetInstance() }.Show();
+                    return;
+                }
+            }
             NavigationController.NavigateToView(NavigationController.Workspace.Search, "Landmark.Wpf.Client.Views.SearchView");
 
         }
