@@ -3226,3 +3226,10 @@ ALTER TABLE [dbo].[Document] ADD
     [ClerkFileNumberSortNonNumeric] AS REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE([ClerkFileNumber],
         '0', ''), '1', ''), '2', ''), '3', ''), '4', ''), '5', ''), '6', ''), '7', ''), '8', ''), '9', '');
 GO
+
+-- The parcel tax districts the order SQL reads by ParcelID (OrderRepository.GetParcelTaxDistricts; not in the EF model).
+CREATE TABLE [dbo].[ParcelTaxDistrictLookup] (
+    [ParcelID] nvarchar(max) NULL,
+    [TaxDistrict] nvarchar(max) NULL
+);
+GO

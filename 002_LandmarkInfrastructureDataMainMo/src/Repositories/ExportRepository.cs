@@ -150,7 +150,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Recorded documents in the filter's date, book or CFN range, its town (a legal's city),
+        /// Recorded documents in the filter's date, book or CFN range (a CFN range also in the date
+        /// range when AddRecordDateToCFNExportSearch is set), its town (a legal's city),
         /// document group, back-post choice; one row per legal (DDA, also for a document with
         /// none), per name (DPA) or per reference (a blank record type), as ExportDocumentType asks.
         /// CountyNumber, PageSuffix and CountyInfo have no source in this source's model and stay at
@@ -160,6 +161,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             var parameters = new List<object>();
             var where = new List<string> { "d.RecordDate is not null" };
+            Action<string> dateRange = column =>
+            {
+                where.Add(column + " >= " + Parameter(parameters, exportFilter.DateFrom.Date));
+                where.Add(column + " < " + Parameter(parameters, exportFilter.DateTo.Date.AddDays(1)));
+            };
             switch (exportFilter.Type)
             {
                 case ExportType.Book:
@@ -171,13 +177,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     where.Add("b.Code = " + Parameter(parameters, exportFilter.BookType ?? ""));
                     if (exportFilter.CFNFrom.HasValue) where.Add(CfnValue + " >= " + Parameter(parameters, exportFilter.CFNFrom.Value));
                     if (exportFilter.CFNTo.HasValue) where.Add(CfnValue + " <= " + Parameter(parameters, exportFilter.CFNTo.Value));
+                    if (exportFilter.AddRecordDateToCFNExportSearch) dateRange("d.RecordDate");
                     break;
                 default:
                     // DateType is the client's Record / Index / Verify, by name or by number
                     string column = exportFilter.DateType == "1" || exportFilter.DateType == "Index" ? "d.IndexDate"
                         : exportFilter.DateType == "2" || exportFilter.DateType == "Verify" ? "d.VerifyDate" : "d.RecordDate";
-                    where.Add(column + " >= " + Parameter(parameters, exportFilter.DateFrom.Date));
-                    where.Add(column + " < " + Parameter(parameters, exportFilter.DateTo.Date.AddDays(1)));
+                    dateRange(column);
                     break;
             }
             if (!string.IsNullOrWhiteSpace(exportFilter.Town))
