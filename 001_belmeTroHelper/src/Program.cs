@@ -22,8 +22,8 @@ namespace belmeTroHelper
 
                 if (countyfipsId > 0)
                 {
-                    // The county number is logged under the label orderid; it stays empty when no
-                    // merge ran.
+                    // The argument is the order id; it stays empty in the END line when no merge
+                    // ran.
                     orderId = countyfipsId.ToString();
                     TraceLogging.LogInfo("belmeTroHelper: Process  orderid=" + orderId);
                     belmeTroHelper.Main.Instance().BelmeTroService.ProcessDorvovelMergeDocs(countyfipsId);

@@ -18,7 +18,7 @@ namespace GSCCCA.RealEstate
 {
     public abstract class GSCCCAServiceClient
     {
-        public const string ServiceNamespace = "http://tempuri.org/";
+        const string ServiceNamespace = "http://tempuri.org/";
         static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         static readonly XNamespace Service = ServiceNamespace;
 
@@ -30,10 +30,10 @@ namespace GSCCCA.RealEstate
             Logger = logger;
         }
 
-        public string Username { get; }
-        public string Password { get; }
-        public string Endpoint { get; }
-        public GSCCCALogger Logger { get; }
+        string Username { get; }
+        string Password { get; }
+        string Endpoint { get; }
+        GSCCCALogger Logger { get; }
         public int TimeoutInSeconds { get; set; }
 
         /// <summary>A parameter of a call: one element of the operation's body.</summary>
@@ -44,7 +44,7 @@ namespace GSCCCA.RealEstate
 
         /// <summary>
         /// Posts the operation of the ASMX service to Endpoint and hands the reply's result element to
-        /// read. The call is logged (EndPoint "service.operation", the request and reply, ResponseStatus
+        /// read. The call is logged (its time, EndPoint "service.operation", the request and reply, ResponseStatus
         /// "RECEIVED" unless read or a failure sets it) whether it succeeds or not; log.Id is then the
         /// logged row's id.
         /// </summary>
@@ -56,6 +56,7 @@ namespace GSCCCA.RealEstate
             body.Add(parameters);
             var envelope = new XDocument(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", body)));
 
+            log.APICallDate = DateTime.Now;
             log.EndPoint = service + "." + operation;
             log.XMLRequest = envelope.ToString();
             try

@@ -174,7 +174,8 @@ namespace Landmark.Tests.ERecording
 
                 Assert.Equal(new[] { "REService.asmx.GetPendingPackages", "REService.asmx.GetPendingPackage", "REService.asmx.AcceptPackage", "REService.asmx.RejectPackage",
                     "REService.asmx.ValidatePT61Status", "QueryService.asmx.QueryParticipantID" }, logs.Select(l => l.EndPoint));
-                Assert.All(logs, l => Assert.False(string.IsNullOrEmpty(l.XMLRequest) || string.IsNullOrEmpty(l.XMLResponse)));
+                // the log screen finds its rows by the call's date
+                Assert.All(logs, l => Assert.False(l.APICallDate == null || string.IsNullOrEmpty(l.XMLRequest) || string.IsNullOrEmpty(l.XMLResponse)));
                 Assert.Equal(new[] { "RECEIVED", "RECEIVED", "ACCEPTED", "REJECTED", "RECEIVED", "RECEIVED" }, logs.Select(l => l.ResponseStatus));
                 Assert.Equal(5, logs[2].BelmeTroId);
                 var sent = service.Requests[2].Element(XName.Get("packageXML", "http://tempuri.org/")).Value;
