@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Landmark.Tests.Application
 {
-    [Collection("FeeCalculation")]
+    [Collection("FeesAndPayments")]
     public class OrderServiceTests
     {
         // the service caches settings and fee tables in statics, so every test gives the same ones

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Landmark.Tests.PayGuardian
 {
-    [Collection("PayGuardian")]
+    [Collection("FeesAndPayments")]
     public class PaymentPageTests
     {
         private static PaymentPage Page(DeviceHost device)
