@@ -8,8 +8,9 @@ using Xunit;
 
 namespace Landmark.Tests.Application
 {
-    // services set up the trace log on first use, which is not safe from two threads
-    [Collection("OrderService")]
+    // services set up the trace log on first use, which is not safe from two threads, and keep
+    // settings, fee tables and payment types in statics: the tests that use them run one at a time
+    [Collection("FeesAndPayments")]
     public class OrderServiceTests
     {
         // the service caches settings and fee tables in statics, so every test gives the same ones

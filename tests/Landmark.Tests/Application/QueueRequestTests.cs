@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Landmark.Tests.Application
 {
-    [Collection("OrderService")]
+    [Collection("FeesAndPayments")]
     public class QueueRequestTests
     {
         /// <summary>A unit of work that keeps the SQL of ExecuteQuery and answers no rows.</summary>
