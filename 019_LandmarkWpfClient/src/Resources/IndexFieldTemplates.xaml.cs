@@ -1,5 +1,11 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Windows.Data;
+using Landmark.Domain.MainModule.Entities;
+using Landmark.Wpf.Client.ViewModels.Index;
+using Landmark.Wpf.Client.Views.Index;
 using Telerik.Windows.Controls;
 
 namespace Landmark.Wpf.Client.Resources
@@ -88,6 +94,32 @@ namespace Landmark.Wpf.Client.Resources
 
             // A label at Y=250 with offset 400 scrolls to 640, leaving it 10 px below the top.
             scrollViewr.ScrollToVerticalOffset(point.Y + scrollViewr.VerticalOffset - 10);
+        }
+
+        /// <summary>
+        /// Joins a field's box or list to where the index view's Doc holds the field's value (the property of the field's
+        /// name, found per field, so not in the XAML): the box keys the value and suggests the field's combo list, a list
+        /// shows the value when it is a list (names, links, legals).
+        /// </summary>
+        private void FieldValue_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            var element = (System.Windows.FrameworkElement)sender;
+            var field = element.DataContext as DocumentTypeField;
+            if (field == null) return;
+            var value = new Binding("DataContext.Doc." + DynamicIndexFieldTemplateSelector.ValuePath(field))
+            {
+                RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(IndexFieldsView), 1),
+                Mode = BindingMode.TwoWay
+            };
+            var type = DynamicIndexFieldTemplateSelector.ValueType(field);
+            if (element is RadAutoCompleteBox box)
+            {
+                box.SetBinding(RadAutoCompleteBox.SearchTextProperty, value);
+                if (!field.IsTextBox)
+                    box.ItemsSource = (IEnumerable)new ComboValueConverter().Convert(new List<DocumentTypeField> { field }, null, field.FieldName, null);
+            }
+            else if (type != null && type != typeof(string) && typeof(IEnumerable).IsAssignableFrom(type))
+                element.SetBinding(System.Windows.Controls.ItemsControl.ItemsSourceProperty, value);
         }
 
         /// <summary>
