@@ -55,8 +55,6 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 _items = value;
                 RaisePropertyChanged(() => Items);
 
-                // Bindings to ItemsData are told to re-read, but the cached provider is kept, so a
-                // second Items assignment still shows the first list.
                 RaisePropertyChanged(() => ItemsData);
             }
         }
