@@ -16,7 +16,7 @@ namespace Landmark.Wpf.Client.Views.Processes
         /// <summary>
         /// The approve, deny, void and export commands act on every row selected in the grid.
         /// </summary>
-        private void refundsGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void refundsGrid_SelectionChanged(object sender, System.EventArgs e)
         {
             ((ViewModelRefunds)DataContext).SelectedResults = new ObservableCollection<Refund>(refundsGrid.SelectedItems.Cast<Refund>());
         }
