@@ -149,6 +149,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 CurrentReceipt = Receipt.CreateNew(CurrentItem);
             }
             CurrentReceipt.AddPayment(SelectedPaymentType, PaymentAmount, PaymentReference);
+            Main.DomainServiceCalls.InitFeeCalculationClass(false);
             // a card taken at the counter: the order service's card stage charges the payments
             // that carry card information, through the card provider the settings name
             if (FeeCalculation.CheckPaymentType(SelectedPaymentType.Id, "creditonline"))

@@ -26,6 +26,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public void PrintCopyFeeDocuments()
         {
+            Main.DomainServiceCalls.InitFeeCalculationClass(false);
             var copyFee = FeeCalculation.GetCopyFee();
             if (CurrentItem == null || copyFee == null) return;
             if (CurrentItem.Documents.Any(d => d.IsFeeAttachedByDescString(copyFee.Description)))
