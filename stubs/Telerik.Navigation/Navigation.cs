@@ -70,6 +70,22 @@ namespace Telerik.Windows.Controls
     {
         public BringIntoViewMode BringIntoViewMode { get; set; }
         public string PathSeparator { get; set; } = "\\";
+
+        // Telerik's SelectedItem can be set and bound two-way (WPF's TreeView.SelectedItem is read-only).
+        public static new readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem),
+            typeof(object), typeof(RadTreeView), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public new object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
+        {
+            base.OnSelectedItemChanged(e);
+            SelectedItem = e.NewValue;
+        }
         public ScrollViewer ScrollViewer => this.ChildrenOfType<ScrollViewer>().FirstOrDefault();
 
         protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
