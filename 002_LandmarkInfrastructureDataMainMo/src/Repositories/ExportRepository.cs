@@ -417,13 +417,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         /// </summary>
         public List<CustomExportResult> RunCustomExportQuery(Query query)
         {
-            var parameters = new List<System.Data.SqlClient.SqlParameter>();
-            foreach (QueryParameter qp in query.QueryParameters)
-            {
-                if (!parameters.Any(x => x.ParameterName == "@" + qp.Parameter))
-                    parameters.Add(new System.Data.SqlClient.SqlParameter("@" + qp.Parameter, (object)qp.ParamValue ?? DBNull.Value));
-            }
-            return _CurrentUoW.ExecuteQuery<CustomExportResult>(query.QueryText, parameters.ToArray()).ToList();
+            return _CurrentUoW.ExecuteQuery<CustomExportResult>(query.QueryText, ReportRepository.QueryParameters(query)).ToList();
         }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
 using System.Data.SqlClient;
+using System.Linq;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
@@ -58,14 +60,25 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var result = new DataSet();
             using (var command = new SqlCommand(entity.QueryText, (SqlConnection)context.Database.Connection))
             {
-                foreach (QueryParameter qp in entity.QueryParameters)
-                {
-                    if (!command.Parameters.Contains("@" + qp.Parameter))
-                        command.Parameters.AddWithValue("@" + qp.Parameter, (object)qp.ParamValue ?? DBNull.Value);
-                }
+                command.Parameters.AddRange(QueryParameters(entity));
                 new SqlDataAdapter(command).Fill(result);
             }
             return result;
+        }
+
+        /// <summary>
+        /// The stored query's parameters as SQL parameters: "@" + name, null as DBNull, a name given
+        /// twice (in any case) taken once.
+        /// </summary>
+        internal static SqlParameter[] QueryParameters(Query entity)
+        {
+            var parameters = new List<SqlParameter>();
+            foreach (QueryParameter qp in entity.QueryParameters)
+            {
+                if (!parameters.Any(x => string.Equals(x.ParameterName, "@" + qp.Parameter, StringComparison.OrdinalIgnoreCase)))
+                    parameters.Add(new SqlParameter("@" + qp.Parameter, (object)qp.ParamValue ?? DBNull.Value));
+            }
+            return parameters.ToArray();
         }
 
         /// <summary>
