@@ -54,6 +54,14 @@ namespace Landmark.Wpf.Client.Views.Administration
 
         #region Methods
 
+        /// <summary>
+        /// A double-click on a row takes it when the dialog picks one item.
+        /// </summary>
+        private void MainGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            (this.DataContext as ViewModelSelectItems).OKMCommand.Execute(null);
+        }
+
         private void Cancel_Click(object sender, RoutedEventArgs e)
         {
             this.Close();

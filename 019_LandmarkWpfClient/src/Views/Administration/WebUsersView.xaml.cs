@@ -53,6 +53,11 @@ namespace Landmark.Wpf.Client.Views.Administration
 
         #region Methods
 
+        private void WebUsersGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            this.GetViewModelInstance().RowDoubleClick.Execute(this.WebUsersGrid.SelectedItem);
+        }
+
         /// <summary>
         /// A right click on the grid resets its sorting and filtering.
         /// </summary>

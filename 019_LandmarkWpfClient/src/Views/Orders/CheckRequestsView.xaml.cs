@@ -36,6 +36,16 @@ namespace Landmark.Wpf.Client.Views.Orders
         }
 
         /// <summary>
+        /// An edited check request is marked dirty and its PeopleSoft field-length state read again.
+        /// </summary>
+        private void CheckRequestsGrid_CellEditEnded(object sender, GridViewCellEditEndedEventArgs e)
+        {
+            var vm = (CheckRequestsViewModel)DataContext;
+            vm.MarkCaseCheckRequestDirtyCommand.Execute(null);
+            vm.RefreshPeopleSoftFieldsCommand.Execute(null);
+        }
+
+        /// <summary>
         /// Sort indicators on the columns are reset as well as the sort descriptors, so no column
         /// still shows a sort arrow.
         /// </summary>

@@ -105,6 +105,11 @@ namespace Landmark.Wpf.Client.Views.Orders
             Close();
         }
 
+        private void cboCode_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            ((ViewModelSuspense)this.DataContext).TriggerUpdateReasonCommand.Execute(null);
+        }
+
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             this.DialogResult = false;
