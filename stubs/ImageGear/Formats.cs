@@ -21,9 +21,10 @@ namespace ImageGear.Formats
     {
     }
 
+    /// <summary>TIF_G4 has the value of the client's SaveFormat.TIFG4: the viewer's despeckle compares the two.</summary>
     public enum ImGearSavingFormats
     {
-        TIF_G3 = 1, TIF_G4 = 2, imGearSaveTIFFG4 = 2, BINARY_TIFF = 2, FORMAT_BINARY_TIFF = 2,
+        TIF_G3 = 1, TIF_G4 = 7, imGearSaveTIFFG4 = 7, BINARY_TIFF = 7, FORMAT_BINARY_TIFF = 7,
         TIF_LZW = 3, Tiff = 3, imGearSaveTIFF = 3, TIF_JPG = 0x90014, Pdf = 0x100,
     }
 

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using ImageGear.Formats;
+using Landmark.Domain.MainModule.Entities;
 using Landmark.Tests.Utility;
 using Xunit;
 using LandmarkTiff = Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff;
@@ -40,6 +41,13 @@ namespace Landmark.Tests.Imaging
 
                 Assert.Equal(30, Assert.Single(doc.Pages).DIB.Width);
             }
+        }
+
+        [Fact]
+        public void BlackAndWhiteSaveFormat_PassesDespecklesGroup4Test()
+        {
+            // ViewModelImageViewer saves black and white as TIF_G4; DespeckleImage runs when that equals SaveFormat.TIFG4
+            Assert.Equal((int)SaveFormat.TIFG4, (int)ImGearSavingFormats.TIF_G4);
         }
     }
 }
