@@ -4,6 +4,7 @@
 // property that opens the menu on a right click of the element it is attached to.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -73,7 +74,28 @@ namespace Telerik.Windows.Controls
 
         // Telerik's SelectedItem can be set and bound two-way (WPF's TreeView.SelectedItem is read-only).
         public static new readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem),
-            typeof(object), typeof(RadTreeView), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            typeof(object), typeof(RadTreeView), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedItemPropertyChanged));
+
+        public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
+            "SelectionChanged", RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadTreeView));
+
+        public event SelectionChangedEventHandler SelectionChanged
+        {
+            add => AddHandler(SelectionChangedEvent, value);
+            remove => RemoveHandler(SelectionChangedEvent, value);
+        }
+
+        // Telerik's read-only selection; the stand-in selects one item at a time, so it holds SelectedItem alone.
+        public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
+
+        private static void OnSelectedItemPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var tree = (RadTreeView)d;
+            var removed = tree.SelectedItems.ToList();
+            tree.SelectedItems.Clear();
+            if (e.NewValue != null) tree.SelectedItems.Add(e.NewValue);
+            tree.RaiseEvent(new SelectionChangedEventArgs(SelectionChangedEvent, removed, tree.SelectedItems.ToList()));
+        }
 
         public new object SelectedItem
         {

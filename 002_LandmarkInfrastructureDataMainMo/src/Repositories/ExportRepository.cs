@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlTypes;
 using System.Linq;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Domain.MainModule;
@@ -163,7 +164,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var where = new List<string> { "d.RecordDate is not null" };
             Action<string> dateRange = column =>
             {
-                where.Add(column + " >= " + Parameter(parameters, exportFilter.DateFrom.Date));
+                // A start below SQL Server's datetime range (0001-01-02 on a contiguous schedule's
+                // first run) is no lower bound.
+                if (exportFilter.DateFrom.Date >= SqlDateTime.MinValue.Value)
+                    where.Add(column + " >= " + Parameter(parameters, exportFilter.DateFrom.Date));
                 where.Add(column + " < " + Parameter(parameters, exportFilter.DateTo.Date.AddDays(1)));
             };
             switch (exportFilter.Type)

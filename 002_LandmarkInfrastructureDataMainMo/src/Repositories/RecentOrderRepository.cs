@@ -82,11 +82,24 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }).ToList();
         }
 
+        // The queues the home dashboard counts, with their gauge labels.
+        private static readonly (QueueItemType Type, string Label)[] MetricQueues =
+        {
+            (QueueItemType.index, "Index"), (QueueItemType.verify, "Verify"), (QueueItemType.backpostindex, "Back Post Index"),
+            (QueueItemType.backpostverify, "Back Post Verify"), (QueueItemType.belmetro, "belmeTro"),
+            (QueueItemType.electronicRequest, "Electronic Request"), (QueueItemType.paperRequest, "Paper Request"),
+        };
+
+        // A queue's open items as the home dashboard counts them: a document queue's row needs a
+        // document not hidden by Security 5, an order queue's row an order.
+        private const string OpenQueueItems = "select count(q.Id) from [Queue] q with (nolock) left join Document d with (nolock) on d.Id = q.DocumentId " +
+            "where q.CompleteDate is null and q.QueueType = @p0 and (q.DocumentId > 0 and d.Security <> 5 or isnull(q.DocumentId, 0) = 0 and q.OrderId > 0)";
+
         /// <summary>
         /// The documents recorded per day over the last 30 days, and the last verified document, the
-        /// last returned redaction and the last eRecorded order. The gauges of List (which queues,
-        /// their RedFactor) are named nowhere in this source, so List stays empty, and with it the
-        /// filter's pickup/return rights go unread.
+        /// last returned redaction and the last eRecorded order. List holds a gauge per queue with its
+        /// open items, then the pickup (cashier) and return paper queues of the process hub's bin
+        /// menus when the filter's rights grant them.
         /// </summary>
         public Metrics GetMetrics(FilterMetrics filter)
         {
@@ -105,6 +118,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             metrics.RedactDate = _CurrentUoW.ExecuteQuery<string>("select convert(nvarchar(30), max(DateReturned), 120) from Redact with (nolock)").FirstOrDefault();
             metrics.BelmeTroDate = _CurrentUoW.ExecuteQuery<string>("select convert(nvarchar(30), max(CreateDate), 120) from [Order] with (nolock) where BelmeTroOrder = 1").FirstOrDefault();
+
+            // No file names a per-queue alarm level: RedFactor "0" makes Metric.Red the chart top.
+            Func<string, int, Metric> gauge = (label, items) => new Metric { Label = label, Queue = items, AvgRecordingsPerDay = metrics.AvgRecordingsPerDay, RedFactor = "0" };
+            metrics.List = MetricQueues.Select(q => gauge(q.Label, _CurrentUoW.ExecuteQuery<int>(OpenQueueItems, (int)q.Type).FirstOrDefault())).ToList();
+            Func<RightConstants, bool> granted = right => filter.Rights.TryGetValue(right, out var value) && value;
+            if (granted(RightConstants.ApprovedPickup))
+                metrics.List.Add(gauge("Pickup", GetPaperQueueItems(PaperQueueType.Cashier).Count()));
+            if (granted(RightConstants.ApprovedReturn))
+                metrics.List.Add(gauge("Return", GetPaperQueueItems(PaperQueueType.Return).Count()));
             return metrics;
         }
 

@@ -5,7 +5,9 @@ using System.Data.SqlClient;
 using System.Linq;
 using FENRIZA.Domain.Core;
 using Landmark.Domain.MainModule;
+using Landmark.Application.MainModule.RightsManagementService;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business.Aggregates.BackPost;
 using Landmark.Infrastructure.CrossCutting.IoC;
 using Landmark.Infrastructure.Data.MainModule.Repositories.Redaction;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
@@ -16,8 +18,8 @@ using Xunit;
 namespace Landmark.Tests.Data
 {
     /// <summary>
-    /// The dashboard, paper-queue and export repositories as the container builds them, over the real
-    /// unit of work whose raw SQL is kept instead of sent (no server) and whose settings are given.
+    /// The dashboard, paper-queue, export and back-post repositories as the container builds them, over
+    /// the real unit of work whose raw SQL is kept instead of sent (no server) and whose settings are given.
     /// </summary>
     [Collection("ActiveConnection")]
     public class ReportQueryTests
@@ -116,6 +118,53 @@ namespace Landmark.Tests.Data
             Assert.Contains("where d.RecordDate is not null and b.Code = @p0 and dbo.fnGetIntFromAlphaNumeric(d.BookNumber) >= @p1 " +
                 "and dbo.fnGetIntFromAlphaNumeric(d.BookNumber) <= @p2 and d.BackPostBatchId is null", sql.Key);
             Assert.Equal(new object[] { "OR", 10, 20 }, sql.Value);
+        }
+
+        [Fact]
+        public void ExportContent_FirstRunOfAContiguousSchedule_HasNoLowerDateBound()
+        {
+            var repository = Resolve<IExportRepository>(out var uow);
+
+            // the schedule's unset LastSentVerifyThruDate plus one day
+            repository.GetExportContent(new ExportFilter { DateFrom = default(DateTime).AddDays(1), DateTo = new DateTime(2024, 3, 8) });
+
+            var sql = uow.Sql.Single();
+            Assert.Contains(" where d.RecordDate is not null and d.RecordDate < @p0 order by ", sql.Key);
+            Assert.Equal(new object[] { new DateTime(2024, 3, 9) }, sql.Value);
+        }
+
+        [Fact]
+        public void Metrics_AGaugePerOpenQueue_AndThePickupQueueOnlyWithItsRight()
+        {
+            var repository = Resolve<IRecentOrderRepository>(out var uow);
+            uow.Rows[typeof(Recording)] = new[] { new Recording { NumberofRecordings = 3 }, new Recording { NumberofRecordings = 5 } };
+            uow.Rows[typeof(int)] = new[] { 250 };
+            Func<bool, FilterMetrics> pickup = granted => new FilterMetrics { Rights = new Dictionary<RightConstants, bool> { { RightConstants.ApprovedPickup, granted } } };
+
+            var without = repository.GetMetrics(pickup(false));
+            var counts = uow.Sql.Where(x => x.Key.Contains(" from [Queue] q ")).ToList();
+            var with = repository.GetMetrics(pickup(true));
+
+            Assert.Equal(new[] { "Index", "Verify", "Back Post Index", "Back Post Verify", "belmeTro", "Electronic Request", "Paper Request" },
+                without.List.Select(x => x.Label));
+            Assert.Contains("where q.CompleteDate is null and q.QueueType = @p0", counts[0].Key);
+            Assert.Equal(new object[] { 1, 2, 3, 4, 7, 8, 9 }, counts.Select(x => x.Value.Single()));
+            var index = without.List[0];
+            Assert.Equal(new long[] { 250, 300, 300, 4 }, new[] { index.Queue, index.Max, index.Red, index.AvgRecordingsPerDay });
+            Assert.Equal(without.List.Select(x => x.Label).Concat(new[] { "Pickup" }), with.List.Select(x => x.Label));
+            Assert.Contains("having isnull(o.Status, '') <> @p0", uow.Sql.Last().Key);
+        }
+
+        [Fact]
+        public void BackPostMove_PutsEachSelectedDocumentInTheChosenBatch()
+        {
+            var service = Resolve<IBackPostManagementService>(out var uow);
+            var selected = new[] { 7L, 9L }.Select(id => new BackPostItem { Document = new Document { Id = id } }).ToList();
+
+            service.Move(selected, 42);
+
+            Assert.Equal(new[] { "Update Document set BackPostBatchId=42 where id = 7", "Update Document set BackPostBatchId=42 where id = 9" },
+                uow.Sql.Select(x => x.Key));
         }
 
         [Fact]

@@ -26,6 +26,8 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
 
     public CustomExportFilter ExportFilter { get => GetPropertyValue<CustomExportFilter>(nameof(ExportFilter)); set => SetPropertyValue(value, nameof(ExportFilter)); }
 
+    public string GoodConnection { get => GetPropertyValue<string>(nameof(GoodConnection)); set => SetPropertyValue(value, nameof(GoodConnection)); }
+
     #endregion
 
     #region Commands
@@ -34,7 +36,7 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
     /// </summary>
     public ICommand TestConnectionCommand =>
     new DelegateCommand(
-        () => FTP.TestConnection(ExportFilter.FtpSite, ExportFilter.UserName, ExportFilter.Password));
+        () => GoodConnection = FTP.TestConnection(ExportFilter.FtpSite, ExportFilter.UserName, ExportFilter.Password) ? "Success!" : "Failed...");
 
     public ICommand DirectorySearchCommand =>
         new DelegateCommand(() =>

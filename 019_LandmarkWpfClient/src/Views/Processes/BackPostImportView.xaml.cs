@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Controls;
 using Landmark.Wpf.Client.ViewModels.Processes;
@@ -76,6 +77,15 @@ namespace Landmark.Wpf.Client.Views.Processes
                 options.UpdateDragVisual();
             }
             (this.DataContext as ViewModelBackPostImport).UserChangesDetected = true;
+        }
+
+        /// <summary>
+        /// The tree's selection is copied into the view model, whose number, delete, move, reverse
+        /// and make child/parent act on SelectedItems.
+        /// </summary>
+        private void BackPostTreeView_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            this._viewModel.SelectedItems = new ObservableCollection<BackPostItem>(this.BackPostTreeView.SelectedItems.OfType<BackPostItem>());
         }
 
         public void UnSubscribe()
