@@ -82,7 +82,9 @@ namespace GSCCCA.RealEstate
 
         /// <summary>
         /// The service's answer to an accept or reject: a PRIA response group whose first STATUS
-        /// describes it. A reply that is no response group is an answer that failed.
+        /// describes it (its description is the logged status), as 003's ProcessResponse reads it.
+        /// A reply that is no response group, has no STATUS or whose STATUS is a Failure is an answer
+        /// that failed: false, with the description as warning.
         /// </summary>
         private static GSCCCAReturn Answer(XElement result, GSCCCALog log)
         {
@@ -94,8 +96,10 @@ namespace GSCCCA.RealEstate
             catch
             {
             }
-            log.ResponseStatus = group?.RESPONSE?.FirstOrDefault()?.STATUS?.FirstOrDefault()?._Description ?? (group == null ? "Unreadable reply" : "RECEIVED");
-            return GSCCCAReturn.CreateNew(group != null, log.ResponseStatus, log.XMLResponse, false, null, log);
+            var status = group?.RESPONSE?.FirstOrDefault()?.STATUS?.FirstOrDefault();
+            log.ResponseStatus = status?._Description ?? (group == null ? "Unreadable reply" : "RECEIVED");
+            bool succeeded = status != null && !string.Equals(status._Condition, "Failure", StringComparison.OrdinalIgnoreCase);
+            return GSCCCAReturn.CreateNew(succeeded, log.ResponseStatus, log.XMLResponse, !succeeded, succeeded ? null : log.ResponseStatus, log);
         }
     }
 

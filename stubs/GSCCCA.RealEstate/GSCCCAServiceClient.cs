@@ -45,8 +45,8 @@ namespace GSCCCA.RealEstate
         /// <summary>
         /// Posts the operation of the ASMX service to Endpoint and hands the reply's result element to
         /// read. The call is logged (its time, EndPoint "service.operation", the request and reply, ResponseStatus
-        /// "RECEIVED" unless read or a failure sets it) whether it succeeds or not; log.Id is then the
-        /// logged row's id.
+        /// "RECEIVED" unless read or a failure sets it: a SOAP fault's text, else the error's) whether it
+        /// succeeds or not; log.Id is then the logged row's id.
         /// </summary>
         protected T Call<T>(string service, string operation, GSCCCALog log, Func<XElement, T> read, params XElement[] parameters)
         {
@@ -72,7 +72,7 @@ namespace GSCCCA.RealEstate
                 if (ex.Response != null)
                     using (var reader = new StreamReader(ex.Response.GetResponseStream()))
                         log.XMLResponse = reader.ReadToEnd();
-                log.ResponseStatus = ex.Message;
+                log.ResponseStatus = FaultOf(log.XMLResponse) ?? ex.Message;
                 throw;
             }
             catch (Exception ex)
@@ -112,6 +112,19 @@ namespace GSCCCA.RealEstate
             if (content == null || content.Name == Soap + "Fault")
                 throw new InvalidOperationException($"GSCCCA {operation}: {(string)content?.Element("faultstring") ?? "no reply"}");
             return content.Element(Service + operation + "Result") ?? new XElement(Service + operation + "Result");
+        }
+
+        /// <summary>The faultstring of a SOAP fault reply (an ASMX service answers one with HTTP 500); null for any other reply.</summary>
+        private static string FaultOf(string reply)
+        {
+            try
+            {
+                return (string)XDocument.Parse(reply).Root.Element(Soap + "Body")?.Element(Soap + "Fault")?.Element("faultstring");
+            }
+            catch
+            {
+                return null;
+            }
         }
 
         protected static GSCCCALog NewLog(string packageGuid, BelmeTro belmeTro)

@@ -1,7 +1,8 @@
 // Stand-in for the PRIA side of GSCCCA.RealEstate (the Georgia clerks' eFiling client): a package read
 // from a PRIA 2.4 reply, mapped as part 003's own PriaPackageToGSCCCAPackage maps one, and a package
-// written back as a PRIA request group for the accept call.
+// written back as a PRIA request group for the accept call, as 003's PackageToPriaRequestGroupString writes one.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -96,20 +97,30 @@ namespace GSCCCA.RealEstate
         }
 
         /// <summary>
-        /// The package as the accept call sends it: its documents with the recording endorsement
-        /// (book, page, instrument number, file date, fees) and the recorded images.
+        /// The package as the accept call sends it, written as part 003's own PackageToPriaPackage /
+        /// FilingToPriaDocument / GetPriaRequestGroupFromPackage write it: GSCCCA as submitting party, the
+        /// first filing's file date as request date, each document with its sequence number, its type
+        /// (a name that is no PRIA type goes as Other with the name as other-description), its grantors
+        /// and grantees (an empty element when there are none), the recording endorsement (book, page,
+        /// instrument number, file date, fees) and the recorded images.
         /// </summary>
         public static string ToRequestGroup(Package package)
         {
             var pria = new PRIA_PACKAGE_Type
             {
                 _Identifier = package.GSCCCAID.ToString(),
-                PRIA_DOCUMENT = package.Filings.Select(filing => new PRIA_DOCUMENT_Type
+                PRIA_DOCUMENT = package.Filings.Select((filing, sequence) => new PRIA_DOCUMENT_Type
                 {
                     _UniqueIdentifier = filing.GSCCCAID.ToString(),
                     _Code = filing.DocumentTypeName,
                     PRIAVersionIdentifier = "2.4.2",
                     DocumentNonRecordableIndicator = filing.Recordable ? "N" : "Y",
+                    RecordableDocumentSequenceIdentifier = (sequence + 1).ToString(),
+                    RecordableDocumentType = filing.DocumentTypeName,
+                    RecordableDocumentTypeOtherDescription = Enum.TryParse(filing.DocumentTypeName, out PRIA_RecordableDocumentTypeEnumerated type) &&
+                        type != PRIA_RecordableDocumentTypeEnumerated.Other ? null : filing.DocumentTypeName,
+                    GRANTOR = ToPriaParties<PRIA_GRANTOR_Type>(filing.Grantors),
+                    GRANTEE = ToPriaParties<PRIA_GRANTEE_Type>(filing.Grantees),
                     RECORDING_ENDORSEMENT = new PRIA_RECORDING_ENDORSEMENT_Type
                     {
                         _Volume = filing.Endorsement.Book,
@@ -141,9 +152,31 @@ namespace GSCCCA.RealEstate
             };
             var request = new REQUEST_Type
             {
+                RequestDateTime = package.Filings.FirstOrDefault()?.Endorsement.FileDate.GetValueOrDefault().ToString("s"),
                 PRIA_REQUEST = new[] { new PRIA_REQUEST_Type { _SequenceIdentifier = "1", _Type = PRIA_PRIARequestType_Enumerated.RecordDocuments, PACKAGE = new[] { pria }.ToList() } }.ToList(),
             };
-            return new PRIA_REQUEST_GROUP_Type { PRIAVersionIdentifier = "2.4.2", REQUEST = new[] { request }.ToList() }.ToXmlString();
+            return new PRIA_REQUEST_GROUP_Type
+            {
+                PRIAVersionIdentifier = "2.4.2",
+                SUBMITTING_PARTY = new[] { new PRIA_SUBMITTING_PARTY_Type { LoginAccountIdentifier = "GSCCCA" } }.ToList(),
+                REQUEST = new[] { request }.ToList(),
+            }.ToXmlString();
+        }
+
+        /// <summary>The filing's parties as grantors or grantees; PRIA needs one (empty) element when there are none.</summary>
+        private static T[] ToPriaParties<T>(List<FilingParty> parties) where T : PRIA_PARTY_Type, new()
+        {
+            return parties.Count == 0 ? new[] { new T() } : parties.Select(party => new T
+            {
+                _UnparsedName = party.Name,
+                _StreetAddress = party.Address1,
+                _StreetAddress2 = party.Address2,
+                _City = party.City,
+                _State = party.State,
+                _PostalCode = party.PostalCode,
+                _ID = party.Identifier,
+                NonPersonEntityIndicator = party.NonPersonEntity ? "Y" : "N",
+            }).ToArray();
         }
     }
 }

@@ -85,6 +85,7 @@ namespace PRIALibraryV24
 
     public class STATUS_Type
     {
+        [XmlAttribute] public string _Condition { get; set; }
         [XmlAttribute] public string _Description { get; set; }
     }
 

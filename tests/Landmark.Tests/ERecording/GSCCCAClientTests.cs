@@ -31,14 +31,14 @@ namespace Landmark.Tests.ERecording
             "<RESPONSE_GROUP PRIAVersionIdentifier=\"2.4.2\"><RESPONSE>" +
             "<KEY _Name=\"CountyID\" _Value=\"060\" /><STATUS _Condition=\"Success\" _Description=\"RECEIVED\" />" +
             "<RESPONSE_DATA><PACKAGE _Identifier=\"" + Package + "\">" +
-            "<PRIA_DOCUMENT _UniqueIdentifier=\"" + Filing + "\" _Code=\"SEC DEED\" RecordableDocumentType=\"SecurityDeed\" DocumentNonRecordableIndicator=\"N\">" +
+            "<PRIA_DOCUMENT _UniqueIdentifier=\"" + Filing + "\" _Code=\"WD\" RecordableDocumentType=\"WarrantyDeed\" DocumentNonRecordableIndicator=\"N\">" +
             "<GRANTOR _UnparsedName=\"JOHN SMITH\" NonPersonEntityIndicator=\"N\" /><GRANTEE _UnparsedName=\"FIRST BANK\" NonPersonEntityIndicator=\"Y\" />" +
             "<PARTIES><_RETURN_TO_PARTY _UnparsedName=\"LAW OFFICE\" _City=\"ATLANTA\" /></PARTIES>" +
             "<RECORDING_ENDORSEMENT _Volume=\"123\" _VolumeType=\"Mortgage\" _RecordedDateTime=\"2020-01-02T10:30:00\"><_VOLUME_PAGE _NumberIdentifier=\"45\" />" +
             "<_FEES _TotalAmount=\"25\"><_RECORDING_FEE RecordingEndorsementFeeSequenceIdentifier=\"1\" RecordingEndorsementFeeDescription=\"Recording\" RecordingEndorsementFeeAmount=\"25\" /></_FEES>" +
             "</RECORDING_ENDORSEMENT></PRIA_DOCUMENT></PACKAGE></RESPONSE_DATA></RESPONSE></RESPONSE_GROUP>";
 
-        /// <summary>An HTTP listener on a free loopback port answering each SOAP operation; stopped on dispose.</summary>
+        /// <summary>An HTTP listener on a free loopback port answering each SOAP operation (a soap:Fault result with HTTP 500, as ASMX does); stopped on dispose.</summary>
         sealed class LoopbackService : IDisposable
         {
             static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -76,8 +76,11 @@ namespace Landmark.Tests.ERecording
                 var operation = context.Request.Headers["SOAPAction"].Trim('"').Substring(Tempuri.NamespaceName.Length);
                 using (var reader = new StreamReader(context.Request.InputStream))
                     lock (Requests) Requests.Add(XDocument.Parse(reader.ReadToEnd()).Root.Element(Soap + "Body").Elements().Single());
+                var value = result(operation);
+                bool fault = (value as XElement)?.Name == Soap + "Fault";
                 var reply = new XDocument(new XElement(Soap + "Envelope", new XElement(Soap + "Body",
-                    new XElement(Tempuri + (operation + "Response"), new XElement(Tempuri + (operation + "Result"), result(operation))))));
+                    fault ? value : new XElement(Tempuri + (operation + "Response"), new XElement(Tempuri + (operation + "Result"), value)))));
+                context.Response.StatusCode = fault ? 500 : 200;
                 var bytes = System.Text.Encoding.UTF8.GetBytes(reply.ToString());
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -182,8 +185,34 @@ namespace Landmark.Tests.ERecording
                 Assert.Contains("_Volume=\"900\"", sent);
                 Assert.Contains("<_VOLUME_PAGE _NumberIdentifier=\"12\" />", sent);
                 Assert.Contains("_InstrumentNumberIdentifier=\"2020-1\"", sent);
+                // the document goes back with its type and parties
+                Assert.Contains("RecordableDocumentType=\"WarrantyDeed\"", sent);
+                Assert.Contains("<GRANTOR _UnparsedName=\"JOHN SMITH\"", sent);
+                Assert.Contains("<GRANTEE _UnparsedName=\"FIRST BANK\"", sent);
                 Assert.Equal("illegible", service.Requests[3].Element(XName.Get("rejectionReasons", "http://tempuri.org/")).Value);
                 Assert.Equal(new[] { "P-17", "Filer" }, service.Requests[5].Elements().Select(x => x.Value));
+            }
+        }
+
+        [Fact]
+        public void FailureStatus_IsNoAcceptance_AndASoapFaultIsLoggedByItsText()
+        {
+            var logs = new List<GSCCCALog>();
+            var failure = PriaReply.Replace("_Condition=\"Success\" _Description=\"RECEIVED\"", "_Condition=\"Failure\" _Description=\"Package is not pending\"");
+            XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+            using (var service = new LoopbackService(operation => operation == "RejectPackage"
+                ? new XElement(soap + "Fault", new XElement("faultcode", "soap:Server"), new XElement("faultstring", "Package not found")) : (object)failure))
+            {
+                var provider = Provider(service, logs);
+
+                var response = new BelmeTroResponse { VendorId = Package, Documents = new List<BelmeTroResponseDocument>() };
+                Assert.False(provider.AcceptPendingPackage(response, out var accepted));
+                Assert.True(accepted.Warning);
+                Assert.Equal("Package is not pending", accepted.Description);
+                Assert.Equal("Package is not pending", logs.Last().ResponseStatus);
+
+                Assert.ThrowsAny<Exception>(() => provider.RejectPendingPackage(Package, new[] { "illegible" }, null, out _));
+                Assert.Equal("Package not found", logs.Last().ResponseStatus);
             }
         }
     }
