@@ -1,12 +1,16 @@
-// Stand-in for the ImageGear toolkit's display API (namespace ImageGear.Display): the scale-settings
-// types a view's render settings hold, the scrollable-view interface and the page display that shows
-// and prints a page (WPF). Only the members the toolkit parts and the program call.
+// Stand-in for the ImageGear toolkit's display API (namespace ImageGear.Display): the base scale-settings
+// types (part 022 holds the render settings and the WPF scale settings), the scrollable-view interface
+// and the page display that shows and prints a page (WPF; its drawing onto a canvas, which takes 022's
+// render settings, is in stubs/ImageGear.Windows.Controls). Only the members the toolkit parts and the
+// program call.
 using System;
-using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using ImageGear.ART;
 using ImageGear.Core;
+
+// the page view and the canvas drawing (stubs/ImageGear.Windows.Controls) show the page as Render gives it
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ImageGear19.Windows.Controls")]
 
 namespace ImageGear.Display
 {
@@ -26,11 +30,6 @@ namespace ImageGear.Display
     }
 
     public class ImGearNativeDisplayScaleSettings : ImGearDisplayScaleSettings
-    {
-    }
-
-    /// <summary>Scales pages to WPF units (1/96 inch) from their resolution.</summary>
-    public class ImGearWpfDisplayScaleSettings : ImGearDisplayScaleSettings
     {
     }
 }
@@ -92,12 +91,6 @@ namespace ImageGear.Display
         public int Y { get => Vertical.Pos; set => Vertical.Pos = value; }
 
         public void InitToDefault() { X = 0; Y = 0; }
-    }
-
-    /// <summary>How a page is scaled onto a render target.</summary>
-    public class ImGearRenderSettings
-    {
-        public ImGearDisplayScaleSettings ImageScaleSettings { get; set; }
     }
 
     public class ImGearPageDisplay
@@ -183,32 +176,6 @@ namespace ImageGear.Display
         {
             scroll.X = Math.Max(0, Math.Min(x, Page == null ? 0 : Page.DIB.Width));
             scroll.Y = Math.Max(0, Math.Min(y, Page == null ? 0 : Page.DIB.Height));
-        }
-
-        /// <summary>
-        /// Adds the page to the canvas: fitted to the canvas width, or at the zoom, in WPF units
-        /// (1/96 inch from the page resolution) when the scale settings are WPF ones.
-        /// </summary>
-        public void DrawToCanvas(Canvas canvas, ImGearRenderSettings renderSettings)
-        {
-            ImGearDIB dib = Page.DIB;
-            double scaleX, scaleY;
-            if (Layout.FitMode == ImGearFitModes.FIT_WIDTH)
-                scaleX = scaleY = canvas.Width / dib.Width;
-            else if (Layout.FitMode == ImGearFitModes.FIT_TO_HEIGHT)
-                scaleX = scaleY = canvas.Height / dib.Height;
-            else
-            {
-                bool wpfUnits = renderSettings != null && renderSettings.ImageScaleSettings is ImGearWpfDisplayScaleSettings;
-                ImGearResolution resolution = dib.ImageResolution;
-                scaleX = zoom.Horizontal.Value * (wpfUnits ? 96.0 * resolution.XDenominator / resolution.XNumerator : 1);
-                scaleY = zoom.Vertical.Value * (wpfUnits ? 96.0 * resolution.YDenominator / resolution.YNumerator : 1);
-            }
-            var image = new Image { Source = Render(), Stretch = Stretch.Fill, Width = dib.Width * scaleX, Height = dib.Height * scaleY };
-            RenderOptions.SetBitmapScalingMode(image, AntiAliasing.Method == ImGearAliasModes.SCALE_TO_GRAY ? BitmapScalingMode.HighQuality : BitmapScalingMode.NearestNeighbor);
-            Canvas.SetLeft(image, -scroll.X * scaleX);
-            Canvas.SetTop(image, -scroll.Y * scaleY);
-            canvas.Children.Add(image);
         }
 
         /// <summary>The page as a 24-bit WPF bitmap with the visible marks of the annotation page drawn on it.</summary>

@@ -224,9 +224,10 @@ namespace ImageGear.Formats
         public void SavePages(IList<ImGearPage> pages, Stream stream, ImGearSavingFormats format)
         {
             Compression compression = format == ImGearSavingFormats.TIF_G3 ? Compression.CCITTFAX3
-                : format == ImGearSavingFormats.TIF_G4 ? Compression.CCITTFAX4 : Compression.LZW;
+                : format == ImGearSavingFormats.TIF_G4 ? Compression.CCITTFAX4
+                : format == ImGearSavingFormats.TIF_JPG ? Compression.JPEG : Compression.LZW;
             foreach (ImGearPage page in pages)
-                if (compression != Compression.LZW && page.DIB.BitDepth != 1)
+                if (compression != Compression.LZW && compression != Compression.JPEG && page.DIB.BitDepth != 1)
                     ImGearException.ThrowError(ImGearErrorCodes.InvalidArg, "Fax compression needs 1-bit pages, a page has " + page.DIB.BitDepth + " bits.");
 
             stream.SetLength(0);

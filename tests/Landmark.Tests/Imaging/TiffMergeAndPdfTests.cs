@@ -63,15 +63,14 @@ namespace Landmark.Tests.Imaging
         [Fact]
         public void TiffToPdf_PageSizeFollowsTheImageDpi()
         {
-            // 64 x 40 pixels at 200 dpi would truncate to 0 inches, so a 600 x 400 page is used:
-            // 3 x 2 inches, 216 x 144 points.
-            byte[] page = TiffImagingTests.MakePage(600, 400);
+            // a letter page scanned at 300 dpi: 8.5 x 11 inches, 612 x 792 points
+            byte[] page = TiffImagingTests.MakePage(2550, 3300, dpi: 300);
             var pdf = new MemoryStream();
 
             TiffPdfWriter.TiffToPdf(page, pdf);
 
             string text = Encoding.GetEncoding("ISO-8859-1").GetString(pdf.ToArray());
-            Assert.Matches(new Regex(@"/MediaBox\s*\[\s*0 0 216 144\s*\]"), text);
+            Assert.Matches(new Regex(@"/MediaBox\s*\[\s*0 0 612 792\s*\]"), text);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Landmark.Tests.Utility
     public class TiffImagingTests
     {
         // A bilevel page with a black bar, as libtiff writes it (MINISWHITE: 1 is black).
-        internal static byte[] MakePage(int width, int height, int pages = 1)
+        internal static byte[] MakePage(int width, int height, int pages = 1, double dpi = 200)
         {
             using (var ms = new MemoryStream())
             {
@@ -26,8 +26,8 @@ namespace Landmark.Tests.Utility
                         tif.SetField(TiffTag.SAMPLESPERPIXEL, 1);
                         tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISWHITE);
                         tif.SetField(TiffTag.COMPRESSION, Compression.NONE);
-                        tif.SetField(TiffTag.XRESOLUTION, 200.0);
-                        tif.SetField(TiffTag.YRESOLUTION, 200.0);
+                        tif.SetField(TiffTag.XRESOLUTION, dpi);
+                        tif.SetField(TiffTag.YRESOLUTION, dpi);
                         tif.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
                         var row = new byte[(width + 7) / 8];
                         for (int y = 0; y < height; y++)

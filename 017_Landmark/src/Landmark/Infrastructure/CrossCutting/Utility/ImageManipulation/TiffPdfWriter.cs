@@ -89,14 +89,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
         /// <param name="bitmap"></param>
         public void SetPageSize(Bitmap bitmap)
         {
-            // Integer division truncates to whole inches before scaling, so a 8.5 x 11 inch page
-            // at 200 DPI (1700 x 2200 pixels) becomes 8 x 11 inches, i.e. 576 x 792 points.
-            int width = (int)(bitmap.Width / bitmap.HorizontalResolution);
-            int height = (int)(bitmap.Height / bitmap.VerticalResolution);
-
-            // PDF user space is 72 units per inch, so whole inches are turned into points here.
-            width *= 72; // dpi
-            height *= 72; // dpi
+            // PDF user space is 72 units per inch: the size in inches is turned into points.
+            int width = (int)(bitmap.Width * 72 / bitmap.HorizontalResolution);
+            int height = (int)(bitmap.Height * 72 / bitmap.VerticalResolution);
 
             Size size = new Size(width, height);
 
