@@ -1,8 +1,10 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Data;
+using System.Windows.Input;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Wpf.Client.ViewModels.Index;
 using Landmark.Wpf.Client.Views.Index;
@@ -82,6 +84,58 @@ namespace Landmark.Wpf.Client.Resources
             // is still inside the box, LostFocus is marked handled so it stops bubbling.
             if (!(!autoCompleteTemp.IsKeyboardFocusWithin && !autoCompleteTemp.IsFocused) || autoCompleteTemp.IsKeyboardFocused)
                 e.Handled = true;
+            else
+                FieldChanged(autoCompleteTemp);
+        }
+
+        /// <summary>
+        /// The index view model's command for a field of that name whose box was left (its value changed): the field's own
+        /// check, fill-in or fee recalculation.
+        /// </summary>
+        private static readonly Dictionary<string, Func<ViewModelIndexFields, ICommand>> FieldChangedCommands =
+            new Dictionary<string, Func<ViewModelIndexFields, ICommand>>(StringComparer.OrdinalIgnoreCase)
+            {
+                { "Consideration1", vm => vm.RaiseConsideration1ChangedEventCommand },
+                { "Consideration2", vm => vm.RaiseConsideration2ChangedEventCommand },
+                { "Consideration3", vm => vm.RaiseConsideration3ChangedEventCommand },
+                { "Consideration4", vm => vm.RaiseConsideration4ChangedEventCommand },
+                { "Consideration5", vm => vm.RaiseConsideration5ChangedEventCommand },
+                { "POETA_AccountNumber", vm => vm.RaisePOETAAccountNumberChangedEventCommand },
+                { "POETA_Project", vm => vm.RaisePOETAProjectChangedEventCommand },
+                { "ETAX_LandUseCode", vm => vm.RaiseETAXLandUseCodeChangedEventCommand },
+                { "ETAX_PartialSale", vm => vm.RaiseETAXPartialSaleChangedEventCommand },
+                { "ETAX_ForestLand", vm => vm.RaiseETAXForestLandOrCurrentUseChangedEventCommand },
+                { "ETAX_CurrentUse", vm => vm.RaiseETAXForestLandOrCurrentUseChangedEventCommand },
+                { "PassportDOB", vm => vm.PassportDOBUpdatedCommand },
+            };
+
+        private static ViewModelIndexFields IndexViewModel(System.Windows.FrameworkElement element)
+        {
+            return element.ParentOfType<IndexFieldsView>()?.ViewModel;
+        }
+
+        /// <summary>
+        /// A field of no command of its own raises the document-changed event when it is a yes/no field (a check box of
+        /// the index tabs), else raises the document again and validates the order.
+        /// </summary>
+        private static void FieldChanged(System.Windows.FrameworkElement box)
+        {
+            var field = box.DataContext as DocumentTypeField;
+            var vm = IndexViewModel(box);
+            if (field == null || vm == null) return;
+            var type = DynamicIndexFieldTemplateSelector.ValueType(field);
+            IndexFieldsView.RunCommand(FieldChangedCommands.TryGetValue(field.FieldName, out var command) ? command(vm)
+                : type == typeof(bool) || type == typeof(bool?) ? vm.RaiseDocumentChangedEventCommand : vm.DocChangedCommand);
+        }
+
+        /// <summary>
+        /// A value picked from a field's list by the user updates the document and raises the document-changed event.
+        /// </summary>
+        private void AutoComplete_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            var box = (System.Windows.FrameworkElement)sender;
+            if (box.IsKeyboardFocusWithin)
+                IndexFieldsView.RunCommand(IndexViewModel(box)?.TriggerRaiseUpdateDocCommand);
         }
 
         private void expandButton_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -127,7 +181,11 @@ namespace Landmark.Wpf.Client.Resources
         /// </summary>
         private void namesList_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
         {
-            (sender as System.Windows.Controls.ListBox).Tag = System.Guid.NewGuid();
+            var list = (System.Windows.Controls.ListBox)sender;
+            list.Tag = System.Guid.NewGuid();
+            // A list showing a field's entries (names, links) grows or shrinks with them: the document is raised again.
+            if (list.ItemsSource != null)
+                IndexFieldsView.RunCommand(IndexViewModel(list)?.TriggerUpdateDocCommand);
         }
     }
 }

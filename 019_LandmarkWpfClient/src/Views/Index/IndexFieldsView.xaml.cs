@@ -470,6 +470,59 @@ namespace Landmark.Wpf.Client.Views.Index
         }
 
         /// <summary>
+        /// Runs a view model command from an event of a view's control, as far as the command can run now.
+        /// </summary>
+        public static void RunCommand(ICommand command, object parameter = null)
+        {
+            if (command != null && command.CanExecute(parameter))
+                command.Execute(parameter);
+        }
+
+        private void DocumentTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            DocumentTypeChanged((System.Windows.Controls.Primitives.Selector)sender, true);
+        }
+
+        private void DocumentTypes_LostFocus(object sender, RoutedEventArgs e)
+        {
+            DocumentTypeChanged((System.Windows.Controls.Primitives.Selector)sender, false);
+        }
+
+        /// <summary>
+        /// A type picked in the list the user is on is a selection; leaving the list commits the type. A selection the
+        /// view makes itself (loading a document) runs nothing. The blind-key list has commands of its own.
+        /// </summary>
+        private void DocumentTypeChanged(System.Windows.Controls.Primitives.Selector combo, bool selection)
+        {
+            if (combo.IsKeyboardFocusWithin != selection || ViewModel == null)
+                return;
+            ICommand command = combo == cboDocumentTypes
+                ? (selection ? ViewModel.DocumentTypeChangedCommand : ViewModel.DocumentTypeChangedLostCommand)
+                : (selection ? ViewModel.DocumentTypebChangedCommand : ViewModel.DocumentTypebChangedLostCommand);
+            RunCommand(command, (combo.SelectedItem as DocumentType)?.Id);
+        }
+
+        // Leaving a name box enters the typed name (false: the box lost focus) and renumbers the names.
+        private void txtDirectName_LostFocus(object sender, RoutedEventArgs e)
+        {
+            RunCommand(ViewModel?.DirectNamesAutoCompleteLostFocusCommand, false);
+            RunCommand(ViewModel?.NameChangedCommand);
+        }
+
+        private void txtReverseName_LostFocus(object sender, RoutedEventArgs e)
+        {
+            RunCommand(ViewModel?.ReverseNamesAutoCompleteLostFocusCommand, false);
+            RunCommand(ViewModel?.NameChangedCommand);
+        }
+
+        // An edited legal row is kept: the document is raised again and the legals' excise fees checked.
+        private void LegalsGrid_RowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
+        {
+            if (e.EditAction == DataGridEditAction.Commit)
+                RunCommand(ViewModel?.TriggerUpdateDocAndCheckExciseFeesCommand);
+        }
+
+        /// <summary>
         /// Exposes the combo controls as plain objects for binding from the view model.
         /// </summary>
         public object cboDocumentTypes_binding

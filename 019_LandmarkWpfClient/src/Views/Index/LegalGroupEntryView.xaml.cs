@@ -516,6 +516,7 @@ namespace Landmark.Wpf.Client.Views.Index
 
         private void TextBoxpb_LostFocus(object sender, RoutedEventArgs e)
         {
+            IndexFieldsView.RunCommand(VM?.PlatBookPageChanged);
         }
 
 

@@ -623,6 +623,11 @@ namespace Landmark.Wpf.Client.Views.Orders
         }
         #endregion Grooms and Brides
 
+        private void IndexFieldScroller_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            IndexFieldsView.RunCommand(IndexFieldsView.ViewModel?.IndexFieldScrollerSizeChangedCommand);
+        }
+
         /// <summary>
         /// A zero-size button placed after FeesGrid. When tabbing reaches it, focus returns to the
         /// grid, so keyboard focus stays inside the fee entry area.
