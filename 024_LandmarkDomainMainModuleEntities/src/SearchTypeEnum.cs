@@ -46,16 +46,17 @@ namespace Landmark.Domain.MainModule.Entities
         Beginning = 24,
         Document = 25,
         // names the desk client (019) uses: the date tab, the document-legal and exact clerk-file-number
-        // searches are the values above; its other tabs and modes are searches of their own
+        // searches and its lot, marriage, document search, index fields and abstract tabs are the values
+        // above; its other tabs and modes are searches of their own
         Date = DateRangeSearch,
         DocLegal = DocLegalSearch,
         ClerkFileNumber = InstrumentExact,
-        LegalIndexed = 26,
-        ChronicleMobileHome = 27,
-        Chronicle = 28,
+        LegalIndexed = DocLegalSearch,
+        ChronicleMobileHome = Marriage,
+        Chronicle = DocSearch,
         Statistical = 29,
-        Index = 30,
-        AbstractSearchAll = 31,
+        Index = DynamicDocTypeSearch,
+        AbstractSearchAll = Abstract,
         AgencyName = 32,
         CFN = 33,
         CFNMultiple = 34,

@@ -55,6 +55,22 @@ namespace Landmark.Tests.Data
         }
 
         [Fact]
+        public void LotTabSearch_SendsTheTypedLotAndBlock()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var repository = new SearchRepository(new FakeSettingRepository(), null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+                // what the search screen's Lot tab (its CurrentSearchType) hands on
+                repository.GetSearchResults(new SearchFilter { SearchType = SearchTypeEnum.LegalIndexed, ClientPerformingSearch = true, Lot = "12", Block = "B" });
+
+                var sql = uow.Sql.Single();
+                Assert.Contains("exists(select * from DocumentLegal thetable with(nolock) where thetable.documentid = d.id ", sql);
+                Assert.Contains(" AND thetable.Lot = '12'", sql);
+                Assert.Contains(" AND thetable.Block = 'B'", sql);
+            }
+        }
+
+        [Fact]
         public void ExcludedDocumentTypesThatAreNotNumbers_StopTheSearchBeforeAnySqlRuns()
         {
             using (var uow = new SqlKeepingUnitOfWork())
