@@ -15,8 +15,8 @@ namespace Landmark.Domain.MainModule.Entities
         // names the application services use
         Closed,
         Posted = PostTransaction,
-        OrderStaged = AssignSequenceNumbers,
-        CreditCardPayments = ProcessCreditCard,
+        OrderStaged = ProcessCreditCard,
+        CreditCardPayments = AssignSequenceNumbers,
         Open = None,
     }
 }

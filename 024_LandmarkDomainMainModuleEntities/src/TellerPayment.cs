@@ -326,6 +326,24 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = System.IO.File.ReadAllText(file);
             return LoadXML(xml);
         }
+
+        /// <summary>
+        /// Adds the teller's payments to the receipt, each under the payment type whose description
+        /// (or code) is its type, and keeps the teller's receipt number and cashier: the last ones
+        /// and, after the earlier ones, all of them.
+        /// </summary>
+        public void ApplyPayments(Receipt receipt, IEnumerable<PaymentType> paymentTypes)
+        {
+            foreach (var p in payment ?? new List<TellerPaymentAcknowledgementItemPayment>())
+            {
+                string type = p.type.NullSafeTrimToLower();
+                receipt.AddPayment(paymentTypes.First(t => t.Description.NullSafeTrimToLower() == type || t.Code.NullSafeTrimToLower() == type), p.amount, p.reference);
+            }
+            receipt.TellerLastReceiptNumber = tellerreceiptno;
+            receipt.TellerLastReceiptCashier = paymentmadeby;
+            receipt.TellerAllReceiptNumber = StringExtensions.IsEmpty(receipt.TellerAllReceiptNumber) ? tellerreceiptno : receipt.TellerAllReceiptNumber + ", " + tellerreceiptno;
+            receipt.TellerAllReceiptCashier = StringExtensions.IsEmpty(receipt.TellerAllReceiptCashier) ? paymentmadeby : receipt.TellerAllReceiptCashier + ", " + paymentmadeby;
+        }
     }
 
     public class TellerPaymentAcknowledgementItem

@@ -675,8 +675,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
             }
         }
         /// <summary>
-        /// For each document not excluded from childing, adds a copy with the type's
-        /// ChildDocumentTypeId and copied images.
+        /// For each document whose type names a child type and that is not excluded from childing,
+        /// adds a copy with the type's ChildDocumentTypeId and copied images.
         /// </summary>
         private void ProcessChildDocuments(Order order)
         {
@@ -687,10 +687,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
             int nextDocSeq = order.GetNextDocumentSequenceNumber() - 1;
             // New documents are collected first and added after the loop, because adding to
             // order.Documents while enumerating it would throw.
-            foreach (Document docToChild in order.Documents.Where(t => t.DocumentChildExcluded == false))
+            foreach (Document docToChild in order.Documents.Where(t => t.DocumentChildExcluded == false && HasChildDocumentType(t)))
             {
-                // Throws KeyNotFoundException if the type is missing; a null ChildDocumentTypeId
-                // looks up key 0.
+                // Throws KeyNotFoundException if the type is missing.
                 var docTypeDetails = DocumentTypesDictionary[docToChild.DocumentTypeId];
 
                 Document newDoc = Document.CreateNew();

@@ -15,9 +15,10 @@ namespace Landmark.Tests.Application
     /// <summary>
     /// The order screen's fees and post: the fee tables it now loads (as
     /// Main.DomainServiceCalls.InitFeeCalculationClass does) give a document type's fees; the post
-    /// as the order service takes it (SaveOrderReceipt, its charge stage) brings the order and its
-    /// balanced receipt to the repositories and their unit of work, and a card payment to the card
-    /// provider the settings name, which drives the payment device.
+    /// as the order service takes it (SaveOrderReceipt: the charges, then the post) brings the order
+    /// and its balanced receipt to the repositories and their unit of work, a card payment to the
+    /// card provider the settings name, which drives the payment device, numbers the order, its fees
+    /// and receipt, and posts it; a teller's payment comes through the teller directory.
     /// </summary>
     [Collection("FeesAndPayments")]
     public class OrderReceiptPostTests : IDisposable
@@ -78,6 +79,59 @@ namespace Landmark.Tests.Application
             public ACHResponse GetReleasedReceipts() => throw new NotImplementedException();
         }
         class FakeReceiptPaymentRepository : FakeRepository<ReceiptPayment>, IReceiptPaymentRepository { }
+        class FakeCloseoutRepository : FakeRepository<Closeout>, ICloseoutRepository { }
+        // the sequences as the numbering stages read them: by id in their transaction, saved after a pause
+        class FakeSequenceNumberRepository : FakeGlobalRepository<SequenceNumber>, IGlobalRepository<SequenceNumber>
+        {
+            public FakeSequenceNumberRepository(params SequenceNumber[] s) : base(s) { }
+            bool IRepository<SequenceNumber>.PauseUOW { get; set; }
+            SequenceNumber IGlobalRepository<SequenceNumber>.ByIdWithTransaction(long id) => Items.Single(s => s.Id == id);
+        }
+        class FakeDocumentTypeRepository : FakeRepository<DocumentType>, IDocumentTypeRepository
+        {
+            public FakeDocumentTypeRepository(params DocumentType[] d) : base(d) { }
+            public List<DocumentType> GetDocumentTypes() => throw new NotImplementedException();
+        }
+        // the stored state the numbering asks about: no receipt number, no document numbers yet
+        class FakeStoredNumbers : IRecentOrderRepository, IReceiptsForOrderRepository, IGlobalRepository
+        {
+            public long GetReceiptNumber(long receiptId) => 0;
+            public bool DocHasCFNOrBookPage(long Id) => false;
+            public DateTime? GetCurrentDateTime() => new DateTime(2024, 3, 1, 10, 0, 0);
+            public List<CloseOutItem> GetCloseOutId(long cashierId, DateTime date, string location) => new List<CloseOutItem>();
+            public void InitConnection(LandmarkConnection connection) { }
+            public List<RecentOrder> GetRecentOrders(string caselist) => throw new NotImplementedException();
+            public List<RecentOrder> GetRecentOrdersOLD() => throw new NotImplementedException();
+            public Metrics GetMetrics(FilterMetrics filter) => throw new NotImplementedException();
+            public List<UserMetric> GetUserMetrics(UserMetricFilter filter) => throw new NotImplementedException();
+            public IEnumerable<PaperQueue> GetPaperQueueItems(PaperQueueType type) => throw new NotImplementedException();
+            public bool ClearBin(string bin) => throw new NotImplementedException();
+            public List<BinMetric> GetBinMetrics(BinFilter filter) => throw new NotImplementedException();
+            public List<KioskOrderResult> GetKioskOrders(KioskOrderFilter filter) => throw new NotImplementedException();
+            public long GetCheckRequestNumber(long checkRequestID) => throw new NotImplementedException();
+            public System.Collections.ObjectModel.ObservableCollection<ReceiptGL> GetCheckRequestGLs(long checkRequestId) => throw new NotImplementedException();
+            public void UpdateLocations(long orderId, string location, long CloseoutId) => throw new NotImplementedException();
+            public int HowManyOrdersUseTheCloseOutforThisOrder(long orderId) => throw new NotImplementedException();
+            public int HowManyCloseoutsAreOnThisOrder(long orderId) => throw new NotImplementedException();
+            public long GetCloseoutIdForThisOrder(long orderId) => throw new NotImplementedException();
+            public List<ReceiptForOrder> GetReceiptsForOrder(long Id) => throw new NotImplementedException();
+            public IEnumerable<Closeout> GetCloseoutsForDay(DateTime date) => throw new NotImplementedException();
+            public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutID(long closeoutID) => throw new NotImplementedException();
+            public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutIDs(IEnumerable<long> closeoutIDs) => throw new NotImplementedException();
+            public List<long> GetDeferredOrders(long agentID) => throw new NotImplementedException();
+            public List<long> GetDeferredOrders(long agentID, long orderID) => throw new NotImplementedException();
+            public decimal GetCloseoutSum(CloseoutFilter filter) => throw new NotImplementedException();
+            public long GetCloseIdForSum(CloseoutFilter filter) => throw new NotImplementedException();
+            public Receipt ByIdWithTransaction(long id) => throw new NotImplementedException();
+            public List<AccountingLink> GetUnProcessedAccountingLinks() => throw new NotImplementedException();
+            public System.Collections.ObjectModel.ObservableCollection<AccountingLink> GetCheckRequestAccountingLinks(long checkRequestId) => throw new NotImplementedException();
+            public System.Collections.ObjectModel.ObservableCollection<AccountingLink> GetRefundAccountingLinks(long Id) => throw new NotImplementedException();
+            public bool WebUserPurchasedDocument(long webuserId, long documentId) => throw new NotImplementedException();
+            public string GetSettingValue(string key, string category = null) => throw new NotImplementedException();
+            public void TurnServiceOff(string key) => throw new NotImplementedException();
+            public void LogMessage(string source, string message, string type, string category) => throw new NotImplementedException();
+            public List<ColumnInfo> GetColumnInfo(string tableList) => throw new NotImplementedException();
+        }
         class FakeGLNumberRepository : FakeRepository<GLNumber>, IGLNumberRepository { }
         class FakeLookupListRepository : FakeRepository<LookupList>, ILookupListRepository { }
 
@@ -91,12 +145,24 @@ namespace Landmark.Tests.Application
             return fee;
         }
 
-        // document type 100 takes a deed and a pages fee (14.00), type 200 a lien fee (25.00)
-        static List<Fee> Fees() => new List<Fee> { FlatFee(1, "Deed", 10), FlatFee(2, "Pages", 4), FlatFee(3, "Lien", 25) };
+        // document type 100 takes a deed and a pages fee (14.00), type 200 a lien fee (25.00); the
+        // deed fee is numbered from sequence 31
+        static List<Fee> Fees()
+        {
+            var deed = FlatFee(1, "Deed", 10);
+            deed.FeeSequenceId = 31;
+            return new List<Fee> { deed, FlatFee(2, "Pages", 4), FlatFee(3, "Lien", 25) };
+        }
 
         FakeOrderRepository orders = new FakeOrderRepository();
         FakeReceiptRepository receipts = new FakeReceiptRepository();
         FakeReceiptPaymentRepository payments = new FakeReceiptPaymentRepository();
+        FakeCloseoutRepository closeouts = new FakeCloseoutRepository();
+        // type 100 records in book 1, its file numbers drawn from sequence 30; receipts from 32
+        FakeSequenceNumberRepository sequences = new FakeSequenceNumberRepository(
+            new SequenceNumber { Id = 30, Code = "cfn", SequenceNumber1 = 2024000100 },
+            new SequenceNumber { Id = 31, Code = "deed", SequenceNumber1 = 500 },
+            new SequenceNumber { Id = 32, Code = "receipt", SequenceNumber1 = 9000 });
 
         // the service as the application layer builds it, with the settings of a counter that
         // takes cards through RalnoTra at the given device
@@ -112,13 +178,18 @@ namespace Landmark.Tests.Application
                 new Setting { Id = 2, SettingKey = "CreditCardProviderEndpoint", SettingValue = deviceHost },
                 new Setting { Id = 3, SettingKey = "CreditCardProviderUsername", SettingValue = "clerk" },
                 new Setting { Id = 4, SettingKey = "CreditCardProviderPassword", SettingValue = "pw" });
-            service = new OrderService(orders, null, null, null, settings, null, null, null, null, null,
-                receipts, null, payments, null, null, new FakeFeeRepository(Fees().ToArray()), new FakePaymentTypeRepository { Items = { Cash, Card } }, null, null, new FakeUserRepository(),
+            var stored = new FakeStoredNumbers();
+            service = new OrderService(orders, stored, null, null, settings, new FakeGlobalRepository<Book>(new Book { Id = 1, Code = "OR" }), sequences, null, null, stored,
+                receipts, closeouts, payments, stored, null, new FakeFeeRepository(Fees().ToArray()), new FakePaymentTypeRepository { Items = { Cash, Card } },
+                new FakeDocumentTypeRepository(new DocumentType { Id = 100, Code = "D", Description = "Deed", BookId = 1, CFNSequenceId = 30 }), new FakeQueueRepository(), new FakeUserRepository(),
                 null, null, null, new FakeGlobalRepository<Agent>(), null, null, new FakeDocumentTypeFeeRepository(), null, null, null,
                 null, null, null, null, new FakeLookupListRepository(), null, null, null, null, new FakeGLNumberRepository(),
                 null, new FakeRateRepository(), new FakeJurisdictionRepository(), new FakeJurisdictionRateRepository(), null, null, null, null, null, null,
                 null, null, null, null, null);
             service.ClearOrderCache();
+            // the program sets the connection through InitConnection, which needs every repository
+            typeof(OrderService).GetField("_connection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(service, new LandmarkConnection { UserID = 3 });
             return service;
         }
 
@@ -207,11 +278,13 @@ namespace Landmark.Tests.Application
                 Assert.Equal(0m, post.Balance());
                 Assert.Equal(6m, post.Receipt.ReceiptPayments.Single().Change);
                 Assert.Equal(new[] { "begin", "commit transaction" }, orders.Log.Where(l => l.Contains("transaction") || l == "begin").Take(2));
-                Assert.Equal(OrderPostStage.OrderStaged, post.Order.OrderStage);
+                // the card stage, then the numbering stage, which sets the stage the post follows
+                Assert.Equal(OrderPostStage.CreditCardPayments, post.Order.OrderStage);
             });
         }
 
-        // the order screen's post of a 14.00 card payment taken at the counter, at the device
+        // the order screen's post of 4.00 in cash and a 10.00 card payment taken at the counter, at
+        // the device: the charges, then (unless they fail) the post of the order
         ReceiptPostParams PostACard(PayGuardianDevice.DeviceHost device, long paymentId)
         {
             // the installer's setting: PayGuardian logs under <Path>\log
@@ -223,34 +296,100 @@ namespace Landmark.Tests.Application
             {
                 post = Post(r =>
                 {
-                    r.AddPayment(Card, 14.00m);
+                    r.AddPayment(Cash, 4.00m);
+                    r.AddPayment(Card, 10.00m);
                     r.ReceiptPayments.Last().CreditInfo = new Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment.CreditCardInformation { Channel = "Counter" };
                     // the id and payment type row the data layer gives the saved payment (the card
                     // stage remembers approved payments by id)
                     r.ReceiptPayments.Last().Id = paymentId;
                     r.ReceiptPayments.Last().PaymentType = Card;
                 });
-                post = Service(device.HostName).SaveOrderReceipt(post);
+                var service = Service(device.HostName);
+                post = service.SaveOrderReceipt(post);
+                if (string.IsNullOrEmpty(post.PostExceptionMessage) && string.IsNullOrEmpty(post.Receipt.ProcessMessage))
+                {
+                    post.GLOperation = ReceiptGLOperation.PostMultipleOrders;
+                    post = service.SaveOrderReceipt(post);
+                }
             });
             return post;
         }
 
         [Fact]
-        public void ACardPost_ChargesTheCardThroughTheProviderTheSettingNames_AtTheDevice()
+        public void ACashAndCardPost_ChargesTheCardAtTheDevice_NumbersTheOrderAndItsFees_AndPostsIt()
         {
             using (var device = new PayGuardianDevice.DeviceHost { Approve = true })
             {
                 var post = PostACard(device, 71);
 
-                var card = post.Receipt.ReceiptPayments.Single();
+                var card = post.Receipt.ReceiptPayments.Last();
                 Assert.True(string.IsNullOrEmpty(post.Receipt.ProcessMessage));
+                Assert.True(string.IsNullOrEmpty(post.PostExceptionMessage), post.PostExceptionMessage);
                 Assert.Equal("SUCCESS", card.Status);
                 Assert.False(string.IsNullOrEmpty(card.AuthorizationCode));
                 Assert.Contains("\"invNum\":\"7\"", device.LastRequest["jsonData"]);
-                Assert.Equal("14.00", device.LastRequest["amount"]);
+                Assert.Equal("10.00", device.LastRequest["amount"]);
                 Assert.Equal("CREDIT", device.LastRequest["tenderType"]);
                 Assert.Contains("commit", payments.Log);
-                Assert.Equal(OrderPostStage.OrderStaged, post.Order.OrderStage);
+                var doc = post.Order.Documents.Single();
+                Assert.Equal("2024000101", doc.ClerkFileNumber);
+                Assert.Equal("501", doc.DocumentFees.Single(f => f.FeeId == 1).FeeSequenceNumber);
+                Assert.Equal(9001, post.Receipt.ReceiptNumber);
+                Assert.Equal("POSTED", post.Order.Status);
+                Assert.Equal(OrderPostStage.Closed, post.Order.OrderStage);
+            }
+        }
+
+        // the payment step with the teller integration on: the order's request goes into the teller
+        // directory, the teller answers there, its payments and receipt go onto the receipt, and the
+        // finalize file tells the teller the post's outcome
+        [Fact]
+        public void ATellerPayment_GoesThroughTheTellerDirectory_OntoTheReceipt()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                WithFeeTables(() =>
+                {
+                    var order = OrderOfType(100);
+                    var doc = order.Documents.Single();
+                    doc.Id = 70;
+                    doc.DocType = new DocumentType { Id = 100, Code = "D", Description = "Deed" };
+                    var receipt = Receipt.CreateNew(order);
+                    TellerPaymentRequest.CreateTellerFile(order, receipt).SaveToXML(System.IO.Path.Combine(dir, "PaymentRequest7.xml"));
+
+                    var request = System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "PaymentRequest7.xml"));
+                    Assert.Contains("<identifier>7</identifier>", request);
+                    Assert.Contains("<product>Deed</product>", request);
+                    Assert.Contains("<fee>14</fee>", request);
+                    new TellerPaymentAcknowledgement
+                    {
+                        identifier = 7, successful = "true", tellerreceiptno = "T-12", paymentmadeby = "Jane",
+                        payment = new List<TellerPaymentAcknowledgementItemPayment> { new TellerPaymentAcknowledgementItemPayment { type = "Cash", amount = 14m, reference = "drawer 2" } },
+                    }.SaveToXML(System.IO.Path.Combine(dir, "PaymentAcknowledgement7.xml"));
+
+                    TellerPaymentAcknowledgement.LoadXMLFromFile(System.IO.Path.Combine(dir, "PaymentAcknowledgement7.xml")).ApplyPayments(receipt, new[] { Card, Cash });
+
+                    var paid = receipt.ReceiptPayments.Single();
+                    Assert.Equal(Cash.Id, paid.PaymentTypeId);
+                    Assert.Equal(14m, paid.PaymentAmount);
+                    Assert.Equal("drawer 2", paid.ReferenceNumber);
+                    Assert.Equal(new[] { "T-12", "Jane", "T-12", "Jane" }, new[] { receipt.TellerLastReceiptNumber, receipt.TellerLastReceiptCashier, receipt.TellerAllReceiptNumber, receipt.TellerAllReceiptCashier });
+                    // a later request asks the teller to void its receipt
+                    Assert.Equal("T-12", TellerPaymentRequest.CreateTellerFile(order, receipt).tellerreceipttovoid);
+
+                    doc.ClerkFileNumber = "2024000101";
+                    TellerPaymentFinalize.CreateTellerFile(order, receipt, null).SaveToXML(System.IO.Path.Combine(dir, "PaymentFinalize7.xml"));
+                    Assert.Contains("<docnumber>2024000101</docnumber>", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "PaymentFinalize7.xml")));
+                    var failed = TellerPaymentFinalize.CreateTellerFile(order, receipt, "Shortage Amount exceeds limit");
+                    Assert.False(failed.successful);
+                    Assert.Null(failed.item);
+                });
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
             }
         }
 
@@ -261,8 +400,8 @@ namespace Landmark.Tests.Application
             {
                 var post = PostACard(device, 72);
 
-                Assert.Equal("Credit card - 14.00 - ERROR: DECLINED", post.Receipt.ProcessMessage);
-                Assert.Equal("ERROR", post.Receipt.ReceiptPayments.Single().Status);
+                Assert.Equal("Credit card - 10.00 - ERROR: DECLINED", post.Receipt.ProcessMessage);
+                Assert.Equal("ERROR", post.Receipt.ReceiptPayments.Last().Status);
                 Assert.DoesNotContain("commit transaction", orders.Log);
                 Assert.Equal(OrderPostStage.Open, post.Order.OrderStage);
             }

@@ -143,11 +143,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         public void AddPayment()
         {
             if (!CanEditPayments() || SelectedPaymentType == null || PaymentAmount == 0) return;
-            if (CurrentReceipt == null)
-            {
-                if (CurrentItem.Id == 0) SaveCurrentItem(true);
-                CurrentReceipt = Receipt.CreateNew(CurrentItem);
-            }
+            NewReceiptAsNeeded();
             CurrentReceipt.AddPayment(SelectedPaymentType, PaymentAmount, PaymentReference);
             Main.DomainServiceCalls.InitFeeCalculationClass(false);
             // a card taken at the counter: the order service's card stage charges the payments
@@ -158,6 +154,13 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             RaisePaymentsChanged();
             PaymentAmount = BalanceDue > 0 ? BalanceDue : 0;
             DoValidate();
+        }
+
+        private void NewReceiptAsNeeded()
+        {
+            if (CurrentReceipt != null) return;
+            if (CurrentItem.Id == 0) SaveCurrentItem(true);
+            CurrentReceipt = Receipt.CreateNew(CurrentItem);
         }
 
         public ICommand RemovePaymentCommand => new DelegateCommand(RemovePayment);
@@ -174,27 +177,65 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         public ICommand PostCommand => new DelegateCommand(Post);
 
         /// <summary>
-        /// Posts the order with its receipt: a shortage beyond the allowed one or an overage beyond
-        /// the limit stops it; otherwise the shortage, change and overage lines are added and the
-        /// order service runs its stages: the charges (card payments to the card provider, sequence
-        /// and receipt numbers), then the post of the order on the receipt.
+        /// Posts the order with its receipt. With the teller integration on, the teller takes the
+        /// payment first: the payment request goes to the teller directory, the teller window waits
+        /// for the teller's acknowledgement, whose payments go onto the receipt, and after the post
+        /// the finalize file tells the teller its outcome.
         /// </summary>
         public void Post()
         {
-            if (!CanEditPayments() || CurrentReceipt == null) return;
+            if (!CanEditPayments()) return;
+            if (!Main.Instance().GetSettingValue.TellerIntegrationActive)
+            {
+                PostReceipt();
+                return;
+            }
+            NewReceiptAsNeeded();
+            TellerPaymentRequest.CreateTellerFile(CurrentItem, CurrentReceipt).SaveToXML(TellerFile("PaymentRequest"));
+            _tellerPaymentAcknowledgement = null;
+            new TellerView { VMOrder = this, Owner = MainWindow.GetInstance() }.ShowDialog();
+            if (_tellerPaymentAcknowledgement == null) return;
+            _tellerPaymentAcknowledgement.ApplyPayments(CurrentReceipt, Main.PaymentTypes);
+            File.Delete(_tellerPaymentAcknowledgement.FilePath);
+            var error = PostReceipt();
+            TellerPaymentFinalize.CreateTellerFile(CurrentItem, CurrentReceipt, error).SaveToXML(TellerFile("PaymentFinalize"));
+        }
+
+        /// <summary>
+        /// The order's teller file of the given kind in the teller directory; an earlier one is
+        /// removed, since the file is moved into place.
+        /// </summary>
+        private string TellerFile(string kind)
+        {
+            var file = Path.Combine(Main.Instance().GetSettingValue.TellerDirectory, kind + CurrentItem.Id + ".xml");
+            File.Delete(file);
+            return file;
+        }
+
+        /// <summary>
+        /// A shortage beyond the allowed one or an overage beyond the limit stops the post;
+        /// otherwise the shortage, change and overage lines are added and the order service runs
+        /// its stages: the charges (card payments to the card provider, sequence and receipt
+        /// numbers), then the post of the order on the receipt, for which Main first charges
+        /// external card and check payments through the online portal. Gives the post's (or the
+        /// card's) error, if any.
+        /// </summary>
+        private string PostReceipt()
+        {
+            if (CurrentReceipt == null) return null;
             var postParams = NewPostParams(ReceiptGLOperation.PostMultipleOrders);
             CurrentReceipt.UpdateReceiptInfoFromOrder(CurrentItem);
             if (Main.DomainServiceCalls.DoesOutofRangeShortageExist(postParams))
             {
                 Message = "The payments do not cover the fees: " + BalanceDue.ToString("C") + " still due.";
                 ShowMessage = Visibility.Visible;
-                return;
+                return Message;
             }
             if (Main.DomainServiceCalls.OverageAmountExceeded(postParams))
             {
                 Message = "The payments exceed the fees by more than the allowed overage.";
                 ShowMessage = Visibility.Visible;
-                return;
+                return Message;
             }
             HideMessage();
             Main.DomainServiceCalls.PrePost(postParams);
@@ -206,6 +247,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 postParams = Main.PostandRetryAsNeeded(postParams);
             }
             ShowPosted(postParams);
+            return postParams.PostExceptionMessage.IsEmpty() ? postParams.Receipt.ProcessMessage : postParams.PostExceptionMessage;
         }
         #endregion
 
