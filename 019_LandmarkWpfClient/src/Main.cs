@@ -1735,11 +1735,17 @@ WHERE      q.CompleteDate IS NULL
             // A chosen printer is saved under the same key format GetPrinterName reads, so the
             // dialog does not appear again.
             if (answer.Length > 0)
-            {
-                var key = string.Format("{0}|{1}|{2}", Main.Instance().CurrentLoggedInUserID(), Main.Instance().GetSettingValue.GetBoolPreference("UseComputerNamePreferences") ? OSVersionInfo.ComputerName() : string.Empty, type.ToString());
-                Main.SaveUserPreference(key, answer, "Printer");
-            }
+                SavePrinterName(type, answer);
             return answer;
+        }
+
+        /// <summary>
+        /// Saves the printer of a printer type in the "Printer" group under the key GetPrinterName reads.
+        /// </summary>
+        public static void SavePrinterName(PrinterTypes type, string printer)
+        {
+            var key = string.Format("{0}|{1}|{2}", Main.Instance().CurrentLoggedInUserID(), Main.Instance().GetSettingValue.GetBoolPreference("UseComputerNamePreferences") ? OSVersionInfo.ComputerName() : string.Empty, type.ToString());
+            Main.SaveUserPreference(key, printer, "Printer");
         }
 
         /// <summary>

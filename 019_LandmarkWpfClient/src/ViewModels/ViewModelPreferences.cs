@@ -8,7 +8,6 @@ namespace Landmark.Wpf.Client.ViewModels
     using System.Collections.Generic;
     using System.Linq;
     using Landmark.Domain.MainModule.Entities;
-    using Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo;
     using Landmark.Wpf.Client.ViewModel;
 
     public class ViewModelPreferences : ViewModelBase
@@ -41,7 +40,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
     /// <summary>
     /// A printer type with its printer; a changed printer is saved in the "Printer" group under the
-    /// "userId|computer|type" key that Main.GetPrinterName and Main.ShowPrinterSelectDialog use.
+    /// key that Main.GetPrinterName reads (Main.SavePrinterName).
     /// </summary>
     public class PrinterPreference
     {
@@ -61,8 +60,7 @@ namespace Landmark.Wpf.Client.ViewModels
             set
             {
                 _printer = value;
-                var key = string.Format("{0}|{1}|{2}", Main.Instance().CurrentLoggedInUserID(), Main.Instance().GetSettingValue.GetBoolPreference("UseComputerNamePreferences") ? OSVersionInfo.ComputerName() : string.Empty, Type);
-                Main.SaveUserPreference(key, value, "Printer");
+                Main.SavePrinterName(Type, value);
             }
         }
     }
