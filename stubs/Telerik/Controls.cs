@@ -54,10 +54,15 @@ namespace Telerik.Windows.Controls
 
     public class RadToggleButton : ToggleButton { }
 
+    // A button with no content of its own shows its Text.
     public class RadRibbonButton : RadButton
     {
         public static readonly DependencyProperty TextProperty =
-            DependencyProperty.Register(nameof(Text), typeof(string), typeof(RadRibbonButton), new PropertyMetadata(null));
+            DependencyProperty.Register(nameof(Text), typeof(string), typeof(RadRibbonButton),
+                new PropertyMetadata(null, (d, e) => d.CoerceValue(ContentProperty)));
+
+        static RadRibbonButton() => ContentProperty.OverrideMetadata(typeof(RadRibbonButton),
+            new FrameworkPropertyMetadata(null, (CoerceValueCallback)((d, value) => value ?? ((RadRibbonButton)d).Text)));
 
         public string Text
         {

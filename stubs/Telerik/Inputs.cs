@@ -3,10 +3,12 @@
 // from the nearest WPF control and carries the dependency properties and events the desk
 // client binds or handles.
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using System.Windows.Input;
 
 namespace Telerik.Windows.Controls
 {
@@ -16,42 +18,66 @@ namespace Telerik.Windows.Controls
         SelectAll
     }
 
-    public class RadNumericUpDown : RangeBase
+    // A text box over Value, in the "N" format of NumberFormatInfo (or the binding's culture); a typed
+    // number is taken on leaving the box or on Enter. Any double is in range; focus goes to the box.
+    public class RadNumericUpDown : RangeBase, IValueConverter
     {
-        public System.Globalization.NumberFormatInfo NumberFormatInfo { get; set; }
-    }
-
-    public class RadDateTimePicker : Control
-    {
-        public static readonly DependencyProperty SelectedDateProperty =
-            DependencyProperty.Register(nameof(SelectedDate), typeof(DateTime?), typeof(RadDateTimePicker),
-                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedDateChanged));
-
-        public DateTime? SelectedDate
+        static RadNumericUpDown()
         {
-            get => (DateTime?)GetValue(SelectedDateProperty);
-            set => SetValue(SelectedDateProperty, value);
+            MinimumProperty.OverrideMetadata(typeof(RadNumericUpDown), new FrameworkPropertyMetadata(double.MinValue));
+            MaximumProperty.OverrideMetadata(typeof(RadNumericUpDown), new FrameworkPropertyMetadata(double.MaxValue));
+            IsTabStopProperty.OverrideMetadata(typeof(RadNumericUpDown), new FrameworkPropertyMetadata(false));
         }
 
+        public RadNumericUpDown()
+        {
+            var box = new FrameworkElementFactory(typeof(TextBox));
+            box.SetBinding(TextBox.TextProperty, new Binding(nameof(Value)) { Source = this, Converter = this });
+            Template = new ControlTemplate(typeof(RadNumericUpDown)) { VisualTree = box };
+        }
+
+        public NumberFormatInfo NumberFormatInfo { get; set; }
+
+        protected override void OnGotFocus(RoutedEventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (e.OriginalSource == this) MoveFocus(new TraversalRequest(FocusNavigationDirection.First));
+        }
+
+        protected override void OnPreviewKeyDown(KeyEventArgs e)
+        {
+            base.OnPreviewKeyDown(e);
+            if (e.Key == Key.Enter) (e.OriginalSource as TextBox)?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
+        }
+
+        object IValueConverter.Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
+            ((double)value).ToString("N", NumberFormatInfo ?? culture.NumberFormat);
+
+        object IValueConverter.ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
+            double.TryParse((string)value, NumberStyles.Number, NumberFormatInfo ?? culture.NumberFormat, out var number) ? number : DependencyProperty.UnsetValue;
+    }
+
+    // WPF's DatePicker (a date box with a drop-down calendar); SelectedValue is SelectedDate and
+    // SelectionChanged follows SelectedDateChanged. Culture, SelectableDateStart and SelectionOnFocus
+    // are only kept: the text follows the element's Language and DisplayDateStart bounds the calendar.
+    public class RadDateTimePicker : DatePicker
+    {
         public DateTime? SelectedValue
         {
             get => SelectedDate;
             set => SelectedDate = value;
         }
 
-        public DateTime? DisplayDateStart { get; set; }
         public DateTime? SelectableDateStart { get; set; }
-        public System.Globalization.CultureInfo Culture { get; set; }
+        public CultureInfo Culture { get; set; }
         public SelectionOnFocus SelectionOnFocus { get; set; }
 
         public event SelectionChangedEventHandler SelectionChanged;
 
-        private static void OnSelectedDateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        protected override void OnSelectedDateChanged(SelectionChangedEventArgs e)
         {
-            var picker = (RadDateTimePicker)d;
-            var removed = e.OldValue == null ? new object[0] : new[] { e.OldValue };
-            var added = e.NewValue == null ? new object[0] : new[] { e.NewValue };
-            picker.SelectionChanged?.Invoke(picker, new SelectionChangedEventArgs(Selector.SelectionChangedEvent, removed, added));
+            base.OnSelectedDateChanged(e);
+            SelectionChanged?.Invoke(this, e);
         }
     }
 

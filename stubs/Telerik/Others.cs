@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using Telerik.Windows.Controls.Docking;
 
 namespace Telerik.Windows.Controls
@@ -52,9 +53,35 @@ namespace Telerik.Windows.Controls
         public int NewPageIndex { get; }
     }
 
+    // Previous and Next buttons: each raises PageIndexChanging(old, new) and, unless a handler
+    // cancels it, moves PageIndex. With no source the page count is unknown, so Next is always open.
     public class RadDataPager : Control
     {
+        public RadDataPager()
+        {
+            var panel = new FrameworkElementFactory(typeof(StackPanel));
+            panel.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            foreach (var step in new[] { -1, 1 })
+            {
+                var button = new FrameworkElementFactory(typeof(Button));
+                button.SetValue(ContentControl.ContentProperty, step < 0 ? "Previous" : "Next");
+                button.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) => MoveToPage(PageIndex + step)));
+                panel.AppendChild(button);
+            }
+            Template = new ControlTemplate(typeof(RadDataPager)) { VisualTree = panel };
+        }
+
+        public int PageIndex { get; private set; }
+
         public event EventHandler<PageIndexChangingEventArgs> PageIndexChanging;
+
+        private void MoveToPage(int pageIndex)
+        {
+            if (pageIndex < 0) return;
+            var args = new PageIndexChangingEventArgs(PageIndex, pageIndex);
+            PageIndexChanging?.Invoke(this, args);
+            if (!args.Cancel) PageIndex = pageIndex;
+        }
     }
 }
 
