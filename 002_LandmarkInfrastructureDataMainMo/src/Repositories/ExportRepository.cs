@@ -164,9 +164,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var where = new List<string> { "d.RecordDate is not null" };
             Action<string> dateRange = column =>
             {
-                // A start below SQL Server's datetime range (0001-01-02 on a contiguous schedule's
-                // first run) is no lower bound.
-                if (exportFilter.DateFrom.Date >= SqlDateTime.MinValue.Value)
+                if (IsLowerBound(exportFilter.DateFrom.Date))
                     where.Add(column + " >= " + Parameter(parameters, exportFilter.DateFrom.Date));
                 where.Add(column + " < " + Parameter(parameters, exportFilter.DateTo.Date.AddDays(1)));
             };
@@ -224,17 +222,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             return _CurrentUoW.ExecuteQuery<ExportContent>(sql, parameters.ToArray()).ToList();
         }
 
+        // A start below SQL Server's datetime range (0001-01-02 on a contiguous schedule's first run)
+        // is no lower bound.
+        private static bool IsLowerBound(DateTime from) => from >= SqlDateTime.MinValue.Value;
+
         /// <summary>
         /// The stored query with the filter's values declared ahead of it as SQL variables named for
         /// the filter's fields (@DateFrom, @DateTo, @BookType, ...), so it runs as it stands. The
-        /// text goes to RunExportQuery without parameters, so the values are written as literals.
+        /// text goes to RunExportQuery without parameters, so the values are written as literals. A
+        /// start that is no lower bound is declared as the first date SQL Server's datetime holds.
         /// </summary>
         public string BuildQuery(ExportFilter filter, string query)
         {
             Func<string, string> text = v => v == null ? "null" : "N'" + v.Replace("'", "''") + "'";
             Func<long?, string> number = v => v.HasValue ? v.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : "null";
             Func<DateTime, string> date = v => v == DateTime.MinValue ? "null" : "'" + v.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
-            return "declare @DateFrom datetime = " + date(filter.DateFrom) + ";\r\n" +
+            return "declare @DateFrom datetime = " + date(IsLowerBound(filter.DateFrom) ? filter.DateFrom : SqlDateTime.MinValue.Value) + ";\r\n" +
                 "declare @DateTo datetime = " + date(filter.DateTo) + ";\r\n" +
                 "declare @BookType nvarchar(max) = " + text(filter.BookType) + ";\r\n" +
                 "declare @BookFrom int = " + number(filter.BookFrom) + ";\r\n" +

@@ -82,17 +82,23 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }).ToList();
         }
 
-        // The queues the home dashboard counts, with their gauge labels.
-        private static readonly (QueueItemType Type, string Label)[] MetricQueues =
+        // The queues the home dashboard counts, with their gauge labels and the conditions its starter
+        // query (019 Main.ShowBaseDashboardQuery) adds: Index and Verify take recorded documents, Index
+        // leaves out auto-indexed documents already indexed, Verify incomplete redactions when
+        // SuppressIncompleteRedactionsFromVerifyQueue is set (@p1), belmeTro orders with an open suspense.
+        private static readonly (QueueItemType Type, string Label, string Where)[] MetricQueues =
         {
-            (QueueItemType.index, "Index"), (QueueItemType.verify, "Verify"), (QueueItemType.backpostindex, "Back Post Index"),
-            (QueueItemType.backpostverify, "Back Post Verify"), (QueueItemType.belmetro, "belmeTro"),
-            (QueueItemType.electronicRequest, "Electronic Request"), (QueueItemType.paperRequest, "Paper Request"),
+            (QueueItemType.index, "Index", " and d.RecordDate is not null and not (isnull(dt.AutoIndex, 0) = 1 and isnull(d.IndexStatus, 0) = 1)"),
+            (QueueItemType.verify, "Verify", " and d.RecordDate is not null and (@p1 = 0 or not (isnull(dt.Redaction, 0) = 1 and isnull(d.RedactStatus, 0) <> 2))"),
+            (QueueItemType.backpostindex, "Back Post Index", ""), (QueueItemType.backpostverify, "Back Post Verify", ""),
+            (QueueItemType.belmetro, "belmeTro", " and not exists (select s.Id from Suspense s with (nolock) where s.OrderId = q.OrderId and isnull(s.UnsuspendByUserId, 0) = 0)"),
+            (QueueItemType.electronicRequest, "Electronic Request", ""), (QueueItemType.paperRequest, "Paper Request", ""),
         };
 
-        // A queue's open items as the home dashboard counts them: a document queue's row needs a
-        // document not hidden by Security 5, an order queue's row an order.
+        // A queue's open items (@p0) as the home dashboard counts them: a document queue's row needs a
+        // document not hidden by Security 5, an order queue's row an order; then the queue's conditions.
         private const string OpenQueueItems = "select count(q.Id) from [Queue] q with (nolock) left join Document d with (nolock) on d.Id = q.DocumentId " +
+            "left join DocumentType dt with (nolock) on dt.Id = d.DocumentTypeId " +
             "where q.CompleteDate is null and q.QueueType = @p0 and (q.DocumentId > 0 and d.Security <> 5 or isnull(q.DocumentId, 0) = 0 and q.OrderId > 0)";
 
         /// <summary>
@@ -121,7 +127,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             // No file names a per-queue alarm level: RedFactor "0" makes Metric.Red the chart top.
             Func<string, int, Metric> gauge = (label, items) => new Metric { Label = label, Queue = items, AvgRecordingsPerDay = metrics.AvgRecordingsPerDay, RedFactor = "0" };
-            metrics.List = MetricQueues.Select(q => gauge(q.Label, _CurrentUoW.ExecuteQuery<int>(OpenQueueItems, (int)q.Type).FirstOrDefault())).ToList();
+            bool suppressIncompleteRedactions = _CurrentUoW.Setting.SuppressIncompleteRedactionsFromVerifyQueue;
+            metrics.List = MetricQueues.Select(q => gauge(q.Label, _CurrentUoW.ExecuteQuery<int>(OpenQueueItems + q.Where, (int)q.Type, suppressIncompleteRedactions).FirstOrDefault())).ToList();
             Func<RightConstants, bool> granted = right => filter.Rights.TryGetValue(right, out var value) && value;
             if (granted(RightConstants.ApprovedPickup))
                 metrics.List.Add(gauge("Pickup", GetPaperQueueItems(PaperQueueType.Cashier).Count()));

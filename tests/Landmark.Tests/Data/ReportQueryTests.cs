@@ -121,22 +121,26 @@ namespace Landmark.Tests.Data
         }
 
         [Fact]
-        public void ExportContent_FirstRunOfAContiguousSchedule_HasNoLowerDateBound()
+        public void FirstRunOfAContiguousSchedule_HasNoLowerDateBound_InTheStandardOrAQueryExport()
         {
             var repository = Resolve<IExportRepository>(out var uow);
-
             // the schedule's unset LastSentVerifyThruDate plus one day
-            repository.GetExportContent(new ExportFilter { DateFrom = default(DateTime).AddDays(1), DateTo = new DateTime(2024, 3, 8) });
+            var filter = new ExportFilter { DateFrom = default(DateTime).AddDays(1), DateTo = new DateTime(2024, 3, 8) };
+
+            repository.GetExportContent(filter);
+            var query = repository.BuildQuery(filter, "select 1");
 
             var sql = uow.Sql.Single();
             Assert.Contains(" where d.RecordDate is not null and d.RecordDate < @p0 order by ", sql.Key);
             Assert.Equal(new object[] { new DateTime(2024, 3, 9) }, sql.Value);
+            Assert.StartsWith("declare @DateFrom datetime = '1753-01-01T00:00:00';\r\ndeclare @DateTo datetime = '2024-03-08T00:00:00';", query);
         }
 
         [Fact]
         public void Metrics_AGaugePerOpenQueue_AndThePickupQueueOnlyWithItsRight()
         {
             var repository = Resolve<IRecentOrderRepository>(out var uow);
+            uow.Settings.Add(Setting("SuppressIncompleteRedactionsFromVerifyQueue", "true"));
             uow.Rows[typeof(Recording)] = new[] { new Recording { NumberofRecordings = 3 }, new Recording { NumberofRecordings = 5 } };
             uow.Rows[typeof(int)] = new[] { 250 };
             Func<bool, FilterMetrics> pickup = granted => new FilterMetrics { Rights = new Dictionary<RightConstants, bool> { { RightConstants.ApprovedPickup, granted } } };
@@ -148,9 +152,18 @@ namespace Landmark.Tests.Data
             Assert.Equal(new[] { "Index", "Verify", "Back Post Index", "Back Post Verify", "belmeTro", "Electronic Request", "Paper Request" },
                 without.List.Select(x => x.Label));
             Assert.Contains("where q.CompleteDate is null and q.QueueType = @p0", counts[0].Key);
-            Assert.Equal(new object[] { 1, 2, 3, 4, 7, 8, 9 }, counts.Select(x => x.Value.Single()));
+            Assert.Equal(new object[] { 1, 2, 3, 4, 7, 8, 9 }, counts.Select(x => x.Value[0]));
+            Assert.All(counts, x => Assert.Equal(true, x.Value[1]));
+            // the home dashboard's conditions: Index and Verify recorded documents, Index without the
+            // auto-indexed ones already indexed, Verify without incomplete redactions, belmeTro without suspended orders
+            Assert.EndsWith(" and d.RecordDate is not null and not (isnull(dt.AutoIndex, 0) = 1 and isnull(d.IndexStatus, 0) = 1)", counts[0].Key);
+            Assert.EndsWith(" and d.RecordDate is not null and (@p1 = 0 or not (isnull(dt.Redaction, 0) = 1 and isnull(d.RedactStatus, 0) <> 2))", counts[1].Key);
+            Assert.EndsWith(" and not exists (select s.Id from Suspense s with (nolock) where s.OrderId = q.OrderId and isnull(s.UnsuspendByUserId, 0) = 0)", counts[4].Key);
+            Assert.Contains("left join DocumentType dt with (nolock) on dt.Id = d.DocumentTypeId", counts[0].Key);
+            Assert.EndsWith("or isnull(q.DocumentId, 0) = 0 and q.OrderId > 0)", counts[2].Key);
             var index = without.List[0];
             Assert.Equal(new long[] { 250, 300, 300, 4 }, new[] { index.Queue, index.Max, index.Red, index.AvgRecordingsPerDay });
+            Assert.All(without.List, x => Assert.Equal(250, x.Queue));
             Assert.Equal(without.List.Select(x => x.Label).Concat(new[] { "Pickup" }), with.List.Select(x => x.Label));
             Assert.Contains("having isnull(o.Status, '') <> @p0", uow.Sql.Last().Key);
         }
