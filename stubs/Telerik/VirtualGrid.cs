@@ -1,26 +1,67 @@
 // Stand-in for Telerik UI for WPF's RadVirtualGrid and its DataProvider
-// (Telerik.Windows.Controls.VirtualGrid), which are not served here. The grid is a plain WPF
-// Control holding its provider and switches; it draws no cells, so the provider's
-// cell/header/sort hooks are there for the desk client's overrides but are not called. The
-// provider wraps its source in a QueryableCollectionView and lists the item type's properties.
+// (Telerik.Windows.Controls.VirtualGrid), which are not served here. The grid is a WPF DataGrid
+// showing the provider's Source with one read-only column per ItemProperties entry: headers and
+// cells come from the provider's header and cell hooks (by default the property's name and
+// value); its sort and filter hooks are not called. The provider wraps its source in a
+// QueryableCollectionView and lists the item type's properties.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Controls;
+using System.Windows.Data;
 using Telerik.Windows.Controls.VirtualGrid;
 using Telerik.Windows.Data;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadVirtualGrid : Control
+    public class RadVirtualGrid : DataGrid
     {
-        public DataProvider DataProvider { get; set; }
-        public bool CanUserEdit { get; set; } = true;
-        public bool CanUserInsertRows { get; set; } = true;
-        public bool CanUserDeleteRows { get; set; } = true;
-        public int SelectedIndex { get; set; } = -1;
+        private DataProvider dataProvider;
+
+        public RadVirtualGrid() => AutoGenerateColumns = false;
+
+        public DataProvider DataProvider
+        {
+            get => dataProvider;
+            set
+            {
+                dataProvider = value;
+                Columns.Clear();
+                var properties = value?.ItemProperties ?? new List<ItemPropertyInfo>();
+                for (var i = 0; i < properties.Count; i++)
+                {
+                    var column = i;
+                    var property = properties[i];
+                    Columns.Add(new DataGridTextColumn
+                    {
+                        Header = value.HeaderValue(column, property),
+                        IsReadOnly = true,
+                        Binding = new Binding { Mode = BindingMode.OneWay, Converter = new Cell(item => value.CellValue(item, Items.IndexOf(item), column, property)) }
+                    });
+                }
+                ItemsSource = value?.Source;
+            }
+        }
+
+        public bool CanUserEdit { get => !IsReadOnly; set => IsReadOnly = !value; }
+        public bool CanUserInsertRows { get => CanUserAddRows; set => CanUserAddRows = value; }
+
+        // A cell's text: the provider's value for the row's index and the column (a converter's
+        // value is not converted to the cell's string).
+        private class Cell : IValueConverter
+        {
+            private readonly Func<object, object> value;
+
+            public Cell(Func<object, object> value) => this.value = value;
+
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
+                System.Convert.ToString(this.value(value), culture);
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => Binding.DoNothing;
+        }
     }
 }
 
@@ -46,6 +87,22 @@ namespace Telerik.Windows.Controls.VirtualGrid
                 ? TypeDescriptor.GetProperties(first).Cast<PropertyDescriptor>()
                     .Select(p => new ItemPropertyInfo(p.Name, p.PropertyType, p)).ToList()
                 : new List<ItemPropertyInfo>()));
+
+        internal object HeaderValue(int index, ItemPropertyInfo property)
+        {
+            var e = new HeaderValueEventArgs { HeaderOrientation = VirtualGridOrientation.Horizontal, Index = index, Value = property.Name };
+            OnHeaderValueNeeded(e);
+            return e.Value;
+        }
+
+        // A row not in the source (e.g. a recycled row's placeholder) has no values.
+        internal object CellValue(object item, int row, int column, ItemPropertyInfo property)
+        {
+            if (row < 0) return null;
+            var e = new CellValueEventArgs { RowIndex = row, ColumnIndex = column, Value = (property.Descriptor as PropertyDescriptor)?.GetValue(item) };
+            OnCellValueNeeded(e);
+            return e.Value;
+        }
 
         protected virtual void OnCellValueNeeded(CellValueEventArgs e) { }
         protected virtual void OnHeaderValueNeeded(HeaderValueEventArgs e) { }
