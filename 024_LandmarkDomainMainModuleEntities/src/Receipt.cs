@@ -398,6 +398,17 @@ namespace Landmark.Domain.MainModule.Entities
 
         }
 
+        /// <summary>
+        /// A payment taken at the counter. A card the order service's card stage charges gets the
+        /// counter's card information; EMV and external cards get none: the portal step charges them.
+        /// </summary>
+        public void AddCounterPayment(PaymentType pt, decimal amount, string refNum = "")
+        {
+            AddPayment(pt, amount, refNum);
+            if (FeeCalculation.CheckPaymentType(pt.Id, "creditonline", true))
+                ReceiptPayments.Last().CreditInfo = new Business.Aggregates.Payment.CreditCardInformation { Channel = Business.Aggregates.Payment.CreditCardInformation.cChannelClient };
+        }
+
 
         public void UpdateReceiptInfoFromOrder(Order order)
         {

@@ -329,15 +329,21 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Adds the teller's payments to the receipt, each under the payment type whose description
-        /// (or code) is its type, and keeps the teller's receipt number and cashier: the last ones
-        /// and, after the earlier ones, all of them.
+        /// (or code) is its type, its info the teller's receipt number, and keeps the teller's receipt
+        /// number and cashier: the last ones and, after the earlier ones, all of them. The payments of
+        /// the teller's last receipt go first: the request voided it and the teller took the whole
+        /// fees again.
         /// </summary>
         public void ApplyPayments(Receipt receipt, IEnumerable<PaymentType> paymentTypes)
         {
+            if (!StringExtensions.IsEmpty(receipt.TellerLastReceiptNumber))
+                foreach (var voided in receipt.ReceiptPayments.Where(r => r.Info == receipt.TellerLastReceiptNumber).ToList())
+                    receipt.ReceiptPayments.Remove(voided);
             foreach (var p in payment ?? new List<TellerPaymentAcknowledgementItemPayment>())
             {
                 string type = p.type.NullSafeTrimToLower();
                 receipt.AddPayment(paymentTypes.First(t => t.Description.NullSafeTrimToLower() == type || t.Code.NullSafeTrimToLower() == type), p.amount, p.reference);
+                receipt.ReceiptPayments.Last().Info = tellerreceiptno;
             }
             receipt.TellerLastReceiptNumber = tellerreceiptno;
             receipt.TellerLastReceiptCashier = paymentmadeby;

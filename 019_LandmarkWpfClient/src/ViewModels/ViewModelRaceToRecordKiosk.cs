@@ -566,7 +566,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
         /// <summary>
         /// Returns the chosen printer name, or an empty string if the dialog was cancelled; a
-        /// chosen name is saved as a user preference.
+        /// chosen name is saved as a user preference under the key Main.GetPrinterName reads.
         /// </summary>
         private string ShowPrinterSelectDialog(PrinterTypes type)
         {
@@ -592,15 +592,7 @@ namespace Landmark.Wpf.Client.ViewModels
             });
 
             if (answer.Length > 0)
-            {
-                // The format uses three placeholders but is given four arguments, so the fourth
-                // one, the printer type, is not part of the key.
-                string prefName = string.Format("{0}|{1}|{2}", Main.Instance().CurrentLoggedInUserID(),
-                 Main.Instance().CurrentLoggedInUserID(),
-                 Main.Instance().GetSettingValue.GetBoolPreference("UseComputerNamePreferences") ? OSVersionInfo.ComputerName() : string.Empty,
-                 type.ToString());
-                Main.SaveUserPreference(prefName, answer, "Printer");
-            }
+                Main.SavePrinterName(type, answer);
 
             return answer;
         }

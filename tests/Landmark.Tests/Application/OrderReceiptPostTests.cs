@@ -137,6 +137,7 @@ namespace Landmark.Tests.Application
 
         static readonly PaymentType Cash = new PaymentType { Id = 5, Code = "CA", Description = "Cash", ProgramControl = "cash", Active = true };
         static readonly PaymentType Card = new PaymentType { Id = 6, Code = "CC", Description = "Credit card", ProgramControl = "creditonline", Active = true };
+        static readonly PaymentType Emv = new PaymentType { Id = 8, Code = "EMV", Description = "Chip card", ProgramControl = "creditonlineemv", Active = true };
 
         static Fee FlatFee(long id, string description, decimal amount)
         {
@@ -180,7 +181,7 @@ namespace Landmark.Tests.Application
                 new Setting { Id = 4, SettingKey = "CreditCardProviderPassword", SettingValue = "pw" });
             var stored = new FakeStoredNumbers();
             service = new OrderService(orders, stored, null, null, settings, new FakeGlobalRepository<Book>(new Book { Id = 1, Code = "OR" }), sequences, null, null, stored,
-                receipts, closeouts, payments, stored, null, new FakeFeeRepository(Fees().ToArray()), new FakePaymentTypeRepository { Items = { Cash, Card } },
+                receipts, closeouts, payments, stored, null, new FakeFeeRepository(Fees().ToArray()), new FakePaymentTypeRepository { Items = { Cash, Card, Emv } },
                 new FakeDocumentTypeRepository(new DocumentType { Id = 100, Code = "D", Description = "Deed", BookId = 1, CFNSequenceId = 30 }), new FakeQueueRepository(), new FakeUserRepository(),
                 null, null, null, new FakeGlobalRepository<Agent>(), null, null, new FakeDocumentTypeFeeRepository(), null, null, null,
                 null, null, null, null, new FakeLookupListRepository(), null, null, null, null, new FakeGLNumberRepository(),
@@ -226,7 +227,7 @@ namespace Landmark.Tests.Application
                     new DocumentTypeFee { Id = 2, DocumentTypeId = 100, FeeId = 2 },
                     new DocumentTypeFee { Id = 3, DocumentTypeId = 200, FeeId = 3 },
                 };
-                FeeCalculation.PaymentTypes = new List<PaymentType> { Cash, Card };
+                FeeCalculation.PaymentTypes = new List<PaymentType> { Cash, Card, Emv };
                 FeeCalculation.Settings = new List<Setting> { new Setting { Id = 9, SettingKey = "MaxOverageAmount", SettingValue = "100" } };
                 test();
             }
@@ -284,8 +285,9 @@ namespace Landmark.Tests.Application
         }
 
         // the order screen's post of 4.00 in cash and a 10.00 card payment taken at the counter, at
-        // the device: the charges, then (unless they fail) the post of the order
-        ReceiptPostParams PostACard(PayGuardianDevice.DeviceHost device, long paymentId)
+        // the device: the charges, then (unless they fail) the post of the order, before which
+        // Main.PostandRetryAsNeeded charges the portal's payments
+        ReceiptPostParams PostACard(PayGuardianDevice.DeviceHost device, long paymentId, PaymentType card = null, Action afterCharges = null)
         {
             // the installer's setting: PayGuardian logs under <Path>\log
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PayGuardianTest");
@@ -297,18 +299,21 @@ namespace Landmark.Tests.Application
                 post = Post(r =>
                 {
                     r.AddPayment(Cash, 4.00m);
-                    r.AddPayment(Card, 10.00m);
-                    r.ReceiptPayments.Last().CreditInfo = new Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment.CreditCardInformation { Channel = "Counter" };
+                    r.AddCounterPayment(card ?? Card, 10.00m);
                     // the id and payment type row the data layer gives the saved payment (the card
                     // stage remembers approved payments by id)
                     r.ReceiptPayments.Last().Id = paymentId;
-                    r.ReceiptPayments.Last().PaymentType = Card;
+                    r.ReceiptPayments.Last().PaymentType = card ?? Card;
                 });
                 var service = Service(device.HostName);
                 post = service.SaveOrderReceipt(post);
+                afterCharges?.Invoke();
                 if (string.IsNullOrEmpty(post.PostExceptionMessage) && string.IsNullOrEmpty(post.Receipt.ProcessMessage))
                 {
                     post.GLOperation = ReceiptGLOperation.PostMultipleOrders;
+                    post.ExternalCreditCardAction = url => { };
+                    service.SaveOrderReceipt(post);
+                    post.ExternalCreditCardAction = null;
                     post = service.SaveOrderReceipt(post);
                 }
             });
@@ -337,6 +342,19 @@ namespace Landmark.Tests.Application
                 Assert.Equal(9001, post.Receipt.ReceiptNumber);
                 Assert.Equal("POSTED", post.Order.Status);
                 Assert.Equal(OrderPostStage.Closed, post.Order.OrderStage);
+            }
+        }
+
+        [Fact]
+        public void AnEmvCard_IsNotChargedByTheCardStage_ButByThePortalStep()
+        {
+            using (var device = new PayGuardianDevice.DeviceHost { Approve = true })
+            {
+                var post = PostACard(device, 73, Emv, () => Assert.Null(device.LastRequest));
+
+                Assert.Equal("10.00", device.LastRequest["amount"]);
+                Assert.Equal("SUCCESS", post.Receipt.ReceiptPayments.Last().Status);
+                Assert.Equal("POSTED", post.Order.Status);
             }
         }
 
@@ -391,6 +409,31 @@ namespace Landmark.Tests.Application
             {
                 System.IO.Directory.Delete(dir, true);
             }
+        }
+
+        // the teller's receipt T-12 fell short, so the post stopped; the retry's request voids T-12
+        // and the teller takes the whole fees again
+        [Fact]
+        public void ATellerPostRetriedAfterAFailure_LeavesPaymentsEqualToTheFees()
+        {
+            WithFeeTables(() =>
+            {
+                var order = OrderOfType(100);
+                var post = new ReceiptPostParams { Orders = new List<Order> { order }, Receipt = Receipt.CreateNew(order), LoggedInUser = 3, Location = "Main" };
+                Func<string, decimal, TellerPaymentAcknowledgement> ack = (no, cash) => new TellerPaymentAcknowledgement { identifier = 7, tellerreceiptno = no,
+                    payment = new List<TellerPaymentAcknowledgementItemPayment> { new TellerPaymentAcknowledgementItemPayment { type = "Cash", amount = cash } } };
+                ack("T-12", 10m).ApplyPayments(post.Receipt, new[] { Cash });
+                Assert.True(FeeCalculation.DoesOutofRangeShortageExist(post));
+
+                ack("T-13", 14m).ApplyPayments(post.Receipt, new[] { Cash });
+                FeeCalculation.PrePost(post);
+                post.GLOperation = ReceiptGLOperation.PostCharges;
+                post = Service("https://localhost:1").SaveOrderReceipt(post);
+
+                Assert.Equal(14m, post.Receipt.ReceiptPayments.Single().PaymentAmount);
+                Assert.Equal(0m, post.Balance());
+                Assert.Equal("T-12, T-13", post.Receipt.TellerAllReceiptNumber);
+            });
         }
 
         [Fact]

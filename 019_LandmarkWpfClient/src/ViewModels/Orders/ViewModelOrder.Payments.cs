@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Xml.Serialization;
 using Landmark.Domain.MainModule.Entities;
-using Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment;
 using Landmark.Wpf.Client.ViewModel;
 using Landmark.Wpf.Client.Views.Orders;
 
@@ -144,12 +143,10 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         {
             if (!CanEditPayments() || SelectedPaymentType == null || PaymentAmount == 0) return;
             NewReceiptAsNeeded();
-            CurrentReceipt.AddPayment(SelectedPaymentType, PaymentAmount, PaymentReference);
             Main.DomainServiceCalls.InitFeeCalculationClass(false);
             // a card taken at the counter: the order service's card stage charges the payments
             // that carry card information, through the card provider the settings name
-            if (FeeCalculation.CheckPaymentType(SelectedPaymentType.Id, "creditonline"))
-                CurrentReceipt.ReceiptPayments.Last().CreditInfo = new CreditCardInformation { Channel = CreditCardInformation.cChannelClient };
+            CurrentReceipt.AddCounterPayment(SelectedPaymentType, PaymentAmount, PaymentReference);
             PaymentReference = "";
             RaisePaymentsChanged();
             PaymentAmount = BalanceDue > 0 ? BalanceDue : 0;

@@ -364,15 +364,10 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     answer = p.Result;
                 }
             });
-            // An empty answer means the user cancelled, and nothing is saved as a preference.
+            // An empty answer means the user cancelled, and nothing is saved as a preference; a
+            // choice is saved under the key Main.GetPrinterName reads.
             if (answer.Length > 0)
-            {
-                // The key holds the user id twice, then the computer name when per-computer
-                // preferences are on, or an empty string when they are off.
-                string key = $"{Main.Instance().CurrentLoggedInUserID()}|{Main.Instance().CurrentLoggedInUserID()}|{(Main.Instance().GetSettingValue.GetBoolPreference("UseComputerNamePreferences") ? OSInfo.OSVersionInfo.ComputerName() : string.Empty)}";
-
-                Landmark.Wpf.Client.Main.SaveUserPreference(key, answer, "Printer");
-            }
+                Landmark.Wpf.Client.Main.SavePrinterName(type, answer);
 
             return answer;
         }

@@ -342,8 +342,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
         /// <summary>
         /// Asks the user for a printer of the given type. A non-empty choice is saved as a
-        /// "Printer" user preference, keyed by the logged-in user and, when
-        /// UseComputerNamePreferences is on, the computer name.
+        /// "Printer" user preference under the key Main.GetPrinterName reads (Main.SavePrinterName).
         /// </summary>
         private string ShowPrinterSelectDialog(PrinterTypes type)
         {
@@ -369,10 +368,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             );
 
             if (answer.Length > 0)
-            {
-                string key = string.Format("{0}|{1}|{2}", Main.Instance().CurrentLoggedInUserID(), Main.Instance().CurrentLoggedInUserID(), Main.Instance().GetSettingValue.GetBoolPreference("UseComputerNamePreferences") ? OSInfo.OSVersionInfo.ComputerName() : String.Empty, type.ToString());
-                Main.SaveUserPreference(key, answer, "Printer");
-            }
+                Main.SavePrinterName(type, answer);
             return answer;
         }
 
