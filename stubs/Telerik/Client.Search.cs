@@ -14,7 +14,7 @@ namespace Telerik.Windows.Controls.GridView
                 ScrollIntoView(Items[index]);
         }
 
-        public GridViewColumn CurrentColumn => CurrentCell?.Column;
+        public new GridViewColumn CurrentColumn => CurrentCell?.Column;
     }
 }
 

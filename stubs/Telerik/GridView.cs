@@ -1,14 +1,23 @@
 // Stand-in for Telerik UI for WPF's RadGridView (Telerik.Windows.Controls and
-// Telerik.Windows.Controls.GridView), which is not served here. The grid is a WPF MultiSelector
-// (an ItemsControl with single and multiple selection) whose item containers are GridViewRows;
-// it carries Telerik's column, sort, group and filter collections and switches as data, draws
-// each row as one content item (not as cells) and does not apply the descriptors. Export writes
-// the items' column values as CSV or an HTML table, ExportToXlsx as a workbook (ClosedXML).
+// Telerik.Windows.Controls.GridView), which is not served here. The grid is WPF's DataGrid (rows
+// as GridViewRows, cells, scrolling, selection by click and key, cell editing) with Telerik's
+// defaults: single selection, generated columns, no new-row placeholder. Each Telerik column in
+// Columns is shown by a DataGrid column of its own (a text column over DataMemberBinding, or a
+// template column over CellTemplate) that follows its Header and IsVisible; a generated DataGrid
+// column joins Columns as a GridViewDataColumn (none for [Display(AutoGenerateField = false)]).
+// The sort, group and filter descriptors are kept as data and not applied; clearing the sort
+// descriptors clears the DataGrid's header sort, changing the filter or group descriptors raises
+// Filtered or Grouped. A committed cell edit raises CellEditEnded with its cell. A
+// KeyboardCommandProvider decides which keys the DataGrid handles. Export writes the items'
+// column values (with no column, their properties) as CSV or an HTML table, ExportToXlsx as a
+// workbook (ClosedXML).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -63,14 +72,20 @@ namespace Telerik.Windows.Controls
     {
         public GridViewColumn() => ColumnFilterDescriptor = new MemberColumnFilterDescriptor(this);
 
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register(nameof(Header), typeof(object), typeof(GridViewColumn));
+        public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register(nameof(IsVisible), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
+
         public string UniqueName { get; set; }
-        public object Header { get; set; }
+        public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public object Footer { get; set; }
         public double Width { get; set; } = double.NaN;
-        public double ActualWidth => double.IsNaN(Width) ? 0 : Width;
-        public int DisplayIndex { get; set; }
-        public bool IsVisible { get; set; } = true;
+        // the width and place the grid shows the column at
+        public double ActualWidth => DataControl?.Shown(this)?.ActualWidth ?? (double.IsNaN(Width) ? 0 : Width);
+        public int DisplayIndex { get => DataControl?.Shown(this)?.DisplayIndex ?? displayIndex; set => displayIndex = value; }
+        private int displayIndex;
+        public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
         public bool IsReadOnly { get; set; }
+        public DataTemplate CellTemplate { get; set; }
         public GridViewDataControl DataControl { get; internal set; }
         public string FilterMemberPath { get; set; }
         public SortingState SortingState { get; set; }
@@ -121,12 +136,12 @@ namespace Telerik.Windows.Controls
             return new List<string>();
         }
 
-        // The value at DataMemberBinding's path (dotted property names), formatted by DataFormatString.
+        // The value at DataMemberBinding's path (dotted property names, a table row's columns too), formatted by DataFormatString.
         internal override object ValueOf(object dataItem)
         {
             object value = dataItem;
             foreach (var name in (DataMemberBinding?.Path?.Path ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
-                value = value?.GetType().GetProperty(name)?.GetValue(value);
+                value = value == null ? null : TypeDescriptor.GetProperties(value)[name]?.GetValue(value);
             return string.IsNullOrEmpty(DataFormatString) || value == null ? value : string.Format(CultureInfo.CurrentCulture, DataFormatString, value);
         }
     }
@@ -174,10 +189,7 @@ namespace Telerik.Windows.Controls
 
     public class RadGridView : GridViewDataControl { }
 
-    public class RadRowItem : ContentControl
-    {
-        public object Item { get; set; }
-    }
+    public class RadRowItem : DataGridRow { }
 
     public class ColumnGroupDescriptor : IGroupDescriptor
     {
@@ -187,15 +199,137 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.GridView
 {
-    public partial class GridViewDataControl : MultiSelector
+    public partial class GridViewDataControl : DataGrid
     {
-        public GridViewColumnCollection Columns { get; }
+        public new GridViewColumnCollection Columns { get; }
         public new DataItemCollection Items { get; }
+        // each Telerik column and the DataGrid column that shows it
+        private readonly Dictionary<GridViewColumn, DataGridColumn> shown = new Dictionary<GridViewColumn, DataGridColumn>();
+
+        static GridViewDataControl() => CommandManager.RegisterClassCommandBinding(typeof(GridViewDataControl),
+            new CommandBinding(RadGridViewCommands.MoveRight, (s, e) => ((GridViewDataControl)s).MoveRight()));
 
         public GridViewDataControl()
         {
             Columns = new GridViewColumnCollection(this);
             Items = new DataItemCollection(base.Items);
+            SelectionMode = DataGridSelectionMode.Single;
+            CanUserAddRows = false;
+            ColumnWidth = DataGridLength.Auto;
+            Columns.CollectionChanged += (s, e) =>
+            {
+                foreach (var gone in shown.Keys.Except(Columns).ToList())
+                {
+                    var column = shown[gone];
+                    shown.Remove(gone);
+                    base.Columns.Remove(column);
+                }
+                foreach (var added in Columns.Where(c => !shown.ContainsKey(c)).ToList())
+                    base.Columns.Add(shown[added] = Show(added));
+            };
+            // a generated column the DataGrid drops (new ItemsSource) leaves Columns too
+            base.Columns.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == NotifyCollectionChangedAction.Add) return;
+                foreach (var gone in shown.Where(p => !base.Columns.Contains(p.Value)).Select(p => p.Key).ToList())
+                {
+                    shown.Remove(gone);
+                    Columns.Remove(gone);
+                }
+            };
+            FilterDescriptors.CollectionChanged += (s, e) => Filtered?.Invoke(this, new GridViewFilteredEventArgs
+            {
+                Added = (e.NewItems ?? new IFilterDescriptor[0]).Cast<IFilterDescriptor>().ToList(),
+                Removed = (e.OldItems ?? new IFilterDescriptor[0]).Cast<IFilterDescriptor>().ToList()
+            });
+            GroupDescriptors.CollectionChanged += (s, e) => Grouped?.Invoke(this, new GridViewGroupedEventArgs());
+            SortDescriptors.CollectionChanged += (s, e) =>
+            {
+                if (SortDescriptors.Count > 0) return;
+                base.Items.SortDescriptions.Clear();
+                foreach (var column in base.Columns) column.SortDirection = null;
+            };
+        }
+
+        internal DataGridColumn Shown(GridViewColumn column) => shown.TryGetValue(column, out var c) ? c : null;
+
+        private GridViewColumn TelerikColumn(DataGridColumn column) => shown.FirstOrDefault(p => p.Value == column).Key;
+
+        // A text column over DataMemberBinding (formatted by DataFormatString), or a template column over CellTemplate.
+        private static DataGridColumn Show(GridViewColumn column)
+        {
+            var bound = column as GridViewBoundColumnBase;
+            var binding = bound?.DataMemberBinding;
+            DataGridColumn shown = column.CellTemplate == null && binding != null
+                ? new DataGridTextColumn { Binding = string.IsNullOrEmpty(bound.DataFormatString) ? binding : new Binding(binding.Path.Path) { StringFormat = bound.DataFormatString } }
+                : (DataGridColumn)new DataGridTemplateColumn { CellTemplate = column.CellTemplate, SortMemberPath = binding?.Path?.Path };
+            shown.IsReadOnly = column.IsReadOnly;
+            if (!double.IsNaN(column.Width)) shown.Width = column.Width;
+            Follow(column, shown);
+            return shown;
+        }
+
+        private static void Follow(GridViewColumn column, DataGridColumn shown)
+        {
+            BindingOperations.SetBinding(shown, DataGridColumn.HeaderProperty, new Binding(nameof(column.Header)) { Source = column });
+            BindingOperations.SetBinding(shown, DataGridColumn.VisibilityProperty, new Binding(nameof(column.IsVisible)) { Source = column, Converter = new BooleanToVisibilityConverter() });
+        }
+
+        // Telerik's generated column for an item property: none for [Display(AutoGenerateField = false)], headed by the Display name.
+        private static GridViewDataColumn Generated(string name, DisplayAttribute display, Binding binding) =>
+            display?.GetAutoGenerateField() == false ? null : new GridViewDataColumn { UniqueName = name, Header = display?.GetName() ?? name, DataMemberBinding = binding };
+
+        protected override void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
+        {
+            base.OnAutoGeneratingColumn(e);
+            var column = Generated(e.PropertyName, (e.PropertyDescriptor as PropertyDescriptor)?.Attributes[typeof(DisplayAttribute)] as DisplayAttribute,
+                (e.Column as DataGridBoundColumn)?.Binding as Binding ?? new Binding(e.PropertyName));
+            if (column == null) e.Cancel = true;
+            if (e.Cancel) return;
+            shown[column] = e.Column;
+            Follow(column, e.Column);
+            Columns.Add(column);
+        }
+
+        // The current cell's Telerik column, item and edit state.
+        public new GridViewCell CurrentCell => base.CurrentCell.Column == null ? null : new GridViewCell
+        {
+            Column = TelerikColumn(base.CurrentCell.Column),
+            DataContext = base.CurrentCell.Item,
+            IsInEditMode = (base.CurrentCell.Column.GetCellContent(base.CurrentCell.Item)?.Parent as DataGridCell)?.IsEditing == true
+        };
+
+        // A committed cell edit raises CellEditEnded once the value is in the item.
+        protected override void OnCellEditEnding(DataGridCellEditEndingEventArgs e)
+        {
+            base.OnCellEditEnding(e);
+            if (e.Cancel || e.EditAction != DataGridEditAction.Commit) return;
+            var cell = new GridViewCell { Column = TelerikColumn(e.Column), DataContext = e.Row.Item, EditingElement = e.EditingElement };
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                if (e.EditingElement == null || !Validation.GetHasError(e.EditingElement)) CellEditEnded?.Invoke(this, new GridViewCellEditEndedEventArgs { Cell = cell });
+            }));
+        }
+
+        // A key runs the KeyboardCommandProvider's commands; the DataGrid handles it while the provider keeps its default.
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            var commands = KeyboardCommandProvider?.ProvideCommandsForKey(e.Key).ToList() ?? new List<ICommand> { DefaultKeyboardCommandProvider.GridKeys };
+            foreach (var command in commands.OfType<RoutedCommand>().Where(c => c != DefaultKeyboardCommandProvider.GridKeys))
+            {
+                command.Execute(null, this);
+                e.Handled = true;
+            }
+            if (!commands.Contains(DefaultKeyboardCommandProvider.GridKeys)) return;
+            if (CancelsSelecting(RowAfter(e.Key))) e.Handled = true;
+            else base.OnKeyDown(e);
+        }
+
+        private void MoveRight()
+        {
+            CommitEdit(DataGridEditingUnit.Cell, true);
+            var next = base.Columns.Where(c => c.Visibility == Visibility.Visible && c.DisplayIndex > (base.CurrentColumn?.DisplayIndex ?? -1)).OrderBy(c => c.DisplayIndex).FirstOrDefault();
+            if (next != null) base.CurrentCell = new DataGridCellInfo(CurrentItem, next);
         }
 
         // Telerik's ItemsSource takes any object: a list source (a DataTable) shows its list (the table's DefaultView)
@@ -218,27 +352,15 @@ namespace Telerik.Windows.Controls.GridView
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public IKeyboardCommandProvider KeyboardCommandProvider { get; set; }
-        public GridViewCell CurrentCell { get; set; }
-        public bool AutoGenerateColumns { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
         public Visibility RowIndicatorVisibility { get; set; }
         public bool IsFilteringAllowed { get; set; } = true;
         public bool CanUserFreezeColumns { get; set; } = true;
         public bool AutoExpandGroups { get; set; }
-        public SelectionMode SelectionMode
-        {
-            get => CanSelectMultipleItems ? SelectionMode.Extended : SelectionMode.Single;
-            set => CanSelectMultipleItems = value != SelectionMode.Single;
-        }
 
         public event EventHandler<GridViewCellEditEndedEventArgs> CellEditEnded;
         public event EventHandler<GridViewFilteredEventArgs> Filtered;
         public event EventHandler<GridViewGroupedEventArgs> Grouped;
-
-        // Nothing is edited in place, so there is never a pending edit to commit.
-        public bool CommitEdit() => true;
-
-        public void ScrollIntoView(object dataItem) => (ItemContainerGenerator.ContainerFromItem(dataItem) as FrameworkElement)?.BringIntoView();
 
         public void Export(Stream stream, GridViewExportOptions options)
         {
@@ -283,6 +405,9 @@ namespace Telerik.Windows.Controls.GridView
         private IEnumerable<object[]> ExportRows(bool headers, bool footers)
         {
             var columns = Columns.Where(c => c.IsVisible).ToList();
+            if (Columns.Count == 0 && Items.Count > 0)
+                columns = TypeDescriptor.GetProperties(Items[0]).Cast<PropertyDescriptor>()
+                    .Select(p => (GridViewColumn)Generated(p.Name, p.Attributes[typeof(DisplayAttribute)] as DisplayAttribute, new Binding(p.Name))).Where(c => c != null).ToList();
             if (headers) yield return columns.Select(c => c.Header).ToArray();
             foreach (var item in Items) yield return columns.Select(c => c.ValueOf(item)).ToArray();
             if (footers) yield return columns.Select(c => c.Footer).ToArray();
@@ -291,14 +416,6 @@ namespace Telerik.Windows.Controls.GridView
         private static string Text(object value) => Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty;
 
         protected override DependencyObject GetContainerForItemOverride() => new GridViewRow();
-
-        protected override bool IsItemItsOwnContainerOverride(object item) => item is GridViewRow;
-
-        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
-        {
-            base.PrepareContainerForItemOverride(element, item);
-            ((GridViewRow)element).Item = item;
-        }
     }
 
     public interface IKeyboardCommandProvider
@@ -306,14 +423,16 @@ namespace Telerik.Windows.Controls.GridView
         IEnumerable<ICommand> ProvideCommandsForKey(Key key);
     }
 
-    // The stand-in grid binds no keys to commands, so the default list is empty.
+    // The default list holds the DataGrid's own handling of the key; a provider that drops it keeps the key from the grid.
     public class DefaultKeyboardCommandProvider : IKeyboardCommandProvider
     {
+        internal static readonly RoutedCommand GridKeys = new RoutedCommand();
+
         public DefaultKeyboardCommandProvider(GridViewDataControl grid) => Grid = grid;
 
         protected GridViewDataControl Grid { get; }
 
-        public virtual IEnumerable<ICommand> ProvideCommandsForKey(Key key) => new List<ICommand>();
+        public virtual IEnumerable<ICommand> ProvideCommandsForKey(Key key) => new List<ICommand> { GridKeys };
     }
 
     public static class RadGridViewCommands
