@@ -126,6 +126,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         mainQuery.AppendLine(" (dt.IsMarriageDoc = 1) ");
       else if (!((searchFilter.SearchType == SearchTypeEnum.DocSearch || searchFilter.SearchType == SearchTypeEnum.DynamicDocType) || searchFilter.SearchType == SearchTypeEnum.DynamicDocLegal))
         mainQuery.AppendLine(" (dt.Category is null OR dt.Category = 0 OR dt.Category = 4 OR dt.Category = 7 OR dt.Category = 8) ");
+      else
+        mainQuery.AppendLine(" 1=1 ");
 
       if (searchFilter.WebPerformingSearch && searchFilter.HideUnVerifiedDocumentsFromsearch) //webonly
         mainQuery.AppendLine($" and d.[Status]='V' ");
@@ -348,7 +350,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             mainQuery.AppendLine($"d.NumericField{num},");
         }
 
-        SearchResultWrapName(mainQuery, "DirectName", 0, returnIndexGroups, showIndexGroups, addgrpby, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, and);
+        SearchResultWrapName(mainQuery, "DirectName", 0, returnIndexGroups, showIndexGroups, addgrpby, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, and, false);
         SearchResultWrapName(mainQuery, "ReverseName", 1, returnIndexGroups, showIndexGroups, addgrpby, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, and, true);
         SearchResultWrapLegal(mainQuery, searchFilter, "Legal", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, "DocLegal", true, searchFilter.ShowLegalCommentinSeparateColumn ? " AND dl1.subid = '1' " : "");
         SearchResultWrapLegal(mainQuery, searchFilter, "PlainLegal", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, " ISNULL(Legal,'') ", true);

@@ -103,12 +103,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
 
             AddNameSearch(searchFilter, SQL);
-            var searchFilterIndexfieldAccessor = ObjectAccessor.Create(searchFilter.IndexField);
 
             if (searchFilter.IndexField != null)
             {
+                var searchFilterIndexfieldAccessor = ObjectAccessor.Create(searchFilter.IndexField);
                 if (searchFilter.IndexField.DocumentTypeID > 0)
-                    SQL.AppendLine($"  dt.id={searchFilter.IndexField.DocumentTypeID} ");
+                    SQL.AppendLine($" AND dt.id={searchFilter.IndexField.DocumentTypeID} ");
                 foreach (var x in Enumerable.Range(1, 2))
                 {
                     var multitextfieldname = "MultiText" + x;

@@ -714,11 +714,11 @@ namespace Landmark.Wpf.Client.ViewModels
                 }
                 else if (TabIndex == 12)
                 {
-                    searchTypeSelected = SearchTypeEnum.Statistical;
+                    searchTypeSelected = SearchTypeEnum.Index;
                 }
                 else if (TabIndex == 13)
                 {
-                    searchTypeSelected = SearchTypeEnum.Index;
+                    searchTypeSelected = SearchTypeEnum.DocumentType;
                 }
                 else if (TabIndex == 14)
                 {
@@ -794,7 +794,7 @@ namespace Landmark.Wpf.Client.ViewModels
             AbstractSearchParms.DocumentLegalBlock = "";
             AbstractSearchParms.DocumentLegalFromLot = "";
             AbstractSearchParms.DocumentLegalToLot = "";
-            PerformSearch(null, null);
+            PerformSearch(null, null, SearchTypeEnum.AbstractSearchAll);
         }
         /// <summary>
         /// Same as searching all, but restricted to master recordings.
@@ -807,7 +807,7 @@ namespace Landmark.Wpf.Client.ViewModels
             AbstractSearchParms.DocumentLegalBlock = "";
             AbstractSearchParms.DocumentLegalFromLot = "";
             AbstractSearchParms.DocumentLegalToLot = "";
-            PerformSearch(null, null);
+            PerformSearch(null, null, SearchTypeEnum.AbstractSearchAll);
         }
         /// <summary>
         /// Narrows the search to the currently selected legal detail. The values come from the
@@ -821,7 +821,7 @@ namespace Landmark.Wpf.Client.ViewModels
             AbstractSearchParms.DocumentLegalBlock = LegalBlock;
             AbstractSearchParms.DocumentLegalFromLot = LegalFromLot;
             AbstractSearchParms.DocumentLegalToLot = LegalToLot;
-            PerformSearch(null, null);
+            PerformSearch(null, null, SearchTypeEnum.AbstractSearchAll);
             
         }
 

@@ -318,9 +318,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
                 if (Main.Instance().GetSettingValue.ClearSearchType) ClearCriteria(false);
 
-                // Tab 13 re-assigns SelectedDocumentType to itself after a delay so its setter
-                // runs again once the page is built.
-                if (_tabIndex == 13)
+                // The Index Projects tab re-assigns SelectedDocumentType to itself after a delay so
+                // its setter runs again once the page is built.
+                if (CurrentSearchType == SearchTypeEnum.Index)
                 {
                     // Let Xaml build page first.......
                     if (_firstTime)

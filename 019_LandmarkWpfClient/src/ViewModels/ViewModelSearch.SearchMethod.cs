@@ -29,7 +29,8 @@ namespace Landmark.Wpf.Client.ViewModels
         /// </summary>
         /// <param name="newPage"></param>
         /// <param name="previousPage"></param>
-        public async void PerformSearch(int? previousPage = null, int? newPage = null)
+        /// <param name="searchType">the search to run instead of the current tab's (the abstract buttons)</param>
+        public async void PerformSearch(int? previousPage = null, int? newPage = null, SearchTypeEnum? searchType = null)
         {
             // nothing to do for back or next page?
             if (_performingSearch) return;
@@ -135,7 +136,7 @@ namespace Landmark.Wpf.Client.ViewModels
                             _filter.ShowSQL = ShowSQL;
                             _filter.SearchWithAndOrAmpersand = Main.Instance().GetSettingValue.SearchWithAndOrAmpersand;
                             _filter.IncludeBookTypeWithInstrumentSearch = Main.Instance().GetSettingValue.ShowBookTypeForCFNSearch;
-                            _filter.SearchType = CurrentSearchType;
+                            _filter.SearchType = searchType ?? CurrentSearchType;
 
 
                             ViewModelExportGridToFileFormat.ViewModelExportGridToFile._LastSearchTypeForExportName = _filter.SearchType.ToString();

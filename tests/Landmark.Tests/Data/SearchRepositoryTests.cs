@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Infrastructure.Data.MainModule.Repositories;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Landmark.Tests.Application;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Xunit;
 
 namespace Landmark.Tests.Data
@@ -67,6 +70,39 @@ namespace Landmark.Tests.Data
                 Assert.Contains("exists(select * from DocumentLegal thetable with(nolock) where thetable.documentid = d.id ", sql);
                 Assert.Contains(" AND thetable.Lot = '12'", sql);
                 Assert.Contains(" AND thetable.Block = 'B'", sql);
+            }
+        }
+
+        [Fact]
+        public void NameDocumentAndIndexFieldSearches_SendSqlThatSqlServerParses()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var repository = new SearchRepository(new FakeSettingRepository(), null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+                // what the search screen hands on for a name, a Document Search tab and an index fields search with no document type
+                repository.GetSearchResults(new SearchFilter { SearchType = SearchTypeEnum.Name, ClientPerformingSearch = true, FullName = "SMITH JOHN" });
+                repository.GetSearchResults(new SearchFilter { SearchType = SearchTypeEnum.Chronicle, ClientPerformingSearch = true, DocSearch = "EASEMENT" });
+                repository.GetSearchResults(new SearchFilter { SearchType = SearchTypeEnum.Index, ClientPerformingSearch = true, IndexField = new IndexField { MultiText1 = "SMITH", MultiText1s = "Exact" } });
+
+                Assert.Equal(3, uow.Sql.Count);
+                foreach (var sql in uow.Sql)
+                {
+                    new TSql160Parser(false).Parse(new StringReader(sql), out IList<ParseError> errors);
+                    Assert.True(errors.Count == 0, string.Join("; ", errors.Select(e => e.Message)) + "\n" + sql);
+                }
+            }
+        }
+
+        [Fact]
+        public void IndexProjectsTabSearch_SendsItsDocumentType()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var repository = new SearchRepository(new FakeSettingRepository(), null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+                // what the search screen's Index Projects tab (its CurrentSearchType) hands on
+                repository.GetSearchResults(new SearchFilter { SearchType = SearchTypeEnum.Index, ClientPerformingSearch = true, IndexField = new IndexField { DocumentTypeID = 5 } });
+
+                Assert.Contains(" AND dt.id=5 ", uow.Sql.Single());
             }
         }
 
