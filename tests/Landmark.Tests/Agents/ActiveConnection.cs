@@ -3,6 +3,9 @@ using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.ServiceAgents;
 using Xunit;
 
+// TraceLogging sets log4net up on its first call without a lock, so test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Landmark.Tests.Agents
 {
     /// <summary>
