@@ -113,7 +113,7 @@ namespace Telerik.Windows.Controls
         protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
 
         // Walks the generated items level by level; a segment names an item by its text
-        // (TextSearch.Text, else the item's ToString()).
+        // (TextSearch.Text, else the property the tree's TextSearch.TextPath names, else the item's ToString()).
         public RadTreeViewItem GetItemByPath(string path)
         {
             ItemsControl level = this;
@@ -131,8 +131,13 @@ namespace Telerik.Windows.Controls
 
         public void BringPathIntoView(string path) => GetItemByPath(path)?.BringIntoView();
 
-        private static string ItemText(RadTreeViewItem container) =>
-            TextSearch.GetText(container) is string text && text.Length > 0 ? text : Convert.ToString(container.DataContext ?? container.Header);
+        private string ItemText(RadTreeViewItem container)
+        {
+            var item = container.DataContext ?? container.Header;
+            string path = TextSearch.GetTextPath(this);
+            return TextSearch.GetText(container) is string text && text.Length > 0 ? text
+                : Convert.ToString(string.IsNullOrEmpty(path) ? item : item?.GetType().GetProperty(path)?.GetValue(item));
+        }
     }
 
     public class RadTreeViewItem : TreeViewItem

@@ -238,7 +238,7 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
 
             var records = new List<DataRow>();
             // Prints rows in the grid's current item order, not in Source order.
-            foreach (DataRow row in this.Grid.Items) records.Add(row);
+            foreach (DataRowView row in this.Grid.Items) records.Add(row.Row);
             TelerikPrintExtensions.PrintReportGrid(columnNames, records, printername, 7d);
         }
 
