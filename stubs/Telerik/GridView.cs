@@ -10,7 +10,7 @@
 // Filtered or Grouped. A committed cell edit raises CellEditEnded with its cell. A
 // KeyboardCommandProvider decides which keys the DataGrid handles. Export writes the items'
 // column values (with no column, their properties) as CSV or an HTML table, ExportToXlsx as a
-// workbook (ClosedXML).
+// workbook (ClosedXML). Its template is WPF's default DataGrid one with a GridViewScrollViewer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +29,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
+using System.Windows.Markup;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 
@@ -209,10 +210,50 @@ namespace Telerik.Windows.Controls.GridView
         static GridViewDataControl() => CommandManager.RegisterClassCommandBinding(typeof(GridViewDataControl),
             new CommandBinding(RadGridViewCommands.MoveRight, (s, e) => ((GridViewDataControl)s).MoveRight()));
 
+        // WPF's default DataGrid template with Telerik's GridViewScrollViewer as DG_ScrollViewer
+        private static readonly ControlTemplate template = (ControlTemplate)XamlReader.Parse(@"
+<ControlTemplate TargetType='DataGrid' xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'
+    xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:t='clr-namespace:Telerik.Windows.Controls.GridView;assembly=Telerik.Windows.Controls'>
+  <Border Background='{TemplateBinding Background}' BorderBrush='{TemplateBinding BorderBrush}' BorderThickness='{TemplateBinding BorderThickness}'
+      Padding='{TemplateBinding Padding}' SnapsToDevicePixels='True'>
+    <t:GridViewScrollViewer x:Name='DG_ScrollViewer' Focusable='False'>
+      <t:GridViewScrollViewer.Template>
+        <ControlTemplate TargetType='ScrollViewer'>
+          <Grid>
+            <Grid.ColumnDefinitions><ColumnDefinition Width='Auto'/><ColumnDefinition Width='*'/><ColumnDefinition Width='Auto'/></Grid.ColumnDefinitions>
+            <Grid.RowDefinitions><RowDefinition Height='Auto'/><RowDefinition Height='*'/><RowDefinition Height='Auto'/></Grid.RowDefinitions>
+            <Button Command='{x:Static DataGrid.SelectAllCommand}' Focusable='False'
+                Style='{DynamicResource {ComponentResourceKey ResourceId=DataGridSelectAllButtonStyle, TypeInTargetAssembly={x:Type DataGrid}}}'
+                Visibility='{Binding HeadersVisibility, ConverterParameter={x:Static DataGridHeadersVisibility.All}, Converter={x:Static DataGrid.HeadersVisibilityConverter}, RelativeSource={RelativeSource AncestorType=DataGrid}}'
+                Width='{Binding CellsPanelHorizontalOffset, RelativeSource={RelativeSource AncestorType=DataGrid}}'/>
+            <DataGridColumnHeadersPresenter x:Name='PART_ColumnHeadersPresenter' Grid.Column='1'
+                Visibility='{Binding HeadersVisibility, ConverterParameter={x:Static DataGridHeadersVisibility.Column}, Converter={x:Static DataGrid.HeadersVisibilityConverter}, RelativeSource={RelativeSource AncestorType=DataGrid}}'/>
+            <ScrollContentPresenter x:Name='PART_ScrollContentPresenter' Grid.Row='1' Grid.ColumnSpan='2' CanContentScroll='{TemplateBinding CanContentScroll}'/>
+            <ScrollBar x:Name='PART_VerticalScrollBar' Grid.Row='1' Grid.Column='2' Orientation='Vertical' Maximum='{TemplateBinding ScrollableHeight}'
+                ViewportSize='{TemplateBinding ViewportHeight}' Visibility='{TemplateBinding ComputedVerticalScrollBarVisibility}'
+                Value='{Binding VerticalOffset, Mode=OneWay, RelativeSource={RelativeSource TemplatedParent}}'/>
+            <Grid Grid.Row='2' Grid.Column='1'>
+              <Grid.ColumnDefinitions>
+                <ColumnDefinition Width='{Binding NonFrozenColumnsViewportHorizontalOffset, RelativeSource={RelativeSource AncestorType=DataGrid}}'/>
+                <ColumnDefinition Width='*'/>
+              </Grid.ColumnDefinitions>
+              <ScrollBar x:Name='PART_HorizontalScrollBar' Grid.Column='1' Orientation='Horizontal' Maximum='{TemplateBinding ScrollableWidth}'
+                  ViewportSize='{TemplateBinding ViewportWidth}' Visibility='{TemplateBinding ComputedHorizontalScrollBarVisibility}'
+                  Value='{Binding HorizontalOffset, Mode=OneWay, RelativeSource={RelativeSource TemplatedParent}}'/>
+            </Grid>
+          </Grid>
+        </ControlTemplate>
+      </t:GridViewScrollViewer.Template>
+      <ItemsPresenter SnapsToDevicePixels='{TemplateBinding SnapsToDevicePixels}'/>
+    </t:GridViewScrollViewer>
+  </Border>
+</ControlTemplate>");
+
         public GridViewDataControl()
         {
             Columns = new GridViewColumnCollection(this);
             Items = new DataItemCollection(base.Items);
+            Template = template;
             SelectionMode = DataGridSelectionMode.Single;
             CanUserAddRows = false;
             ColumnWidth = DataGridLength.Auto;
