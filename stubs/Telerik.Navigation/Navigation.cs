@@ -131,13 +131,9 @@ namespace Telerik.Windows.Controls
 
         public void BringPathIntoView(string path) => GetItemByPath(path)?.BringIntoView();
 
-        private string ItemText(RadTreeViewItem container)
-        {
-            var item = container.DataContext ?? container.Header;
-            string path = TextSearch.GetTextPath(this);
-            return TextSearch.GetText(container) is string text && text.Length > 0 ? text
-                : Convert.ToString(string.IsNullOrEmpty(path) ? item : item?.GetType().GetProperty(path)?.GetValue(item));
-        }
+        private string ItemText(RadTreeViewItem container) =>
+            TextSearch.GetText(container) is string text && text.Length > 0 ? text
+                : FilteringBehavior.ItemText(container.DataContext ?? container.Header, TextSearch.GetTextPath(this));
     }
 
     public class RadTreeViewItem : TreeViewItem

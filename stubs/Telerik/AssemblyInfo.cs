@@ -1,5 +1,9 @@
 // Stand-in for Telerik UI for WPF: maps its XAML namespace to the CLR namespaces stood in here.
+using System.Runtime.CompilerServices;
 using System.Windows.Markup;
+
+// the navigation stand-in reads an item's text as the filtering behaviours do
+[assembly: InternalsVisibleTo("Telerik.Windows.Controls.Navigation")]
 
 [assembly: XmlnsPrefix("http://schemas.telerik.com/2008/xaml/presentation", "telerik")]
 [assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
