@@ -58,10 +58,40 @@ namespace Telerik.Windows.Controls
     }
 
     // WPF's DatePicker (a date box with a drop-down calendar); SelectedValue is SelectedDate and
-    // SelectionChanged follows SelectedDateChanged. Culture, SelectableDateStart and SelectionOnFocus
-    // are only kept: the text follows the element's Language and DisplayDateStart bounds the calendar.
-    public class RadDateTimePicker : DatePicker
+    // SelectionChanged follows SelectedDateChanged. RadDateTimePicker's own template is a text box over
+    // SelectedDate in the short date and time ("g") pattern, taken on leaving the box or on Enter, with
+    // DatePicker's drop-down button and calendar (PART_Button, PART_Popup); a day picked in the calendar
+    // keeps the time of day. RadDatePicker keeps DatePicker's date-only template. Culture,
+    // SelectableDateStart and SelectionOnFocus are only kept: the text follows the element's Language and
+    // DisplayDateStart bounds the calendar.
+    public class RadDateTimePicker : DatePicker, IValueConverter
     {
+        static RadDateTimePicker()
+        {
+            var coerce = SelectedDateProperty.GetMetadata(typeof(DatePicker)).CoerceValueCallback;
+            SelectedDateProperty.OverrideMetadata(typeof(RadDateTimePicker), new FrameworkPropertyMetadata
+            {
+                CoerceValueCallback = (d, value) => coerce(d, ((RadDateTimePicker)d).KeepTime((DateTime?)value))
+            });
+        }
+
+        public RadDateTimePicker()
+        {
+            if (this is RadDatePicker) return;
+            var box = new FrameworkElementFactory(typeof(TextBox));
+            box.SetBinding(TextBox.TextProperty, new Binding(nameof(SelectedDate)) { Source = this, Converter = this });
+            var button = new FrameworkElementFactory(typeof(Button), "PART_Button");
+            button.SetValue(ContentControl.ContentProperty, "...");
+            button.SetValue(DockPanel.DockProperty, Dock.Right);
+            var popup = new FrameworkElementFactory(typeof(Popup), "PART_Popup");
+            popup.SetValue(Popup.StaysOpenProperty, false);
+            var panel = new FrameworkElementFactory(typeof(DockPanel));
+            panel.AppendChild(button);
+            panel.AppendChild(popup);
+            panel.AppendChild(box);
+            Template = new ControlTemplate(typeof(RadDateTimePicker)) { VisualTree = panel };
+        }
+
         public DateTime? SelectedValue
         {
             get => SelectedDate;
@@ -79,6 +109,22 @@ namespace Telerik.Windows.Controls
             base.OnSelectedDateChanged(e);
             SelectionChanged?.Invoke(this, e);
         }
+
+        protected override void OnPreviewKeyDown(KeyEventArgs e)
+        {
+            base.OnPreviewKeyDown(e);
+            if (e.Key == Key.Enter) (e.OriginalSource as TextBox)?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
+        }
+
+        // A day picked in the open calendar comes as midnight: it keeps the time of day of the date it replaces.
+        private DateTime? KeepTime(DateTime? value) =>
+            !(this is RadDatePicker) && IsDropDownOpen && value?.TimeOfDay == TimeSpan.Zero && SelectedDate is DateTime old ? value + old.TimeOfDay : value;
+
+        object IValueConverter.Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
+            ((DateTime?)value)?.ToString("g", culture);
+
+        object IValueConverter.ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
+            string.IsNullOrWhiteSpace((string)value) ? null : DateTime.TryParse((string)value, culture, DateTimeStyles.None, out var date) ? date : DependencyProperty.UnsetValue;
     }
 
     public class RadDatePicker : RadDateTimePicker { }
