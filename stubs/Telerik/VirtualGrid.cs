@@ -2,8 +2,10 @@
 // (Telerik.Windows.Controls.VirtualGrid), which are not served here. The grid is a WPF DataGrid
 // showing the provider's Source with one read-only column per ItemProperties entry: headers and
 // cells come from the provider's header and cell hooks (by default the property's name and
-// value); its sort and filter hooks are not called. The provider wraps its source in a
-// QueryableCollectionView and lists the item type's properties.
+// value). A header click on a column the provider's DataMemberNeeded calls sortable goes to its
+// SortDescriptorPrepared hook (ascending, descending, none in turn) and the rows are drawn again;
+// the view itself is not sorted, and the filter hook is not called. The provider wraps its source
+// in a QueryableCollectionView and lists the item type's properties.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +31,8 @@ namespace Telerik.Windows.Controls
             set
             {
                 dataProvider = value;
+                // The provider decides which columns sort, not the view (a CollectionView cannot sort).
+                if (value != null) CanUserSortColumns = true;
                 Columns.Clear();
                 var properties = value?.ItemProperties ?? new List<ItemPropertyInfo>();
                 for (var i = 0; i < properties.Count; i++)
@@ -39,11 +43,27 @@ namespace Telerik.Windows.Controls
                     {
                         Header = value.HeaderValue(column, property),
                         IsReadOnly = true,
+                        CanUserSort = value.IsSortable(column),
                         Binding = new Binding { Mode = BindingMode.OneWay, Converter = new Cell(item => value.CellValue(item, Items.IndexOf(item), column, property)) }
                     });
                 }
                 ItemsSource = value?.Source;
             }
+        }
+
+        // With a provider a header click sorts through it: the column shows its next direction
+        // (ascending, descending, none), no other column shows one, the provider's sort hook gets
+        // both, and the rows are generated again so their cells are asked again.
+        protected override void OnSorting(DataGridSortingEventArgs e)
+        {
+            if (dataProvider == null) { base.OnSorting(e); return; }
+            var direction = e.Column.SortDirection == null ? SortingState.Ascending
+                : e.Column.SortDirection == ListSortDirection.Ascending ? SortingState.Descending : SortingState.None;
+            foreach (var column in Columns) column.SortDirection = null;
+            if (direction != SortingState.None) e.Column.SortDirection = direction == SortingState.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending;
+            dataProvider.Sort(Columns.IndexOf(e.Column), direction);
+            e.Handled = true;
+            Items.Refresh();
         }
 
         public bool CanUserEdit { get => !IsReadOnly; set => IsReadOnly = !value; }
@@ -103,6 +123,17 @@ namespace Telerik.Windows.Controls.VirtualGrid
             OnCellValueNeeded(e);
             return e.Value;
         }
+
+        // Whether a column sorts, as the provider's DataMemberNeeded says.
+        internal bool IsSortable(int column)
+        {
+            var e = new DataMemberEventArgs { ColumnIndex = column };
+            DataMemberNeeded(e);
+            return e.IsSortable;
+        }
+
+        internal void Sort(int column, SortingState direction) =>
+            SortDescriptorPrepared(new SortedEventArgs { ColumnIndex = column, SortDirection = direction });
 
         protected virtual void OnCellValueNeeded(CellValueEventArgs e) { }
         protected virtual void OnHeaderValueNeeded(HeaderValueEventArgs e) { }
