@@ -1,13 +1,15 @@
 // Stand-in for Telerik.Windows.Data (Telerik UI for WPF's data layer), which is not served here:
 // the descriptor types and collections that the desk client builds, copies and clears, and
-// QueryableCollectionView as a plain WPF CollectionView over the source. The descriptors are
-// kept as data; nothing here evaluates them against the items.
+// QueryableCollectionView as a plain WPF CollectionView over the source. A FilterDescriptor
+// tells whether an item's member value meets it (the grid applies the filter descriptors); the
+// sort and group descriptors are kept as data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Data;
 
 
@@ -89,6 +91,28 @@ namespace Telerik.Windows.Data
         public string Member { get; set; }
         public FilterOperator Operator { get; set; }
         public object Value { get; set; }
+
+        // Whether the item's value at member (else Member) meets Operator and Value (an unset Value: every item does): text is
+        // compared ignoring case unless IsCaseSensitive, any other value equals the Value taken as the member value's type.
+        internal bool Passes(object item, string member = null)
+        {
+            var value = ValueAt(item, member ?? Member);
+            if (Value == null || value == null) return Value == null;
+            string text = Convert.ToString(value, CultureInfo.CurrentCulture), wanted = Convert.ToString(Value, CultureInfo.CurrentCulture);
+            var comparison = IsCaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
+            if (Operator == FilterOperator.StartsWith) return text.StartsWith(wanted, comparison);
+            if (Operator == FilterOperator.Contains) return text.IndexOf(wanted, comparison) >= 0;
+            return value is string ? string.Equals(text, wanted, comparison)
+                : Equals(value, value.GetType().IsInstanceOfType(Value) ? Value : TypeDescriptor.GetConverter(value.GetType()).ConvertFromString(null, CultureInfo.CurrentCulture, wanted));
+        }
+
+        // The item's value at a dotted path of property names, read through TypeDescriptor (a table row's columns too).
+        internal static object ValueAt(object item, string path)
+        {
+            foreach (var name in (path ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+                item = item == null ? null : TypeDescriptor.GetProperties(item)[name]?.GetValue(item);
+            return item;
+        }
     }
 
     public class FilterDescriptorCollection : RadObservableCollection<IFilterDescriptor> { }

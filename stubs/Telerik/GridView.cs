@@ -5,8 +5,10 @@
 // Columns is shown by a DataGrid column of its own (a text column over DataMemberBinding, or a
 // template column over CellTemplate) that follows its Header and IsVisible; a generated DataGrid
 // column joins Columns as a GridViewDataColumn (none for [Display(AutoGenerateField = false)]).
-// The sort, group and filter descriptors are kept as data and not applied; clearing the sort
-// descriptors clears the DataGrid's header sort, changing the filter or group descriptors raises
+// The columns' filters and the FilterDescriptors narrow the grid's view to the matching items (a
+// view that cannot filter keeps every item and collapses the rows that fail). The sort and group
+// descriptors are kept as data and not applied; a header sort shows in the columns' SortingState,
+// clearing the sort descriptors clears it, changing the filter or group descriptors raises
 // Filtered or Grouped. A committed cell edit raises CellEditEnded with its cell. A
 // KeyboardCommandProvider decides which keys the DataGrid handles. Export writes the items'
 // column values (with no column, their properties) as CSV or an HTML table, ExportToXlsx as a
@@ -92,7 +94,8 @@ namespace Telerik.Windows.Controls
         public SortingState SortingState { get; set; }
         public IColumnFilterDescriptor ColumnFilterDescriptor { get; }
 
-        public void ClearFilters() => ((MemberColumnFilterDescriptor)ColumnFilterDescriptor).Clear();
+        // clears the column's filters; a grid that had them applies its filters again
+        public void ClearFilters() { if (((MemberColumnFilterDescriptor)ColumnFilterDescriptor).Clear()) DataControl?.ApplyFilters(); }
 
         public virtual void CopyPropertiesFrom(GridViewColumn source)
         {
@@ -140,9 +143,7 @@ namespace Telerik.Windows.Controls
         // The value at DataMemberBinding's path (dotted property names, a table row's columns too), formatted by DataFormatString.
         internal override object ValueOf(object dataItem)
         {
-            object value = dataItem;
-            foreach (var name in (DataMemberBinding?.Path?.Path ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
-                value = value == null ? null : TypeDescriptor.GetProperties(value)[name]?.GetValue(value);
+            var value = FilterDescriptor.ValueAt(dataItem, DataMemberBinding?.Path?.Path);
             return string.IsNullOrEmpty(DataFormatString) || value == null ? value : string.Format(CultureInfo.CurrentCulture, DataFormatString, value);
         }
     }
@@ -278,18 +279,71 @@ namespace Telerik.Windows.Controls.GridView
                     Columns.Remove(gone);
                 }
             };
-            FilterDescriptors.CollectionChanged += (s, e) => Filtered?.Invoke(this, new GridViewFilteredEventArgs
+            FilterDescriptors.CollectionChanged += (s, e) =>
             {
-                Added = (e.NewItems ?? new IFilterDescriptor[0]).Cast<IFilterDescriptor>().ToList(),
-                Removed = (e.OldItems ?? new IFilterDescriptor[0]).Cast<IFilterDescriptor>().ToList()
-            });
+                ApplyFilters();
+                Filtered?.Invoke(this, new GridViewFilteredEventArgs
+                {
+                    Added = (e.NewItems ?? new IFilterDescriptor[0]).Cast<IFilterDescriptor>().ToList(),
+                    Removed = (e.OldItems ?? new IFilterDescriptor[0]).Cast<IFilterDescriptor>().ToList()
+                });
+            };
             GroupDescriptors.CollectionChanged += (s, e) => Grouped?.Invoke(this, new GridViewGroupedEventArgs());
             SortDescriptors.CollectionChanged += (s, e) =>
             {
                 if (SortDescriptors.Count > 0) return;
                 base.Items.SortDescriptions.Clear();
                 foreach (var column in base.Columns) column.SortDirection = null;
+                foreach (var column in Columns) column.SortingState = SortingState.None;
             };
+        }
+
+        // The filters in force (each column's set filters and the FilterDescriptors) narrow the view: ItemCollection.Filter sets
+        // the source view's Filter, after any edit is committed (a view refuses a filter during one). A view that cannot filter
+        // (a BindingList's or a DataTable's, CanFilter false) keeps its items and the rows of those that fail are collapsed.
+        internal void ApplyFilters()
+        {
+            var filters = Columns.Select(c => (MemberColumnFilterDescriptor)c.ColumnFilterDescriptor).Where(d => d.IsSet).Cast<IFilterDescriptor>().Concat(FilterDescriptors).ToList();
+            filter = filters.Count == 0 ? null : (Predicate<object>)(item => filters.All(f => Passes(f, item)));
+            CommitEdit(DataGridEditingUnit.Row, true);
+            if (base.Items.CanFilter) base.Items.Filter = filter;
+            else for (int i = 0; i < base.Items.Count; i++) ShowRow(ItemContainerGenerator.ContainerFromIndex(i), base.Items[i]);
+        }
+        private Predicate<object> filter;
+
+        // Whether the item passes a column's filters, a FilterDescriptor, or all (And) or any (Or) of a composite's.
+        private static bool Passes(IFilterDescriptor descriptor, object item) =>
+            descriptor is MemberColumnFilterDescriptor column ? column.Passes(item)
+            : descriptor is CompositeFilterDescriptor composite ? (composite.LogicalOperator == FilterCompositionLogicalOperator.And
+                ? composite.FilterDescriptors.All(d => Passes(d, item)) : composite.FilterDescriptors.Any(d => Passes(d, item)))
+            : !(descriptor is FilterDescriptor f) || f.Passes(item);
+
+        // a row shows when its item passes the filters
+        private void ShowRow(DependencyObject row, object item)
+        {
+            if (filter == null) row?.ClearValue(VisibilityProperty);
+            else row?.SetValue(VisibilityProperty, filter(item) ? Visibility.Visible : Visibility.Collapsed);
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            if (!base.Items.CanFilter) ShowRow(element, item);
+        }
+
+        // a new source is filtered as the old one was (by the columns it now has)
+        protected override void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
+        {
+            base.OnItemsSourceChanged(oldValue, newValue);
+            if (filter != null) ApplyFilters();
+        }
+
+        // A header sort shows in each column's SortingState (a plain click leaves the other columns unsorted).
+        protected override void OnSorting(DataGridSortingEventArgs e)
+        {
+            base.OnSorting(e);
+            foreach (var p in shown) p.Key.SortingState = p.Value.SortDirection == null ? SortingState.None
+                : p.Value.SortDirection == ListSortDirection.Ascending ? SortingState.Ascending : SortingState.Descending;
         }
 
         internal DataGridColumn Shown(GridViewColumn column) => shown.TryGetValue(column, out var c) ? c : null;
@@ -535,13 +589,25 @@ namespace Telerik.Windows.Controls.GridView
 
         public void SuspendNotifications() => suspended++;
 
-        public void ResumeNotifications() { if (suspended > 0) suspended--; }
+        // the grid applies the filters once they are resumed
+        public void ResumeNotifications() { if (suspended > 0 && --suspended == 0) column.DataControl?.ApplyFilters(); }
 
-        internal void Clear()
+        // Clears both filters; true when one was set.
+        internal bool Clear()
         {
+            bool wasSet = IsSet;
             FieldFilter.Filter1.Value = null;
             FieldFilter.Filter2.Value = null;
+            return wasSet;
         }
+
+        // the filters with a Value (Telerik joins Filter1 and Filter2 with And)
+        private IEnumerable<FilterDescriptor> Set => new[] { FieldFilter.Filter1, FieldFilter.Filter2 }.Where(f => f.Value != null);
+        internal bool IsSet => Set.Any();
+        internal bool Passes(object item) => Set.All(f => f.Passes(item, Member));
+
+        // "(Member Operator Value)" per set filter, joined by AND; empty text when none is set.
+        public override string ToString() => string.Join(" AND ", Set.Select(f => "(" + Member + " " + f.Operator + " " + f.Value + ")"));
     }
 
     public class FieldFilterDescriptor
