@@ -1,13 +1,14 @@
 // Stand-in for Telerik.Windows.Data (Telerik UI for WPF's data layer), which is not served here:
 // the descriptor types and collections that the desk client builds, copies and clears, and
-// QueryableCollectionView as a plain WPF CollectionView over the source. The descriptors are
-// kept as data; nothing here evaluates them against the items.
+// QueryableCollectionView as WPF's ListCollectionView over the source (editable, sortable,
+// filterable). The descriptors are kept as data; nothing here evaluates them against the items.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Data;
 
 
@@ -103,12 +104,18 @@ namespace Telerik.Windows.Data
 
     public class GroupDescriptorCollection : RadObservableCollection<IGroupDescriptor> { }
 
-    // A WPF CollectionView over any sequence (a list, a DataRowCollection, ...).
-    public class QueryableCollectionView : CollectionView
+    // WPF's ListCollectionView over any sequence (a list, or a DataRowCollection taken as a list of
+    // its rows): the grids edit, sort and filter their rows through it. The desk client reads its
+    // protected InternalList (the items in the view's order) by name through reflection.
+    public class QueryableCollectionView : ListCollectionView, IItemProperties
     {
-        public QueryableCollectionView(IEnumerable sourceCollection) : base(sourceCollection) { }
+        public QueryableCollectionView(IEnumerable sourceCollection)
+            : base(sourceCollection as IList ?? sourceCollection.Cast<object>().ToList()) { }
 
-        // The source as a list; the desk client reads it by name through reflection.
-        internal IList InternalList => SourceCollection as IList ?? new List<object>(System.Linq.Enumerable.Cast<object>(SourceCollection));
+        // Table rows' properties are their table's columns (each described by its DataColumn).
+        public new ReadOnlyCollection<ItemPropertyInfo> ItemProperties =>
+            SourceCollection.Cast<object>().FirstOrDefault() is System.Data.DataRow row
+                ? row.Table.Columns.Cast<System.Data.DataColumn>().Select(c => new ItemPropertyInfo(c.ColumnName, c.DataType, c)).ToList().AsReadOnly()
+                : base.ItemProperties;
     }
 }

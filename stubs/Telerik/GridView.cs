@@ -137,12 +137,12 @@ namespace Telerik.Windows.Controls
             return new List<string>();
         }
 
-        // The value at DataMemberBinding's path (dotted property names, a table row's columns too), formatted by DataFormatString.
+        // The value at DataMemberBinding's path (dotted property names, a table row's columns too, a DataRow's "[column]"), formatted by DataFormatString.
         internal override object ValueOf(object dataItem)
         {
             object value = dataItem;
             foreach (var name in (DataMemberBinding?.Path?.Path ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
-                value = value == null ? null : TypeDescriptor.GetProperties(value)[name]?.GetValue(value);
+                value = value is System.Data.DataRow row && name.StartsWith("[") ? row[name.Trim('[', ']')] : value == null ? null : TypeDescriptor.GetProperties(value)[name]?.GetValue(value);
             return string.IsNullOrEmpty(DataFormatString) || value == null ? value : string.Format(CultureInfo.CurrentCulture, DataFormatString, value);
         }
     }
@@ -323,6 +323,8 @@ namespace Telerik.Windows.Controls.GridView
         protected override void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
         {
             base.OnAutoGeneratingColumn(e);
+            // a table's column (the items are its rows) is read through the row's indexer
+            if (e.PropertyDescriptor is System.Data.DataColumn && e.Column is DataGridBoundColumn bound) bound.Binding = new Binding("[" + e.PropertyName + "]");
             var column = Generated(e.PropertyName, (e.PropertyDescriptor as PropertyDescriptor)?.Attributes[typeof(DisplayAttribute)] as DisplayAttribute,
                 (e.Column as DataGridBoundColumn)?.Binding as Binding ?? new Binding(e.PropertyName));
             if (column == null) e.Cancel = true;
@@ -332,8 +334,8 @@ namespace Telerik.Windows.Controls.GridView
             Columns.Add(column);
         }
 
-        // The current cell's Telerik column, item and edit state.
-        public new GridViewCell CurrentCell => base.CurrentCell.Column == null ? null : new GridViewCell
+        // The current cell's Telerik column, item and edit state; with no current column, a cell of the current row not in edit.
+        public new GridViewCell CurrentCell => base.CurrentCell.Column == null ? new GridViewCell { DataContext = CurrentItem } : new GridViewCell
         {
             Column = TelerikColumn(base.CurrentCell.Column),
             DataContext = base.CurrentCell.Item,
