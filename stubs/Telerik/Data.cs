@@ -1,8 +1,8 @@
 // Stand-in for Telerik.Windows.Data (Telerik UI for WPF's data layer), which is not served here:
 // the descriptor types and collections that the desk client builds, copies and clears, and
-// QueryableCollectionView as a plain WPF CollectionView over the source. A FilterDescriptor
-// tells whether an item's member value meets it (the grid applies the filter descriptors); the
-// sort and group descriptors are kept as data.
+// QueryableCollectionView as WPF's ListCollectionView over the source (editable, sortable,
+// filterable). A FilterDescriptor tells whether an item's member value meets it (the grid applies
+// the filter descriptors); the sort and group descriptors are kept as data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +10,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Data;
 
 
@@ -106,11 +107,11 @@ namespace Telerik.Windows.Data
                 : Equals(value, value.GetType().IsInstanceOfType(Value) ? Value : TypeDescriptor.GetConverter(value.GetType()).ConvertFromString(null, CultureInfo.CurrentCulture, wanted));
         }
 
-        // The item's value at a dotted path of property names, read through TypeDescriptor (a table row's columns too).
+        // The item's value at a dotted path of property names, read through TypeDescriptor (a table row's columns too, a DataRow's "[column]").
         internal static object ValueAt(object item, string path)
         {
             foreach (var name in (path ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
-                item = item == null ? null : TypeDescriptor.GetProperties(item)[name]?.GetValue(item);
+                item = item is System.Data.DataRow row && name.StartsWith("[") ? row[name.Trim('[', ']')] : item == null ? null : TypeDescriptor.GetProperties(item)[name]?.GetValue(item);
             return item;
         }
     }
@@ -127,12 +128,18 @@ namespace Telerik.Windows.Data
 
     public class GroupDescriptorCollection : RadObservableCollection<IGroupDescriptor> { }
 
-    // A WPF CollectionView over any sequence (a list, a DataRowCollection, ...).
-    public class QueryableCollectionView : CollectionView
+    // WPF's ListCollectionView over any sequence (a list, or a DataRowCollection taken as a list of
+    // its rows): the grids edit, sort and filter their rows through it. The desk client reads its
+    // protected InternalList (the items in the view's order) by name through reflection.
+    public class QueryableCollectionView : ListCollectionView, IItemProperties
     {
-        public QueryableCollectionView(IEnumerable sourceCollection) : base(sourceCollection) { }
+        public QueryableCollectionView(IEnumerable sourceCollection)
+            : base(sourceCollection as IList ?? sourceCollection.Cast<object>().ToList()) { }
 
-        // The source as a list; the desk client reads it by name through reflection.
-        internal IList InternalList => SourceCollection as IList ?? new List<object>(System.Linq.Enumerable.Cast<object>(SourceCollection));
+        // Table rows' properties are their table's columns (each described by its DataColumn).
+        public new ReadOnlyCollection<ItemPropertyInfo> ItemProperties =>
+            SourceCollection.Cast<object>().FirstOrDefault() is System.Data.DataRow row
+                ? row.Table.Columns.Cast<System.Data.DataColumn>().Select(c => new ItemPropertyInfo(c.ColumnName, c.DataType, c)).ToList().AsReadOnly()
+                : base.ItemProperties;
     }
 }

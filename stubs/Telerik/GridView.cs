@@ -377,6 +377,8 @@ namespace Telerik.Windows.Controls.GridView
         protected override void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
         {
             base.OnAutoGeneratingColumn(e);
+            // a table's column (the items are its rows) is read through the row's indexer
+            if (e.PropertyDescriptor is System.Data.DataColumn && e.Column is DataGridBoundColumn bound) bound.Binding = new Binding("[" + e.PropertyName + "]");
             var column = Generated(e.PropertyName, (e.PropertyDescriptor as PropertyDescriptor)?.Attributes[typeof(DisplayAttribute)] as DisplayAttribute,
                 (e.Column as DataGridBoundColumn)?.Binding as Binding ?? new Binding(e.PropertyName));
             if (column == null) e.Cancel = true;
@@ -386,8 +388,8 @@ namespace Telerik.Windows.Controls.GridView
             Columns.Add(column);
         }
 
-        // The current cell's Telerik column, item and edit state.
-        public new GridViewCell CurrentCell => base.CurrentCell.Column == null ? null : new GridViewCell
+        // The current cell's Telerik column, item and edit state; with no current column, a cell of the current row not in edit.
+        public new GridViewCell CurrentCell => base.CurrentCell.Column == null ? new GridViewCell { DataContext = CurrentItem } : new GridViewCell
         {
             Column = TelerikColumn(base.CurrentCell.Column),
             DataContext = base.CurrentCell.Item,

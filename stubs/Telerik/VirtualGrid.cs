@@ -31,8 +31,6 @@ namespace Telerik.Windows.Controls
             set
             {
                 dataProvider = value;
-                // The provider decides which columns sort, not the view (a CollectionView cannot sort).
-                if (value != null) CanUserSortColumns = true;
                 Columns.Clear();
                 var properties = value?.ItemProperties ?? new List<ItemPropertyInfo>();
                 for (var i = 0; i < properties.Count; i++)
