@@ -342,9 +342,12 @@ namespace Telerik.Windows.Controls.GridView
         protected override void OnSorting(DataGridSortingEventArgs e)
         {
             base.OnSorting(e);
-            foreach (var p in shown) p.Key.SortingState = p.Value.SortDirection == null ? SortingState.None
-                : p.Value.SortDirection == ListSortDirection.Ascending ? SortingState.Ascending : SortingState.Descending;
+            foreach (var p in shown) p.Key.SortingState = SortingStateOf(p.Value.SortDirection);
         }
+
+        // a DataGrid column's sort direction as Telerik's sorting state
+        internal static SortingState SortingStateOf(ListSortDirection? direction) =>
+            direction == null ? SortingState.None : direction == ListSortDirection.Ascending ? SortingState.Ascending : SortingState.Descending;
 
         internal DataGridColumn Shown(GridViewColumn column) => shown.TryGetValue(column, out var c) ? c : null;
 

@@ -55,11 +55,11 @@ namespace Telerik.Windows.Controls
         protected override void OnSorting(DataGridSortingEventArgs e)
         {
             if (dataProvider == null) { base.OnSorting(e); return; }
-            var direction = e.Column.SortDirection == null ? SortingState.Ascending
-                : e.Column.SortDirection == ListSortDirection.Ascending ? SortingState.Descending : SortingState.None;
+            var direction = e.Column.SortDirection == null ? ListSortDirection.Ascending
+                : e.Column.SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : (ListSortDirection?)null;
             foreach (var column in Columns) column.SortDirection = null;
-            if (direction != SortingState.None) e.Column.SortDirection = direction == SortingState.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending;
-            dataProvider.Sort(Columns.IndexOf(e.Column), direction);
+            e.Column.SortDirection = direction;
+            dataProvider.Sort(Columns.IndexOf(e.Column), GridView.GridViewDataControl.SortingStateOf(direction));
             e.Handled = true;
             Items.Refresh();
         }
