@@ -87,9 +87,8 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                     if (dc.ColumnName.Equals("orderid", StringComparison.CurrentCultureIgnoreCase) ||
                         dc.ColumnName.Equals("transactionid", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        // Uses the grid's selected index as a row index into Source.Rows. This
-                        // matches the clicked row only while the provider list keeps Source order.
-                        var orderIdObject = Source.Rows[Grid.SelectedIndex][dc];
+                        // The row the grid shows at the selected index, in the provider's current order.
+                        var orderIdObject = ((ReportDataProvider)Grid.DataProvider)[Grid.SelectedIndex][dc.ColumnName];
 
                         var orderId = 0;
                         int.TryParse(orderIdObject.ToString(), out orderId);
@@ -102,7 +101,7 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                             return;
                         }
                         // Passes the raw cell value, not the parsed orderId.
-                        NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.Orders.OrderView1", "orderid", Source.Rows[Grid.SelectedIndex][dc]);
+                        NavigationController.NavigateToView(NavigationController.Workspace.Orders, "Landmark.Wpf.Client.Views.Orders.OrderView1", "orderid", orderIdObject);
                         break;
                     }
                     count++;
@@ -240,6 +239,11 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
             _list = list;
             _olist = list;
             _columns = columns;
+        }
+
+        public IDictionary<string, object> this[int rowIndex]
+        {
+            get { return _list[rowIndex]; }
         }
 
         protected override void OnCellValueNeeded(CellValueEventArgs e)
