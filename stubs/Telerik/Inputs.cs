@@ -61,17 +61,19 @@ namespace Telerik.Windows.Controls
     // SelectionChanged follows SelectedDateChanged. RadDateTimePicker's own template is a text box over
     // SelectedDate in the short date and time ("g") pattern, taken on leaving the box or on Enter, with
     // DatePicker's drop-down button and calendar (PART_Button, PART_Popup); a day picked in the calendar
-    // keeps the time of day. RadDatePicker keeps DatePicker's date-only template. Culture,
-    // SelectableDateStart and SelectionOnFocus are only kept: the text follows the element's Language and
-    // DisplayDateStart bounds the calendar.
+    // keeps the time of day; neither picker cuts a bound time to midnight by itself. RadDatePicker keeps
+    // DatePicker's date-only template. Culture, SelectableDateStart and SelectionOnFocus are only kept: the
+    // text follows the element's Language and DisplayDateStart bounds the calendar.
     public class RadDateTimePicker : DatePicker, IValueConverter
     {
+        // DatePicker parses a new Text back into SelectedDate where it has no PART_TextBox (this picker's own
+        // template, or a collapsed picker, which applies none), and its text is date-only: such a picker keeps
+        // its Text, so a bound time is not cut to midnight.
         static RadDateTimePicker()
         {
-            var coerce = SelectedDateProperty.GetMetadata(typeof(DatePicker)).CoerceValueCallback;
-            SelectedDateProperty.OverrideMetadata(typeof(RadDateTimePicker), new FrameworkPropertyMetadata
+            TextProperty.OverrideMetadata(typeof(RadDateTimePicker), new FrameworkPropertyMetadata
             {
-                CoerceValueCallback = (d, value) => coerce(d, ((RadDateTimePicker)d).KeepTime((DateTime?)value))
+                CoerceValueCallback = (d, value) => ((RadDateTimePicker)d).GetTemplateChild("PART_TextBox") == null ? d.GetValue(TextProperty) : value
             });
         }
 
@@ -104,10 +106,21 @@ namespace Telerik.Windows.Controls
 
         public event SelectionChangedEventHandler SelectionChanged;
 
+        // A day picked in the calendar (open, or closing on Enter with the day still focused) comes as midnight:
+        // it takes the time of day of the date it replaces, and the calendar stays on the month it shows until
+        // the button is released, as DatePicker keeps it.
         protected override void OnSelectedDateChanged(SelectionChangedEventArgs e)
         {
             base.OnSelectedDateChanged(e);
             SelectionChanged?.Invoke(this, e);
+            if (!(this is RadDatePicker) && (IsDropDownOpen || (GetTemplateChild("PART_Popup") as Popup)?.Child?.IsKeyboardFocusWithin == true)
+                && SelectedDate?.TimeOfDay == TimeSpan.Zero
+                && e.RemovedItems.Count > 0 && e.RemovedItems[0] is DateTime old && old.TimeOfDay != TimeSpan.Zero)
+            {
+                var shown = DisplayDate;
+                SetCurrentValue(SelectedDateProperty, SelectedDate + old.TimeOfDay);
+                SetCurrentValue(DisplayDateProperty, shown);
+            }
         }
 
         protected override void OnPreviewKeyDown(KeyEventArgs e)
@@ -115,10 +128,6 @@ namespace Telerik.Windows.Controls
             base.OnPreviewKeyDown(e);
             if (e.Key == Key.Enter) (e.OriginalSource as TextBox)?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
         }
-
-        // A day picked in the open calendar comes as midnight: it keeps the time of day of the date it replaces.
-        private DateTime? KeepTime(DateTime? value) =>
-            !(this is RadDatePicker) && IsDropDownOpen && value?.TimeOfDay == TimeSpan.Zero && SelectedDate is DateTime old ? value + old.TimeOfDay : value;
 
         object IValueConverter.Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
             ((DateTime?)value)?.ToString("g", culture);
