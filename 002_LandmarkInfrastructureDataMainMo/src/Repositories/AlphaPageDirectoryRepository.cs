@@ -56,20 +56,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
       public AlphaPageDirectory ByIdWithNoLock(int id)
       {
          var ts = BeginTransaction(IsolationLevel.ReadUncommitted);
+         var rolledBack = false;
          try
          {
             return ById(id);
          }
          catch (Exception)
          {
+            rolledBack = true;
             RollBackTransaction(ts);
             throw;
          }
          finally
          {
-            // The finally block also runs after the catch, so on failure the commit is attempted
-            // after the rollback.
-            CommitTransaction(ts);
+            // The finally block also runs after the catch; the commit is skipped once the
+            // transaction has been rolled back.
+            if (!rolledBack) CommitTransaction(ts);
          }
       }
 
