@@ -160,9 +160,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
       public AlphaPage GetByIndex(AlphaIndex alphaIndex, string index)
       {
-          // This returns the first page whose IndexText is at or after the given text. There is no
-          // ORDER BY, so which of the matching rows comes first is left to the server.
-          string query = "select * from AlphaPage with(nolock) where alphaindex=@alphaIndex and IndexText>=@index";
+          // This returns the first page whose IndexText is at or after the given text. Rows are
+          // ordered by IndexText, then sequence number, so the nearest page comes first.
+          string query = "select * from AlphaPage with(nolock) where alphaindex=@alphaIndex and IndexText>=@index order by IndexText, sequencenumber";
           var uow = this.UnitOfWork as IMainModuleUnitOfWork;
           return uow.ExecuteQuery<AlphaPage>(query, Parameter("@alphaIndex", alphaIndex.Name), Parameter("@index", index)).FirstOrDefault();
 
