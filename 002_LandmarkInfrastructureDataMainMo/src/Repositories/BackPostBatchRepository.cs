@@ -182,14 +182,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 ", BookType='" + SqlText(docType.BookForBackPost.Code) + "' where BackPostBatchID = " + batch.Id.ToString();
             sql += " and (isnull(DocumentTypeID,0)=0 or DocumentTypeID in (select id from DocumentType where ProgramControl = 'nonindexed'))";
             var x = UnitOfWork as IMainModuleUnitOfWork;
-            x.ExecuteCommand(sql);
-            // The subquery picks documents by batch and by the same type condition. It runs after
-            // the Document update, so it tests DocumentTypeID as that update left it.
+            string docSql = sql;
+            // The subquery picks documents by batch and by the same type condition. It runs before
+            // the Document update, so it tests DocumentTypeID as it was before retyping.
             sql = "Update DocumentImage set BookType='" + SqlText(docType.BookForBackPost.Code) + "' where documentid in (select distinct id from document where backpostbatchid=" +
                 batch.Id.ToString();
             sql += " and (isnull(DocumentTypeID,0)=0 or DocumentTypeID in (select id from DocumentType where ProgramControl = 'nonindexed'))";
             sql += ")";
             x.ExecuteCommand(sql);
+            x.ExecuteCommand(docSql);
             //update Queue description in case already indexed or in Queue screens ... [ can happen
             //for example if we move a document between book types or the doctype is associated in index screen with one BT
             //that is the opposite of the one associate to the BP screen
@@ -220,7 +221,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // OUTPUT INSERTED.Id returns the new identity as a single row, which is read back into
             // doc.Id below. Null numeric fields are written as 0, and null flags as 0.
-            string sql = string.Format(@"
+            string sql = string.Format(CultureInfo.InvariantCulture, @"
 
                     insert into Document(CreateByUserId,CreateDate, ModifyByUserId,ModifyDate,
                                          BookNumber,PageNumber,NameCount,PageCount,Consideration1,Consideration2,
@@ -322,7 +323,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // Text columns are trimmed and quote-escaped before insertion. OUTPUT INSERTED.Id
             // gives the new image id that is written back into img.Id.
-            string sql = string.Format(@"
+            string sql = string.Format(CultureInfo.InvariantCulture, @"
 
                     insert into DocumentImage(CreateByUserId,CreateDate, ModifyByUserId,ModifyDate,
                                          SaveFormat,DocumentId,ImageType,ImageSequence,ImageSequenceDisplay,Redacted,
