@@ -102,11 +102,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var unitOfWork = UnitOfWork as IMainModuleUnitOfWork;
             if (unitOfWork != null)
             {
-                // The query is deferred, so tracking applies only to the objects materialized by
-                // the loop below; enumerating the returned result again queries again and gives
-                // untracked instances.
+                // ToList materializes the results, so tracking is started on exactly the
+                // instances that are returned.
                 var result = unitOfWork.BelmeTroDocumentTypes.Include(x => x.DocumentType)
-                    .Include(x => x.Agent);
+                    .Include(x => x.Agent).ToList();
                 if (result != null)
                 {
                     foreach (var item in result)
