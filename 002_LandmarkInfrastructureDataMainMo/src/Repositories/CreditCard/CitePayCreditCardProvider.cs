@@ -297,7 +297,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 // submitting 100 with a totalAmount of 103.5 gives a fee of 3.5. If the total is
                 // not larger, a positive convenienceFeeAmount is used; otherwise FeeAmount stays
                 // 0.
-                if(retVal.Amount> paysubmit.PayAmount) retVal.FeeAmount = (decimal)retVal.Amount - (decimal)paysubmit.PayAmount;
+                decimal totalAmount = Math.Round((decimal)(double)retVal.Amount, 2);
+                decimal submittedAmount = Math.Round((decimal)paysubmit.PayAmount, 2);
+                if(totalAmount > submittedAmount) retVal.FeeAmount = totalAmount - submittedAmount;
                 else if(response.convenienceFeeAmount>0) retVal.FeeAmount = (decimal)response.convenienceFeeAmount;
             }
             catch (Exception exception)
