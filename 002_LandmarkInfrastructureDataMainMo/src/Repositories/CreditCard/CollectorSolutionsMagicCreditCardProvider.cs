@@ -279,7 +279,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
         /// </summary>
         private string ProcessTransaction(StringBuilder sbErrors, decimal feeAmount, ReceiptPayment payment, AdditionalInfo additionalInfo)
         {
-            bool useTestValues = true;
+            bool useTestValues = false;
             string jsonString = string.Empty;
             string status = string.Empty;
             string paymentReceiptConfirmation = string.Empty;
