@@ -105,9 +105,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 string username = _setting.Username;
                 string password = _setting.Password;
                 string endPoint = _setting.EndPoint;
-                username = "YOUR_USERNAME";
-                password = "YOUR_PASSWORD";
-                endPoint = "https://test.colorado.gov/apps/checkout/services/CheckoutService3";
 
                 string errorName = String.Empty;
 
@@ -140,6 +137,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 {
                     PopulateItems(ref errorMessages, order, landMarkPayment, landMarkReceipt, landMarkOrder);
                     string returnData = ExcuteOrder(ref errorMessages, serv, order);
+                }
+                if (errorMessages.Length > 0)
+                {
+                    landMarkPayment.CreditInfo.ErrorMessage = errorMessages.ToString();
+                    landMarkPayment.Status = "ERROR";
                 }
             }
         }
@@ -190,7 +192,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 item.sku = "test-fee"; // type of transaction
                 item.description = "This is a test fee."; // type of transaction
                 item.quantity = 1;
-                item.unitCost = 2.00M;
+                item.unitCost = Convert.ToDecimal(landMarkPayment.PaymentAmount);
 
                 itemList[0] = item;
 
