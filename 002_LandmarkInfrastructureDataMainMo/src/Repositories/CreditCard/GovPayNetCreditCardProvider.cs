@@ -375,16 +375,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
 
 
                 //checkout and give the vendor our XML for processing
-                StreamWriter streamWriter = new StreamWriter(request.GetRequestStream());
-                // The whole document, SOAP envelope included, is posted as text/xml.
-                streamWriter.WriteLine(xDocument.ToString());
-                streamWriter.Close();
+                using (StreamWriter streamWriter = new StreamWriter(request.GetRequestStream()))
+                {
+                    // The whole document, SOAP envelope included, is posted as text/xml.
+                    streamWriter.WriteLine(xDocument.ToString());
+                    streamWriter.Close();
+                }
 
                 //wait for the reply
-                var webResponse = request.GetResponse();
-                var stream = webResponse.GetResponseStream();
-                StreamReader streamReader = new StreamReader(stream);
-                govPayResponse = streamReader.ReadToEnd();
+                using (var webResponse = request.GetResponse())
+                using (var stream = webResponse.GetResponseStream())
+                using (StreamReader streamReader = new StreamReader(stream))
+                {
+                    govPayResponse = streamReader.ReadToEnd();
+                }
 
                 //process the results.
                 var governmentCode = GetGovPayResponseCode(govPayResponse);
@@ -554,7 +558,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
             else
             {
                 //ns2:transactionReferenceId
-                var startLookFor = GovPayResponse.LastIndexOf("<ns2:transactionReferenceId>") + "<ns2:transactionReferenceId>".Length;
+                var startIndex = GovPayResponse.LastIndexOf("<ns2:transactionReferenceId>");
+                if (startIndex < 0)
+                {
+                    return result;
+                }
+                var startLookFor = startIndex + "<ns2:transactionReferenceId>".Length;
                 GovPayResponse = GovPayResponse.Substring(startLookFor);
 
                 //should look like
@@ -584,7 +593,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
             else
             {
                 //ns2:cardAuthCode
-                var startLookFor = GovPayResponse.LastIndexOf("<ns2:cardAuthCode>") + "<ns2:cardAuthCode>".Length;
+                var startIndex = GovPayResponse.LastIndexOf("<ns2:cardAuthCode>");
+                if (startIndex < 0)
+                {
+                    return result;
+                }
+                var startLookFor = startIndex + "<ns2:cardAuthCode>".Length;
                 GovPayResponse = GovPayResponse.Substring(startLookFor);
 
                 var endLookFor = GovPayResponse.LastIndexOf("</ns2:cardAuthCode>");
