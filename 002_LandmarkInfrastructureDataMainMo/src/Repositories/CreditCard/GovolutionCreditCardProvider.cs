@@ -220,9 +220,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 payment.Status = "ERROR";
             }
 
-            // An e-check never fills auth_code, so an accepted e-check also ends here as ERROR
-            // with this message appended.
-            if (payment.Status == "SUCCESS" && String.IsNullOrWhiteSpace(payment.AuthorizationCode))
+            // An e-check never fills auth_code, so only card payments are checked for it here
+            // and marked ERROR with this message appended.
+            if (payment.Status == "SUCCESS" && !String.IsNullOrWhiteSpace(payment.CreditInfo.CardNumber) && String.IsNullOrWhiteSpace(payment.AuthorizationCode))
             {
                 payment.Status = "ERROR";
                 payment.CreditInfo.ErrorMessage = payment.CreditInfo.ErrorMessage + "Error: Govolution did not return a reference number";
