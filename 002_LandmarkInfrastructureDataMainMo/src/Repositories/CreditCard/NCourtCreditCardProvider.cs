@@ -153,18 +153,18 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 string content = e.Response != null
                     ? new System.IO.StreamReader(e.Response.GetResponseStream()).ReadToEnd()
                     : e.Message;
-                payment.CreditInfo.ErrorMessage = "ERROR WebException: " + content;
+                errorMessages.AppendLine("WebException: " + content);
             }
             catch (Exception e)
             {
                 result = null;
                 payment.Status = "ERROR";
-                payment.CreditInfo.ErrorMessage = "ERROR Exception: " + e.Message;
+                errorMessages.AppendLine("Exception: " + e.Message);
             }
 
-            // This is reached when no result came back and nothing was queued, which includes the
-            // exception paths. Adding a line here keeps the message written below from being
-            // empty. That message replaces any text the catch blocks put on the payment.
+            // This is reached when no result came back and nothing was queued. The exception
+            // paths queue their text, so they do not reach it. Adding a line here keeps the
+            // message written below from being empty.
             if (result == null && errorMessages.Length == 0)
             {
                 payment.Status = "ERROR";
@@ -211,7 +211,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
             {
                 payment.AuthorizationCode = null;
                 payment.CreditInfo.ErrorMessage = payment.CreditInfo.ErrorMessage.Replace("/", " ").Replace("{", " ").Replace("}", " ");
-                payment.CreditInfo.ErrorMessage.Truncate(255);
+                payment.CreditInfo.ErrorMessage = payment.CreditInfo.ErrorMessage.Truncate(255);
                 TraceLogging.LogInfo(string.Format("NCOURT FINALLY ERROR - {0} {1}", payment.CreditInfo.ErrorMessage, requestDetail));
             }
             else
