@@ -281,7 +281,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 // A "duplicate payment" reply means this receipt number was already sent. The
                 // order number from that first request is looked up with a Query by the same
                 // receipt number instead of reading this reply. On this path CheckStatus is not
-                // called, so the query's status adds nothing to sbErrors.
+                // called; the query must report an approved status and an order number, or the
+                // payment is recorded as failed.
                 if (response.NullSafeTrimToLower().Contains("duplicate payment"))
                 {
                     //This can happen if we are resilient in the application and decide to retry on a problem.
@@ -296,6 +297,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                     string postDataQuery = CreateQueryRequestXML(payment, additionalInfoQuery);
                     string responseQuery = PostData(postDataQuery, additionalInfoQuery);
                     ParseResponse(responseQuery, out tokenResult2, out errors, out status, out tokenResult);
+
+                    if (!(status.NullSafeTrimToLower() == "0" || status.NullSafeTrimToLower().Contains("approve")) || tokenResult.IsEmpty())
+                    {
+                        additionalInfo.sbErrors.AppendLine("Duplicate.  " + errors);
+                    }
 
                     //This is an error condition and should be logged.
                     if (tokenResult.IsEmpty())
@@ -1119,15 +1125,18 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
             errors = CleanUpErrorMessages(errors);
 
             int statusInt = 0;
-            // A status that does not parse as an integer leaves statusInt at 0, the same value as
-            // success. Only 1 and 2 add the gateway's error text. Any other non-zero value adds
-            // "Unknown error." only when there is no error text.
-            int.TryParse(status, out statusInt);
+            // A status that does not parse as an integer counts as 1 unless it mentions approval.
+            // Every non-zero status adds the gateway's error text, and "Unknown error." when there
+            // is no error text.
+            if (!int.TryParse(status, out statusInt) && !status.NullSafeTrimToLower().Contains("approve"))
+            {
+                statusInt = 1;
+            }
             if (statusInt == 2)
             {
                 tAdditionalInfo.sbErrors.AppendLine("Duplicate.  " + errors);
             }
-            else if (statusInt == 1)
+            else if (statusInt != 0)
             {
                 tAdditionalInfo.sbErrors.AppendLine(errors);
             }
