@@ -63,7 +63,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 throw new CommunicationException(string.Format("{0} - {1} - {2}{3}{4}", response.ResponseStatus, response.StatusCode, response.StatusDescription, Environment.NewLine, response.ErrorMessage));
             if (response.Data == null)
                 throw new CommunicationException("No response.");
-            if (response.Data.ContainsKey("status") && response.Data["status"] == "approved")
+            if (response.Data.ContainsKey("status") && response.Data["status"] != "approved")
                 throw new CommunicationException("Token not approved.");
             if (!response.Data.ContainsKey("access_token"))
                 throw new CommunicationException("No token received.");
