@@ -63,20 +63,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see rows other transactions have not yet committed,
             // and it does not wait on their locks.
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // The finally block runs after the catch as well, so a failed read is rolled back
-                // and then passed to CommitTransaction too.
-                CommitTransaction(transaction);
+                // The finally block runs after the catch as well, so a failed read that was rolled
+                // back is not passed to CommitTransaction.
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
