@@ -56,19 +56,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Dirty read: this can return schedule data from transactions that are still
             // uncommitted.
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // Runs on both paths, including after a rollback in the catch.
-                CommitTransaction(transaction);
+                // Commits only when the catch has not already rolled the transaction back.
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
