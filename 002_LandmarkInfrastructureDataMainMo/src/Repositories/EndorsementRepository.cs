@@ -104,10 +104,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var unitOfWork = UnitOfWork as IMainModuleUnitOfWork;
             if (unitOfWork != null)
             {
-                // This stays a deferred query: the loop below runs it once, and each later
-                // enumeration by the caller runs it again and gets fresh objects that tracking was
-                // never started on.
-                var result = unitOfWork.Endorsements.Include(x => x.DocumentTypes);
+                // ToList runs the query here, so the entities that get tracking below are the same
+                // objects the caller receives.
+                var result = unitOfWork.Endorsements.Include(x => x.DocumentTypes).ToList();
                 if (result != null)
                 {
                     foreach (var item in result)
