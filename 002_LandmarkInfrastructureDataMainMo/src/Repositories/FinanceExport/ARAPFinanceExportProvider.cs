@@ -69,6 +69,24 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.FinanceExport
 
                 if (dt.Rows.Count > 0)
                 {
+                    // save to file location with timestamp
+                    var exportedFilename = "";
+
+                    // The batch file is written only in "FILE" mode and only when a folder is
+                    // chosen. If a handler failed and returned null, no file is written.
+                    if (export != ExportType.AR && url.Equals("FILE", StringComparison.CurrentCultureIgnoreCase))
+                    {
+                        var folderBrowserDialog1 = new FolderBrowserDialog();
+                        if(folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+                            exportedFilename = folderBrowserDialog1.SelectedPath;
+
+                        if (string.IsNullOrWhiteSpace(exportedFilename))
+                        {
+                            resultMessage.Add("The export was cancelled. No records were marked as exported.");
+                            return string.Join(Environment.NewLine, resultMessage);
+                        }
+                    }
+
                     var exportObject = (object)null;
                     
                     switch (export)
@@ -90,18 +108,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.FinanceExport
                     //saving it. Just upload it to PELVITIX and mark it as exported in Landmark.
                     if (export != ExportType.AR)
                     {
-                        // save to file location with timestamp
-                        var exportedFilename = "";
-
-                        // The batch file is written only in "FILE" mode and only when a folder is
-                        // chosen. If a handler failed and returned null, no file is written.
-                        if (url.Equals("FILE", StringComparison.CurrentCultureIgnoreCase))
-                        {
-                            var folderBrowserDialog1 = new FolderBrowserDialog();
-                            if(folderBrowserDialog1.ShowDialog() == DialogResult.OK)
-                                exportedFilename = folderBrowserDialog1.SelectedPath;
-                        }
-                        
                         if (!string.IsNullOrWhiteSpace(exportedFilename) && exportObject != null)
                         {
                             var fileName = export.ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
