@@ -11,6 +11,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.FinanceExport.PEL
         processResponse process(processRequest request);
 
         [System.ServiceModel.OperationContractAttribute(Action="process", ReplyAction="*")]
+        [System.ServiceModel.XmlSerializerFormatAttribute()]
         System.Threading.Tasks.Task<processResponse> processAsync(processRequest request);
     }
 }
