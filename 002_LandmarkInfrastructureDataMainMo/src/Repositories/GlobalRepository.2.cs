@@ -58,7 +58,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                 syscolumns ON sysobjects.id = syscolumns.id
                             INNER JOIN
 
-                                systypes ON syscolumns.xtype = systypes.xtype
+                                systypes ON syscolumns.xusertype = systypes.xusertype
                             WHERE
                             (sysobjects.xtype = 'U') and
                             sysobjects.name in( " + safeTableList + @" )
