@@ -42,9 +42,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             if (UnitOfWork is IMainModuleUnitOfWork CurrentUoW)
             {
                 IDbSet<TEntity> context = CurrentUoW.CreateSet<TEntity>();
-                includeProperties.ToList().ForEach(x => context.Include(x.Name));
+                IQueryable<TEntity> query = includeProperties.Aggregate((IQueryable<TEntity>)context, (q, x) => q.Include(x));
 
-                var entity = context.FirstOrDefault();
+                var entity = query.FirstOrDefault();
 
                 if (entity != null)
                     entity.StartTracking();
@@ -135,13 +135,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             if (UnitOfWork is IMainModuleUnitOfWork CurrentUoW)
             {
                 IDbSet<TEntity> items = CurrentUoW.CreateSet<TEntity>();
-                includeProperties.ToList().ForEach(x => items.Include(x.Name));
+                IQueryable<TEntity> query = includeProperties.Aggregate((IQueryable<TEntity>)items, (q, x) => q.Include(x));
 
-                // Materialising the set starts tracking on every row. The set itself is returned,
+                // Materialising the query starts tracking on every row. The query itself is returned,
                 // so enumerating it again queries the database again.
-                items?.ToList().ForEach(x => x.StartTracking());
+                query?.ToList().ForEach(x => x.StartTracking());
 
-                return items;
+                return query;
             }
             else
             {
