@@ -1382,7 +1382,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Doc2's pages become 5 to 10 and then move under Doc1. If the order were swapped, the
             // maximum would already include the moved rows.
             string strSQL = string.Format(@" update DocumentImage set ImageSequence = ImageSequence + (select max(ImageSequence) from DocumentImage where DocumentId={0})
-                                                      ,ImageSequenceDisplay = cast(ImageSequenceDisplay as int) + (select max(ImageSequenceDisplay) from DocumentImage where DocumentId={1})
+                                                      ,ImageSequenceDisplay = cast(ImageSequenceDisplay as int) + (select max(cast(ImageSequenceDisplay as int)) from DocumentImage where DocumentId={1})
                            where Documentid={2}", parms.Doc1.Id, parms.Doc1.Id, parms.Doc2.Id);
             context.ExecuteCommand(strSQL);
 
@@ -1509,6 +1509,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             IMainModuleUnitOfWork context = UnitOfWork as IMainModuleUnitOfWork;
 
+            DateTime overdueCutoff = DateTime.Now.AddDays(-30);
             var q2 = context.Orders
                                             .Include(x => x.Documents)
                                             .Include("Documents.DocumentNames")
@@ -1518,7 +1519,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                                             && x.TransactionType == (int)OrderTransactionType.DeferredPayment
                                             && x.AgentId == agentId
                                             && x.Documents.Any(y => y.Amount > 0)
-                                            && x.CreateDate < DateTime.Now.AddDays(-30))  //potential order in process;  dont make them wait over 30 days...just go away as shopping cart....no order generated
+                                            && x.CreateDate < overdueCutoff)  //potential order in process;  dont make them wait over 30 days...just go away as shopping cart....no order generated
                                             ;
 
 
