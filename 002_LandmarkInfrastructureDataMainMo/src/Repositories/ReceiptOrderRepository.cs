@@ -59,6 +59,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public ReceiptOrder ByIdWithNoLock(int id)
         { 
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
@@ -66,12 +67,16 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // Rollback runs first, then the original exception propagates.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack)
+                {
+                    CommitTransaction(transaction);
+                }
             }
         }
 
