@@ -61,6 +61,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public ReceiptPaymentImage ByIdWithNoLock(int id)
         { 
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
@@ -68,12 +69,16 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // Rollback precedes the rethrow, so the caller still receives the exception.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack)
+                {
+                    CommitTransaction(transaction);
+                }
             }
         }
 
