@@ -61,19 +61,24 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public Right ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // Runs on success too, committing once ById has returned.
-                CommitTransaction(transaction);
+                // Commits only once ById has returned.
+                if (!rolledBack)
+                {
+                    CommitTransaction(transaction);
+                }
             }
         }
 
