@@ -63,6 +63,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public Role ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
@@ -71,12 +72,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The exception is rethrown unchanged after the rollback, so callers still see the
                 // original error.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack)
+                    CommitTransaction(transaction);
             }
         }
 
