@@ -59,18 +59,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public RoleRight ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack)
+                    CommitTransaction(transaction);
             }
         }
         public override IEnumerable<RoleRight> GetAll()
