@@ -231,6 +231,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.ScheduledExport
             return result;
         }
 
+        private decimal GetRowDecimal(DataRow row, string columnName)
+        {
+            string value = GetRowValue(row, columnName);
+            return string.IsNullOrEmpty(value) ? decimal.Zero : Convert.ToDecimal(value);
+        }
+
         /// <summary>
         /// This is a bit tricky to read with all of the nulllity checks.  We don't want to send empty elements per Department of Revenue spec's.
         /// Element val value requirements are reflected in 
@@ -312,13 +318,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.ScheduledExport
 
             decimal stateTax = doc.GetStateReet();
             decimal localTaxValue = doc.GetLocalReet();
-            // Convert.ToDecimal returns 0 for a null string (missing column) but throws on an
-            // empty string, so these columns must be present with numeric values.
-            decimal delqInterestStateValue = Convert.ToDecimal(GetRowValue(row, "STATE_INTEREST"));
-            decimal delqInterestLocalValue = Convert.ToDecimal(GetRowValue(row, "LOCAL_INTEREST"));
-            decimal delqPenaltyValue = Convert.ToDecimal(GetRowValue(row, "STATE_PENALTY"));
-            decimal stateTechFee = Convert.ToDecimal(GetRowValue(row, "STATE_TECH"));
-            decimal processingFee = Convert.ToDecimal(GetRowValue(row, "LOCAL_PROCESSING"));
+            // A missing column or an empty cell counts as zero; other values must be numeric.
+            decimal delqInterestStateValue = GetRowDecimal(row, "STATE_INTEREST");
+            decimal delqInterestLocalValue = GetRowDecimal(row, "LOCAL_INTEREST");
+            decimal delqPenaltyValue = GetRowDecimal(row, "STATE_PENALTY");
+            decimal stateTechFee = GetRowDecimal(row, "STATE_TECH");
+            decimal processingFee = GetRowDecimal(row, "LOCAL_PROCESSING");
 
             // Subtotal covers taxes, interest and penalty only; the tech and processing fees are
             // added afterwards to reach the total due.
