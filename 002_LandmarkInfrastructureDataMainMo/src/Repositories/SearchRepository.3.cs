@@ -47,8 +47,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 				{
 					if (UseSearchWithAndOrAmpersand(searchFilter, x => searchvalue))
 					{
-						SQL.AppendLine(" AND (thetable." + param + " = '" + searchvalue.Replace("'", "''") + "'");
-						SQL.AppendLine(" OR thetable." + param + " = '" + searchvalue.Replace("'", "''").Replace("&", "AND") + "') ");
+						SQL.AppendLine(" AND (thetable." + param + " = '" + ReplaceAndWithAmpersand(searchvalue.Replace("'", "''")) + "'");
+						SQL.AppendLine(" OR thetable." + param + " = '" + ReplaceAndWithAmpersand(searchvalue.Replace("'", "''")).Replace("&", "AND") + "') ");
 					}
 					else
 					{
