@@ -278,11 +278,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var firstname = default(string);
             var lastName = default(string);
 
-            firstname = searchFilter.FirstName.Replace("'", "''");
-            lastName = searchFilter.LastName.Replace("'", "''");
+            firstname = searchFilter.FirstName;
+            lastName = searchFilter.LastName;
 
-            firstname = searchFilter.FirstName.Replace("'", "''");
-            lastName = searchFilter.LastName.Replace("'", "''");
+            firstname = searchFilter.FirstName;
+            lastName = searchFilter.LastName;
 
             string firstNameLastName = !string.IsNullOrWhiteSpace(firstname) ? firstname : lastName;
             string soundex = DocumentName.SoundEx(lastName);
