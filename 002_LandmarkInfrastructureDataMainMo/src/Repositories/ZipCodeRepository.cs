@@ -57,7 +57,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             try
             {
-                return ById(id);
+                var result = ById(id);
+
+                CommitTransaction(transaction);
+
+                return result;
             }
             catch (Exception)
             {
@@ -65,10 +69,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 RollBackTransaction(transaction);
 
                 throw;
-            }
-            finally
-            {
-                CommitTransaction(transaction);
             }
         }
         public override IEnumerable<ZipCode> GetAll()
