@@ -231,11 +231,11 @@ namespace Landmark.Infrastructure.Data.MainModule.UnitOfWork
             {
                 HandleChanges();
             }
-            catch (OptimisticConcurrencyException ex)
+            catch (DbUpdateConcurrencyException ex)
             {
                 TraceLogging.LogInfo("CommitAndRefreshChangesAudit - OptimisticConcurrencyException " + ex.ToString());
                 // Refresh Objects from the original DB
-                ObjectContext.Refresh(RefreshMode.ClientWins, ex.StateEntries.Select(se => se.Entity));
+                ObjectContext.Refresh(RefreshMode.ClientWins, ex.Entries.Select(se => se.Entity));
 
                 // Save Again
                 HandleChanges();
