@@ -204,6 +204,7 @@ namespace App.Dicom
             string sUID16 = new string('\0', 16); // ID_16
 
             bool bOldStateIncludeLengths = dicomOptions.IncludeGroupLengths;
+            dicomOptions.IncludeGroupLengths = true;
             DicomTagWriter sdAdd = new DicomTagWriter(stream, dicomOptions);
 
             // Child 6 is taken as the file meta information tree; when it is missing, a new empty
