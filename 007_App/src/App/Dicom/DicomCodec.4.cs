@@ -186,7 +186,7 @@ namespace App.Dicom
                         ArrayHelper.Fill(values, 0d);
                         for (int index = 0; index < items.Length; index++)
                         {
-                            values[index] = Convert.ToDouble(items.GetValue(index));
+                            values[index] = Convert.ToDouble(items.GetValue(index), NumberFormatInfo.InvariantInfo);
                         }
                     }
                     catch (FormatException)
@@ -204,7 +204,7 @@ namespace App.Dicom
                     try
                     {
                         values = new double[1];
-                        values[0] = Convert.ToDouble(value);
+                        values[0] = Convert.ToDouble(value, NumberFormatInfo.InvariantInfo);
                     }
                     catch (FormatException)
                     {
