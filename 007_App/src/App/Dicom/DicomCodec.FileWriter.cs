@@ -477,11 +477,10 @@ namespace App.Dicom
 						{
 							for (int channel = 0; channel < 3; channel++)
 							{
-								// Three samples are taken per column from consecutive bits of the
-								// packed row, and each one lands in its own byte of the
-								// destination.
+								// The column's bit in the packed row is copied into three samples,
+								// and each one lands in its own byte of the destination.
 								int index = column * 3 + channel;
-								content[raster.Offset + index] = ReadBit(rowBuffer, index);
+								content[raster.Offset + index] = ReadBit(rowBuffer, column);
 							}
 						}
 					}
