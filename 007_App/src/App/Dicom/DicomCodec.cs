@@ -227,10 +227,9 @@ namespace App.Dicom
                 switch (compression)
                 {
                   case ImageGear.Formats.ImGearCompressions.JPEG_LOSSLESS:
-                      // A lossless JPEG compression is mapped to implicit VR little endian, not to
-                      // a JPEG lossless syntax, so the JPEG_LOSSLESS formats below are not
-                      // selected by this path.
-                      dicomData.SaveSyntax = ImageGear.Formats.DICOM.ImGearDICOMTransferSyntaxes.IMPLICIT_VR_LE;
+                      // A lossless JPEG compression is mapped to the JPEG lossless syntax, so the
+                      // JPEG_LOSSLESS formats below are selected by this path.
+                      dicomData.SaveSyntax = ImageGear.Formats.DICOM.ImGearDICOMTransferSyntaxes.JPEG_LOSSLESS;
                       break;
                   case ImageGear.Formats.ImGearCompressions.JPEG:
                       dicomData.SaveSyntax = ImageGear.Formats.DICOM.ImGearDICOMTransferSyntaxes.JPEG_LOSSY;
