@@ -106,7 +106,7 @@ namespace App.Dicom
                     {
                         Count = metaArrayData.Length;
                     }
-                    else if (Count == 0 && metaArrayData.Length != 65536)
+                    else if (Count == 0)
                     {
                         Count = metaArrayData.Length;
                     }
