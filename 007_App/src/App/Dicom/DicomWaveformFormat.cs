@@ -35,7 +35,7 @@ namespace App.Dicom
 			DisplayOptions caps = new DisplayOptions();
 			caps.m_Width = (int)this.m_Parameters.GetByName(MEDParameters.IDS_WIDTH).Value;
 			caps.m_ShowHidden = (bool)this.m_Parameters.GetByName(MEDParameters.IDS_SHOWHIDDENINFO).Value;
-			caps.m_FontPath = (String)this.m_Parameters.GetByName(MEDParameters.IDS_FONTPATH).Value;
+			caps.m_FontPath = this.m_Parameters.GetByName(MEDParameters.IDS_FONTPATH).Value as String;
 			caps.m_BkColor = (int)this.m_Parameters.GetByName(MEDParameters.IDS_BKCOLOR).Value;
 			caps.m_Password = (String)this.m_Parameters.GetByName(MEDParameters.IDS_PASSWORD).Value;
 			
@@ -450,7 +450,7 @@ namespace App.Dicom
 				ImGearVectorPoint3D translateFactor = new ImGearVectorPoint3D();
 
 				scaleFactor.m_x = 1f;
-				scaleFactor.m_y = (float)(CHANNEL_HEIGHT / (maxChannelValue - minChannelValue));
+				scaleFactor.m_y = (maxChannelValue - minChannelValue) != 0 ? (float)(CHANNEL_HEIGHT / (maxChannelValue - minChannelValue)) : 1f;
 				scaleFactor.m_z = 1f;
 				// Do transformation
 				channel.Scale(scaleFactor.m_x, scaleFactor.m_y, scaleFactor.m_z, true);
