@@ -299,7 +299,7 @@ internal partial class DicomCodec : ႳႭ.DecoderBase {
 					valueCount = (int)(declaredLength / 8);
 					// A single value is read directly from the stream without using the buffer.
 					if (valueCount == 1) {
-						rawValue = (float)binaryInput.ReadDouble();
+						rawValue = binaryInput.ReadDouble();
 						return;
 					}
 
