@@ -10,7 +10,7 @@ namespace Dicom.TransferSyntaxTables
     {
         /// <summary>
         /// Order matters. Each lookup returns the first match, and FindTransferSyntax falls back to
-        /// the last entry, so appending after the final entry changes that fallback.
+        /// the first entry, so inserting before the first entry changes that fallback.
         /// </summary>
         public static SyntaxEntry[] TSList = new SyntaxEntry[]
         {
@@ -85,7 +85,7 @@ namespace Dicom.TransferSyntaxTables
 
         /// <summary>
         /// Finds the entry whose identifier equals uid after trailing NULs are stripped. It never
-        /// returns null: an unknown uid yields the last table entry. A null uid throws on TrimEnd.
+        /// returns null: an unknown uid yields the first table entry. A null uid throws on TrimEnd.
         /// </summary>
         public static SyntaxEntry FindTransferSyntax(string uid)
         {
@@ -104,7 +104,7 @@ namespace Dicom.TransferSyntaxTables
                     return ts;
             }
             //The transfer syntax was not found return default
-            return TSList[TSList.Length - 1];
+            return TSList[0];
         }
     }
 }
