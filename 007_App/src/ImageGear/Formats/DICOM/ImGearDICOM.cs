@@ -493,7 +493,7 @@ namespace ImageGear.Formats.DICOM
             int i;
             double JND, full_scale;
 
-            int max = (int)Math.Pow(2, inputDepth) + 1;
+            int max = (int)Math.Pow(2, inputDepth);
             ImGearFullLUT comboLut = new ImGearFullLUT(inputDepth, false, outputDepth, false);
 	
             double JNDmin = cielab_plf(characteristicCurve[0]);
@@ -1458,7 +1458,7 @@ namespace ImageGear.Formats.DICOM
                                         float[] pointsrealpoints = (float[])data.Data;
                                         for (int i = 0; i < points.Length && i * 2 + 1 < pointsrealpoints.Length; i++)
                                         {
-                                            if (boundingBoxToPixelCoords == true || pointsrealpoints[i] > 1 || pointsrealpoints[i + 1] > 1)
+                                            if (boundingBoxToPixelCoords == true || pointsrealpoints[i * 2] > 1 || pointsrealpoints[i * 2 + 1] > 1)
                                             {
                                                 points[i].X = (int)pointsrealpoints[i * 2];
                                                 points[i].Y = (int)pointsrealpoints[i * 2 + 1];
