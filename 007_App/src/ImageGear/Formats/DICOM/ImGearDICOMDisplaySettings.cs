@@ -187,7 +187,20 @@ namespace ImageGear.Formats.DICOM
 			// Inversion flag
 			newSettings.Inverted = Inverted;
 
+			// Presentation and standard display tables
+			newSettings.PresentationLUT = CloneFullLUT(PresentationLUT);
+			newSettings.StandardDisplayLUT = CloneFullLUT(StandardDisplayLUT);
+
 			return newSettings;
+		}
+
+		/// <summary>Returns a copy of a full LUT, or null.</summary>
+		private static ImGearFullLUT CloneFullLUT(ImGearFullLUT lut)
+		{
+			if (lut == null) return null;
+			ImGearFullLUT copy = new ImGearFullLUT(lut.InputDepth, lut.InputIsSigned, lut.OutputDepth, lut.OutputIsSigned);
+			Array.Copy(lut.Table, copy.Table, lut.Table.Length);
+			return copy;
 		}
 
 		/// <inheritdoc/>
