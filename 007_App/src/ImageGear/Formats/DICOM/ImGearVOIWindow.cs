@@ -217,10 +217,7 @@ namespace ImageGear.Formats.DICOM
 
 				// Only the center is range-checked here; the width is narrowed with an unchecked
 				// cast.
-				if (width % 2 == 0)
-					return (int)center - (int)(width / 2);
-				else
-					return (int)center - (int)(width / 2) - 1;
+				return (int)center - (int)(width / 2);
 			}
 		}
 
@@ -234,7 +231,10 @@ namespace ImageGear.Formats.DICOM
 				if (center > int.MaxValue)
 					ImGearException.ThrowError(ImGearErrorCodes.DataParameterRange, KeyMaterial.GetString(148706025));
 
-				return (int)center + (int)(width / 2) - 1;
+				if (width % 2 == 0)
+					return (int)center + (int)(width / 2) - 1;
+				else
+					return (int)center + (int)(width / 2);
 			}
 		}
 
@@ -247,10 +247,7 @@ namespace ImageGear.Formats.DICOM
 			{
 				// With center 128 and width 256 this gives 0, and Max64 gives 255, which matches
 				// the window from CreateFromMinMax(0, 255).
-				if (width % 2 == 0)
-					return center - width / 2;
-				else
-					return center - width / 2 - 1;
+				return center - width / 2;
 			}
 		}
 
@@ -261,7 +258,10 @@ namespace ImageGear.Formats.DICOM
         {
             get
             {
-                return center + width / 2 - 1;
+                if (width % 2 == 0)
+                    return center + width / 2 - 1;
+                else
+                    return center + width / 2;
             }
         }
 
