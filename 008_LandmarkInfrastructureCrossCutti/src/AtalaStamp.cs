@@ -49,7 +49,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             // FontSize is used only when every character is a digit. Otherwise it falls back to
             // 10. The size is scaled from 96 dpi to the page resolution: 10 at 300 dpi becomes
             // 31.25px.
-            int fontSize = (settings.ContainsKey("FontSize") && settings["FontSize"] != null && settings["FontSize"].All(x => char.IsNumber(x))) ? Convert.ToInt32(settings["FontSize"]) : 10;
+            int fontSize = (settings.ContainsKey("FontSize") && settings["FontSize"] != null && settings["FontSize"].Length > 0 && settings["FontSize"].All(x => char.IsNumber(x))) ? Convert.ToInt32(settings["FontSize"]) : 10;
             List<string> styles = new List<string>();
             if (fontSize > 0)
                 styles.Add(string.Format("font-size: {0}px", (double)fontSize*(img.Resolution.X/96.0)));
@@ -139,10 +139,11 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             if (!applyToTop)
             {
                 canvasYLoc = 0;
-                // For a bottom stamp, text starts 5 px below the original page height. xBump takes
+                // For a bottom stamp, text starts 5 px below the top of the band, which lies below
+                // the original page or, without AddWhiteSpace, over its last rows. xBump takes
                 // the same value because it is used later as the y position of the overlay image,
                 // not as an x offset.
-                yBump += img.Height;
+                yBump += bAddWhitespace ? img.Height : img.Height - newCanvasHeight;
                 xBump = yBump;
                 
             }
@@ -280,8 +281,8 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
                 string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 if (!path.EndsWith("\\"))
                     path += "\\";
-                path += imageToApplyAnnotation;
-                // The overlay image is added only when a file exists at the setting's value.
+                imageToApplyAnnotation = Path.Combine(path, imageToApplyAnnotation);
+                // The overlay image is added only when a file exists at the resolved path.
                 if (File.Exists(imageToApplyAnnotation))
                     addImage = true;                
             }
@@ -289,7 +290,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
                 {
                 img2 = new AtalaImage(imageToApplyAnnotation);                
                 // The overlay image goes at x = 5, with y = xBump. That is 5 for a top stamp and
-                // the page height + 5 for a bottom stamp.
+                // 5 below the top of the band for a bottom stamp.
                 OverlayCommand oc = new OverlayCommand(img2, new System.Drawing.Point(5, xBump), System.Drawing.Color.White);
                 resizedImage2ToApplyAnnotation = Process(resizedImageToApplyAnnotation, oc);
             }
@@ -352,7 +353,6 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
                 encoder1.Save(ms);
 
                 mybitmap = new System.Drawing.Bitmap(ms);
-            }
 
             System.Drawing.Bitmap returnBitMap = new System.Drawing.Bitmap(mybitmap.Width, mybitmap.Height);
             returnBitMap.SetResolution(mybitmap.HorizontalResolution, mybitmap.VerticalResolution);
@@ -363,6 +363,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             }
             mybitmap.Dispose();
             return returnBitMap;
+            }
 
 
         }
