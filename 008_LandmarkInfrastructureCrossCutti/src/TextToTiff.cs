@@ -282,7 +282,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             }
             
 
-            string stampText = GetStampText(settings);
+            string stampText = GetStampText(settings) ?? "";
             List<string> stampLines = GetStampLines(stampText);
             int lineCount = stampLines.Count;
 
@@ -291,7 +291,8 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             ImGearPage newPage = GetBiggerTif(currentPage, lineCount);
 
             MergeImage(currentPage, newPage, lineCount);
-            AddAnnotation(art, currentPage, stampText);
+            if (lineCount > 0)
+                AddAnnotation(art, currentPage, stampText);
             BurnInPage(ref newPage, art);
 
             // The stamped page is encoded into memory with the chosen format, and the resulting
