@@ -501,12 +501,30 @@ namespace Landmark.Application.Services.Redaction.ExtractRedaction
         {
             if (!string.IsNullOrWhiteSpace(indexAttribute.value))
             {
-                // The reference is attached before its field is set, and every non-blank value
-                // makes its own reference row. Two attributes for one reference, such as book and
-                // page, therefore produce two rows.
-                var reference = new DocumentReference { DocumentId = doc.Id };
-                doc.DocumentReferences.Add(reference);
-                DocRefRepository.Add(reference);
+                // The reference is attached before its field is set. A book or page value joins a
+                // not yet cleaned reference that has only the other of the two, so book and page
+                // end up on one row. Any other value makes its own reference row.
+                var fieldName = indexFieldMapping.FieldName.Substring(indexFieldMapping.FieldName.LastIndexOf(".") + 1);
+                DocumentReference reference = null;
+                if (String.Equals(fieldName, "BookKeyPunch", StringComparison.CurrentCultureIgnoreCase))
+                {
+                    reference = doc.DocumentReferences.FirstOrDefault(x => string.IsNullOrWhiteSpace(x.BookKeyPunch) &&
+                        !string.IsNullOrWhiteSpace(x.PageKeyPunch) && string.IsNullOrWhiteSpace(x.CFNKeyPunch) &&
+                        string.IsNullOrEmpty(x.DisplayText));
+                }
+                else if (String.Equals(fieldName, "PageKeyPunch", StringComparison.CurrentCultureIgnoreCase))
+                {
+                    reference = doc.DocumentReferences.FirstOrDefault(x => string.IsNullOrWhiteSpace(x.PageKeyPunch) &&
+                        !string.IsNullOrWhiteSpace(x.BookKeyPunch) && string.IsNullOrWhiteSpace(x.CFNKeyPunch) &&
+                        string.IsNullOrEmpty(x.DisplayText));
+                }
+
+                if (reference == null)
+                {
+                    reference = new DocumentReference { DocumentId = doc.Id };
+                    doc.DocumentReferences.Add(reference);
+                    DocRefRepository.Add(reference);
+                }
 
                 SetObjectFieldValue(typeAccess, indexFieldMapping.FieldName, indexAttribute.value, reference);
             }
