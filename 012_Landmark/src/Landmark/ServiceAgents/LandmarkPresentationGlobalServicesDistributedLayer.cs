@@ -1807,9 +1807,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public TEntity AddEntity(TEntity entity)
         {
-            // Each retry repeats the whole add call with the same entity object and a newly built
-            // client.
+            // Only failures before the add call is sent are retried, each with a newly built
+            // client. Once the add call has been sent, it is never repeated.
             int rep = 0;
+            bool sent = false;
             do
             {
                 try
@@ -1825,6 +1826,7 @@ namespace Landmark.ServiceAgents
                     // a new default TEntity rather than the argument or an error, with no add call
                     // made.
                     TEntity mgt = (TEntity)Activator.CreateInstance(typeof(TEntity));
+                    sent = true;
 
                     // Each branch casts the argument to its concrete type through object, and at
                     // most one branch runs. A null entity passes these casts unchanged, so it
@@ -2224,10 +2226,11 @@ namespace Landmark.ServiceAgents
 
                 catch (Exception ex)
                 {
-                    // This uses the same limit as the other methods: the fourth failure is wrapped
-                    // and thrown.
+                    // Before the add call is sent, this uses the same limit as the other methods:
+                    // the fourth failure is wrapped and thrown. After it is sent, the failure is
+                    // wrapped and thrown at once.
                     rep++;
-                    if (rep > 3)
+                    if (sent || rep > 3)
                         throw new Exception(ex.Message, ex);
                 }
             }
