@@ -186,9 +186,16 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
                 r.AddQueryParameter("fileStream", "true");
             });
 
-            // The raw response is written to a fixed local path, overwriting the previous one,
-            // before it is logged and parsed.
-            File.WriteAllText(@"C:\Redaction\json.json", response.Content);
+            // The raw response is written to a fixed local path when it can be, overwriting the
+            // previous one, before it is logged and parsed.
+            try
+            {
+                File.WriteAllText(@"C:\Redaction\json.json", response.Content);
+            }
+            catch (IOException ex)
+            {
+                WriteToLandmarkLog($"CSI Retrieve could not write local copy: {ex.Message}");
+            }
             WriteToLandmarkLog(@"CSI Retrieve Result - UwsReturnBundleObject: " + response.Content);
             return JsonConvert.DeserializeObject<APIRetrieveResponse>(response.Content);
         }
@@ -836,18 +843,15 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
             if (name.Contains(","))
                 return name;
 
-            // Split on a single space never returns an empty array for a non-null string, so the
-            // length check below only guards a form that cannot occur; consecutive spaces yield
-            // empty parts instead.
-            var nameParts = name.Split(' ');
+            // Empty parts from leading, trailing or consecutive spaces are dropped, so the length
+            // check below guards a name with no words.
+            var nameParts = name.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (nameParts.Length == 0)
                 return name;
 
             var LastName = nameParts.Last();
-            // Every occurrence of the last word is removed, not just the final one, so "JOHN
-            // JOHNSON JOHN" becomes "JOHN, JOHNSON" only by chance of the split; a repeated
-            // surname inside another word is also cut out of the rest.
-            var restOfName = string.Concat(name.Replace(LastName, string.Empty)).Trim();
+            // Only the final word is taken as the surname; all earlier words form the rest.
+            var restOfName = string.Join(" ", nameParts.Take(nameParts.Length - 1)).Trim();
 
             return $"{LastName}, {restOfName}";
         }
@@ -947,8 +951,7 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
 
                 // get the capacity to add to the name
                 var capacity =
-                    row.Columns.SelectMany(x => x.Roles)
-                        .FirstOrDefault(x => string.Equals(x, "capacity", StringComparison.CurrentCultureIgnoreCase));
+                    row.Columns.FirstOrDefault(col => col.Roles.Any(role => string.Equals(role, "capacity", StringComparison.CurrentCultureIgnoreCase)))?.Value;
 
                 // process the rows to determine the first, middle, last and suffix names
                     // try for the mp name before putting together
