@@ -413,7 +413,8 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
                 WriteToLandmarkLog("CSI Retrieve Result - UwsReturnBundleObject: " + JsonConvert.SerializeObject(retrievedResult));
 
             // Set return data
-            if (retrievedResult.UwsReturnDocumentObjects == null ||
+            if (retrievedResult == null ||
+               retrievedResult.UwsReturnDocumentObjects == null ||
                retrievedResult.UwsReturnDocumentObjects.Count == 0)
             {
                 // No redacted files
@@ -1194,7 +1195,7 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
                     string lastName = tempParts.Last();
 
                     // Perform replacement.
-                    tempName = lastName + ", " + Landmark.Domain.MainModule.Entities.StringExtensions.NullSafeTrim(tempName.Replace(lastName, string.Empty));
+                    tempName = lastName + ", " + Landmark.Domain.MainModule.Entities.StringExtensions.NullSafeTrim(tempName.Substring(0, tempName.Length - lastName.Length));
                 }
             }
 
