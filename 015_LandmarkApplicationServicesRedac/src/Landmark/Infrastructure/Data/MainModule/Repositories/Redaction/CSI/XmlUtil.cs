@@ -48,10 +48,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.Redaction.CSI
       }
       XmlSerializer s = new XmlSerializer(typeof(T));
 
-      // The text is encoded as ASCII, so any non-ASCII character turns into '?' before parsing.
-      using (MemoryStream memoryStream = new MemoryStream(Encoding.ASCII.GetBytes(contents)))
+      // The text is read directly as characters, so no encoding step alters it before parsing.
+      using (StringReader stringReader = new StringReader(contents))
       {
-        using (XmlTextReader reader = new XmlTextReader(memoryStream))
+        using (XmlTextReader reader = new XmlTextReader(stringReader))
         {
           reader.XmlResolver = null;
           return (T)s.Deserialize(reader);
@@ -195,11 +195,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.Redaction.CSI
           // TransformFinalBlock, which handles the padding.
           while ((packedFile.Length - idx) > 4)
           {
-            base64Transform.TransformBlock(packedFile, idx, 4, outputBytes, 0);
+            int written = base64Transform.TransformBlock(packedFile, idx, 4, outputBytes, 0);
             idx = idx + 4;
-            // This writes OutputBlockSize bytes for each 4 characters, whatever TransformBlock
-            // returned.
-            memStream.Write(outputBytes, 0, base64Transform.OutputBlockSize);
+            // This writes only the bytes that TransformBlock returned for each 4 characters.
+            memStream.Write(outputBytes, 0, written);
           }
           outputBytes = base64Transform.TransformFinalBlock(packedFile, idx, (packedFile.Length - idx));
           memStream.Write(outputBytes, 0, outputBytes.Length);
