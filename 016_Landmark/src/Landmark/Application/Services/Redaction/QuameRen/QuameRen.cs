@@ -625,10 +625,10 @@ namespace Landmark.Application.Services.Redaction.QuameRen
                 IndexDocLinkField idlf = new IndexDocLinkField();
                 IndexDocLinkField idrf = new IndexDocLinkField();
                 docRef = new DocumentReference();
-                // This filter matches on Instance only. Convert.ToInt32 throws FormatException for
-                // a non-numeric SubFieldItem on any value in the file, and a null SubFieldItem
-                // counts as 0.
-                var r = indexData.Values.Where(drf => drf.Instance.ToString() == dvv.Instance.ToString() && Convert.ToInt32(drf.SubFieldItem) > 0);
+                // This filter matches on Instance and an empty FieldItem. Convert.ToInt32 throws
+                // FormatException for a non-numeric SubFieldItem on any matching value, and a null
+                // SubFieldItem counts as 0.
+                var r = indexData.Values.Where(drf => drf.FieldItem.ToString() == "" && drf.Instance.ToString() == dvv.Instance.ToString() && Convert.ToInt32(drf.SubFieldItem) > 0);
 
                 //processing indices
                 foreach (var dvvVal in r)
