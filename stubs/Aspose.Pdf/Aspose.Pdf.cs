@@ -33,7 +33,7 @@ namespace Aspose.Pdf
 namespace Aspose.Pdf.Devices
 {
     public enum CompressionType { LZW, CCITT4 }
-    public enum ColorDepth { Default, Format4bpp }
+    public enum ColorDepth { Default, Format1bpp }
     public enum ShapeType { None, Landscape, Portrait }
 
     public class Resolution

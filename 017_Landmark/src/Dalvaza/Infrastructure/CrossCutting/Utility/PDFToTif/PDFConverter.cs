@@ -92,7 +92,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.PDFToTif
             // CCITT4 for fax, LZW otherwise.
             settings.Compression = saveFormat == 0 ? CompressionType.CCITT4 : CompressionType.LZW;
             if (saveFormat == 0)
-                settings.Depth = ColorDepth.Format4bpp;
+                settings.Depth = ColorDepth.Format1bpp;
             settings.Shape = ShapeType.Landscape;
             // Blank pages are kept, so the TIFF frame count equals the PDF page count.
             settings.SkipBlankPages = false;
@@ -128,7 +128,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.PDFToTif
             TiffSettings settings = new TiffSettings();
             settings.Compression = saveFormat == 0 ? CompressionType.CCITT4 : CompressionType.LZW;
             if (saveFormat == 0)
-                settings.Depth = ColorDepth.Format4bpp;
+                settings.Depth = ColorDepth.Format1bpp;
             settings.Shape = ShapeType.Landscape;
             settings.SkipBlankPages = false;
             TiffDevice dev = new TiffDevice(r, settings);
