@@ -69,15 +69,21 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             StampImage stampImage = null;
             string text = settings["Text"];
             // A string that decodes as base64 is treated as an embedded picture; any other text is
-            // rendered as a text stamp, so short plain words that happen to be valid base64 take
-            // the picture path.
+            // rendered as a text stamp, as is base64 text whose bytes do not form a picture.
             if (!IsBase64(text))
             {
                 stampImage = GetStampImageFromSimpleText(image, settings);
             }
             else
             {
-                stampImage = GetStampImageFromBase64String(image, settings);
+                try
+                {
+                    stampImage = GetStampImageFromBase64String(image, settings);
+                }
+                catch (ArgumentException)
+                {
+                    stampImage = GetStampImageFromSimpleText(image, settings);
+                }
             }
             return stampImage;
         }
