@@ -72,6 +72,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
 
             Width = source.Width;
             Height = source.Height;
+            encodedByteCount = 0;
 
             // fetch the bitmap data chunk
             //
@@ -157,6 +158,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             // At least two bytes, since the all-white line encoding is copied from here.
             allWhiteScanLine = new byte[((byteWidth < 2) ? 2 : byteWidth)];
 
+            DestByteOffset = 0;
             DestBitOffset = 7;
 
             // A negative length bypasses the all-white shortcut inside GetDestBytesToAdd, so a
