@@ -101,10 +101,10 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                         using (XImage _imt = new XImage())
                         {
                             _imt.SetData(_page);                            
-                            // The allowance is given in inches and turned into pixels by
-                            // multiplying by the vertical resolution, then added to the point
+                            // The allowance is given in inches and turned into points by
+                            // multiplying by the points per inch, then added to the point
                             // limits below.
-                            _reductionInPageHeightFromDpi = Convert.ToDouble(allowPrintingWithRecordHeight) * _imt.VRes;
+                            _reductionInPageHeightFromDpi = Convert.ToDouble(allowPrintingWithRecordHeight) * CPointsPerInch;
                             doc.Rect.Height = DimInDpi(_imt.Height, _imt.VRes);
                             doc.Rect.Width = DimInDpi(_imt.Width, _imt.HRes);
                             double _maxPageSize = Math.Max(doc.Rect.Height, doc.Rect.Width);
@@ -502,6 +502,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                 for (int i = 1; i <= doc.PageCount; i++)
                 {
                     doc.PageNumber = i;
+                    doc.Rect.String = doc.CropBox.String;
 
                     // Create tiff stream
                     // Render individual image
@@ -553,6 +554,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                     doc.Rendering.SaveAppend = false;
 
                     doc.PageNumber = i;
+                    doc.Rect.String = doc.CropBox.String;
 
                     // Create tiff stream
                     // Render individual image
