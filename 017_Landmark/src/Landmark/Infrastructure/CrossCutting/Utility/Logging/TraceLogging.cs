@@ -26,6 +26,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Logging
         private static Boolean _loggingOn = false;
         private static Boolean _logInOrder = false;
         private static Boolean _settingLoaded = false;
+        private static readonly object _settingLock = new object();
         private static string _path = null;
         private static string _logPath = null;
         private const string repositoryName = "tracelogrepo";
@@ -56,6 +57,8 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Logging
         /// </summary>
         public static Boolean IsLoggingOn()
         {
+            if (_settingLoaded == false)
+            lock (_settingLock)
             if (_settingLoaded == false)
             {
                 string val = ConfigurationManager.AppSettings["logging"];
@@ -99,7 +102,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Logging
              // e.g. "applog 2024-01-31.txt".
              var appender = new RollingFileAppender
             {
-                File = LogPath,
+                File = LogPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar,
                 DatePattern = @"'applog 'yyyy-MM-dd'.txt'",
                 StaticLogFileName = false,
                 RollingStyle = RollingFileAppender.RollingMode.Date,
