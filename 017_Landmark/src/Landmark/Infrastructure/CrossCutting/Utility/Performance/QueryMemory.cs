@@ -56,7 +56,8 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Performance
         public static void Update(QueryEntry item)
         {
             // An Id that is not present is not added here. The update actions run either way.
-            Queries.TryUpdate(item.Id, item, item);
+            QueryEntry existing;
+            if (Queries.TryGetValue(item.Id, out existing)) Queries.TryUpdate(item.Id, item, existing);
             foreach (Action<QueryEntry> updateAction in UpdateActions) updateAction.Invoke(item);
         }
     }
