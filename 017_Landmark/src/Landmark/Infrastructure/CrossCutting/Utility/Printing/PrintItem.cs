@@ -44,6 +44,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
            
 
             Bytes.Add(bytes);
+            ApplyPrinterSettings(printername, copies, collate, frompage, topage);
             
         }
 
@@ -63,6 +64,8 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
             {
                 Bytes.Add(b);
             }
+
+            ApplyPrinterSettings(printername, copies, collate, frompage, topage);
         }
 
        
@@ -76,6 +79,30 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
             // Reading PrintDoc creates the document and attaches PrintLabelPage, so the printer
             // name is set on the same instance that PrintToPrinter prints.
             this.PrintDoc.PrinterSettings.PrinterName = printerName;
+            this.PrinterName = printerName;
+            this.AnnotationText = annotationText;
+        }
+
+        /// <summary>
+        /// Stores the printer options and applies them to the print document.
+        /// </summary>
+        private void ApplyPrinterSettings(string printername, int copies, bool collate, int frompage, int topage)
+        {
+            this.PrinterName = printername;
+            this.Copies = copies;
+            this.Collate = collate;
+            this.FromPage = frompage;
+            this.ToPage = topage;
+            PrinterSettings settings = this.PrintDoc.PrinterSettings;
+            settings.PrinterName = printername;
+            settings.Copies = (short)copies;
+            settings.Collate = collate;
+            if (frompage >= 0 && topage >= 0)
+            {
+                settings.PrintRange = PrintRange.SomePages;
+                settings.FromPage = frompage;
+                settings.ToPage = topage;
+            }
         }
 
         /// <summary>
