@@ -124,6 +124,7 @@ namespace PrintDoc
                     if (item == 1)
                     {
                         LoadDocument(ba, formatIsBlackAndWhite);
+                        if (_igWordDocument == null) return;
                     }
                     else
                     {
@@ -743,7 +744,7 @@ namespace PrintDoc
                         if (!found)
                         {
                             // These two searches only log when they find the printer and never set
-                            // the queue; the server lookup runs only if neither finds it.
+                            // the queue; the server lookup runs whenever no queue has been set.
                             foreach(String prt in InstalledPrinters())
                             {
                                 if (prt == printerName)
@@ -768,7 +769,7 @@ namespace PrintDoc
                             }
                         }
 
-                        if (!found)
+                        if (printQueue == null)
                         {
                             printQueue = server.GetPrintQueue(printerName);
 
@@ -1107,7 +1108,7 @@ namespace PrintDoc
                 MainWindow.DoEvents();
                 // Each job file is handed to a new copy of this program; waiting at most 30
                 // seconds keeps the jobs in order but lets a stuck job be passed over.
-                var process = System.Diagnostics.Process.Start(_currentAssemblyDirectoryName + "PrintDoc.exe", sFile);
+                var process = System.Diagnostics.Process.Start(_currentAssemblyDirectoryName + "PrintDoc.exe", "\"" + sFile + "\"");
                 process.WaitForExit(30000);
             }
         }
@@ -1195,7 +1196,10 @@ namespace PrintDoc
 
                 // Waits while any older copy of the program is running, so jobs run in the order
                 // they were started.
-                if (p.StartTime < myProcess.StartTime )
+                DateTime otherStartTime;
+                try { otherStartTime = p.StartTime; }
+                catch (Win32Exception) { continue; }
+                if (otherStartTime < myProcess.StartTime )
                 {
                     // The window moves down only on the first wait and moves back up once waiting
                     // ends.
