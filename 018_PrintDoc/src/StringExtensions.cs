@@ -303,9 +303,9 @@ namespace PrintDoc
             string stripped;
             var result = new StringCollection();
             var hash = new HashSet<string>();
-            // Every bare "\r" and "\n" becomes a full NewLine, so "\r\n" turns into two breaks;
-            // the empty entries between them are removed by the split.
-            input = input.Replace("\r", Environment.NewLine);
+            // Each "\r\n", bare "\r" and bare "\n" becomes one NewLine; the empty entries left by
+            // blank lines are removed by the split.
+            input = input.Replace("\r\n", "\n").Replace("\r", "\n");
             input = input.Replace("\n", Environment.NewLine);
             var lines = input.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
