@@ -154,7 +154,17 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                             g.DrawImage(image, 0, extraSpace);
                         }
 
-                        retImageBytes = FromBitmap(bitmap, saveFormat);
+                        if (saveFormat == 0)
+                        {
+                            using (Bitmap bilevel = Get1BitTif(bitmap))
+                            {
+                                retImageBytes = FromBitmap(bilevel, saveFormat);
+                            }
+                        }
+                        else
+                        {
+                            retImageBytes = FromBitmap(bitmap, saveFormat);
+                        }
                     }
                 }
             }
@@ -954,9 +964,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                 // Byte offset of the first source pixel; the bit position within that byte is kept
                 // separately.
                 iStartOfSourceScan = (int)(oldX / 8);
-                // This is a bit index (0..7), not a mask, yet the loop below tests it as a mask;
-                // only the value 0 triggers loading a fresh byte with mask 128.
-                iOldX_WidthBitDiff = (int)(7 - (oldX & 7));
+                // Mask of the first source pixel's bit within that byte; the value 0 triggers
+                // loading a fresh byte with mask 128.
+                iOldX_WidthBitDiff = (int)(0x80 >> (oldX & 7));
             }
             else
             {
@@ -996,7 +1006,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             int line = 0;
             while (line < newFrame.Height)
             {
-                int currentPixelOld = iStartOfSourceScan;
+                leftByte = srcBase[iStartOfSourceScan];
+                int currentPixelOld = iStartOfSourceScan + 1;
+                iOldX_WidthBitDiff = (int)(0x80 >> (oldX & 7));
                 iStartOfSourceScan += bmSrcData.Stride;
 
                 int currentPixelBuffer = oldFrameLineBuffer;
