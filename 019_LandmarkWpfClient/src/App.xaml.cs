@@ -252,6 +252,8 @@ namespace Landmark.Wpf.Client
               // Each line is split at its first comma only, so string values may contain commas.
               // Types other than the four below are skipped.
               String[] line = reader.ReadLine().Split(new[] { ',' }, 2);
+              if (line.Length < 2 || Settings.Default.Properties[line[0]] == null)
+                continue;
               switch (Settings.Default.Properties[line[0]].PropertyType.ToString())
               {
                 case "System.Boolean":
