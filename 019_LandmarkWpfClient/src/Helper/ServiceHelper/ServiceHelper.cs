@@ -10,11 +10,11 @@ namespace Landmark.Wpf.Client.Helper.ServiceHelper
 			// The call is already running here, because its task was created before this wrapper
 			// runs.
 			Main.LogServiceInfoCall(type, input);
-			// A faulted call makes x.Result throw an AggregateException, so no return is logged
-			// and the await fails.
+			// A faulted call makes the continuation rethrow the original exception, so no return
+			// is logged and the await fails.
 			await func.ContinueWith(delegate(Task<T> x)
 			{
-				Main.LogServiceInfoReturn(type, x.Result);
+				Main.LogServiceInfoReturn(type, x.GetAwaiter().GetResult());
 			}).ConfigureAwait(continueOnCapturedContext: false);
 			return func.Result;
 		}
