@@ -54,7 +54,7 @@ namespace ImageGear.Recognition
         public void WriteDirectText(ImGearRecPage page, string fileName) => File.WriteAllText(fileName, "");
     }
 
-    public class ImGearRecognition
+    public class ImGearRecognition : IDisposable
     {
         /// <summary>modulePath is where the toolkit's OCR modules would be installed; nothing is loaded from it.</summary>
         public ImGearRecognition(string modulePath, bool autoStart) { }
@@ -62,5 +62,7 @@ namespace ImageGear.Recognition
         public ImGearRecOutputManager OutputManager { get; } = new ImGearRecOutputManager();
 
         public ImGearRecPage ImportPage(ImGearPage page) => new ImGearRecPage(page);
+
+        public void Dispose() { }
     }
 }

@@ -58,8 +58,10 @@ namespace Landmark.Wpf.Client.ImageViewer
                 File.Delete(tempFileName);
             }
             recognition.OutputManager.WriteDirectText(recPage, tempFileName);
-            // The page is disposed before the read, since the text is already on disk.
+            // The page and the engine are disposed before the read, since the text is already on
+            // disk.
             recPage.Dispose();
+            recognition.Dispose();
             string text = File.ReadAllText(tempFileName);
             File.Delete(tempFileName);
            return text;
