@@ -26,6 +26,7 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             // The unsubscribe comes before Close, so the aggregator no longer routes close
             // requests to this window once it has gone.
+            _ignore = true;
             GetEvent<ClosePopupImageViewer>().Unsubscribe(CloseWindow);       
             Close();
         }
