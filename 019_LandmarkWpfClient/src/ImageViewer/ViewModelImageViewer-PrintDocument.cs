@@ -791,8 +791,8 @@ namespace Landmark.Wpf.Client.ImageViewer
                 {
                     ImGearPage imgPage = GetPage(_pageNumber);
                      _igWordDocument.Pages.Remove(imgPage);
-                     // Unlike DeletePageImage, this event passes the 0-based index.
-                     this.GetEvent<Landmark.Wpf.Client.Events.DeletePage>().Publish(new DeletePageEventArgs(MyView.GUID, _pageNumber, false, (_pageNumber == lastBlankPage), (int)this.ImageType, false));
+                     // Like DeletePageImage, this event passes the 1-based page number.
+                     this.GetEvent<Landmark.Wpf.Client.Events.DeletePage>().Publish(new DeletePageEventArgs(MyView.GUID, _pageNumber + 1, false, (_pageNumber == lastBlankPage), (int)this.ImageType, false));
                      pagesDeleted++;
                 }
             }
@@ -810,12 +810,15 @@ namespace Landmark.Wpf.Client.ImageViewer
             String Path = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             string dir = System.IO.Path.GetDirectoryName(Path);
             dir = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
-            ImGearRecognition recognitionEngine = new ImGearRecognition(dir, true);
+            using (ImGearRecognition recognitionEngine = new ImGearRecognition(dir, true))
+            {
+                ImGearRasterPage imgPage = (ImGearRasterPage)GetPage(page);
 
-            ImGearRasterPage imgPage = (ImGearRasterPage)GetPage(page);
-
-            ImGearRecPage recPage = recognitionEngine.ImportPage(imgPage);
-            return recPage.Image.DetectBlankPage();
+                using (ImGearRecPage recPage = recognitionEngine.ImportPage(imgPage))
+                {
+                    return recPage.Image.DetectBlankPage();
+                }
+            }
         }
 
         private ImGearPage GetPage(int page)
