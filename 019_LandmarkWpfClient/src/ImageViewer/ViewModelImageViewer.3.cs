@@ -35,7 +35,7 @@ namespace Landmark.Wpf.Client.ImageViewer
         private void SetBarcodeType(ImGearBarcode IGBarcode)
         {
             IGBarcode.Reader.BarcodeTypes.Clear();
-            foreach (ImGearBarcodeType type in Enum.GetValues(typeof(ImageGear.TWAIN.ImGearBarcodeType)))
+            foreach (ImGearBarcodeType type in Enum.GetValues(typeof(ImageGear.Barcode.ImGearBarcodeType)))
             {
                 if (IGBarcode.IsFeatureLicensed(ImageGear.Barcode.ImGearBarcodeLicenseFeature.BarcodeSDK))
                     IGBarcode.Reader.BarcodeTypes.Add(type);
