@@ -194,6 +194,7 @@ namespace Landmark.Wpf.Client.ImageViewer
             // The recognition page is released before the text file is read, since only the file
             // is needed from here on.
             recognitionPage.Dispose();
+            ocrEngine.Dispose();
 
             string strOCRText = File.ReadAllText(imageTextTmpFile);
 
