@@ -581,10 +581,9 @@ namespace Landmark.Wpf.Client.ImageViewer
                     if (userDataString != "marginline") blackoutWhiteoutOrTextOrSignature++;
                 }
                 // When the page already holds as many non-guide marks as the XML describes, the
-                // load is treated as already done. The method returns here, so later pages are not
-                // processed either.
-                if (blackoutWhiteoutOrTextOrSignature < annot.Items.Where(x => x.Type != "floatingStamp" && x.Type != "notaxcollected").Count())
-                    return;
+                // load is treated as already done for this page, and the next page is processed.
+                if (blackoutWhiteoutOrTextOrSignature >= annot.Items.Where(x => x.Type != "floatingStamp" && x.Type != "notaxcollected").Count())
+                    continue;
                 foreach (var stamp in annot.Items.Where(x => x.Type != "floatingStamp" && x.Type != "notaxcollected"))
                 {
                     // Types filtered out by StoreAnnotation are not recreated.
