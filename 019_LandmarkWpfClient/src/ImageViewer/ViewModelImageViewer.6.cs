@@ -245,19 +245,18 @@ namespace Landmark.Wpf.Client.ImageViewer
                     // determine if scaling is required to fit on printed page
                     double heightDifference = printDialog.PrintableAreaHeight - image.ActualHeight;
                     double widthDifference = printDialog.PrintableAreaWidth - image.ActualWidth;
-                    // The ratio is the short side over the long side of the displayed image, so it
-                    // is always 1 or less. The long side is then filled to the printable area and
-                    // the short side is scaled by the ratio.
-                    double ratio = Math.Min(image.ActualHeight, image.ActualWidth) / Math.Max(image.ActualWidth, image.ActualHeight);
+                    // The ratio is the width over the height of the displayed image. One side is
+                    // filled to the printable area and the other follows from the ratio.
+                    double ratio = image.ActualWidth / image.ActualHeight;
                     if ((heightDifference < 0 && widthDifference > 0) || (widthDifference < 0 && heightDifference < widthDifference) || heightDifference > widthDifference) // scale to fit on printable area
                     {
                         image.Height = printDialog.PrintableAreaHeight;
-                        image.Width = printDialog.PrintableAreaWidth * ratio;
+                        image.Width = printDialog.PrintableAreaHeight * ratio;
                     }
                     else // scale to fit on printable area
                     {
                         image.Width = printDialog.PrintableAreaWidth;
-                        image.Height = printDialog.PrintableAreaHeight * ratio;
+                        image.Height = printDialog.PrintableAreaWidth / ratio;
                     }
                     // The canvas takes on the image size only while printing. The saved sizes are
                     // put back after PrintVisual.
@@ -431,10 +430,11 @@ namespace Landmark.Wpf.Client.ImageViewer
                 PageOrientation orientation = (heightInches > widthInches) ? PageOrientation.Portrait : PageOrientation.Landscape;
                 PageMediaSizeName sizeName = GetPageMediaSizeNameFromOrientationAndSize(orientation, heightInches, widthInches);
                 PageMediaSize mediaSize = GetPageMediaSizeForName(sizeName, orientation);
-                if(mediaSize != lastMediaSize && lastMediaSize != null)
+                if(lastMediaSize != null && (mediaSize.Width != lastMediaSize.Width || mediaSize.Height != lastMediaSize.Height))
                 {
                     return false;
                 }
+                lastMediaSize = mediaSize;
             }
             return true;
         }
