@@ -46,9 +46,8 @@ namespace Landmark.Wpf.Client.ImageViewer
                 {
                     //hide popups in search window
                     _showpopupmenu = false;
-                    // No null check is done here, so setting this before any handler is attached
-                    // throws.
-                    PropertyChanged(this, new PropertyChangedEventArgs("ShowPopupMenu"));
+                    // The change is raised only when a handler is attached.
+                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("ShowPopupMenu"));
                 }
             }
         }
@@ -244,9 +243,8 @@ namespace Landmark.Wpf.Client.ImageViewer
             set
             {
                 _recordWindow = value;
-                // The property change is raised without a null check, so this setter needs a
-                // subscriber.
-                PropertyChanged(this, new PropertyChangedEventArgs("PrintEndorsementVisibility"));
+                // The property change is raised only when a subscriber is attached.
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("PrintEndorsementVisibility"));
             }
         }
 
