@@ -207,10 +207,10 @@ namespace Landmark.Wpf.Client.ImageViewer
                         byte[] currentImage = GetPageBytes(pageNumberToOperateOn);
 
                         ImGearRasterPage page = (ImGearRasterPage)imGearPage;
-                        // Reduction is skipped when the document's first page is already 1-bit.
+                        // Reduction is skipped when the current page is already 1-bit.
                         // Reduce is then called with BGR and one bit per channel using THRESHOLD,
                         // so each pixel becomes pure black or white and no dithering is applied.
-                        if (page.Document.Pages[0].DIB.BitDepth != 1)
+                        if (page.DIB.BitDepth != 1)
                         {
                             ImGearRasterProcessing.Reduce(page, new ImGearColorSpace(ImGearColorSpaceIDs.BGR), new int[] { 1 }, ImGearReductionMethods.THRESHOLD, new ImGearReductionOptions());
                         }
