@@ -94,6 +94,7 @@ namespace Landmark.Wpf.Client
                     if (!File.Exists(testfile))
                     {
                         _testMode = true;
+                        InitTestWords();
                     }
                     else
                     {
@@ -411,6 +412,8 @@ namespace Landmark.Wpf.Client
         public void ClearDocTypes()
         {
             _documentTypes = null;
+            _documentTypesDictionary = null;
+            _accessableDocumentTypes = null;
             _documentTypeFields = null;
             _documentTypeFees = null;
             _documentGroups = null;
@@ -2300,16 +2303,16 @@ WHERE      q.CompleteDate IS NULL
 
         /// <summary>
         /// Filters agents by the user's location when FilterAgentsByLocation is on, comparing
-        /// trimmed and case-insensitively. It reads the backing field directly.
+        /// trimmed and case-insensitively. It reads through Agents, so the cache loads on first use.
         /// </summary>
         public static List<Landmark.Domain.MainModule.Entities.Agent> LocationFilteredAgents
         {
             get
             {
                 if (Main.Instance().GetSettingValue.GetBoolPreference("FilterAgentsByLocation"))
-                    return new List<Landmark.Domain.MainModule.Entities.Agent>(_agents.Where(x => (x.Location ?? "").Trim().ToLower() == (GetUserLocationPreference() ?? "").Trim().ToLower()));
+                    return new List<Landmark.Domain.MainModule.Entities.Agent>(Agents.Where(x => (x.Location ?? "").Trim().ToLower() == (GetUserLocationPreference() ?? "").Trim().ToLower()));
                 else
-                    return _agents;
+                    return Agents;
             }
         }
          
@@ -2390,7 +2393,7 @@ WHERE      q.CompleteDate IS NULL
             else
             {
                 Receipt receipt = Main<Receipt>.GetById(id);
-                _receipts.Add(receipt);
+                if (receipt != null) _receipts.Add(receipt);
                 return receipt;
             }
         }
