@@ -757,6 +757,8 @@ namespace Landmark.Wpf.Client.Models.Closeouts
                 _paymentTypeFilter = value;
                 // Raising PaymentsReceived does not re-run the filter by itself. The filter reads
                 // PaymentTypeFilter on its next refresh.
+                if (_payments != null)
+                    _payments.Refresh();
                 RaisePropertyChanged("PaymentTypeFilter", "PaymentsReceived");
             }
         }
