@@ -304,17 +304,17 @@ namespace Landmark.Wpf.Client
             return ServiceContainer.Instance.GetService<T>();
         }
 
+        static ICommand closeCurrentWorkspaceViewOnlyCommand;
         /// <summary>
-        /// Shares a backing field with CloseCurrentWorkspaceViewAndReturn. Whichever getter runs
-        /// first decides which delegate both of them return.
+        /// Has its own backing field, separate from CloseCurrentWorkspaceViewAndReturn.
         /// </summary>
         public static ICommand CloseCurrentWorkspaceView
         {
             get
             {
-                if (closeCurrentWorkspaceViewCommand == null)
-                    closeCurrentWorkspaceViewCommand = new DelegateCommand(delegate { });
-                return closeCurrentWorkspaceViewCommand;
+                if (closeCurrentWorkspaceViewOnlyCommand == null)
+                    closeCurrentWorkspaceViewOnlyCommand = new DelegateCommand(delegate { });
+                return closeCurrentWorkspaceViewOnlyCommand;
             }
         }
 
