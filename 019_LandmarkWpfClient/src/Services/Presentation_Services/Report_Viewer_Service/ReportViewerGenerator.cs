@@ -88,8 +88,8 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
             IReportViewerGenerator generator = null;
             try
             {
-                // A failed data load is only logged and dt stays null, so the viewer is still
-                // built; the SSRS generator then skips loading its definition.
+                // A failed data load is logged and recorded in Error, and dt stays null, so the
+                // viewer is still built; the SSRS generator then skips loading its definition.
                 try
                 {
                     if (reportQuery.ReportData != null)
@@ -103,6 +103,7 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                 }
                 catch (Exception ex)
                 {
+                    Error = ex.Message;
                     TraceLogging.LogInfo(ex.ToString());
                 }
 
