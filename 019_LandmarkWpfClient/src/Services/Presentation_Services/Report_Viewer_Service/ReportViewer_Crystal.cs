@@ -624,7 +624,8 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                     throw;
                 }
 
-                Recover();
+                ReNew();
+                SetupReport(_dt, _query);
 
                 await PopulateParameters(i + 1);
             }
