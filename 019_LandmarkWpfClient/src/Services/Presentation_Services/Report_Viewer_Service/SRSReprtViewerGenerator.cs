@@ -395,8 +395,12 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                 var printDoc = new System.Drawing.Printing.PrintDocument();
                 printDoc.PrinterSettings = this.SSRSViewer.PrinterSettings;
                 printDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(PrintPage);
-                // Reset before Print so a second print starts from page one.
-                m_currentPageIndex = 0;
+                if (copies > 0) printDoc.PrinterSettings.Copies = (short)copies;
+                printDoc.PrinterSettings.Collate = collate;
+                int last = endpage > 0 ? Math.Min(endpage, m_streams.Count) : m_streams.Count;
+                m_streams = m_streams.Take(last).ToList();
+                // Reset before Print so each print starts from the first requested page.
+                m_currentPageIndex = startpage > 0 ? Math.Min(startpage, last) - 1 : 0;
 
                 printDoc.Print();
             }
@@ -432,9 +436,10 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
             if (SSRSViewer != null)
             {
                 SSRSViewer.LocalReport.DataSources.Clear();
-                // Rebinds under the query code, not the definition's data source name used when
-                // the report was built, and does not refresh.
-                ReportDataSource rpDt = new ReportDataSource(ReportQuery.Code, dt);
+                // Rebinds under the definition's first data source name, falling back to the query
+                // code, and does not refresh.
+                var datasources = SSRSViewer.LocalReport.GetDataSourceNames();
+                ReportDataSource rpDt = new ReportDataSource(datasources.Count > 0 ? datasources[0] : ReportQuery.Code, dt);
                 SSRSViewer.LocalReport.DataSources.Add(rpDt);
             }
         }
