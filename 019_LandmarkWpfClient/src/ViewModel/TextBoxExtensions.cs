@@ -455,6 +455,9 @@ namespace Landmark.Wpf.Client.ViewModel
             AssociatedObject.PreviewKeyDown -= AssociatedObjectPreviewKeyDown;
 
             DataObject.RemovePastingHandler(AssociatedObject, Pasting);
+
+            var dpd = DependencyPropertyDescriptor.FromProperty(TextBox.TextProperty, typeof(TextBox));
+            dpd?.RemoveValueChanged(AssociatedObject, AssociatedObjectTextChanged);
         }
 
         private void AssociatedObjectLoaded(object sender, RoutedEventArgs e)
@@ -490,8 +493,9 @@ namespace Landmark.Wpf.Client.ViewModel
             var dpd = DependencyPropertyDescriptor.FromProperty(TextBox.TextProperty, typeof(TextBox));
             if (dpd != null)
             {
-                // This handler is anonymous and never removed, and each Loaded event adds another.
-                dpd.AddValueChanged(AssociatedObject, (s, args) => UpdateText());
+                // Removed first so a repeated Loaded event attaches the handler only once.
+                dpd.RemoveValueChanged(AssociatedObject, AssociatedObjectTextChanged);
+                dpd.AddValueChanged(AssociatedObject, AssociatedObjectTextChanged);
             }
         }
 
