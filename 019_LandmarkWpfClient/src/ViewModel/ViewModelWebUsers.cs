@@ -376,12 +376,23 @@ namespace Landmark.Wpf.Client.ViewModel
         {
             if (CurrentItem == null) return;
             SaveCurrentItem(true);
+            if (CurrentItem == null) return;
             WebUser newWebUser = CurrentItem.CopyWithoutIDs();
             // The suffix keeps UserName and Email apart from the source to avoid a duplicate-key
             // error.
             newWebUser.UserName = newWebUser.UserName + "Copy";
             newWebUser.Email = newWebUser.Email + "Copy";
-            newWebUser = AddWebUser(newWebUser);
+            try
+            {
+                newWebUser = AddWebUser(newWebUser);
+            }
+            catch (Exception ex)
+            {
+                if (!ex.ToString().NullSafeTrimToLower().Contains("duplicate key"))
+                    throw;
+                adr.Show("Email address is already in use.", "Duplicate Email");
+                return;
+            }
             WebUsers.Add(newWebUser);
             CurrentItem = newWebUser;
 
