@@ -183,10 +183,9 @@ namespace ViewModelExportGridToFileFormat {
                 rtnDataFile = string.Format("LM_{0}_{1}.{2}", tNormalizedExportName, _LastSearchTypeCounter, fileType).Replace(" ", string.Empty);
                 rtnColumCountFile = string.Format("LM_{0}_{1}_ColumnWidths.csv", tNormalizedExportName, _LastSearchTypeCounter, fileType).Replace(" ", string.Empty);
 
-                // Spaces are removed from the name parts, then any spaces left in the temp path
-                // become underscores as well.
-                rtnDataFile = Path.Combine(Path.GetTempPath(), rtnDataFile).Replace(" ", "_");
-                rtnColumCountFile = Path.Combine(Path.GetTempPath(), rtnColumCountFile).Replace(" ", "_");
+                // Spaces are removed from the name parts; the temp path is kept as it is.
+                rtnDataFile = Path.Combine(Path.GetTempPath(), rtnDataFile);
+                rtnColumCountFile = Path.Combine(Path.GetTempPath(), rtnColumCountFile);
 
                 try {
                     if (File.Exists(rtnDataFile)) { File.Delete(rtnDataFile); }
