@@ -252,6 +252,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         {
             // Save first so the copy carries any pending edits on the current row, not the last
             // stored values.
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             // The copy drops its IDs so it saves as a new record instead of overwriting the
             // source.
