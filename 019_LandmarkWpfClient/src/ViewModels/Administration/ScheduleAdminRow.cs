@@ -37,9 +37,10 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             get
             {
                 int range = -1;
-                // A failed parse sets range to 0, not -1, so unparsable or null text would show as
-                // "RecordDate".
-                int.TryParse(Item.DateRangeType, out range);
+                // A failed parse sets range to 0, so it is reset to -1 and unparsable or null text
+                // gives null.
+                if (!int.TryParse(Item.DateRangeType, out range))
+                    range = -1;
                 if (range >= 0)
                 {
                     var dtype = DateRangeTypes.FirstOrDefault(x => x.Id == range);
