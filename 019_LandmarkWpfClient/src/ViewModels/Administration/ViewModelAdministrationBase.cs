@@ -40,6 +40,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         private string _header;
         private R _currentItem = null;
         private TypeAccessor _typeAccess = TypeAccessor.Create(typeof(T));
+        private bool _deleteFailed;
 
         public ViewModelAdministrationBase(string header)
             : base(false)
@@ -283,6 +284,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             }
             catch (Exception ex)
             {
+                _deleteFailed = true;
                 App.HandleException(ex, false);
             }
         }
@@ -304,8 +306,11 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                     {
                         // The store delete runs first, then ExtraDelete, then the row is removed
                         // from the grid. If DeleteItem throws, the exception is handled inside it
-                        // and the later steps still run.
+                        // and the later steps are skipped.
+                        _deleteFailed = false;
                         DeleteItem(CurrentItem.Item);
+                        if (_deleteFailed)
+                            return;
                         ExtraDelete?.Invoke(CurrentItem.Item);
                         AdministrationRows.Remove(CurrentItem);
                     }
