@@ -293,10 +293,12 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         {
             if (CurrentItem != null && CurrentItem.Item != null)
             {
-                // A row that was never saved only needs to be removed from the grid, so no
-                // confirmation is shown and no delete is sent.
+                // A row that was never saved only needs to be removed from the grid (and by
+                // ExtraDelete from its parent's collection), so no confirmation is shown and no
+                // delete is sent.
                 if (CurrentItem.Item.Id == 0)
                 {
+                    ExtraDelete?.Invoke(CurrentItem.Item);
                     CancelChanges();
                 }
                 else if (!CannotDelete)

@@ -19,8 +19,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             IsChildObject = true;
             CloseChildWindow = closeWindow;
             // Joins contacts already loaded for this agent with those held on the parent; a
-            // contact found in both lists shows up twice.
-            GetAdminItems = () => Main.AgentContacts.Where(x => x.AgentId == parent.Id).Concat(parent.AgentContacts).ToList();
+            // contact found in both lists (same Id) shows up once, as the parent's own copy.
+            GetAdminItems = () => Main.AgentContacts.Where(x => x.AgentId == parent.Id && !parent.AgentContacts.Any(y => y.Id == x.Id)).Concat(parent.AgentContacts).ToList();
             CreateItem = () => AgentContact.CreateNew();
             ExtraSave = item =>
             {
@@ -31,9 +31,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             };
             ExtraDelete = item =>
             {
-                // Only stored contacts are removed from the parent's list.
-                if (item.Id > 0)
-                    parent.AgentContacts.Remove(item);
+                // Stored or not, the contact is removed from the parent's list.
+                parent.AgentContacts.Remove(item);
             };
 
             base.CreateColumns = row => CreateColumns(row);
