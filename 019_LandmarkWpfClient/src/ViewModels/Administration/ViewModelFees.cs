@@ -67,6 +67,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             // Saves pending edits first so the copy takes the values on screen, not the last
             // stored ones.
             SaveCurrentItem(CurrentItem);
+            if (CurrentItem == null || CurrentItem.Item == null)
+                return;
             Fee copy = CurrentItem.Item.CopyWithoutIDs();
             // Appending "Copy" keeps Code and Description apart from the source row; duplicating
             // twice gives "XCopy" each time, not "XCopyCopy".
