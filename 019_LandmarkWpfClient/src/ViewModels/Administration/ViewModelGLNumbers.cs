@@ -50,6 +50,10 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 
         void Duplicate()
         {
+            if (CurrentItem == null)
+            {
+                return;
+            }
             SaveCurrentItem(CurrentItem);
             GLNumber copy = CurrentItem.Item.CopyWithoutIDs();
             copy.Code += "Copy";
