@@ -32,7 +32,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             };
             ExtraDelete = (item) =>
             {
-                if (item.Id > 0)  parent.RoleRights.Remove(item);
+                parent.RoleRights.Remove(item);
             };
             
             base.CreateColumns = (row) => CreateColumns(row);
