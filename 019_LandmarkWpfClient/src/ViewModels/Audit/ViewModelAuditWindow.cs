@@ -76,14 +76,14 @@ namespace Landmark.Wpf.Client.ViewModels.Audit
                 var auditDisplay = item.CreateDate.ToString("yyyy-MM-dd HH:mm:ss") + " : " + item.TableId.GetValueOrDefault() + " - " + item.Action + " - " + createdByName;
 
                 // When both sides have fields, each old field is paired with the new field of the
-                // same name; a field only in the old XML makes .Value throw on the null match.
+                // same name; a field only in the old XML is shown with an empty To.
                 if (oldValues != null && newValues != null && oldValues.Count() > 0 && newValues.Count() > 0)
                 {
                     fields = oldValues.Select(x => new AuditItem
                     {
                         Field = x.Name.LocalName,
                         From = x.Value,
-                        To = newValues.FirstOrDefault(y => y.Name == x.Name).Value,
+                        To = newValues.FirstOrDefault(y => y.Name == x.Name)?.Value,
                         Id = item.TableId.GetValueOrDefault(),
                         AuditDisplay = $"{auditDisplay} - {string.Join(", ", oldValues.Select(y => y.Name.LocalName).ToArray())}"
                     });
