@@ -162,7 +162,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
             // Steps by the imageable area, not the page size, so tiles are never cut off by the
             // printer margins.
-            for (double y = 0; y < element.DesiredSize.Height; y += imageableArea.Height)
+            for (double y = 0; y < element.DesiredSize.Height; y += imageableArea.Height + headerHeight)
             {
                 for (double x = 0; x < element.DesiredSize.Width; x += imageableArea.Width)
                 {
@@ -259,9 +259,8 @@ namespace Landmark.Wpf.Client.ViewModels
                     // Visibility
                     col.IsVisible = dataColumn.IsVisible;
 
-                    // Columns headed "V" are left off the printout; a null header would throw
-                    // here.
-                    if (dataColumn.Header.ToString() == "V")
+                    // Columns headed "V" are left off the printout.
+                    if (dataColumn.Header?.ToString() == "V")
                         col.IsVisible = false;
 
                     // Columns narrower than 30 units are treated as hidden; ExportToExcel uses the
@@ -273,9 +272,11 @@ namespace Landmark.Wpf.Client.ViewModels
                 }
                 else
                 {
-                    // A non-data column is moved as is, and one column cannot belong to two grids
+                    // A non-data column is copied, since one column cannot belong to two grids
                     // at once.
-                    output.Columns.Add(column);
+                    var copy = (GridViewColumn)Activator.CreateInstance(column.GetType());
+                    copy.CopyPropertiesFrom(column);
+                    output.Columns.Add(copy);
                 }
             }
 
