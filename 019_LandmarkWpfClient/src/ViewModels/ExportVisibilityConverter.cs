@@ -11,7 +11,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             // Visible only when both inputs are true; null, false or a non-bool value gives
             // Hidden, which still takes layout space.
-            return ((bool?)values[0]) == true && ((bool?)values[1]) == true ? Visibility.Visible : Visibility.Hidden;
+            return (values[0] as bool?) == true && (values[1] as bool?) == true ? Visibility.Visible : Visibility.Hidden;
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
