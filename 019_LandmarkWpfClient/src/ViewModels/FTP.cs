@@ -56,9 +56,9 @@ namespace Landmark.Wpf.Client.ViewModels
 
         public static void Upload(string inFTPServerAndPath, FileStream localFile, string inUsername, string inPassword)
         {
-            // The request URI is inFTPServerAndPath plus a trailing slash; no name is taken from
+            // The request URI is inFTPServerAndPath plus a slash and the file name taken from
             // localFile.
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(inFTPServerAndPath + "/");
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(inFTPServerAndPath + "/" + System.IO.Path.GetFileName(localFile.Name));
             request.Method = WebRequestMethods.Ftp.UploadFile;
 
             request.Credentials = new NetworkCredential(inUsername, inPassword);
