@@ -61,14 +61,14 @@ namespace Landmark.Wpf.Client.ViewModels.Index
         }
 
         /// <summary>
-        /// Text that doesn't parse under the current culture writes null back, which clears the
+        /// Text that doesn't parse under the invariant culture writes null back, which clears the
         /// date. The second slot is always null.
         /// </summary>
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
             object[] values = new object[2];
             System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
-            if (DateTime.TryParse((string)value, out DateTime val))
+            if (DateTime.TryParse((string)value, ci, DateTimeStyles.None, out DateTime val))
             {
 
                 values[0] = val;
@@ -169,7 +169,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
         {
             object[] values = new object[2];
             System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
-            if (DateTime.TryParse((string)value, out DateTime val))
+            if (DateTime.TryParse((string)value, ci, DateTimeStyles.None, out DateTime val))
             {
 
                 values[0] = val;
