@@ -29,9 +29,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             // instance.
             TemplateGeneratorControl templateGeneratorControl = (TemplateGeneratorControl)instance;
             Func<object> func = (Func<object>)args.NewValue;
-            // Clearing Factory to null makes this throw, because the new value is invoked
-            // unchecked.
-            templateGeneratorControl.Content = func.Invoke();
+            // Clearing Factory to null clears the content.
+            templateGeneratorControl.Content = func?.Invoke();
         }
     }
 }
