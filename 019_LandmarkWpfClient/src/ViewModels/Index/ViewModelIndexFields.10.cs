@@ -97,11 +97,12 @@ namespace Landmark.Wpf.Client.ViewModels.Index
         //common final method to add this type of set of names
         private void AddSetLegalNames(IEnumerable<DocumentName> names, bool verifyNames, DateTime today, long userId)
         {
+            var existingNames = Doc.DirectNames.Union(Doc.ReverseNames).ToList();
             Doc.AddNames(names, SelectedGroup);
 
-            // This loop visits every name now on the document, not only the newly added ones, so
-            // with verifyNames set, existing names are stamped as verified too.
-            foreach (var addedName in Doc.DirectNames.Union(Doc.ReverseNames))
+            // This loop visits only the names added by this call; names already on the document
+            // are left as they were.
+            foreach (var addedName in Doc.DirectNames.Union(Doc.ReverseNames).Where(t => !existingNames.Contains(t)).ToList())
             {
                 ProcessNewNameForVerifyIndex(addedName);
 
