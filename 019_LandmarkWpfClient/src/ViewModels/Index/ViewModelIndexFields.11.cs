@@ -192,8 +192,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     {
                         // When the text differs and the call came from the list box, the
                         // accept/reject menu is opened instead of moving down. A null parameter
-                        // would throw at GetType here.
-                        if (notLostFocus.GetType() == typeof(ListBox))
+                        // opens no menu.
+                        if (notLostFocus != null && notLostFocus.GetType() == typeof(ListBox))
                         {
                             VerifyConfirmationDirectNames(notLostFocus);
                         }
