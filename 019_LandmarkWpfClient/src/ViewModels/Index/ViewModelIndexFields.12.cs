@@ -29,8 +29,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     var pref = Main.Instance().GetSettingValue.Prefs.Where(t => t.SettingKey == "CommaInNames").FirstOrDefault();
                     bool rvalue = false;
-                    // FirstOrDefault can return null here, and then reading SettingValue throws.
-                    bool.TryParse(pref.SettingValue, out rvalue);
+                    // FirstOrDefault can return null here, and then the value is read as null.
+                    bool.TryParse(pref?.SettingValue, out rvalue);
                     _commanInNames = rvalue;
                 }
                 return _commanInNames.Value;
@@ -430,7 +430,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     // The target must be among the current documents and must be recordable;
                     // otherwise the entry is rejected.
-                    var prevdoc = CurrentDocuments.Where(x => x.DocumentSequence.Value == toDocNumber).FirstOrDefault();
+                    var prevdoc = CurrentDocuments.Where(x => x.DocumentSequence == toDocNumber).FirstOrDefault();
                     if (prevdoc != null && !prevdoc.IsRecordableDoc())
                     {
                         new MessageBoxService().Show("Linked document has to be recordable. Please enter the correct document link.",
