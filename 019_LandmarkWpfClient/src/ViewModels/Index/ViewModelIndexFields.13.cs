@@ -120,7 +120,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     {
                         // The confirmation runs only when the call came from the names list box,
                         // not from a focus change.
-                        if (notLostFocus.GetType() == typeof(System.Windows.Controls.ListBox))
+                        if (notLostFocus?.GetType() == typeof(System.Windows.Controls.ListBox))
                         {
                             VerifyConfirmationReverseNames(notLostFocus);
                         }
