@@ -115,6 +115,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             // the flag so a later filter request can subscribe again.
             element.Loaded -= ItemContainerLoaded;
             _listenForContainerLoaded = false;
+            // The filter for the selected group is applied now that a container has loaded.
+            SetLegalGridFilter();
         }
         private void SetLegalGridFilter()
         {
