@@ -205,9 +205,9 @@ namespace Landmark.Wpf.Client.ViewModels.Index
      
         public void EditLegalGroupEntry()
         {
-            // Throws if CurrentLegal is null. Legals whose confidential field the user cannot see
+            // Nothing is opened when no legal is selected. Legals whose confidential field the user cannot see
             // are not opened for editing.
-            if (CurrentLegal.UserCanNotSeeConfidentialField) return;
+            if (CurrentLegal == null || CurrentLegal.UserCanNotSeeConfidentialField) return;
 
             _DocLegalAddEditDuplicateWorkflow = DocLegalAddEditDuplicateWorkflow.eEdit;
 
