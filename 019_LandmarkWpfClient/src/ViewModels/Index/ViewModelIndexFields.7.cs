@@ -193,11 +193,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             string SpecialHandlingFeeName = "PASSPORT SPECIAL HANDLING FEE";
 
             // The fee is added only when special handling is set and the fee is not already
-            // present. In every other case, including when the flag is set and the fee already
-            // exists, the fee is removed.
+            // present. When special handling is not set, the fee is removed.
             if (Doc.SpecialHandling.HasValue && Doc.SpecialHandling.Value == true && !OrderVM.HasFee(SpecialHandlingFeeName))
                 OrderVM.AddFee(SpecialHandlingFeeName);
-            else
+            else if (!(Doc.SpecialHandling.HasValue && Doc.SpecialHandling.Value == true))
                 OrderVM.RemoveFee(SpecialHandlingFeeName);
 
         }
@@ -218,10 +217,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             string ExpeditedFeeName = "PASSPORT EXPEDITE FEE";
 
             // The expedite fee follows the expedited flag: it is added when the form is visible
-            // and missing, and removed otherwise.
+            // and missing, and removed when the form is collapsed.
             if (ExpditedFormVisible == Visibility.Visible && !OrderVM.HasFee(ExpeditedFeeName))
                 OrderVM.AddFee(ExpeditedFeeName);
-            else
+            else if (ExpditedFormVisible != Visibility.Visible)
                 OrderVM.RemoveFee(ExpeditedFeeName);
 
         }
