@@ -781,6 +781,16 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                             ImageView.LoadDocument(imageBytes, _doc.Document.ImagesSaveFormat);
                         }));
                     }
+                    catch (Exception ex)
+                    {
+                        TraceLogging.LogInfo(string.Format("{0}.{1} - restamp failed: {2}",
+                           "ViewModelIndexFields", "DocumentTypeChanged", ex));
+                        Application.Current.Dispatcher.Invoke(new Action(() =>
+                        {
+                            MessageBox.Show("The document could not be restamped for the new Document Type: " + ex.Message,
+                                "Document Type", MessageBoxButton.OK, MessageBoxImage.Error);
+                        }));
+                    }
                     finally
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
