@@ -949,11 +949,10 @@ private List<DocumentTypeField> GetDocumentTypeFieldView(long docTypeId = 0)
                 }
         }
 
-        if (fields.Any(x => string.Equals(x.FieldName, "documentlegal.parcelid", StringComparison.CurrentCultureIgnoreCase))
-                || (_groupLegalFields?.Any(x => string.Equals(x.FieldName, "parcelid", StringComparison.CurrentCultureIgnoreCase))??false))
+        if (Doc != null && (fields.Any(x => string.Equals(x.FieldName, "documentlegal.parcelid", StringComparison.CurrentCultureIgnoreCase))
+                || (_groupLegalFields?.Any(x => string.Equals(x.FieldName, "parcelid", StringComparison.CurrentCultureIgnoreCase))??false)))
         {
-                // This reads Doc without a null check, so it throws when Doc is null and a parcel
-                // field is present.
+                // This runs only when Doc is set and a parcel field is present.
                 foreach (var legal in Doc.Legals)
                 {
                         if (!string.IsNullOrWhiteSpace(parcelPropertyAppraiserUrl))
