@@ -326,6 +326,7 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
         /// </summary>
         private void BelmeTroTests()
         {
+            _stopTests = false;
             LoadTest lt = null;
             lt = new LoadTest();
             lt.Number = LoadTests.Count + 1;
@@ -931,14 +932,16 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
             // The first save uses GL operation None; Sales is set only for the posting step below.
             receiptEntity.GLOperation = ReceiptGLOperation.None;
             int retryperform = 0;
+            bool saved = false;
             // Retries up to TimeDelay.DefaultNumberofRetries times. If every attempt fails,
-            // receiptEntity keeps its pre-save value and the run continues without an exception.
+            // the failure is logged as a result row and this test ends.
             do
             {
                 try
                 {
                     receiptEntity = Main.Instance().OrderService.SaveOrderReceipt(receiptEntity);
                     TraceLogging.LogInfo("LoadTest - SaveOrder");
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -948,6 +951,16 @@ namespace Landmark.Wpf.Client.ViewModels.LoadTests
                 }
                 break;
             } while (retryperform < TimeDelay.DefaultNumberofRetries);
+            if (!saved)
+            {
+                LoadTest ltf = new LoadTest();
+                ltf.Number = LoadTests.Count + 1;
+                ltf.GetTime();
+                ltf.Test = "Load Test";
+                ltf.Result = "Save Order Failed after " + retryperform.ToString() + " attempts";
+                this.LoadTests.Insert(0, ltf);
+                return;
+            }
             // The payment goes onto the receipt returned by the save, which must not be null here.
             receipt = receiptEntity.Receipt;
             ReceiptPayment payment = ReceiptPayment.CreateNew();
