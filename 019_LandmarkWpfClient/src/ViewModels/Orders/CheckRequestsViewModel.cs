@@ -51,11 +51,13 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                 RaisePropertyChanged(() => ViewModelOrder);
                 RaisePropertyChanged(() => CurrentItem);
                 // Selects the first check request when the new order has any; otherwise the
-                // previous selection is left unchanged.
+                // selection is cleared.
                 if (_viewModelOrder != null &&
                     _viewModelOrder.CurrentItem != null && _viewModelOrder.CurrentItem.CheckRequests != null &&
                     _viewModelOrder.CurrentItem.CheckRequests.Count > 0)
                     SelectedCheckRequest = _viewModelOrder.CurrentItem.CheckRequests[0];
+                else
+                    SelectedCheckRequest = null;
             }
         }
 
@@ -485,9 +487,9 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                     switch (paramName)
                     {
                         case "checkrequestid":
-                            // Throws if no check request is selected and a matching parameter
-                            // exists, because this command has no guard against a missing
-                            // selection.
+                            // Nothing is opened if no check request is selected and a matching
+                            // parameter exists.
+                            if (SelectedCheckRequest == null) return;
                             _queryItem.ParamValue = SelectedCheckRequest.Id.ToString();
                             break;
                     }
