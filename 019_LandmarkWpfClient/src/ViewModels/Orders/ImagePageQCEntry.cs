@@ -165,9 +165,8 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                         {
                             if (img.ImageSequence.GetValueOrDefault() == _docImage.ImageSequence.GetValueOrDefault())
                             {
-                                // Children are always marked passed here, whatever value the main
-                                // page was given.
-                                img.PageQC = true;
+                                // Children take the same QC value the main page was given.
+                                img.PageQC = _docImage.PageQC;
                                 img.BestCopyPossible = false;
                             }
                         }
