@@ -49,8 +49,8 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         #region Properties
         /// <summary>
         /// Turning this on builds and starts a timer whose interval in seconds comes from the
-        /// KioskListWindowRefreshTime setting. Turning it off only stores the flag and leaves any
-        /// existing timer alone.
+        /// KioskListWindowRefreshTime setting. Turning it off stores the flag and stops any
+        /// existing timer.
         /// </summary>
         public bool AutoRefresh
         {
@@ -58,6 +58,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             set
             {
                 _autoRefresh = value;
+                dispatcherTimer?.Stop();
 
                 if (_autoRefresh)
                 {
@@ -142,7 +143,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             // differs from this computer's name or the lock belongs to another user. A lock held
             // by this same user on this same computer is let through.
             if( !CurrentItem.LockWorkstation.IsEmpty() &&
-                (( CurrentItem.LockWorkstation.NullSafeTrimToLower() != Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo.OSVersionInfo.ComputerName().NullSafeTrim()) || 
+                (( CurrentItem.LockWorkstation.NullSafeTrimToLower() != Landmark.Infrastructure.CrossCutting.Utility.Serializer.OSInfo.OSVersionInfo.ComputerName().NullSafeTrimToLower()) || 
                 (CurrentItem.LockByUserId != Landmark.ServiceAgents.GlobalConnectionSingleton.GetInstance().ActiveConnection.UserID)))
             {
                 // The user name is left blank when the lock owner's ID matches no known user.
@@ -302,14 +303,14 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
         /// </summary>
         public void Refresh(bool first)
         {
+            // we already have a task running -- a timer refresh returns if it's running; a user search goes ahead and refreshes
+            if (!first && _refreshTask != null && !_refreshTask.IsCompleted)
+                return;
+
             if (first)
                 IsBusy = true;
             else
                 dispatcherTimer.Stop();
-
-            // we already have a task running -- return if it's running; otherwise go ahead and refresh
-            if (_refreshTask?.Status == TaskStatus.Running)
-                return;
 
             // we'll create a new task for async ops from the mainViewModel; then set it to the _refreshTask, so we can tell if it's finished yet
             _refreshTask = Task.Factory.StartNew(() =>
@@ -338,12 +339,16 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                         }
                     }
                 }
+                catch (Exception ex)
+                {
+                    System.Windows.Application.Current?.Dispatcher.BeginInvoke(new Action(() => App.HandleException(ex)));
+                }
                 finally
                 {
                     // Runs even when the query throws, so the busy flag is cleared or the timer is
                     // restarted either way.
                     if (first) IsBusy = false;
-                    else
+                    else if (_autoRefresh)
                         dispatcherTimer.Start();
                 }
             });
@@ -359,6 +364,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             set
             {
                 _KioskOrders = value;
+                _filteredKioskOrders = null;
                 RaisePropertyChanged(() => KioskOrders);
                 RaisePropertyChanged(() => FilterKioskOrders);
             }
@@ -370,7 +376,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
             get
             {
                 // Stays null until there is a collection. It is created once per collection and
-                // reset by SearchKioskOrders.
+                // reset whenever KioskOrders is replaced.
                 if (_filteredKioskOrders == null && KioskOrders != null)
                     _filteredKioskOrders = new QueryableCollectionView(KioskOrders);
 
