@@ -1024,6 +1024,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 Save(1);
                 // the update is handled by the BackPostBridge return the bridge instead of 'null'                
                 Main.Instance().BackPostService.Complete(BackPostBatchID, Main.Instance().GetSettingValue.AssignDocTypeOnBackPostBatch ? SelectedDocType : null, Bridge);
+                _isComplete = true;
                 RaisePropertyChanged(new string[] { "BackPostBatchID", "ImportVisibility", "CompleteVisibility", "SelectedItemVisiblity" });
                 AlertDialogHelper.Show("Batch completed.", "Batch Completed", GenericMessageBoxButton.Ok, BackPostImportView.GetInstance());
 
@@ -1217,7 +1218,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     long itemsDcnt = openFileDialog.FileNames.Distinct().Count();
                     long itemsCnt = 0;
                     bool newSet = Items.Count == 0;
-                    BackPostItem lastAddedItem = null;
+                    BackPostItem lastAddedItem = Items.LastOrDefault();
                     foreach (var i in openFileDialog.FileNames.Distinct().OrderBy(t => t))
                     {
                         itemsCnt++;
@@ -1245,10 +1246,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                                 }
                                 else
                                 {
-                                    // lastAddedItem is set only after the first page starts a
-                                    // document. When appending to a batch that already has items,
-                                    // a first file that is not a separator has no document to
-                                    // attach to here.
+                                    // lastAddedItem starts as the last existing top-level item, so
+                                    // when appending to a batch that already has items, a first
+                                    // file that is not a separator joins that document.
                                     lastAddedItem.Children.Add(item);
                                 }
                                 pageNumber++;
@@ -1505,12 +1505,12 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     var idx = Items[index - 1].Children.Count;
                     Items[index - 1].Children.Add(itemToToggle);
                     // Children are walked from last to first so RemoveAt(i) does not shift the
-                    // indexes still to be visited. The item at idx is the toggled item itself, so
-                    // its Parent is the one being set on each pass.
+                    // indexes still to be visited. Each one is inserted right after the toggled
+                    // item at idx, which keeps their original order, and gets the new parent.
                     for (int i = itemToToggle.Children.Count - 1; i >= 0; i--)
                     {
-                        Items[index - 1].Children.Add(itemToToggle.Children[i]);
-                        var c = Items[index - 1].Children[idx];
+                        Items[index - 1].Children.Insert(idx + 1, itemToToggle.Children[i]);
+                        var c = Items[index - 1].Children[idx + 1];
                         c.Parent = Items[index - 1];
                         itemToToggle.Children.RemoveAt(i);
                     }
@@ -1820,11 +1820,13 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 RaisePropertyChanged(() => TotalImages);
             }
 
+            _isComplete = false;
             if (batch.Status == 1)
             {
                 AlertDialogHelper.Show("This batch is completed.", "Completed Batch", GenericMessageBoxButton.Ok, BackPostImportView.GetInstance());
-                _isComplete = false;
+                _isComplete = true;
             }
+            RaisePropertyChanged(new string[] { "ImportVisibility", "CompleteVisibility", "SelectedItemVisiblity", "MoveItemVisibility" });
             UserChangesDetected = false;
         }
 
