@@ -433,7 +433,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     }
 		            IndexField f = doc.GetIndexField(verifyFields, indexFields);
                     f.IsIndexMode =  QueueType == QueueType.Index || QueueType == QueueType.BackPostIndex || doc.IndexingState != default(Document.IndexingStateEnum);
-			        f.IsVerifyMode = f.IsIndexMode = QueueType == QueueType.Verify || QueueType == QueueType.BackPostVerify || QueueType == QueueType.OldVerify || doc.IndexingState != default(Document.IndexingStateEnum);
+			        f.IsVerifyMode = QueueType == QueueType.Verify || QueueType == QueueType.BackPostVerify || QueueType == QueueType.OldVerify || doc.IndexingState != default(Document.IndexingStateEnum);
                     f.VerifyFields = verifyFields;
                     f.IndexFields = indexFields;
                     f.IgnoreDocumentCount = Main.Instance().GetSettingValue.GetIgnoreNameCountForIndexField();
