@@ -278,7 +278,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                         var iField = this.MyIndexFieldView.ViewModel.Doc;
 
-                        if (_currentDocument.Document.Category.GetValueOrDefault(0) == (int)DocumentCategory.MILITARY && !Main.ContainsDirectOrReverseNames(iField.DocumentTypeID))
+                        if (_currentDocument.Document.Category.GetValueOrDefault(0) == (int)DocumentCategory.Marriage && !Main.ContainsDirectOrReverseNames(iField.DocumentTypeID))
                             iField.UpdateMarriageNames(Main.Instance().GetSettingValue.TrimNamesBetweenComas, Main.Instance().GetSettingValue.NameComma);
 
                         // The index field view's edits are copied back to the entity before the
