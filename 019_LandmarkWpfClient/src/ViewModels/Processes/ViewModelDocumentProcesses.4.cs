@@ -40,7 +40,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 #region Undo Cover Page Action
                 // The viewer has already toggled the flag, so it is flipped back here; only the
                 // page the event refers to, first or last, is reverted.
-                if (e.FirstPageValue)
+                if (e.FirstPageChanged)
                 {
                     IndexField f = MyIndexFieldView.ViewModel.GetIndexField();
                     f.CoverPage = !f.CoverPage;
