@@ -136,11 +136,11 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 						var ord = GetOrderForStamp(this.CurrentDocument.Document.OrderId);
 						var orgStamp = (EndorsementStamp)Main.Instance().OrderService.GetClerkStamp(ord, doc, image, stampType, null, null, true);
 						if (((orgStamp != null && orgStamp.PageSideToApplyAnnotation == "FLOATING") && applyStamp && !hasFloatingStamp) ||
-							(annotations?.ElementAt(pageNo - 1)?.Contains("CustomTypeCode") ?? false))
+							(annotations?.ElementAtOrDefault(pageNo - 1)?.Contains("CustomTypeCode") ?? false))
 						{
 							// A saved floating stamp gives the position, size and orientation to
 							// reuse. Without one, the stamp's own default location is used.
-							if (annotations.Count >= pageNo && annotations[pageNo - 1] != null && annotations[pageNo - 1].Contains("floatingStamp"))
+							if (annotations != null && annotations.Count >= pageNo && annotations[pageNo - 1] != null && annotations[pageNo - 1].Contains("floatingStamp"))
 							{
 								var s = AnnotationStamps.LoadXML(annotations[pageNo - 1]);
 								var mystamp = s.Items.FirstOrDefault(x => x.Type == "floatingStamp");
@@ -153,6 +153,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 								// An empty CustomTypeCode means the standard clerk stamp.
 								// Otherwise the first custom stamp that matches the code is used,
 								// and its code is passed on to the viewer.
+								if (orgStamp == null && string.IsNullOrWhiteSpace(mystamp.CustomTypeCode)) return false;
 								if (string.IsNullOrWhiteSpace(mystamp.CustomTypeCode))
 								{
 									var settings = orgStamp.CreateStampSettings((SaveFormat)(image.SaveFormat ?? 0), Main.Instance().GetSettingValue);
