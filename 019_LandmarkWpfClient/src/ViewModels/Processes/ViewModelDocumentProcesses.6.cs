@@ -98,6 +98,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                             if (_messageBoxService.Show("Are you sure you want to remove the clerk stamp for this image?", "Confirm Clerk Stamp Removal", GenericMessageBoxButton.YesNo) == GenericMessageBoxResult.No)
                                 return;
 
+                    if (image == null)
+                        return;
+
                     Order stampOrder = GetOrderForStamp(document.OrderId);
                     // AllowRemoveStamp is raised only for the duration of the RemoveStamp call and
                     // lowered again right after, so the permission covers just this one removal on
@@ -180,7 +183,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     // An image is matched by both sequence and the viewer's image type, since a
                     // normal page and a transfer form page can share the same sequence.
                     CurrentImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageSequence == e.NewPageImageSequence
-                                                                         && x.ImageType == ImageViewerView.ImageType.ToString()).FirstOrDefault();
+                                                                         && string.Equals(x.ImageType, ImageViewerView.ImageType.ToString(), StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
 
                     SetCurrentPageSecurities();
                 }
