@@ -380,6 +380,14 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     this.FocusRightControl();
                 }
             };
+            backgroundWorker.RunWorkerCompleted += (sender, e) =>
+            {
+                if (e.Error != null)
+                {
+                    Main.Instance().LogException(e.Error);
+                    this.DispatcherInvoke(() => { MessageBox.Show(e.Error.Message); });
+                }
+            };
             backgroundWorker.RunWorkerAsync();
         }
 
