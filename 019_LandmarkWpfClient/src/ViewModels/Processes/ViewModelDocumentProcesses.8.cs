@@ -119,7 +119,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         {
             if (CurrentDocument == null) return;
 
-            if (MyIndexFieldView != null)
+            if (MyIndexFieldView != null && MyIndexFieldView.ViewModel.Doc != null)
             {
                 if (MyIndexFieldView.ViewModel.Doc != null)
                 {
@@ -354,6 +354,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             set
             {
                 _differences = value;
+                RaisePropertyChanged(() => Differences);
                 RaisePropertyChanged(() => ShowDifferences);
             }
         }
@@ -427,7 +428,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
         public void ShowDiffs(string diffs)
         {
-            if (_diffs.IsEmpty())
+            if (diffs.IsEmpty())
             {
                 return;
             }
