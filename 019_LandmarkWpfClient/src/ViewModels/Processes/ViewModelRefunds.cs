@@ -1027,9 +1027,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     // is voided and points back to it through CombineToRefundId.
                     var first = SelectedResults.FirstOrDefault();
                     var combineToId = first.Id;
-                    // The target's new amount is not saved here; it reaches storage only through
-                    // the edit dialog below.
+                    // The target's new amount is saved here, before the edit dialog below.
                     first.RefundAmount = SelectedResults.Sum(x => x.RefundAmount).GetValueOrDefault();
+                    Main<Refund>.Change(first);
                     var others = SelectedResults.Where(x => x.Id != combineToId).ToList();
                     DateTime? dt = Main.Instance().GlobalService.GetCurrentDateTime();
                     long user = Main.Instance().CurrentLoggedInUserID();
@@ -1151,7 +1151,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 {
                     new MessageBoxService().Show("The search did not return any results.", "Refund Search");
                 }
-                foreach (var r in s)
+                foreach (var r in s ?? Enumerable.Empty<Refund>())
                 {
                     r.StatusString = r.StatusStringWithApprovals(RefundApprovalLevels);
                 }
@@ -1239,7 +1239,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             ExportDateEnd = null;
             VoidDateStart = null;
             VoidDateEnd = null;
-            CheckAmount = 0;
+            CheckAmount = null;
             Address1 = "";
             Address2 = "";
             City = "";
