@@ -21,12 +21,14 @@ namespace Landmark.Wpf.Client.ViewModels
                 return false;
         }
         /// <summary>
-        /// Hands back the button's parameter object as given, not a parsed int.
+        /// Hands back the checked button's parameter parsed as an int; an unchecked button writes nothing.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter,
                                              CultureInfo culture)
         {
-            return parameter;
+            if (!(value is bool) || !(bool)value)
+                return Binding.DoNothing;
+            return int.Parse(parameter.ToString());
         }
     }
 }
