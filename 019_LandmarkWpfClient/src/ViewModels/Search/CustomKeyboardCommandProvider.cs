@@ -26,7 +26,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             // instead of running its default commands, so data entry moves across the row.
             if (key == Key.Return)
             {
-                if (parentGrid.CurrentCell.IsInEditMode)
+                if (parentGrid.CurrentCell != null && parentGrid.CurrentCell.IsInEditMode)
                 {
                     commandsCopy.Clear();
                     commandsCopy.Add(RadGridViewCommands.MoveRight);
