@@ -798,7 +798,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     break;
                 case "Section":
                 case "Section/Townshipe/Range":
-                    SelectedSearchType = "Plat Book / Page";
+                    SelectedSearchType = "Plat Book";
                     break;
             }
         }
@@ -817,11 +817,11 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 case "Subdivision":
                 case "Property Name":
-                    SelectedSearchType = "Plat Book / Page";
+                    SelectedSearchType = "Plat Book";
                     break;
                 case "Plat Book":
                 case "Plat Book/Page":
-                    SelectedSearchType = "Section/Townshipe/Range";
+                    SelectedSearchType = "Section";
                     break;
                 case "Section":
                 case "Section/Townshipe/Range":
@@ -1289,7 +1289,11 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 else
                 {
                     // A saved record is reloaded from the store, which drops its unsaved edits.
-                    SearchResult = Main<DocumentLegalLookup>.GetById(SearchResult.Id);
+                    var reloaded = Main<DocumentLegalLookup>.GetById(SearchResult.Id);
+                    int index = SearchResults.IndexOf(SearchResult);
+                    if (index >= 0)
+                        SearchResults[index] = reloaded;
+                    SearchResult = reloaded;
                 }
             }
             finally
@@ -1394,6 +1398,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
         private void Duplicate()
         {
+            if (SearchResult == null)
+                return;
             DocumentLegalLookup newLegal = SearchResult.CopyWithoutIDs();
             // "Copy" is appended with no space, for example "Oak Lot 4" becomes "Oak Lot 4Copy".
             newLegal.Description += "Copy";
@@ -1441,6 +1447,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
         private void AddDuplicateRange()
         {
+            if (SearchResult == null)
+                return;
             AddRange(true);
         }
 
@@ -1666,8 +1674,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 SearchResults.Remove(SearchResult);
                 Main<DocumentLegalLookup>.Delete(deleteIt);
 
-                // After removal the view moves to whatever record is still at the current index,
-                // or clears when none are left.
+                // After removal the view moves to the record now at the current index (the last
+                // one when the deleted record was last), or clears when none are left.
                 NavigatetoCurrentLegal();
             }
             finally
@@ -1695,7 +1703,11 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 OpenFirstCase();
             }
             else
+            {
+                if (SelectedIndex >= CaseCount())
+                    SelectedIndex = CaseCount() - 1;
                 OpenSelectedLegal();
+            }
         }
 
         private bool _adminMode = false;
@@ -1839,6 +1851,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 // sets AllowEditing to false.
                 SearchResult = null;
                 SearchResult = holdRecord;
+                DoEvents();
+                print.PrintVisual(View, "Print Results");
             }
             finally
             {
