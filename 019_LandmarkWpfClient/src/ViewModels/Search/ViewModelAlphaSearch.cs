@@ -745,7 +745,9 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             // grid and the edit panel show them right away.
             UpdateAlphaDoc(newItem);
 
-            // Needs a prior search; SearchResults is null after Clear or before the first search.
+            // SearchResults is null after Clear or before the first search, so a new list is started then.
+            if (SearchResults == null)
+                SearchResults = new ObservableCollection<AlphaPageDirectory>();
             SearchResults.Add(newItem);
 
             // Selecting the new record also runs LoadAlphas when page filtering is on.
