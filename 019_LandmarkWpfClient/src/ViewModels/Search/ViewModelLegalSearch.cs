@@ -770,7 +770,10 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 }
                 else
                 {
-                    SearchResult = Main<DocumentLegalLookup>.GetById(SearchResult.Id);
+                    var indx = SearchResults.IndexOf(SearchResult);
+                    var reloaded = Main<DocumentLegalLookup>.GetById(SearchResult.Id);
+                    if (indx >= 0) SearchResults[indx] = reloaded;
+                    SearchResult = reloaded;
                 }
             }
             finally
@@ -1037,7 +1040,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
         public ICommand DeleteLegalCommand { get { return new DelegateCommand(DeleteLegal); } }
         /// <summary>
         /// The row is taken out of the list before it is deleted from storage. SelectedIndex is
-        /// left as it is, so the next call shows whatever row has moved into that position.
+        /// kept, or moved back to the last row when the deleted row was the last, so the next call
+        /// shows the row now at that position.
         /// </summary>
         private void DeleteLegal()
         {
@@ -1075,7 +1079,11 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 OpenFirstCase();
             }
-            else OpenSelectedLegal();
+            else
+            {
+                if (SelectedIndex >= CaseCount()) SelectedIndex = CaseCount() - 1;
+                OpenSelectedLegal();
+            }
         }
 
         #endregion
