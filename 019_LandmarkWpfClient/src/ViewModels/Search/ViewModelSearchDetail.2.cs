@@ -332,9 +332,9 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                                         if (di.Endorsed.GetValueOrDefault())
                                         {
                                             int seq2 = di.ImageSequence.GetValueOrDefault();
-                                            Main.Instance().OrderService.RemoveStamp(cp, SearchResult.DocumentInfo, seq2);
+                                            SearchResult.DocumentInfo = Main.Instance().OrderService.RemoveStamp(cp, SearchResult.DocumentInfo, seq2);
                                         }
-                                        Main.Instance().OrderService.StampDocumentImage(cp, SearchResult.DocumentInfo, di.ImageSequence.GetValueOrDefault());
+                                        SearchResult.DocumentInfo = Main.Instance().OrderService.StampDocumentImage(cp, SearchResult.DocumentInfo, di.ImageSequence.GetValueOrDefault());
 
                                         // Cleared so that the same page is not restamped on a
                                         // later pass.
@@ -345,7 +345,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                                     {
                                         if ((di.Endorsed == null || di.Endorsed == false))
                                         {
-                                            Main.Instance().OrderService.StampDocumentImage(cp, SearchResult.DocumentInfo, di.ImageSequence.GetValueOrDefault());
+                                            SearchResult.DocumentInfo = Main.Instance().OrderService.StampDocumentImage(cp, SearchResult.DocumentInfo, di.ImageSequence.GetValueOrDefault());
                                         }
                                     }
                                 }
