@@ -182,6 +182,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 int currentpage = MyImageViewer.PageNumber(); //zero based
 
                 DocumentImage image = doc.DocumentImages.OrderBy(t => t.ImageSequence).FirstOrDefault(t => t.ImageSequence == currentpage + 1);
+                if (image == null)
+                    return;
                 if (image != null && image.ImageSequence == currentpage + 1)
                 {
                     // The confirmation is shown only when the page is not marked Endorsed.
@@ -474,7 +476,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         // annotation names a custom stamp type.
                         if (!(endorsementStamp != null && endorsementStamp.PageSideToApplyAnnotation == "FLOATING" && isStampPage) || existingStampFound)
                         {
-                            if (!(annotations?.ElementAt(pageNo - 1)?.Contains("CustomTypeCode") ?? false))
+                            if (!(annotations?.ElementAtOrDefault(pageNo - 1)?.Contains("CustomTypeCode") ?? false))
                                 return false;
                         }
 
