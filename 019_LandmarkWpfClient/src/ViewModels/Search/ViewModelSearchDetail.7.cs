@@ -334,7 +334,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 // This counts the leading zeros. The count is prepended again after the number
                 // changes, because decimal arithmetic drops them.
-                for (; cfn.Substring(zeroCount, 1) == "0"; zeroCount++)
+                for (; zeroCount < cfn.Length && cfn.Substring(zeroCount, 1) == "0"; zeroCount++)
                 {
                     leadingZeros += "0";
                 }
