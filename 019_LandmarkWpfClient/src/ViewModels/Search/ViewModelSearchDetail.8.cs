@@ -240,16 +240,18 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     // This must be set before LoadDocLinks. The save path sets it the same way
                     // before it reloads links.
                     _searchResult.SkipCommentOnlyDocLink = true;
-                    // doc is used here without a null check, although DocType just above is
-                    // guarded. A missing document fails at this line.
-                    doc.DocIndexField.DocLinks = Main.Instance().SearchService.LoadDocLinks(_searchResult);
-                    foreach (var link in doc.DocIndexField.DocLinks)
+                    // Links and index fields are loaded only when the document was found.
+                    if (doc != null)
                     {
-                        // Each closure captures its own loop variable, so every link jumps to its
-                        // own RefDocId. A missing RefDocId becomes 0.
-                        link.DocLinkJumpCommand = new DelegateCommand(() => JumpToFirstDocLink(link.RefDocId.GetValueOrDefault()), () => CanJumpToFirstDocLink());
+                        doc.DocIndexField.DocLinks = Main.Instance().SearchService.LoadDocLinks(_searchResult);
+                        foreach (var link in doc.DocIndexField.DocLinks)
+                        {
+                            // Each closure captures its own loop variable, so every link jumps to its
+                            // own RefDocId. A missing RefDocId becomes 0.
+                            link.DocLinkJumpCommand = new DelegateCommand(() => JumpToFirstDocLink(link.RefDocId.GetValueOrDefault()), () => CanJumpToFirstDocLink());
+                        }
+                        SetIndex(doc);
                     }
-                    SetIndex(doc);
 
                     // The old images are closed before loading, so pages from the previous
                     // document never mix with the new one.
