@@ -93,6 +93,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             }
             set
             {
+                if (_selectedReport == null || value == null || _selectedReport.Id != value.Id)
+                    _reportControl = null;
                 _selectedReport = value;
                 if (_selectedReport != null )
                 {
@@ -518,6 +520,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             ReportStatusText = "Preparing Report...";
             ProblemText = "";
             ShowMessagePanel();
+            _reportControl = null;
 
             if (SelectedReport != null)
             {
@@ -529,8 +532,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     {
                         ReportViewerGenerator generator = new ReportViewerGenerator();
                         IReportViewer reportControl = generator.GetReportView(SelectedReport);
-                        // A non-empty generator error means the report is not shown and the
-                        // previous report control stays current.
+                        // A non-empty generator error means the report is not shown and no
+                        // report control is current.
                         if (generator.Error.Length > 0)
                         {
                             ReportStatusText = "There was a problem preparing your report:";
@@ -608,6 +611,12 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 return;
             }
 
+            if (_reportControl == null)
+            {
+                adr.Show("Run the report before printing", "Report Not Run");
+                return;
+            }
+
             try
             {
                 ProcessingMessage = "Printing...";
@@ -646,6 +655,12 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 return;
             }
 
+            if (_reportControl == null)
+            {
+                adr.Show("Run the report before emailing", "Report Not Run");
+                return;
+            }
+
             try
             {
                 ProcessingMessage = "Emailing...";
@@ -680,6 +695,12 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             if (SelectedReport.QueryType.NullSafeTrimToLower() == "search")
             {
                 adr.Show("Cannot export search report", "Cannot Export");
+                return;
+            }
+
+            if (_reportControl == null)
+            {
+                adr.Show("Run the report before exporting", "Report Not Run");
                 return;
             }
 
