@@ -45,21 +45,27 @@ namespace Landmark.Wpf.Client.ViewModels
             IsBusy = true;
             dispatcherTimer.Stop();
             dispatcherTimer.Interval = new TimeSpan(0, 5, 0);
-            Metrics = new Metrics();
-            Recordings = new ObservableCollection<Recording>();
-            var rights = new Dictionary<RightConstants, bool>()
+            try
             {
-                {RightConstants.ApprovedPickup,Main.DoesHavePermission( RightConstants.ApprovedPickup)},
-                {RightConstants.ApprovedReturn,Main.DoesHavePermission(RightConstants.ApprovedReturn)}
-            };
-            Metrics = Main.Instance().OrderService.GetMetrics(new FilterMetrics() { Rights = rights });
-            Recordings = new ObservableCollection<Recording>(_metrics.Recordings);
-            Title = "Queue Dashboard - Last Updated: " + System.DateTime.Now.ToString("M/d/yyy h:mm:ss tt");
-            _refreshing = false;
-            IsBusy = false;
+                Metrics = new Metrics();
+                Recordings = new ObservableCollection<Recording>();
+                var rights = new Dictionary<RightConstants, bool>()
+                {
+                    {RightConstants.ApprovedPickup,Main.DoesHavePermission( RightConstants.ApprovedPickup)},
+                    {RightConstants.ApprovedReturn,Main.DoesHavePermission(RightConstants.ApprovedReturn)}
+                };
+                Metrics = Main.Instance().OrderService.GetMetrics(new FilterMetrics() { Rights = rights });
+                Recordings = new ObservableCollection<Recording>(_metrics.Recordings);
+                Title = "Queue Dashboard - Last Updated: " + System.DateTime.Now.ToString("M/d/yyy h:mm:ss tt");
+            }
+            finally
+            {
+                _refreshing = false;
+                IsBusy = false;
+                dispatcherTimer.Start();
+            }
             RaisePropertyChanged(() => GridHeight);
             RaisePropertyChanged(() => GaugeSize);
-            dispatcherTimer.Start();
         }
 
 
