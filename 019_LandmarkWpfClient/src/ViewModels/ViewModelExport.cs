@@ -1840,6 +1840,12 @@ namespace Landmark.Wpf.Client.ViewModels
 
             if (UseFTP == 0)
             {
+                if (string.IsNullOrEmpty(DirectoryPath))
+                {
+                    adr.Show("Please select an Export Location", "Export Location Not Set", null);
+                    return;
+                }
+
                 if (!DirectoryPath.EndsWith("\\"))
                     DirectoryPath += "\\";
 
@@ -1967,6 +1973,11 @@ namespace Landmark.Wpf.Client.ViewModels
                     DoStandardExport();
                 }
             }
+            catch
+            {
+                _exportCompleted = false;
+                throw;
+            }
             finally
             {
                 Mouse.OverrideCursor = null;
@@ -2037,6 +2048,8 @@ namespace Landmark.Wpf.Client.ViewModels
                 if (allDdaContents.Count == 0)
                 {
                     DoMessageBox(MessageBoxButton.OK, "No Records Returned", "The criteria entered returned no results and the export was terminated. Please modify your criteria and try again.");
+                    _exportCompleted = false;
+                    return;
                 }
 
                 // The MelvaLia format writes one combined file from all three lists. Every other
