@@ -661,9 +661,10 @@ namespace Landmark.Wpf.Client.ViewModels
                         case "enddate":
                         case "begindate":
                             // Both date parameters get the selected closeout's accounting date, so
-                            // the report covers that single day. This needs a closeout that is
-                            // selected and dated.
-                            qp.ParamValue = SelectedCloseout.AccountingDateDate.Value.ToShortDateString();
+                            // the report covers that single day. A selected closeout must be
+                            // dated; with none selected the dates are left as they are.
+                            if (SelectedCloseout != null)
+                                qp.ParamValue = SelectedCloseout.AccountingDateDate.Value.ToShortDateString();
                             break;
 
                         // In chief cashier mode a numeric parameter gets the text "u.Id" and a
