@@ -30,6 +30,7 @@ namespace Landmark.Wpf.Client.ViewModels
         private Dictionary<RightConstants, bool> _rights = new Dictionary<RightConstants, bool>();
         private List<string> _backupCols = new List<string>();
         private string _dashSQL = "";
+        private readonly object _dashboardLock = new object();
 
         public ViewModelHome() : base(false)
         {
@@ -183,9 +184,9 @@ namespace Landmark.Wpf.Client.ViewModels
         public void UpdateDashboard() {
 
             //attempting to clear old values so that we can run dashboard refresh on a background thread
-            if (_backupCols.Count > 0)
+            if (DashboardItems.Count > 0)
             {
-                for (int c = 0; c < _backupCols.Count; c++)
+                for (int c = 0; c < DashboardItems.Count; c++)
                 {
                     DashboardItems[c].Value = "...";
                 }
@@ -223,6 +224,7 @@ namespace Landmark.Wpf.Client.ViewModels
 
         public void UpdateDashboardValues()
         {
+            lock (_dashboardLock)
             try
             {
                 Main.LogInfo("Client UpdateDashboard - Begin");
