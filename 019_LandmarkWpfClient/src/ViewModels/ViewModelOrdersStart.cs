@@ -496,10 +496,8 @@ namespace Landmark.Wpf.Client.ViewModels
                         orderId = 0;
                         GenericMessageBox.Show("Transaction # must be greater than zero.",
                                     "Invalid Transaction #", null);
-                        // Re-prompts through the open-by-id dialog, whose close handler opens
-                        // rather than copies, so a retry after a bad copy id opens the transaction
-                        // instead of copying it.
-                        OpenOrderIDAgain();
+                        // Re-prompts through the copy dialog so the retry still copies.
+                        CopyOrder(null);
                         return;
                     }
                     Order order = Main.Instance().OrderService.GetOrder(orderId, false);
@@ -509,7 +507,7 @@ namespace Landmark.Wpf.Client.ViewModels
                         orderId = 0;
                         GenericMessageBox.Show("Cannot open Transaction, the Transaction # was not found.",
                                 "Invalid Transaction #", null);
-                        OpenOrderIDAgain();
+                        CopyOrder(null);
                         return;
                     }
 
