@@ -281,6 +281,12 @@ namespace Landmark.Wpf.Client.ViewModels
                 // Despite the name, this is the total document count across all files, checked
                 // against the same limit as a single entry.
                 int maxDocCount = 0;
+                if (DropOffDocs.Count == 0)
+                {
+                    MessageWindow.Show("Enter at least one File.", "No Files Entered");
+                    GetEvent<FocusControl>().Publish("racetorecord.griddocs");
+                    return;
+                }
                 foreach (DropOffOrderDoc item in DropOffDocs)
                 {
                     maxDocCount += item.DocumentCount;
