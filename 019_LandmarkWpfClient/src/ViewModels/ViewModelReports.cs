@@ -1006,6 +1006,13 @@ namespace Landmark.Wpf.Client.ViewModels
                                     )
                             ); // this is so the presenter will show if ReportPresenterVisibility was true before Print
                 };
+            bw.RunWorkerCompleted += (sender, e) =>
+            {
+                if (e.Error == null) return;
+                ReportStatusText = "There was a problem printing your report:";
+                ProblemText = e.Error.Message;
+                ShowMessagePanel();
+            };
             bw.RunWorkerAsync();
         }
 
@@ -1079,8 +1086,8 @@ namespace Landmark.Wpf.Client.ViewModels
                                 {
                                     // Each report may be tried up to four times: the first attempt
                                     // plus three retries. The fourth failure throws inside the
-                                    // dispatcher call, which ends the worker, and the final reset
-                                    // of visibility and status text is then never reached.
+                                    // dispatcher call, which ends the worker, and the completion
+                                    // handler then shows the error.
                                     retries = 0;
                                     while (true) // retry loop if the print fails it may be because the view is not loaded and initialized yet.  Just try again.
                                     {
@@ -1118,6 +1125,13 @@ namespace Landmark.Wpf.Client.ViewModels
                         }
                                 )
                         ); // this is so the presenter will show if ReportPresenterVisibility was true before Print
+            };
+            bw.RunWorkerCompleted += (sender, e) =>
+            {
+                if (e.Error == null) return;
+                ReportStatusText = "There was a problem printing your reports:";
+                ProblemText = e.Error.Message;
+                ShowMessagePanel();
             };
             bw.RunWorkerAsync();
         }
@@ -1469,12 +1483,12 @@ namespace Landmark.Wpf.Client.ViewModels
 
         private void HandleTextChanged( TextBlock box, string text)
         {
-            int len = box.Text.Split("\r\n".ToCharArray()).Length;
+            int len = (text ?? string.Empty).Split("\r\n".ToCharArray()).Length;
             // Height grows by 20 per line on a base of 50, matching LineHeight 20 and Height 50
             // set on ProblemBlock. Splitting on both '\r' and '\n' counts a "\r\n" break as two
             // separators with an empty entry between, so one break gives len 3. Two lines joined
             // by "\r\n" give 50 + (20*3 - 1) = 109. Note the "- 1" binds to the product, not to
-            // len. This reads box.Text, the old text, because ProblemText calls this before the
+            // len. This reads the new text passed in, because ProblemText calls this before the
             // new value is stored and before ShowMessagePanel copies it into the block.
             box.Height = 50 + (20*len - 1);
         }
@@ -1503,7 +1517,7 @@ namespace Landmark.Wpf.Client.ViewModels
             set
             {
                 // Runs before _problemText is assigned and before the block's Text is updated, so
-                // the height is computed from the text previously shown, not from value.
+                // the height is computed from value.
                 HandleTextChanged(ProblemBlock, value);
                 _problemText = value;
             }
