@@ -247,7 +247,7 @@ namespace Landmark.Wpf.Client.ViewModels
         }
         private void HandleTextChanged(TextBlock box, string text)
         {
-            int num = box.Text.Split("\r\n".ToCharArray()).Length;
+            int num = (text ?? string.Empty).Split("\r\n".ToCharArray()).Length;
             box.Height = (50 + ((20 * num) - 1));
 
         }
