@@ -87,7 +87,8 @@ namespace Landmark.Wpf.Client.Views.Administration
         /// </summary>
         private void winclosed(object sender, EventArgs e)
         {
-            _closed(this, new EventArgs());
+            EventHandler handler = _closed;
+            if (handler != null) handler(this, new EventArgs());
         }
 
         /// <summary>
