@@ -102,11 +102,11 @@ namespace Landmark.Wpf.Client.Views.Index
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            // When the legal is invalid, only a fade message is shown, and the dialog still closes
-            // with a true result.
+            // When the legal is invalid, a fade message is shown and the dialog stays open.
             if (!DocumentEdits.IsLegalValid(VM.CurrentItem, VM.DocType))
             {
                 FadeMessage.ShowFadeMessage(DocumentEdits.IvalidMessage(), DocumentEdits.IvalidMessageTimeout());
+                return;
             }
             DialogResult = true;
             Close();
@@ -131,8 +131,7 @@ namespace Landmark.Wpf.Client.Views.Index
             if (e.Key == Key.Return)
             {
                 e.Handled = true;
-                DialogResult = true;
-                Close();
+                btnOk_Click(sender, null);
             }
             if (e.Key == Key.Escape)
             {
