@@ -61,6 +61,10 @@ namespace Landmark.Wpf.Client.Views.Main
                   
                 }
             }            
+            foreach (IFilterDescriptor fd in e.Removed)
+            {
+                chartFilterDescriptorCol.FilterDescriptors.Remove(fd);
+            }
             // Runs on every Filtered event, including ones that add nothing, so the same composite
             // can be added to the chart more than once.
             RadChart1.FilterDescriptors.Add(chartFilterDescriptorCol);
