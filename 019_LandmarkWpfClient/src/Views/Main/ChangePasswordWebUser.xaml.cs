@@ -101,16 +101,15 @@ namespace Landmark.Wpf.Client.Views.Main
         }
 
         /// <summary>
-        /// Enter closes with DialogResult true without calling ChangeThePassword, unlike the OK
-        /// button.
+        /// Enter behaves like the OK button and closes only when ChangeThePassword accepts the
+        /// passwords.
         /// </summary>
         private void win_keydown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Return)
             {
                 e.Handled = true;
-                this.DialogResult = true;
-                Close();
+                btnOverride_Click(sender, e);
             }
             if (e.Key == Key.Escape)
             {
