@@ -81,9 +81,9 @@ namespace Landmark.Wpf.Client.Views.Main
 
         private void winclosed(object sender, EventArgs e)
         {
-            // Invoked with no null check, so this throws if nothing has subscribed to
-            // IModalWindow.Closed.
-            _closed(this, new EventArgs());
+            // Raised only when something has subscribed to IModalWindow.Closed.
+            if (_closed != null)
+                _closed(this, new EventArgs());
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
