@@ -73,7 +73,8 @@ namespace Landmark.Wpf.Client.Views.Main
         /// </summary>
         private void winclosed(object sender, EventArgs e)
         {
-            this._closed(this, new System.EventArgs());
+            var handler = this._closed;
+            if (handler != null) handler(this, new System.EventArgs());
         }
 
         private void button1_Click(object sender, System.Windows.RoutedEventArgs e)
