@@ -181,6 +181,7 @@ namespace Landmark.Wpf.Client.Views.Main
             if (e.Key == Key.Return)
             {
                 e.Handled = true;
+                Password_LostFocus(sender, e);
                 Submit();
             }
             if (e.Key == Key.Escape)
@@ -219,7 +220,7 @@ namespace Landmark.Wpf.Client.Views.Main
         }
         /// <summary>
         /// The password is copied on lost focus rather than on every keystroke; pressing Return
-        /// without leaving the box submits before this runs.
+        /// also runs this before submitting.
         /// </summary>
         private void Password_LostFocus(object sender, EventArgs e)
         {
