@@ -5,6 +5,7 @@ using System.Linq;
 using FENRIZA.Domain.Core.Entities;
 using FENRIZA.Infrastructure.Data.Core;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Infrastructure.Data.MainModule.Repositories;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Xunit;
 
@@ -43,6 +44,18 @@ namespace Landmark.Tests.Data
 
                 Assert.Contains("ORDER BY [Extent1].[RecordDate] DESC", sql);
                 Assert.Contains("OFFSET 50 ROWS FETCH NEXT 25 ROWS ONLY", sql);
+            }
+        }
+
+        [Fact]
+        public void OverDueDeferredOrders_TurnIntoSqlWithTheCutoffAsAParameter()
+        {
+            using (var uow = NewUnitOfWork())
+            {
+                // the 30-day cutoff is worked out before the query: LINQ to Entities cannot translate DateTime.AddDays
+                var sql = new OrderRepository(uow, null).GetOverDueDeferredOrdersForAgent(5).ToString();
+
+                Assert.Contains("([Extent1].[CreateDate] < @p__linq__1)", sql);
             }
         }
 
