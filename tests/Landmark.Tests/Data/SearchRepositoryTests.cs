@@ -74,6 +74,20 @@ namespace Landmark.Tests.Data
         }
 
         [Fact]
+        public void LegalSearchWithAndOrAmpersand_SendsTheOwnerNameWithAnAmpersandAndWithAnd()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var repository = new SearchRepository(new FakeSettingRepository(), null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+                repository.GetSearchResults(new SearchFilter { SearchType = SearchTypeEnum.LegalIndexed, ClientPerformingSearch = true, SearchWithAndOrAmpersand = true, OwnerName = "SMITH AND SONS" });
+
+                var sql = uow.Sql.Single();
+                Assert.Contains(" AND (thetable.OwnerName = 'SMITH & SONS'", sql);
+                Assert.Contains(" OR thetable.OwnerName = 'SMITH AND SONS') ", sql);
+            }
+        }
+
+        [Fact]
         public void NameDocumentAndIndexFieldSearches_SendSqlThatSqlServerParses()
         {
             using (var uow = new SqlKeepingUnitOfWork())
