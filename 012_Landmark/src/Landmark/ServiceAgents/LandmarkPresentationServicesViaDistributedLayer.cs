@@ -243,24 +243,26 @@ namespace Landmark.ServiceAgents
             }
         }
         /// <summary>
-        /// A failed attempt is retried with the same entity, so if the service applied the add
-        /// before the failure surfaced, a later attempt sends it again.
+        /// Only a failure before the add is sent is retried; once it has been sent, a failure is
+        /// thrown, so the service never receives the same add twice.
         /// </summary>
         public void AddRole(Role entity)
         {
             var failAttempts = 0;
+            bool sent = false;
             while (true)
             {
                 try
                 {
                     var service = GetMainModuleService(_connection);
+                    sent = true;
                     service.AddRole(entity, _connection.SecurityToken, _connection.UserName);
                     return;
                 }
                 catch (Exception ex)
                 {
                     failAttempts++;
-                    if (failAttempts > 3 || ex.Message.StartsWith("System.AccessViolationException: Invalid WCF Login For Landmark WCF"))
+                    if (sent || failAttempts > 3 || ex.Message.StartsWith("System.AccessViolationException: Invalid WCF Login For Landmark WCF"))
                         throw new Exception(ex.Message, ex);
                 }
             }
@@ -331,18 +333,20 @@ namespace Landmark.ServiceAgents
         public void AddQuery(Query entity)
         {
             var failAttempts = 0;
+            bool sent = false;
             while (true)
             {
                 try
                 {
                     var service = GetMainModuleService(_connection);
+                    sent = true;
                     service.AddQuery(entity, _connection.SecurityToken, _connection.UserName);
                     return;
                 }
                 catch (Exception ex)
                 {
                     failAttempts++;
-                    if (failAttempts > 3 || ex.Message.StartsWith("System.AccessViolationException: Invalid WCF Login For Landmark WCF"))
+                    if (sent || failAttempts > 3 || ex.Message.StartsWith("System.AccessViolationException: Invalid WCF Login For Landmark WCF"))
                         throw new Exception(ex.Message, ex);
                 }
             }
