@@ -728,18 +728,20 @@ namespace Landmark.ServiceAgents
         public void AddFee(Fee entity)
         {
             int retryAttempts = 0;
+            bool sent = false;
             start:
             try
             {
                 var service = GetMainModuleService(_connection);
-                // A retry sends the whole add again. If an attempt reached the service before
-                // failing on the client, the same fee can be submitted more than once.
+                // Only a failure before the add is sent is retried; once an attempt has sent it,
+                // a failure is thrown, so the same fee is never submitted twice.
+                sent = true;
                 service.AddFee(entity, _connection.SecurityToken, _connection.UserName);
             }
             catch (Exception ex)
             {
                 retryAttempts++;
-                if (retryAttempts <= 3 && !ex.Message.StartsWith("System.AccessViolationException: Invalid WCF Login For Landmark WCF"))
+                if (!sent && retryAttempts <= 3 && !ex.Message.StartsWith("System.AccessViolationException: Invalid WCF Login For Landmark WCF"))
                     goto start;
                 throw new Exception(ex.Message, ex);
             }
