@@ -2322,10 +2322,10 @@ namespace Landmark.Domain.MainModule.Entities
 
             var serializer = new XmlSerializer(typeof(T));
 
-            // The text is encoded as ASCII, so non-ASCII characters become '?' before parsing.
-            using (MemoryStream mStream = new MemoryStream(Encoding.ASCII.GetBytes(contents)))
+            // The text is read directly as characters, so no encoding step alters it before parsing.
+            using (StringReader sReader = new StringReader(contents))
             {
-                using (XmlTextReader reader = new XmlTextReader(mStream))
+                using (XmlTextReader reader = new XmlTextReader(sReader))
                 {
                     reader.XmlResolver = null;
                     return (T)serializer.Deserialize(reader);
@@ -2466,13 +2466,13 @@ namespace Landmark.Domain.MainModule.Entities
                     
                     while((totalBytesBase64 = (packedFile.Length - bytesTransformed)) > 4)
                     {
-                        transform.TransformBlock(packedFile, bytesTransformed, 4, outBuffer, 0);
+                        int written = transform.TransformBlock(packedFile, bytesTransformed, 4, outBuffer, 0);
                         bytesTransformed += 4;
 
-                        // Each full group writes OutputBlockSize bytes, which is 3. For example, 8
-                        // characters give one full group of 3 bytes, and the final group yields
-                        // the rest.
-                        memoryStream.Write(outBuffer, 0, transform.OutputBlockSize);
+                        // Each group writes only the bytes TransformBlock returned, which is fewer
+                        // than 3 when the group holds whitespace. For example, 8 characters give
+                        // one full group of 3 bytes, and the final group yields the rest.
+                        memoryStream.Write(outBuffer, 0, written);
                     }
 
                     outBuffer = transform.TransformFinalBlock(packedFile, bytesTransformed, packedFile.Length - bytesTransformed);
