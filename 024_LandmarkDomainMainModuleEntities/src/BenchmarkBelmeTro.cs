@@ -431,8 +431,8 @@ namespace Landmark.Domain.MainModule.Entities
             }
         }
         /// <summary>
-        /// Returns default(T) for an empty string. The text is encoded as ASCII, so any non-ASCII
-        /// character becomes '?' before parsing.
+        /// Returns default(T) for an empty string. The text is read directly as characters, so no
+        /// encoding step alters it before parsing.
         /// </summary>
         public static T FromString<T>(string contents)
         {
@@ -442,8 +442,8 @@ namespace Landmark.Domain.MainModule.Entities
             }
             XmlSerializer ser = new XmlSerializer(typeof(T));
 
-            using (var ms = new MemoryStream(Encoding.ASCII.GetBytes(contents)))
-            using (XmlTextReader reader = new XmlTextReader(ms))
+            using (var sr = new StringReader(contents))
+            using (XmlTextReader reader = new XmlTextReader(sr))
             {
                 reader.XmlResolver = null;
                 return (T)ser.Deserialize(reader);
@@ -568,13 +568,12 @@ namespace Landmark.Domain.MainModule.Entities
                     // TransformFinalBlock, which handles any padding.
                     while (packedFile.Length - offset > 4)
                     {
-                        fromBase64Transform.TransformBlock(packedFile, offset, 4, output, 0);
+                        int written = fromBase64Transform.TransformBlock(packedFile, offset, 4, output, 0);
                         offset += 4;
 
-                        // Writes the full OutputBlockSize each step. This assumes each 4-byte
-                        // chunk decodes to exactly 3 bytes, so whitespace or padding inside the
-                        // body would add stray bytes.
-                        memoryStream.Write(output, 0, fromBase64Transform.OutputBlockSize);
+                        // Writes only the bytes TransformBlock returned, which is fewer than 3
+                        // when the chunk holds whitespace.
+                        memoryStream.Write(output, 0, written);
                     }
 
                     output = fromBase64Transform.TransformFinalBlock(packedFile, offset, packedFile.Length - offset);
