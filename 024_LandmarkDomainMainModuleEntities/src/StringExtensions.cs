@@ -451,9 +451,9 @@ namespace Landmark.Domain.MainModule.Entities
             string temp;
             StringCollection strings = new StringCollection();
             HashSet<string> uniqueStrings = new HashSet<string>();
-            // "\r" and "\n" each become a full NewLine, so "\r\n" turns into two breaks. The empty
-            // entry this creates is removed by the split.
-            input = input.Replace("\r", System.Environment.NewLine);
+            // Each "\r\n", bare "\r" and bare "\n" becomes one NewLine; the empty entries left by
+            // blank lines are removed by the split.
+            input = input.Replace("\r\n", "\n").Replace("\r", "\n");
             input = input.Replace("\n", System.Environment.NewLine);
             foreach (string s in input.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
             {
