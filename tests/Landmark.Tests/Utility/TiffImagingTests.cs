@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using BitMiracle.LibTiff.Classic;
 using Landmark.Infrastructure.CrossCutting.Utility;
@@ -62,6 +63,27 @@ namespace Landmark.Tests.Utility
                     page.ReadScanline(row, y);
                 Assert.Equal(0xF0, row[0]); // page 2's bar is four rows deep, page 1's three
             }
+        }
+
+        [Fact]
+        public void Shrink1bppBmp_KeepsAStripeInItsPlace()
+        {
+            // 64 x 8, the first 16 columns set and the rest clear; halved to 32 x 4
+            var source = new Bitmap(64, 8, System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+            var data = source.LockBits(new Rectangle(0, 0, 64, 8), System.Drawing.Imaging.ImageLockMode.WriteOnly, source.PixelFormat);
+            for (int y = 0; y < 8; y++)
+                for (int i = 0; i < 8; i++)
+                    Marshal.WriteByte(data.Scan0, y * data.Stride + i, (byte)(i < 2 ? 0xFF : 0));
+            source.UnlockBits(data);
+            var target = new Bitmap(32, 4, System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+
+            Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.Shrink1bppBmp(source, target, 0, 0, 64, 8);
+
+            data = target.LockBits(new Rectangle(0, 0, 32, 4), System.Drawing.Imaging.ImageLockMode.ReadOnly, target.PixelFormat);
+            for (int y = 0; y < 4; y++)
+                for (int i = 0; i < 4; i++)
+                    Assert.Equal(i == 0 ? 0xFF : 0, Marshal.ReadByte(data.Scan0, y * data.Stride + i));
+            target.UnlockBits(data);
         }
 
         [Fact]
