@@ -60,5 +60,18 @@ namespace Landmark.Tests.Utility
             using (var r = new System.Drawing.Bitmap(new System.IO.MemoryStream(restored)))
                 Assert.Equal(100, r.Height);
         }
+
+        [Fact]
+        public void GetStampImage_AFourLetterWordIsDrawnAsText()
+        {
+            byte[] page = TiffImagingTests.MakePage(300, 100);
+            // "PAID" is also valid base64, but its bytes are no picture
+            var settings = new SortedList<string, string> { { "Text", "PAID" } };
+
+            StampImage stamp = AnnotateStamp.GetStampImage(page, settings);
+
+            Assert.Equal(300, stamp.Width);
+            Assert.Equal(55, stamp.Height);
+        }
     }
 }
