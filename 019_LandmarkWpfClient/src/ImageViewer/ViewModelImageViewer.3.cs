@@ -512,10 +512,12 @@ namespace Landmark.Wpf.Client.ImageViewer
                         // hide ocr annotation after OCR run
                         igARTMark.Visible = false;
 
+                        ImGearRecognition.Dispose();
                         return result;
                     }
                 }
             }
+            ImGearRecognition.Dispose();
             return "";
         }
 
