@@ -376,7 +376,7 @@ namespace Landmark.Wpf.Client.ImageViewer
             set
             {
                 _rotated = value;
-                PropertyChanged(this,
+                PropertyChanged?.Invoke(this,
                                 new PropertyChangedEventArgs("SaveRotateVisibility"));
             }
         }
