@@ -283,18 +283,17 @@ namespace Landmark.Wpf.Client.ImageViewer
         }
         /// <summary>
         /// This is the single entry point that changes the format and refreshes every visibility
-        /// derived from it. It invokes PropertyChanged without a null check, so it must only run
-        /// once a binding has subscribed.
+        /// derived from it. The changes are raised only when a handler is attached.
         /// </summary>
         public void SelectFormat(SaveFormat format)
         {
             SelectedSaveFormat = format;
-            PropertyChanged(this, new PropertyChangedEventArgs("BlackAndWhiteFormatSelectedVisibility"));
-            PropertyChanged(this, new PropertyChangedEventArgs("GrayscaleFormatSelectedVisibility"));
-            PropertyChanged(this, new PropertyChangedEventArgs("ColorFormatSelectedVisibility"));
-            PropertyChanged(this, new PropertyChangedEventArgs("DespeckleVisiblity"));
-            PropertyChanged(this, new PropertyChangedEventArgs("DespeckleEnabled"));
-            PropertyChanged(this, new PropertyChangedEventArgs("ConvertColorImageToBlackAndWhiteVisibility"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlackAndWhiteFormatSelectedVisibility"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("GrayscaleFormatSelectedVisibility"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("ColorFormatSelectedVisibility"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("DespeckleVisiblity"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("DespeckleEnabled"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("ConvertColorImageToBlackAndWhiteVisibility"));
         }
         public System.Windows.Visibility BlackAndWhiteFormatSelectedVisibility
         {
