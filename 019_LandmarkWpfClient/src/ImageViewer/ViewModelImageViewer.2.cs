@@ -294,9 +294,8 @@ namespace Landmark.Wpf.Client.ImageViewer
             set
             {
                 _imageBackColor = value;
-                // This throws a NullReferenceException when nothing has subscribed to
-                // PropertyChanged.
-                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("ImageBackColor"));
+                // The change is raised only when something has subscribed to PropertyChanged.
+                PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("ImageBackColor"));
             }
         }
 
@@ -889,8 +888,8 @@ namespace Landmark.Wpf.Client.ImageViewer
             if (_message != "")
                 CloseDocument();
 
-            PropertyChanged(this, new PropertyChangedEventArgs("Message"));
-            PropertyChanged(this, new PropertyChangedEventArgs("MessageVisible"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Message"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("MessageVisible"));
         }
         public string Message
         {
