@@ -134,8 +134,8 @@ namespace Landmark.Wpf.Client.ImageViewer
                     try
                     {
                         _message = "Importing...";
-                        PropertyChanged(this, new PropertyChangedEventArgs("Message"));
-                        PropertyChanged(this, new PropertyChangedEventArgs("MessageVisible"));
+                        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Message"));
+                        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("MessageVisible"));
                         DoEvents();
 
                         // A single non-PDF file is loaded directly and skips the merge below.
