@@ -190,9 +190,9 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                                return MyIndexFieldView.ViewModel.Doc;
                            }));
 
-                        // Marriage names are rewritten only for Miscellaneous documents whose type
+                        // Marriage names are rewritten only for Marriage documents whose type
                         // has no direct or reverse names, using the comma trimming settings.
-                        if (_currentDocument.Document.Category == (int)DocTypeCategory.Misc)
+                        if (_currentDocument.Document.Category == (int)DocumentCategory.Marriage)
                         {
                             if (!Main.ContainsDirectOrReverseNames(f.DocumentTypeID))
                                 f.UpdateMarriageNames(Main.Instance().GetSettingValue.TrimNamesBetweenComas, Main.Instance().GetSettingValue.NameComma);
