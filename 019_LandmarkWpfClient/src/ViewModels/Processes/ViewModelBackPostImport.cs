@@ -1868,7 +1868,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
             if (CurrentDocument != null && CurrentDocument.Document != null)
             {
-                CurrentImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageSequence == e.NewPageImageSequence && x.ImageType == ImageViewerView.ImageType.ToString()).
+                CurrentImage = CurrentDocument.Document.DocumentImages.Where(x => x.ImageSequence == e.NewPageImageSequence && string.Equals(x.ImageType, ImageViewerView.ImageType.ToString(), StringComparison.OrdinalIgnoreCase)).
                     FirstOrDefault();
 
                 SetCurrentPageSecurities();
