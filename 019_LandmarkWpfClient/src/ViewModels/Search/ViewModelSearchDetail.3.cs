@@ -318,7 +318,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     Document currentDoc = SearchResult.DocumentInfo;
                     if (currentDoc != null)
                     {
-                        CurrentImage = currentDoc.DocumentImages.Where(x => x.ImageSequence == e.NewPageImageSequence && x.ImageType == MyImageViewer.ImageType.ToString()).FirstOrDefault();
+                        CurrentImage = currentDoc.DocumentImages.Where(x => x.ImageSequence == e.NewPageImageSequence && string.Equals(x.ImageType, MyImageViewer.ImageType.ToString(), StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                         SetCurrentPageSecurities();
                     }
                 }
