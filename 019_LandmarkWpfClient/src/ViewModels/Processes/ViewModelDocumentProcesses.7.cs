@@ -289,7 +289,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 this.ImageViewerView.ScrollToTop();
                 this.SetFloatingStampsForPostedDocument();
                 CurrentImage = d.DocumentImages.Where(x =>
-                        x.ImageSequence == 1 && x.ImageType == this.ImageViewerView.ImageType.ToString())
+                        x.ImageSequence == 1 && string.Equals(x.ImageType, this.ImageViewerView.ImageType.ToString(), StringComparison.OrdinalIgnoreCase))
                     .FirstOrDefault();
                 SetCurrentPageSecurities();
             }
