@@ -494,6 +494,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
                             // Without a custom type, the default stamp is rendered unpositioned.
                             // For original images it is rendered with the saved geometry.
+                            if (endorsementStamp == null && string.IsNullOrWhiteSpace(transactionStamp.CustomTypeCode)) return false;
                             if (string.IsNullOrWhiteSpace(transactionStamp.CustomTypeCode))
                             {
                                 var settingsBase = endorsementStamp.CreateStampSettings((SaveFormat)(currentpage.SaveFormat ?? 0), Main.Instance().GetSettingValue, false, 0, 0, 0, 0, 1, false);
