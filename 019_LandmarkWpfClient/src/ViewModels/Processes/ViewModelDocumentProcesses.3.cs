@@ -269,7 +269,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                 if (_currentDocument != null && _currentDocument.Document != null)
                 {
-                    if (this.MyIndexFieldView != null)
+                    if (this.MyIndexFieldView != null && this.MyIndexFieldView.ViewModel.Doc != null)
                     {
                         //Need to set this to true so we do not delete the names when adding a new one.
                         this.MyIndexFieldView.ViewModel.Doc.DontDeleteNames = true;
