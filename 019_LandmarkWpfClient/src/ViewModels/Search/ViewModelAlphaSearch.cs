@@ -838,7 +838,9 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
             UpdateAlphaPage(newItem);
 
-            // Needs a page list to be loaded; AlphaPages is null after Clear.
+            // AlphaPages is null after Clear or before a page list is loaded, so a new list is started then.
+            if (AlphaPages == null)
+                AlphaPages = new ObservableCollection<AlphaPage>();
             AlphaPages.Add(newItem);
 
             this.SelectedAlpha = newItem;
