@@ -140,15 +140,15 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                                         {
                                             // A null sequence is passed as 0.
                                             int seq = di.ImageSequence ?? 0;
-                                            Main.Instance().OrderService.RemoveStamp(o, CurrentDocument.Document, seq);
+                                            CurrentDocument.Document = Main.Instance().OrderService.RemoveStamp(o, CurrentDocument.Document, seq);
                                         }
 
-                                        Main.Instance().OrderService.StampDocumentImage(o, CurrentDocument.Document, di.ImageSequence ?? 0);
+                                        CurrentDocument.Document = Main.Instance().OrderService.StampDocumentImage(o, CurrentDocument.Document, di.ImageSequence ?? 0);
                                         di.ReStampImage = false;
                                     }
                                     else if (!(di.Endorsed ?? false) || (!(di.Endorsed ?? true)))
                                     {
-                                        Main.Instance().OrderService.StampDocumentImage(o, CurrentDocument.Document, di.ImageSequence ?? 0);
+                                        CurrentDocument.Document = Main.Instance().OrderService.StampDocumentImage(o, CurrentDocument.Document, di.ImageSequence ?? 0);
                                     }
                                 }
                             }
