@@ -47,6 +47,10 @@ namespace Landmark.Wpf.Client.Views.Main
                     this.chartFilterDescriptorCol.LogicalOperator = FilterCompositionLogicalOperator.Or;
                 }
             }
+            foreach (IFilterDescriptor filterDescriptor in e.Removed)
+            {
+                this.chartFilterDescriptorCol.FilterDescriptors.Remove(filterDescriptor);
+            }
             // The same composite is added to the chart's filters on every event, so it can appear
             // more than once there.
             this.RadChart1.FilterDescriptors.Add(this.chartFilterDescriptorCol);
