@@ -64,6 +64,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         }
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             // Pending edits are saved first so the copy takes them along.
             SaveCurrentItem(CurrentItem);
             var newItem = CurrentItem.Item.CopyWithoutIDs();
