@@ -62,6 +62,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var item = CurrentItem.Item.CopyWithoutIDs();
             // Appends "Copy" to the code so the duplicate is distinguishable; a code "REC" becomes
