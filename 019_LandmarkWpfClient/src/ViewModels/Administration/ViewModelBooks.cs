@@ -87,6 +87,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 		/// </summary>
 		void Duplicate()
 		{
+			if (CurrentItem == null) return;
 			SaveCurrentItem(CurrentItem);
 			var book = CurrentItem.Item.CopyWithoutIDs();
 			// Suffixes keep the copy apart from the source, e.g. code "OR" becomes "ORCopy";
