@@ -35,6 +35,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 		/// </summary>
 		void Duplicate()
 		{
+			if (CurrentItem == null) return;
 			SaveCurrentItem(CurrentItem);
 			var group = CurrentItem.Item.CopyWithoutIDs();
 			group.Description += "Copy";
