@@ -85,6 +85,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         }
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             // The current row is saved before it is copied, so the copy takes any pending edits.
             SaveCurrentItem(CurrentItem);
             var newItem = CurrentItem.Item.CopyWithoutIDs();
