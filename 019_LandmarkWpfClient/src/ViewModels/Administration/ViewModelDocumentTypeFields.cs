@@ -311,6 +311,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         }
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             // Pending edits on the current row are saved first so the copy includes them.
             SaveCurrentItem(CurrentItem);
             var newItem = CurrentItem.Item.CopyWithoutIDs();
