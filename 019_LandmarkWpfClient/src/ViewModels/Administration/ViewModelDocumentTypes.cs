@@ -240,6 +240,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             // The current row is saved before copying, so the copy is taken from persisted values
             // and any pending edits on the source row are not lost when selection moves to the new
             // row.
