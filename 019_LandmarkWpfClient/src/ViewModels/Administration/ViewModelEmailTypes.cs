@@ -39,6 +39,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var item = CurrentItem.Item.CopyWithoutIDs();
             // Both Description and Code get "Copy" appended, so "Welcome" becomes "WelcomeCopy"
