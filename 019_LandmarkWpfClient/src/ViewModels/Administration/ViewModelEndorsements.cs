@@ -117,6 +117,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 		/// </summary>
 		void Duplicate()
 		{
+			if (CurrentItem == null) return;
 			SaveCurrentItem(CurrentItem);
 			var endorsement = CurrentItem.Item.CopyWithoutIDs();
 			endorsement.Code += "Copy";
