@@ -102,6 +102,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var item = CurrentItem.Item.CopyWithoutIDs();
             // Only VariableName is marked with "Copy"; a line "Tax" becomes "TaxCopy" while its
