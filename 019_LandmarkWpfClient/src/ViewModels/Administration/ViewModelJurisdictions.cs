@@ -71,6 +71,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var item = CurrentItem.Item.CopyWithoutIDs();
             item.Code = item.Code + "Copy";
