@@ -216,6 +216,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(this.CurrentItem);
             // The copy has its IDs cleared so it saves as a new record; "Copy" is appended to the
             // field name, e.g. "Lot" becomes "LotCopy".
