@@ -244,6 +244,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(this.CurrentItem);
             var xx = (DocumentType)CurrentItem.Item.CopyWithoutIDs();
             xx.Code = xx.Code + "Copy";
