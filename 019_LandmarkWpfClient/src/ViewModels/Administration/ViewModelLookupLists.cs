@@ -63,6 +63,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var lookup = CurrentItem.Item.CopyWithoutIDs();
             // The suffix marks the copy in the grid; "Status" becomes "StatusCopy".
