@@ -31,6 +31,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var nickname = CurrentItem.Item.CopyWithoutIDs();
             nickname.Name += "Copy";
