@@ -52,6 +52,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         public System.Windows.Input.ICommand DuplicateCommand { get { return new SimpleDelegateCommand(Duplicate); } }
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var obj = CurrentItem.Item.CopyWithoutIDs();
             // "Copy" is appended to the ParcelID, so a duplicate of parcel "1234" is saved as
