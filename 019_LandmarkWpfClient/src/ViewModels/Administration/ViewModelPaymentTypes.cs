@@ -73,6 +73,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             // Pending edits are saved before copying so the duplicate reflects what is on screen.
             SaveCurrentItem(CurrentItem);
             PaymentType copy = CurrentItem.Item.CopyWithoutIDs();
