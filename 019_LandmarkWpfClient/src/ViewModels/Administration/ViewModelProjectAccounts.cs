@@ -41,6 +41,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(this.CurrentItem);
             var xx = (ProjectAccount) CurrentItem.Item.CopyWithoutIDs();
             xx.AccountName = xx.AccountName + "Copy";
