@@ -64,6 +64,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         public System.Windows.Input.ICommand DuplicateCommand { get { return new SimpleDelegateCommand(Duplicate); } }
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var qp = CurrentItem.Item.CopyWithoutIDs();
             // Only the Parameter name gets the suffix; the prompt and default are copied as they
