@@ -77,6 +77,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             // QueryText and other fields not shown in the row are copied too, because the copy is
             // taken from the entity.
