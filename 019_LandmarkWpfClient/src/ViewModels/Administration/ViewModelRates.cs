@@ -30,6 +30,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         public System.Windows.Input.ICommand DuplicateCommand { get { return new SimpleDelegateCommand(Duplicate); } }
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var rate = CurrentItem.Item.CopyWithoutIDs();
             // Both RateType and RateKey get the suffix, so the copy does not share the original's
