@@ -87,6 +87,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         private void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(this.CurrentItem);
             var xx = (RefundApprovalLevel)CurrentItem.Item.CopyWithoutIDs();
             xx.Code = xx.Code + "Copy";
