@@ -34,6 +34,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
 
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             Right copy = CurrentItem.Item.CopyWithoutIDs();
             // Rights have no Code field; the suffix goes on RightName and RightDescription so the
