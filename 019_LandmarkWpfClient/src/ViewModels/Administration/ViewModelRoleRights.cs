@@ -55,6 +55,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         public System.Windows.Input.ICommand DuplicateCommand { get { return new SimpleDelegateCommand(Duplicate); } }
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             // No field is changed, so the copy grants the same right again until the user picks
             // another.
