@@ -42,6 +42,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         public System.Windows.Input.ICommand DuplicateCommand { get { return new SimpleDelegateCommand(Duplicate); } }
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             // The copy keeps the same user, so it repeats the assignment until changed.
             var userRole = CurrentItem.Item.CopyWithoutIDs();
