@@ -272,6 +272,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(base.CurrentItem);
             var newitem = CurrentItem.Item.CopyWithoutIDs();
             var row = CreateNewRow(newitem);
