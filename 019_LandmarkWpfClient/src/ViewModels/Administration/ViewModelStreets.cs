@@ -37,6 +37,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var source = CurrentItem.Item.CopyWithoutIDs();
             source.Street1 += "Copy";
