@@ -50,6 +50,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var source = CurrentItem.Item.CopyWithoutIDs();
             source.DistrictName += "Copy";
