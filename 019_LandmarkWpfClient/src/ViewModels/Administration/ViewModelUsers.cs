@@ -69,6 +69,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         /// </summary>
         void Duplicate()
         {
+            if (CurrentItem == null) return;
             SaveCurrentItem(CurrentItem);
             var source = CurrentItem.Item.CopyWithoutIDs();
             source.UserName += "Copy";
