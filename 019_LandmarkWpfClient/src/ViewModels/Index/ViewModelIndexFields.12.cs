@@ -638,7 +638,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 _verifyDocLink = newDocLink;
                 // Confirmation runs here only when the call came from a ListBox; any other sender
                 // leaves the pending link in _verifyDocLink without prompting.
-                if (notLostFocus.GetType() == typeof(ListBox))
+                if (notLostFocus?.GetType() == typeof(ListBox))
                     VerifyConfirmationDocLinks(notLostFocus);
             }
             else
