@@ -345,9 +345,9 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 Setting settingtrimnames = Main.Instance().GetSettingValue.Prefs.Where(t => t.SettingKey == "TrimNamesBetweenComas").FirstOrDefault();
                 Boolean trimnames = false;
-                // This throws if the TrimNamesBetweenComas setting row is missing. An unparsable
-                // value leaves trimming off.
-                Boolean.TryParse(settingtrimnames.SettingValue, out trimnames);
+                // A missing TrimNamesBetweenComas setting row or an unparsable value leaves
+                // trimming off.
+                Boolean.TryParse(settingtrimnames?.SettingValue, out trimnames);
                 string space = trimnames ? "" : " ";
                 string comma = Main.Instance().GetSettingValue.NameComma;
                 indexField.RemoveNames();
