@@ -73,6 +73,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see rows other transactions have not yet committed,
             // so the result can include changes that are later rolled back.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // This reuses ById, so the lookup and the change tracking are the same as for a
@@ -81,13 +82,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 // The bare throw rethrows the original exception with its stack trace intact.
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
