@@ -73,6 +73,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see uncommitted rows from other transactions, so the
             // returned link can reflect changes that are later rolled back.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // This delegates to ById, so the lookup and the change tracking match a normal
@@ -81,13 +82,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 // The bare throw keeps the original exception and its stack trace for the caller.
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
