@@ -75,6 +75,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see uncommitted rows, so both the contact and its
             // included Agent can reflect changes that are later rolled back.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // This delegates to ById, so the Agent include and the tracking are the same as
@@ -83,13 +84,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 // The bare throw rethrows the original exception unchanged.
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
