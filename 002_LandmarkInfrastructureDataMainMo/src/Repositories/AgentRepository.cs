@@ -88,6 +88,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see uncommitted rows, so the agent and all three
             // included collections can reflect changes that are later rolled back.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // This delegates to ById, so the same includes and the same per-child tracking
@@ -96,13 +97,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 // The bare throw rethrows the original exception unchanged.
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
