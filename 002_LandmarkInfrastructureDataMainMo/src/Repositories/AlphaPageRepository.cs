@@ -46,24 +46,26 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
 
       /// <summary>
-      /// Reads inside a read-uncommitted transaction; the finally block also attempts a commit
-      /// after a rollback.
+      /// Reads inside a read-uncommitted transaction; the finally block commits only when the
+      /// read was not rolled back.
       /// </summary>
       public AlphaPage ByIdWithNoLock(int id)
       {
          var ts = BeginTransaction(IsolationLevel.ReadUncommitted);
+         var rolledBack = false;
          try
          {
             return ById(id);
          }
          catch (Exception)
          {
+            rolledBack = true;
             RollBackTransaction(ts);
             throw;
          }
          finally
          {
-            CommitTransaction(ts);
+            if (!rolledBack) CommitTransaction(ts);
          }
       }
 
