@@ -73,19 +73,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The isolation level is set on the scope before ById runs, so the query inside picks
             // it up.
             System.Transactions.TransactionScope scope = BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 // Rethrow keeps the original exception and stack for the caller.
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
         
