@@ -71,19 +71,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // The scope is opened before ById so its query runs under this isolation level.
             System.Transactions.TransactionScope scope = BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 // Rethrow keeps the original exception and stack for the caller.
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
         
