@@ -57,18 +57,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Reads under ReadUncommitted, so the batch and its documents may reflect uncommitted
             // changes.
             TransactionScope scope = BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
