@@ -73,21 +73,23 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The lookup runs under read uncommitted, so it does not wait on locks held by other
             // writers and may return uncommitted data.
             var ts = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return this.ById(id);
             }
             catch (Exception)
             {
-                // The rollback happens before the rethrow, and the commit in finally still runs
-                // afterwards.
+                // The rollback happens before the rethrow, and the commit in finally is then
+                // skipped.
+                rolledBack = true;
                 this.RollBackTransaction(ts);
                 throw;
             }
             finally
             {
-                // Reached on both the success path and the failure path.
-                this.CommitTransaction(ts);
+                // Commits only on the success path.
+                if (!rolledBack) this.CommitTransaction(ts);
             }
         }
 
