@@ -73,21 +73,23 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read uncommitted lets this lookup skip shared locks, at the cost of possibly reading
             // uncommitted participant rows.
             var ts = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return this.ById(id);
             }
             catch (Exception)
             {
-                // The exception propagates after the rollback; the finally block then also
-                // commits.
+                // The exception propagates after the rollback; the finally block then skips the
+                // commit.
+                rolledBack = true;
                 this.RollBackTransaction(ts);
                 throw;
             }
             finally
             {
-                // Runs whether ById returned or threw.
-                this.CommitTransaction(ts);
+                // Commits only when ById returned.
+                if (!rolledBack) this.CommitTransaction(ts);
             }
         }
 
