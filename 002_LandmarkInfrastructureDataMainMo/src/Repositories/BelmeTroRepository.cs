@@ -73,18 +73,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public BelmeTro ByIdWithNoLock(int id)
         {
             TransactionScope transaction = BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch(Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
