@@ -63,6 +63,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The read runs inside a read-uncommitted scope, so it can see rows other transactions
             // have not yet committed.
             var transactionScope = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -71,13 +72,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // On failure the scope is rolled back before the exception is rethrown unchanged.
+                rolledBack = true;
                 this.RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                // This commit also runs after a rollback, because finally executes on both paths.
-                this.CommitTransaction(transactionScope);
+                // finally executes on both paths, so the commit is skipped after a rollback.
+                if (!rolledBack) this.CommitTransaction(transactionScope);
             }
         }
 
