@@ -60,6 +60,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The read uses read-uncommitted isolation, so the drop it returns can reflect
             // uncommitted changes.
             var transactionScope = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -67,14 +68,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // The scope is rolled back before rethrowing, and the finally block then still
-                // calls commit.
+                // The scope is rolled back before rethrowing, and the finally block then skips
+                // the commit.
+                rolledBack = true;
                 this.RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(transactionScope);
+                if (!rolledBack) this.CommitTransaction(transactionScope);
             }
         }
 
