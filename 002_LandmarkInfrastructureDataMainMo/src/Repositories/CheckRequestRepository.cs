@@ -59,6 +59,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted isolation lets this read see uncommitted rows instead of waiting on
             // locks held by writers.
             var transactionScope = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -66,8 +67,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // The rollback runs before the rethrow, and the commit in finally runs on both
-                // paths.
+                // The rollback runs before the rethrow, and the commit in finally runs only on
+                // the success path.
+                rolledBack = true;
                 this.RollBackTransaction(transactionScope);
                 throw;
             }
@@ -75,7 +77,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // Committing a read-only scope keeps the begin/commit pairing that the base class
                 // expects.
-                this.CommitTransaction(transactionScope);
+                if (!rolledBack) this.CommitTransaction(transactionScope);
             }
         }
 
