@@ -68,6 +68,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted isolation means the closeout and its drops may include data that
             // has not been committed.
             var transactionScope = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -75,13 +76,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // Rolled back and rethrown, after which the finally block still calls commit.
+                // Rolled back and rethrown, after which the finally block skips the commit.
+                rolledBack = true;
                 this.RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(transactionScope);
+                if (!rolledBack) this.CommitTransaction(transactionScope);
             }
         }
 
