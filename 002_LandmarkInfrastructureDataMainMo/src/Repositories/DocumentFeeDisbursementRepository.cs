@@ -68,6 +68,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The read runs in a ReadUncommitted scope, so it can see rows that other transactions
             // have written but not yet committed.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 var query = ById(id);
@@ -77,6 +78,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The scope is rolled back before the exception is rethrown. The bare throw keeps
                 // the original stack trace.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
@@ -84,7 +86,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The finally block also runs after the return in the try block, so the scope is
                 // committed on the normal path once ById has finished.
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
         
