@@ -70,6 +70,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Same pattern as ById, but the read runs under ReadUncommitted, so uncommitted writes
             // from other transactions can appear in both the fee and its disbursements.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 var query = ById(id);
@@ -79,6 +80,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The scope is rolled back before rethrowing, and the bare throw keeps the
                 // original stack trace.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
@@ -86,7 +88,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // This runs after the return in the try block as well, so the scope is committed
                 // once the fee and its children have been loaded and tracked.
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
         
