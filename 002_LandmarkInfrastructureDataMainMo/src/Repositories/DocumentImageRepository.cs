@@ -87,21 +87,23 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The ById read runs inside a read-uncommitted scope, so it may see rows from
             // transactions that have not committed.
             TransactionScope transactionScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // After a rollback the finally block still calls CommitTransaction on the same
+                // After a rollback the finally block does not call CommitTransaction on the same
                 // scope.
+                rolledBack = true;
                 RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                // This runs on every exit path, after the returned entity has already been loaded.
-                CommitTransaction(transactionScope);
+                // This commits on the success path, after the returned entity has been loaded.
+                if (!rolledBack) CommitTransaction(transactionScope);
             }
         }
 
