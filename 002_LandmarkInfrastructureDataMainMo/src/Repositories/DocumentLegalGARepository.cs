@@ -83,20 +83,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // Read-uncommitted isolation covers the ById lookup, including the DocumentGA include.
             TransactionScope transactionScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // CommitTransaction in the finally block still runs after this rollback, before
+                // CommitTransaction in the finally block is skipped after this rollback, and
                 // the exception propagates.
+                rolledBack = true;
                 RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                CommitTransaction(transactionScope);
+                if (!rolledBack) CommitTransaction(transactionScope);
             }
         }
 
