@@ -84,21 +84,23 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Dirty reads are allowed for this lookup; the entity may show data that is later
             // rolled back.
             TransactionScope transactionScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // The finally block calls CommitTransaction on this same scope even after
+                // The finally block does not call CommitTransaction on this same scope after
                 // rollback.
+                rolledBack = true;
                 RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                // This runs after both the successful return and the rethrow.
-                CommitTransaction(transactionScope);
+                // This commits only after the successful return.
+                if (!rolledBack) CommitTransaction(transactionScope);
             }
         }
 
