@@ -83,21 +83,23 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // The note lookup reads uncommitted data under this scope.
             TransactionScope transactionScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // A failed lookup is rolled back, and the finally block still calls commit
-                // afterwards.
+                // A failed lookup is rolled back, and the finally block then skips the
+                // commit.
+                rolledBack = true;
                 RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                // Called for both the success path and the error path.
-                CommitTransaction(transactionScope);
+                // Called only for the success path.
+                if (!rolledBack) CommitTransaction(transactionScope);
             }
         }
 
