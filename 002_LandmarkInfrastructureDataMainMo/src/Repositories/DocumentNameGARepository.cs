@@ -54,6 +54,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public DocumentNameGA ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -61,12 +62,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
