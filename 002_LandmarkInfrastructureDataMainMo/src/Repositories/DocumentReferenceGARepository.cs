@@ -56,20 +56,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted isolation lets this lookup read without waiting on locks, so it may
             // see rows another transaction has not yet committed.
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // The finally block runs on the exception path too, so commit is called even after
+                // The finally block runs on the exception path too, so commit is skipped after
                 // a rollback.
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
