@@ -54,19 +54,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted isolation avoids blocking on locks held by writers; uncommitted
             // changes made by others can be returned.
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // Commit runs in finally, so it also follows the rollback when ById throws.
-                CommitTransaction(transaction);
+                // Commit runs in finally, but not after the rollback when ById throws.
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
