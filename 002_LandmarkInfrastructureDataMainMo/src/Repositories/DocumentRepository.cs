@@ -85,6 +85,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // are still writing. The data read may not be committed yet.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
 
+            bool rollback = false;
+
             // Do Work
             try
             {
@@ -92,12 +94,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rollback = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rollback)
+                    CommitTransaction(scope);
             }
         }
 
