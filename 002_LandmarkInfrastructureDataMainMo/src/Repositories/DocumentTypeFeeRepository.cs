@@ -52,6 +52,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		public DocumentTypeFee ByIdWithNoLock(int id)
 		{
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -61,13 +62,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			}
 			catch (Exception)
 			{
+				rolledBack = true;
 				RollBackTransaction(transaction);
 
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(transaction);
+				if (!rolledBack) CommitTransaction(transaction);
 			}
 		}              
 
