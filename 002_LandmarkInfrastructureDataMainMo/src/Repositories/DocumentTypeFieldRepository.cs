@@ -50,6 +50,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		public DocumentTypeField ByIdWithNoLock(int id)
 		{
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -59,13 +60,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			}
 			catch (Exception)
 			{
+				rolledBack = true;
 				RollBackTransaction(transaction);
 
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(transaction);
+				if (!rolledBack) CommitTransaction(transaction);
 			}
 		}              
 
