@@ -67,6 +67,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		public DocumentType ByIdWithNoLock(int id)
 		{
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -74,13 +75,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			}
 			catch (Exception)
 			{
+				rolledBack = true;
 				RollBackTransaction(transaction);
 
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(transaction);
+				if (!rolledBack) CommitTransaction(transaction);
 			}
 		}              
 
