@@ -72,12 +72,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted isolation lets this read see rows that other transactions have not
             // yet committed, and it does not wait on their locks.
             var transaction = BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 // A bare throw keeps the original exception and its stack trace for the caller.
                 throw;
@@ -85,7 +87,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             finally
             {
                 // The transaction is committed only after ById has produced its result.
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
