@@ -53,18 +53,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Reads run at ReadUncommitted, so they can see rows that other transactions have not
             // committed yet.
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
