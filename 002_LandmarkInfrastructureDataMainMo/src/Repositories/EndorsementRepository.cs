@@ -74,6 +74,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ById runs inside a read-uncommitted transaction, so this read takes no shared locks
             // and may see rows that other work has not yet committed.
             var ts = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return this.ById(id);
@@ -82,14 +83,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // On failure the transaction is rolled back and the exception rethrown; the
                 // finally block still runs after this.
+                rolledBack = true;
                 this.RollBackTransaction(ts);
                 throw;
             }
             finally
             {
-                // This runs on every exit, both after a normal return and after the rollback
-                // above.
-                this.CommitTransaction(ts);
+                // This runs on every exit, but commits only after a normal return, not after
+                // the rollback above.
+                if (!rolledBack) this.CommitTransaction(ts);
             }
         }
 
