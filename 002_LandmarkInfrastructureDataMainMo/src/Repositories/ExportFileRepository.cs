@@ -73,6 +73,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see uncommitted rows and not wait on row locks held
             // by writers.
             TransactionScope todoTransaction = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
 
             try
             {
@@ -80,16 +81,17 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // On failure the scope is rolled back here, and then the finally block still calls
-                // CommitTransaction on it.
+                // On failure the scope is rolled back here, and then the finally block does not
+                // call CommitTransaction on it.
+                rolledBack = true;
                 this.RollBackTransaction(todoTransaction);
                 throw;
             }
             finally
             {
-                // Runs on both the normal return and the rethrow, after ById has already produced
-                // its result.
-                this.CommitTransaction(todoTransaction);
+                // Commits on the normal return only, after ById has already produced its
+                // result.
+                if (!rolledBack) this.CommitTransaction(todoTransaction);
             }
         }
 
