@@ -70,6 +70,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // Dirty-read isolation: uncommitted data may come back, and no shared locks are taken.
             TransactionScope todoTransaction = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
 
             try
             {
@@ -77,15 +78,16 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // After this rollback the finally block still passes the same scope to
+                // After this rollback the finally block does not pass the same scope to
                 // CommitTransaction.
+                rolledBack = true;
                 this.RollBackTransaction(todoTransaction);
                 throw;
             }
             finally
             {
-                // Runs whether ById returned or threw.
-                this.CommitTransaction(todoTransaction);
+                // Commits only when ById returned.
+                if (!rolledBack) this.CommitTransaction(todoTransaction);
             }
         }
 
