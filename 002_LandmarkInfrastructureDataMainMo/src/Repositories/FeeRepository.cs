@@ -71,6 +71,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // Reads uncommitted fee and disbursement rows and does not wait on writers' locks.
             TransactionScope todoTransaction = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
 
             try
             {
@@ -78,14 +79,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // After the rollback the finally block still calls CommitTransaction on this
+                // After the rollback the finally block does not call CommitTransaction on this
                 // scope.
+                rolledBack = true;
                 this.RollBackTransaction(todoTransaction);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(todoTransaction);
+                if (!rolledBack) this.CommitTransaction(todoTransaction);
             }
         }
 
