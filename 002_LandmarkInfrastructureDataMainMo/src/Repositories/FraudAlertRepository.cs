@@ -64,6 +64,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The read runs at read-uncommitted isolation, so it can see rows from transactions
             // that have not committed.
             var transactionScope = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -71,13 +72,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(transactionScope);
                 // Rethrowing with a bare throw keeps the original stack trace.
                 throw;
             }
             finally
             {
-                this.CommitTransaction(transactionScope);
+                if (!rolledBack) this.CommitTransaction(transactionScope);
             }
         }
 
