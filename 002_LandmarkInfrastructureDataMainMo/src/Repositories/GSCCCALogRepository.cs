@@ -55,6 +55,7 @@ public GSCCCALog ById(int id)
         public GSCCCALog ByIdWithNoLock(int id)
         {
             var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // The lookup runs inside the scope so that it picks up the relaxed isolation
@@ -63,12 +64,13 @@ public GSCCCALog ById(int id)
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(scope);
+                if (!rolledBack) this.CommitTransaction(scope);
             }
         }
 
