@@ -56,6 +56,7 @@ public JurisdictionRate ById(int id)
         public JurisdictionRate ByIdWithNoLock(int id)
         {
             var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // ById is called inside the scope so its query runs at the relaxed isolation
@@ -64,12 +65,13 @@ public JurisdictionRate ById(int id)
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(scope);
+                if (!rolledBack) this.CommitTransaction(scope);
             }
         }
 
