@@ -56,6 +56,7 @@ public Jurisdiction ById(int id)
         public Jurisdiction ByIdWithNoLock(int id)
         {
             var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // The lookup runs inside the scope to use the relaxed isolation level.
@@ -63,12 +64,13 @@ public Jurisdiction ById(int id)
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(scope);
+                if (!rolledBack) this.CommitTransaction(scope);
             }
         }
 
