@@ -56,6 +56,7 @@ public LogInfo ById(int id)
         public LogInfo ByIdWithNoLock(int id)
         {
             var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // ById runs inside the scope so its query uses the relaxed isolation level.
@@ -63,12 +64,13 @@ public LogInfo ById(int id)
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(scope);
+                if (!rolledBack) this.CommitTransaction(scope);
             }
         }
 
