@@ -55,6 +55,7 @@ public LoginHistory ById(int id)
         public LoginHistory ByIdWithNoLock(int id)
         {
             var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // The lookup runs inside the scope so that it uses the relaxed isolation level.
@@ -62,12 +63,13 @@ public LoginHistory ById(int id)
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(scope);
+                if (!rolledBack) this.CommitTransaction(scope);
             }
         }
 
