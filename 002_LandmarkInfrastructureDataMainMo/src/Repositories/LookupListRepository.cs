@@ -84,6 +84,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read uncommitted takes no shared locks, so this read can return rows that another
             // transaction has not yet committed.
             var objectScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             // ById runs inside the scope opened above, so its query uses that isolation level.
             try
@@ -93,12 +94,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // A failed read is rolled back and the same exception is rethrown to the caller.
+                rolledBack = true;
                 RollBackTransaction(objectScope);
                 throw;
             }
             finally
             {
-                CommitTransaction(objectScope);
+                if (!rolledBack) CommitTransaction(objectScope);
             }
         }
 
