@@ -69,6 +69,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			// Read uncommitted avoids read locks but can return rows from transactions that have
 			// not committed.
 			var objectScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -78,12 +79,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			catch (Exception)
 			{
 				// On failure the scope is rolled back and the original exception is rethrown.
+				rolledBack = true;
 				RollBackTransaction(objectScope);
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(objectScope);
+				if (!rolledBack) CommitTransaction(objectScope);
 			}
 		}
 
