@@ -67,6 +67,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		{
 			// Read uncommitted skips shared locks, so uncommitted data may be read.
 			var objectScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -76,12 +77,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			catch (Exception)
 			{
 				// Failures roll back the scope and rethrow the same exception.
+				rolledBack = true;
 				RollBackTransaction(objectScope);
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(objectScope);
+				if (!rolledBack) CommitTransaction(objectScope);
 			}
 		}
 
