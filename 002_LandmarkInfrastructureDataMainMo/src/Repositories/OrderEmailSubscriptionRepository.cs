@@ -69,6 +69,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			// Read uncommitted avoids blocking on writers but may return rows that are not yet
 			// committed.
 			var objectScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -78,12 +79,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			catch (Exception)
 			{
 				// A failed lookup is rolled back and the exception is rethrown unchanged.
+				rolledBack = true;
 				RollBackTransaction(objectScope);
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(objectScope);
+				if (!rolledBack) CommitTransaction(objectScope);
 			}
 		}
 
