@@ -67,6 +67,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		{
 			// Read uncommitted reads without shared locks and can see uncommitted changes.
 			var objectScope = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 
 			try
 			{
@@ -76,12 +77,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			catch (Exception)
 			{
 				// On failure the scope is rolled back and the exception is rethrown.
+				rolledBack = true;
 				RollBackTransaction(objectScope);
 				throw;
 			}
 			finally
 			{
-				CommitTransaction(objectScope);
+				if (!rolledBack) CommitTransaction(objectScope);
 			}
 		}
 
