@@ -140,6 +140,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see uncommitted rows and skip shared locks. For that
             // reason the returned graph is meant for reading only.
             TransactionScope scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 // The entire ById graph load runs inside the scope, so every Include query uses
@@ -148,12 +149,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
