@@ -91,6 +91,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // ReadUncommitted lets this read see rows other transactions have not committed yet,
             // and it does not wait on their locks.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -99,14 +100,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // After a rollback the finally block still calls CommitTransaction on the same
+                // After a rollback the finally block does not call CommitTransaction on the same
                 // scope.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
