@@ -89,6 +89,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // ReadUncommitted reads can return data from transactions that later roll back.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -97,14 +98,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // The finally block still calls CommitTransaction on this scope after this
+                // The finally block does not call CommitTransaction on this scope after this
                 // rollback.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
