@@ -85,6 +85,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // This read does not wait on other transactions' locks and may see uncommitted rows.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -93,13 +94,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // CommitTransaction in the finally block is still called after this rollback.
+                // CommitTransaction in the finally block is not called after this rollback.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
