@@ -88,6 +88,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // Under ReadUncommitted the record and its User may reflect uncommitted changes.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -95,14 +96,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // After this rollback the finally block still calls CommitTransaction on the
+                // After this rollback the finally block does not call CommitTransaction on the
                 // scope.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
