@@ -85,6 +85,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             // ReadUncommitted returns rows without waiting for locks, including uncommitted data.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -93,13 +94,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
-                // The finally block calls CommitTransaction on this scope even after the rollback.
+                // The finally block does not call CommitTransaction on this scope after the rollback.
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
