@@ -66,6 +66,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The read-uncommitted scope lets the lookup read rows that other transactions have
             // not committed, without waiting on their locks.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // The result is computed before the finally block runs, so the lookup completes
@@ -74,12 +75,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
