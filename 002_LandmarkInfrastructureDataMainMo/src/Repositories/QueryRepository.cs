@@ -72,6 +72,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // The read-uncommitted scope lets the lookup, including its parameters, read
             // uncommitted rows without waiting on locks.
             var scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 // The result is computed before the finally block runs, so the lookup completes
@@ -80,12 +81,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(scope);
+                if (!rolledBack) CommitTransaction(scope);
             }
         }
 
