@@ -51,20 +51,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Reads under ReadUncommitted, so the result can include uncommitted rows from other
             // transactions.
             var _scope = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // On failure the scope is rolled back here, and the finally block still calls
+                // On failure the scope is rolled back here, and the finally block does not call
                 // CommitTransaction after that.
+                rolledBack = true;
                 RollBackTransaction(_scope);
                 throw;
             }
             finally
             {
-                CommitTransaction(_scope);
+                if (!rolledBack) CommitTransaction(_scope);
             }
         }
 
