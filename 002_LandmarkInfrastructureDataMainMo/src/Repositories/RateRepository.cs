@@ -62,6 +62,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public Rate ByIdWithNoLock(int id)
         { 
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
@@ -69,12 +70,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // The exception is rethrown after rollback, so callers still see the failure.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
