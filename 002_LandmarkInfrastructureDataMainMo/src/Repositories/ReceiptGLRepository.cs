@@ -59,6 +59,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public ReceiptGL ByIdWithNoLock(int id)
         { 
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
@@ -66,12 +67,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // Rollback happens before the exception is rethrown to the caller.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
