@@ -63,6 +63,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public ReceiptPayment ByIdWithNoLock(int id)
         { 
             TransactionScope transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
@@ -70,12 +71,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // After rollback, the exception is rethrown unchanged.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
