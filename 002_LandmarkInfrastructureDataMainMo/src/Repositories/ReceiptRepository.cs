@@ -81,6 +81,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted takes no shared locks. The receipt may therefore reflect changes
             // from other transactions that are not yet committed.
             var tsc = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return this.ById(id);
@@ -88,12 +89,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // The original exception is rethrown unchanged after the rollback.
+                rolledBack = true;
                 RollBackTransaction(tsc);
                 throw;
             }
             finally
             {
-                CommitTransaction(tsc);
+                if (!rolledBack) CommitTransaction(tsc);
             }
         }
 
