@@ -79,6 +79,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			// ReadUncommitted lets this lookup read rows that other transactions have not
 			// committed.
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
             try
             {
                 // The result is identical in shape to ById: the same include and tracking, or
@@ -88,13 +89,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // The rollback happens before the exception is rethrown unchanged.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // The finally block runs on both the success and the failure paths.
-                CommitTransaction(transaction);
+                // The finally block runs on both paths but commits only on success.
+                if (!rolledBack) CommitTransaction(transaction);
             }
 		}
 
