@@ -57,6 +57,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted avoids waiting on locks, but it can return a row that another
             // transaction is still changing.
             var tsc = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return this.ById(id);
@@ -64,12 +65,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // After the rollback, the exception is rethrown with its stack intact.
+                rolledBack = true;
                 RollBackTransaction(tsc);
                 throw;
             }
             finally
             {
-                CommitTransaction(tsc);
+                if (!rolledBack) CommitTransaction(tsc);
             }
         }
 
