@@ -81,6 +81,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			// The read runs inside a transaction at ReadUncommitted, so it can see rows that other
 			// transactions have written but not yet committed.
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
             try
             {
                 // The entity comes from ById, so it has the same includes, tracking and null
@@ -91,14 +92,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // On failure the transaction is rolled back, and the original exception is
                 // rethrown with its stack intact.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // This finally block runs on every exit from the try, including after the rollback
-                // in the catch block.
-                CommitTransaction(transaction);
+                // This finally block runs on every exit from the try; after the rollback in the
+                // catch block it skips the commit.
+                if (!rolledBack) CommitTransaction(transaction);
             }
 		}
 
