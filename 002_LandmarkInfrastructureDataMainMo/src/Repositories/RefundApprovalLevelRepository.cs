@@ -78,6 +78,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			// The lookup runs under ReadUncommitted, so uncommitted rows from other transactions
 			// are visible.
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
             try
             {
                 // This delegates to ById, so the includes, tracking and null result are the same.
@@ -87,13 +88,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The transaction is rolled back on error, and the exception is rethrown without
                 // losing its stack.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // This finally block runs whether the lookup succeeded or threw.
-                CommitTransaction(transaction);
+                // This finally block commits only when the lookup succeeded.
+                if (!rolledBack) CommitTransaction(transaction);
             }
 		}
 
