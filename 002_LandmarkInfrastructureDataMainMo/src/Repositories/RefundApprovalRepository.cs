@@ -76,6 +76,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			// ReadUncommitted allows this read to see data that other transactions have not yet
 			// committed.
 			var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
             try
             {
                 // This uses ById, so the includes and the null result for a missing id are the
@@ -85,14 +86,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // The transaction is rolled back on error, and the exception is rethrown as is.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
                 // The finally block runs on every exit, after the catch block when there was an
-                // error.
-                CommitTransaction(transaction);
+                // error, and commits only when there was none.
+                if (!rolledBack) CommitTransaction(transaction);
             }
 		}
 
