@@ -89,6 +89,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             // Read-uncommitted lets this read go ahead without waiting on locks held by other
             // writers, so the refund returned may show changes that are not yet committed.
             var ts = this.BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
 
             try
             {
@@ -98,12 +99,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             }
             catch (Exception)
             {
+                rolledBack = true;
                 this.RollBackTransaction(ts);
                 throw;
             }
             finally
             {
-                this.CommitTransaction(ts);
+                if (!rolledBack) this.CommitTransaction(ts);
             }
         }
 
