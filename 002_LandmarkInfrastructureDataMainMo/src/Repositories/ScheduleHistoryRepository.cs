@@ -57,6 +57,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public ScheduleHistory ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
@@ -64,12 +65,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // Rolls back on failure, then rethrows the original exception.
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
