@@ -117,12 +117,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public Schedule ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
@@ -130,7 +132,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The finally block runs on the success path too, so the transaction is committed
                 // after ById returns.
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
