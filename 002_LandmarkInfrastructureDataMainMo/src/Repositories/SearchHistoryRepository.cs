@@ -56,18 +56,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public SearchHistory ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                CommitTransaction(transaction);
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
         public override IEnumerable<SearchHistory> GetAll()
