@@ -62,6 +62,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public SequenceNumber ByIdWithNoLock(int id)
 		{
 			var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 			try
 			{
 				return this.ById(id);
@@ -70,12 +71,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			{
 				// On failure the scope is rolled back and the original exception is rethrown. The
 				// finally block still runs after this.
+				rolledBack = true;
 				this.RollBackTransaction(scope);
 				throw;
 			}
 			finally
 			{
-				this.CommitTransaction(scope);
+				if (!rolledBack) this.CommitTransaction(scope);
 			}
 		}
 
