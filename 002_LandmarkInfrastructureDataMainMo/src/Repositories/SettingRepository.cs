@@ -60,6 +60,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public Setting ByIdWithNoLock(int id)
 		{
 			var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 			try
 			{
 				return this.ById(id);
@@ -67,12 +68,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			catch (Exception)
 			{
 				// Rollback runs before the rethrow, and the finally block runs afterwards.
+				rolledBack = true;
 				this.RollBackTransaction(scope);
 				throw;
 			}
 			finally
 			{
-				this.CommitTransaction(scope);
+				if (!rolledBack) this.CommitTransaction(scope);
 			}
 		}
 
