@@ -60,6 +60,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public SourceCode ByIdWithNoLock(int id)
 		{
 			var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 			try
 			{
 				return this.ById(id);
@@ -68,12 +69,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			{
 				// Any exception from ById rolls back the scope and propagates unchanged. The
 				// finally block still runs.
+				rolledBack = true;
 				this.RollBackTransaction(scope);
 				throw;
 			}
 			finally
 			{
-				this.CommitTransaction(scope);
+				if (!rolledBack) this.CommitTransaction(scope);
 			}
 		}
 
