@@ -59,6 +59,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public Street ByIdWithNoLock(int id)
 		{
 			var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 			try
 			{
 				return this.ById(id);
@@ -67,12 +68,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			{
 				// The scope is rolled back, then the exception is rethrown. The finally block runs
 				// after that.
+				rolledBack = true;
 				this.RollBackTransaction(scope);
 				throw;
 			}
 			finally
 			{
-				this.CommitTransaction(scope);
+				if (!rolledBack) this.CommitTransaction(scope);
 			}
 		}
 
