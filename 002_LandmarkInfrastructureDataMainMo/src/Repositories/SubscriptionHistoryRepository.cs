@@ -62,6 +62,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public SubscriptionHistory ByIdWithNoLock(int id)
 		{
 			var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 			try
 			{
 				return this.ById(id);
@@ -70,12 +71,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			{
 				// Rollback happens on the error path before the rethrow, and the finally block
 				// still executes afterwards.
+				rolledBack = true;
 				this.RollBackTransaction(scope);
 				throw;
 			}
 			finally
 			{
-				this.CommitTransaction(scope);
+				if (!rolledBack) this.CommitTransaction(scope);
 			}
 		}
 
