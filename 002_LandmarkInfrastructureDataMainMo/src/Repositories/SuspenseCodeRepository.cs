@@ -61,6 +61,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public SuspenseCode ByIdWithNoLock(int id)
 		{
 			var scope = this.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			var rolledBack = false;
 			try
 			{
 				return this.ById(id);
@@ -69,12 +70,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			{
 				// Exceptions trigger a rollback and are rethrown. The finally block runs on both
 				// paths.
+				rolledBack = true;
 				this.RollBackTransaction(scope);
 				throw;
 			}
 			finally
 			{
-				this.CommitTransaction(scope);
+				if (!rolledBack) this.CommitTransaction(scope);
 			}
 		}
 
