@@ -43,13 +43,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			// ReadUncommitted takes no shared locks, so the read may see rows that other
 			// transactions have not yet committed.
 			var transaction = BeginTransaction( IsolationLevel.ReadUncommitted );
+			var rolledBack = false;
 			try {
 				return ById( id );
 			} catch( Exception e ) {
+				rolledBack = true;
 				RollBackTransaction( transaction );
 				throw;
 			} finally {
-				CommitTransaction( transaction );
+				if( !rolledBack ) CommitTransaction( transaction );
 			}
 		}
 
