@@ -42,13 +42,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			// ReadUncommitted skips read locks, so the millage and its district may reflect
 			// uncommitted changes from other transactions.
 			var transaction = BeginTransaction( IsolationLevel.ReadUncommitted );
+			var rolledBack = false;
 			try {
 				return ById( id );
 			} catch( Exception e ) {
+				rolledBack = true;
 				RollBackTransaction( transaction );
 				throw;
 			} finally {
-				CommitTransaction( transaction );
+				if( !rolledBack ) CommitTransaction( transaction );
 			}
 		}
 
