@@ -45,13 +45,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			// ReadUncommitted reads without locks, so the district and its millages may show data
 			// not yet committed elsewhere.
 			var transaction = BeginTransaction( IsolationLevel.ReadUncommitted );
+			var rolledBack = false;
 			try {
 				return ById( id );
 			} catch( Exception e ) {
+				rolledBack = true;
 				RollBackTransaction( transaction );
 				throw;
 			} finally {
-				CommitTransaction( transaction );
+				if( !rolledBack ) CommitTransaction( transaction );
 			}
 		}
 
