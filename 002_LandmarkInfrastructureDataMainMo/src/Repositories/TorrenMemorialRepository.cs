@@ -42,13 +42,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			// ReadUncommitted avoids read locks, so the memorial may reflect changes from other
 			// transactions that have not committed.
 			var transaction = BeginTransaction( IsolationLevel.ReadUncommitted );
+			var rolledBack = false;
 			try {
 				return ById( id );
 			} catch( Exception e ) {
+				rolledBack = true;
 				RollBackTransaction( transaction );
 				throw;
 			} finally {
-				CommitTransaction( transaction );
+				if( !rolledBack ) CommitTransaction( transaction );
 			}
 		}
 
