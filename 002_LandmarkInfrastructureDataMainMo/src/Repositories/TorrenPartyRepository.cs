@@ -65,6 +65,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public TorrenParty ByIdWithNoLock(int id)
         {
             TransactionScope stran = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 TorrenParty entity = ById(id);
@@ -73,12 +74,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // An exception from ById is rethrown unchanged after the rollback call.
+                rolledBack = true;
                 RollBackTransaction(stran);
                 throw;
             }
             finally
             {
-                CommitTransaction(stran);
+                if (!rolledBack) CommitTransaction(stran);
             }
         }
 
