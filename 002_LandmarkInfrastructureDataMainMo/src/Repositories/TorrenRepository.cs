@@ -68,6 +68,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public Torren ByIdWithNoLock(int id)
         {
             TransactionScope stran = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 Torren entity = ById(id);
@@ -76,12 +77,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // An exception from ById is rethrown unchanged after the rollback call.
+                rolledBack = true;
                 RollBackTransaction(stran);
                 throw;
             }
             finally
             {
-                CommitTransaction(stran);
+                if (!rolledBack) CommitTransaction(stran);
             }
         }
 
