@@ -61,6 +61,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public UserPreference ByIdWithNoLock(int id)
         {
             TransactionScope stran = BeginTransaction(IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 UserPreference entity = ById(id);
@@ -69,12 +70,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             catch (Exception)
             {
                 // An exception from ById is rethrown unchanged after the rollback call.
+                rolledBack = true;
                 RollBackTransaction(stran);
                 throw;
             }
             finally
             {
-                CommitTransaction(stran);
+                if (!rolledBack) CommitTransaction(stran);
             }
         }
 
