@@ -107,19 +107,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public User ByIdWithNoLock(int id)
         {
             var transaction = BeginTransaction(IsolationLevel.ReadUncommitted);
+            var rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
+                rolledBack = true;
                 RollBackTransaction(transaction);
                 throw;
             }
             finally
             {
-                // Reached on success as well, committing after the value from ById is returned.
-                CommitTransaction(transaction);
+                // Commits on success only, after the value from ById is returned.
+                if (!rolledBack) CommitTransaction(transaction);
             }
         }
 
