@@ -57,22 +57,24 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public UserRole ByIdWithNoLock(int id)
         {
             TransactionScope transactionScope = base.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // On failure the scope is rolled back first; the finally block below still calls
-                // CommitTransaction afterwards.
+                // On failure the scope is rolled back first; the finally block below then skips
+                // CommitTransaction.
+                rolledBack = true;
                 base.RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                // Runs on both the success and failure paths, after the return value from ById has
-                // been computed.
-                base.CommitTransaction(transactionScope);
+                // Commits on the success path only, after the return value from ById has been
+                // computed.
+                if (!rolledBack) base.CommitTransaction(transactionScope);
             }
         }
 
