@@ -54,20 +54,22 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public WorkStationPrinter ByIdWithNoLock(int id)
         {
             TransactionScope transactionScope = base.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+            bool rolledBack = false;
             try
             {
                 return ById(id);
             }
             catch (Exception)
             {
-                // Rolls back on failure, then rethrows; the finally block still attempts a commit
+                // Rolls back on failure, then rethrows; the finally block then skips the commit
                 // on the same scope.
+                rolledBack = true;
                 base.RollBackTransaction(transactionScope);
                 throw;
             }
             finally
             {
-                base.CommitTransaction(transactionScope);
+                if (!rolledBack) base.CommitTransaction(transactionScope);
             }
         }
 
