@@ -75,18 +75,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		public WorkStation ByIdWithNoLock(int id)
 		{
 			TransactionScope transactionScope = base.BeginTransaction(System.Transactions.IsolationLevel.ReadUncommitted);
+			bool rolledBack = false;
 			try
 			{
 				return ById(id);
 			}
 			catch (Exception)
 			{
+				rolledBack = true;
 				base.RollBackTransaction(transactionScope);
 				throw;
 			}
 			finally
 			{
-				base.CommitTransaction(transactionScope);
+				if (!rolledBack) base.CommitTransaction(transactionScope);
 			}
 		}
 
