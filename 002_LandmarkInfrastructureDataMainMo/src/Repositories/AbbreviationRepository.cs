@@ -102,7 +102,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var mainModuleUoW = UnitOfWork as IMainModuleUnitOfWork;
             if (mainModuleUoW != null)
             {
-                var abbreviationList = mainModuleUoW.Abbreviations;
+                var abbreviationList = mainModuleUoW.Abbreviations.ToList();
                 if (abbreviationList != null)
                     foreach (var abbreviation in abbreviationList)
                         abbreviation.StartTracking();
