@@ -102,7 +102,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var mainModuleUoW = UnitOfWork as IMainModuleUnitOfWork;
             if (mainModuleUoW != null)
             {
-                var accountingLinkList = mainModuleUoW.AccountingLinks;
+                var accountingLinkList = mainModuleUoW.AccountingLinks.ToList();
                 if (accountingLinkList != null)
                     foreach (var accountingLink in accountingLinkList)
                         accountingLink.StartTracking();
