@@ -106,7 +106,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The Agent include applies here too, so every contact returned by GetAll carries
                 // its Agent.
-                var agentContactList = mainModuleUoW.AgentContacts.Include(x => x.Agent);
+                var agentContactList = mainModuleUoW.AgentContacts.Include(x => x.Agent).ToList();
                 if (agentContactList != null)
                     foreach (var agentContact in agentContactList)
                         agentContact.StartTracking();
