@@ -122,7 +122,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 var agentList = mainModuleUoW.Agents
                     .Include(x => x.BelmeTroDocumentTypes)
                     .Include(x => x.Schedules)
-                    .Include(x => x.AgentContacts);
+                    .Include(x => x.AgentContacts).ToList();
                 if (agentList != null)
                     foreach (var agent in agentList)
                     {
