@@ -80,9 +80,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
          
          if (uow != null)
          {
-            var result = uow.AlphaPages;
-            // Enumerating here runs the query once; callers that enumerate the returned set again
-            // run it again.
+            var result = uow.AlphaPages.ToList();
+            // ToList runs the query once, so the caller gets the same instances that start
+            // tracking here.
             if (result != null) foreach (var r in result) { r.StartTracking(); }
 
             return result;
