@@ -105,7 +105,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		    IMainModuleUnitOfWork store = UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                var entities = store.AppVersions;
+                var entities = store.AppVersions.ToList();
 				// A null set skips tracking and is returned as null.
 				if (entities != null)
                  {
