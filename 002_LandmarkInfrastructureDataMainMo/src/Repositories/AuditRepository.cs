@@ -103,7 +103,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		    IMainModuleUnitOfWork store = UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                var entities = store.Audits;
+                var entities = store.Audits.ToList();
 				// A null set skips tracking and is returned as null.
 				if (entities != null)
                  {
