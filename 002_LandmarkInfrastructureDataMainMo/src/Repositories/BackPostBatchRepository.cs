@@ -79,7 +79,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var context = UnitOfWork as IMainModuleUnitOfWork;
             if (context != null)
             {
-                var items =  context.BackPostBatches.Include(x=>x.Documents);
+                var items =  context.BackPostBatches.Include(x=>x.Documents).ToList();
                 if (items != null)
                 {
                     foreach (var item in items)
