@@ -104,10 +104,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var unitOfWork = UnitOfWork as IMainModuleUnitOfWork;
             if (unitOfWork != null)
             {
-                // Because the query is not materialized, the caller re-runs it on enumeration and
-                // receives new instances that do not have tracking started.
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
                 var result = unitOfWork.BelmeTroParticipants.Include(x => x.BelmeTro)
-                    .Include(x => x.Order);
+                    .Include(x => x.Order).ToList();
                 if (result != null)
                 {
                     foreach (var item in result)
