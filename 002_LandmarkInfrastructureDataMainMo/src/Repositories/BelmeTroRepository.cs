@@ -100,7 +100,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             if (context != null)
             {
                 var items = context.BelmeTros
-                    .Include(x => x.BelmeTroParticipants);
+                    .Include(x => x.BelmeTroParticipants).ToList();
 
                 if (items != null)
                 {
