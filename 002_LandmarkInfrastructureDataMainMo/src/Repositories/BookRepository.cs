@@ -93,12 +93,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (unitOfWork != null)
             {
-                var books = unitOfWork.Books;
+                var books = unitOfWork.Books.ToList();
 
                 if (books != null)
                 {
-                    // Enumerating here runs the query once, and returning the same query means
-                    // callers run it again.
+                    // ToList runs the query once, so the caller gets the same instances that start
+                    // tracking here.
                     foreach (var item in books)
                     {
                         item.StartTracking();
