@@ -90,12 +90,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (unitOfWork != null)
             {
-                var cashDrops = unitOfWork.CashDrops.Include(x => x.Closeout);
+                var cashDrops = unitOfWork.CashDrops.Include(x => x.Closeout).ToList();
 
                 if (cashDrops != null)
                 {
-                    // Enumerating here runs the query; the returned query runs again when the
-                    // caller enumerates it.
+                    // ToList runs the query once, so the caller gets the same instances that start
+                    // tracking here.
                     foreach (var item in cashDrops)
                     {
                         item.StartTracking();
