@@ -91,12 +91,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (unitOfWork != null)
             {
-                var checkRequests = unitOfWork.CheckRequests.Include(x => x.Order);
+                var checkRequests = unitOfWork.CheckRequests.Include(x => x.Order).ToList();
 
                 if (checkRequests != null)
                 {
-                    // Tracking is started during this enumeration, but the caller receives the
-                    // query and re-executes it.
+                    // ToList runs the query once, so the caller gets the same instances that start
+                    // tracking here.
                     foreach (var item in checkRequests)
                     {
                         item.StartTracking();
