@@ -97,7 +97,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (unitOfWork != null)
             {
-                var closeouts = unitOfWork.Closeouts.Include(x => x.CashDrops);
+                var closeouts = unitOfWork.Closeouts.Include(x => x.CashDrops).ToList();
 
                 if (closeouts != null)
                 {
@@ -105,9 +105,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     {
                         item.StartTracking();
 
-                        // The drops are marked only on the instances from this enumeration;
-                        // re-enumerating the returned query yields instances that may not be
-                        // marked.
+                        // The drops are marked on the instances from this enumeration, which are the
+                        // ones returned.
                         foreach (var dropItem in item.CashDrops)
                         {
                             dropItem.StartTracking();
