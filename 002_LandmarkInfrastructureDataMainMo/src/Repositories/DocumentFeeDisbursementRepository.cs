@@ -99,7 +99,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var ctx = UnitOfWork as IMainModuleUnitOfWork;
             if (ctx != null)
             {
-                var resultQuery = ctx.DocumentFeeDisbursements;
+                var resultQuery = ctx.DocumentFeeDisbursements.ToList();
                 if (resultQuery != null)
                 {
                     // Enumerating the set here executes the query, and each loaded entity is
@@ -110,7 +110,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // The caller receives the set itself, not a materialized list.
+                // The caller receives the materialized list.
                 return resultQuery;
             }
 
