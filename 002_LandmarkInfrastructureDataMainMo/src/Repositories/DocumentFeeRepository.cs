@@ -101,7 +101,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var ctx = UnitOfWork as IMainModuleUnitOfWork;
             if (ctx != null)
             {
-                var resultQuery = ctx.DocumentFees.Include(x => x.DocumentFeeDisbursements);
+                var resultQuery = ctx.DocumentFees.Include(x => x.DocumentFeeDisbursements).ToList();
                 if (resultQuery != null)
                 {
                     // Enumerating the query executes it with the disbursements included. The
@@ -115,7 +115,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // The caller receives the query object, not a materialized list.
+                // The caller receives the materialized list.
                 return resultQuery;
             }
 
