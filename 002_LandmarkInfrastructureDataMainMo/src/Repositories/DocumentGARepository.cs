@@ -87,17 +87,16 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var context = this.UnitOfWork as IMainModuleUnitOfWork;
             if (context != null)
             {
-                // This stays an unexecuted query; enumerating it below runs it once, and
-                // enumerating the returned value runs it again.
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
                 var documentGAs = context.DocumentGAs
                 .Include(x => x.DocumentLegalGAs)
                 .Include(x => x.DocumentNameGAs)
-                .Include(x => x.DocumentReferenceGAs);
+                .Include(x => x.DocumentReferenceGAs).ToList();
 
                 if (documentGAs != null)
                 {
-                    // Tracking is started only on the instances loaded here; the caller's
-                    // enumeration may yield instances that have not been switched to tracking.
+                    // Tracking is started on the instances loaded here, which the caller gets back.
                     foreach (var documentGA in documentGAs)
                     {
                         documentGA.StartTracking();
