@@ -79,9 +79,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var context = this.UnitOfWork as IMainModuleUnitOfWork;
             if (context != null)
             {
-                // The query is lazy, so each enumeration runs it again, and the caller's pass may
-                // yield instances that are not tracked.
-                var documentGroups = context.DocumentGroups.Include(x => x.Schedules);
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
+                var documentGroups = context.DocumentGroups.Include(x => x.Schedules).ToList();
 
                 if (documentGroups != null)
                 {
