@@ -115,9 +115,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork eUW)
             {
-                // This is the set itself, not a copy: the loop below runs one query, and callers
-                // enumerating the result run the set again.
-                var list = eUW.DocumentImages;
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
+                var list = eUW.DocumentImages.ToList();
                 if (list != null)
                 {
                     // Enumerating here loads every document image just to switch on tracking for
@@ -128,8 +128,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // Rows read again from the returned set may be materialised apart from the ones
-                // tracked above.
+                // The rows tracked above are the ones returned.
                 return list;
             }
             
