@@ -112,20 +112,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // The include is part of the query, so every enumeration of this result brings
                 // back DocumentGA as well.
-                IQueryable<DocumentLegalGA> list = eUW.DocumentLegalGAs
-                .Include(x => x.DocumentGA);
+                List<DocumentLegalGA> list = eUW.DocumentLegalGAs
+                .Include(x => x.DocumentGA).ToList();
 
                 if (list != null)
                 {
-                    // This enumeration runs the whole query once only to start tracking, and the
-                    // later return can run it again.
+                    // ToList runs the query once, so the caller gets the same instances that start
+                    // tracking here.
                     foreach (DocumentLegalGA item in list)
                     {
                         item.StartTracking();
                     }
                 }
 
-                // The returned value is still a query, not the list tracked above.
+                // The returned value is the list tracked above.
                 return list;
             }
 
