@@ -116,7 +116,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 // Include keeps the parent lookup in every row, both in the loop below and in
                 // later enumerations of the result.
                 var list = eUW.DocumentLegalLookupDetails
-                .Include(x => x.DocumentLegalLookup);
+                .Include(x => x.DocumentLegalLookup).ToList();
                 if (list != null)
                 {
                     // The foreach forces the whole query just to start tracking each detail.
@@ -126,8 +126,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // A caller enumerating this gets the query run again, not the collection tracked
-                // above.
+                // A caller enumerating this gets the collection tracked above.
                 return list;
 
             }
