@@ -112,20 +112,20 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             if (this.UnitOfWork is IMainModuleUnitOfWork eUW)
             {
                 // The query carries the include, so each run of it loads the parent lookups too.
-                IQueryable<DocumentLegalLookupNote> list = eUW.DocumentLegalLookupNotes
-                .Include(x => x.DocumentLegalLookup);
+                List<DocumentLegalLookupNote> list = eUW.DocumentLegalLookupNotes
+                .Include(x => x.DocumentLegalLookup).ToList();
 
                 if (list != null)
                 {
-                    // This loop runs the query once to start tracking; returning the query lets
-                    // callers run it again.
+                    // ToList runs the query once, so the caller gets the same instances that start
+                    // tracking here.
                     foreach (DocumentLegalLookupNote item in list)
                     {
                         item.StartTracking();
                     }
                 }
 
-                // What is returned is a query, not the list of tracked notes.
+                // What is returned is the list of tracked notes.
                 return list;
 
             }
