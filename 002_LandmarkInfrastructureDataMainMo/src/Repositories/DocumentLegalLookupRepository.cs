@@ -93,7 +93,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (context != null)
             {
-                var result = context.DocumentLegalLookups.Include(x => x.DocumentLegalLookupDetails).Include(x => x.DocumentLegalLookupNotes);
+                var result = context.DocumentLegalLookups.Include(x => x.DocumentLegalLookupDetails).Include(x => x.DocumentLegalLookupNotes).ToList();
 
                 if (result != null)
                 {
