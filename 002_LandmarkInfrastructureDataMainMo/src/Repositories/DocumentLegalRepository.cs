@@ -80,7 +80,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (context != null)
             {
-                var result = context.DocumentLegals;
+                var result = context.DocumentLegals.ToList();
 
                 if (result != null)
                 {
