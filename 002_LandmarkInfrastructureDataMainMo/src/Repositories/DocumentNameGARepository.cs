@@ -82,7 +82,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (context != null)
             {
-                var result = context.DocumentNameGAs.Include(x => x.DocumentGA);
+                var result = context.DocumentNameGAs.Include(x => x.DocumentGA).ToList();
 
                 if (result != null)
                 {
