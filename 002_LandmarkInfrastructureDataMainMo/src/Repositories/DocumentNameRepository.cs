@@ -80,7 +80,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (context != null)
             {
-                var result = context.DocumentNames;
+                var result = context.DocumentNames.ToList();
 
                 if (result != null)
                 {
