@@ -80,12 +80,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public override IEnumerable<DocumentReferenceGA> GetAll()
         {
             var context = UnitOfWork as IMainModuleUnitOfWork;
-            IQueryable<DocumentReferenceGA> result;
+            List<DocumentReferenceGA> result;
             if (context != null)
             {
-                // This query runs each time it is enumerated: the loop below loads one set of
-                // entities, and the caller's enumeration queries the database again.
-                result = context.DocumentReferenceGAs.Include(x => x.DocumentGA);
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
+                result = context.DocumentReferenceGAs.Include(x => x.DocumentGA).ToList();
                 if (result != null)
                     foreach (var item in result)
                         item.StartTracking();
