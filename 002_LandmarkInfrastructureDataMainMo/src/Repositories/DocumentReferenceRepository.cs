@@ -77,12 +77,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public override IEnumerable<DocumentReference> GetAll()
         {
             var context = UnitOfWork as IMainModuleUnitOfWork;
-            IQueryable<DocumentReference> result;
+            List<DocumentReference> result;
             if (context != null)
             {
-                // This query is deferred: the tracking loop runs it once, and the caller's
-                // enumeration runs it again and gets fresh results.
-                result = context.DocumentReferences.Include(x => x.Document).Include(x => x.DocumentLink);
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
+                result = context.DocumentReferences.Include(x => x.Document).Include(x => x.DocumentLink).ToList();
                 if (result != null)
                     foreach (var item in result)
                         item.StartTracking();
