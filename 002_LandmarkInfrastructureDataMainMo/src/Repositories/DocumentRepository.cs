@@ -106,7 +106,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Returns the query with all includes, after walking it once to start tracking on every
+        /// Returns the loaded documents with all includes, after starting tracking on every
         /// document and its children.
         /// </summary>
         public override System.Collections.Generic.IEnumerable<Document> GetAll()
@@ -125,7 +125,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     .Include(x => x.Queues)
                     .Include(x => x.Redact)
                     .Include(x => x.BackPostBatch)
-                    .Include(x => x.TransferFormRedact);
+                    .Include(x => x.TransferFormRedact).ToList();
 
                if (documents != null)
                {
