@@ -74,14 +74,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		}              
 
         /// <summary>
-        /// Returns the DbSet itself, not a list. Each enumeration by the caller runs the query
-        /// again.
+        /// Returns the loaded list, so enumerating it does not run the query again.
         /// </summary>
         public override IEnumerable<DocumentTypeFee> GetAll() {
             var context = UnitOfWork as IMainModuleUnitOfWork;
 
             if (context != null) {
-                DbSet<DocumentTypeFee> entities = context.DocumentTypeFees;
+                List<DocumentTypeFee> entities = context.DocumentTypeFees.ToList();
 
                 if (entities != null) {
                     // Enumerating the set here queries the whole table and marks every fee for
