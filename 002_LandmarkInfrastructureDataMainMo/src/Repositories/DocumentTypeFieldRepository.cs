@@ -72,13 +72,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		}              
 
         /// <summary>
-        /// Returns the DbSet itself, so callers that enumerate it run a new query each time.
+        /// Returns the loaded list, so enumerating it does not run the query again.
         /// </summary>
         public override IEnumerable<DocumentTypeField> GetAll() {
             var context = UnitOfWork as IMainModuleUnitOfWork;
 
             if (context != null) {
-                DbSet<DocumentTypeField> entities = context.DocumentTypeFields;
+                List<DocumentTypeField> entities = context.DocumentTypeFields.ToList();
 
                 if (entities != null) {
                     // Enumerating the set here loads every field row and marks each one for
