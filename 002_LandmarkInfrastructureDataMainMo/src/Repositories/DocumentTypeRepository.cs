@@ -87,8 +87,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		}              
 
         /// <summary>
-        /// Returns the Include query itself, so every enumeration by the caller queries the
-        /// database again with all four Includes.
+        /// Returns the list loaded with all four Includes, so enumerating it does not query the
+        /// database again.
         /// </summary>
         public override IEnumerable<DocumentType> GetAll() {
             var context = UnitOfWork as IMainModuleUnitOfWork;
@@ -98,7 +98,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 				var entities = context.DocumentTypes.Include(x => x.DocumentTypeFees)
 													.Include(x => x.DocumentTypeFields)
 													.Include(x => x.Endorsement)
-													.Include(x => x.BelmeTroDocumentTypes);
+													.Include(x => x.BelmeTroDocumentTypes).ToList();
 
                 if (entities != null) {
 					// Enumerating here runs the query and marks each document type together with
