@@ -103,7 +103,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 var value = unitOfWork.EmailQueues
                     .Include(x => x.EmailType)
-                    .Include(x => x.Agent);
+                    .Include(x => x.Agent).ToList();
                 if (value != null)
                 {
                     foreach (var eq in value)
