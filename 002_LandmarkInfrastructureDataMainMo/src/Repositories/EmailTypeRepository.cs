@@ -76,9 +76,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             IEnumerable<EmailType> result;
             if (mainModuleUnitOfWork != null)
             {
-                // The query itself is returned, not a list, so every enumeration by the caller
-                // goes back to the database.
-                var q = mainModuleUnitOfWork.EmailTypes.Include(x => x.EmailQueues);
+                // A list is returned, so the caller's enumeration does not query the database again.
+                var q = mainModuleUnitOfWork.EmailTypes.Include(x => x.EmailQueues).ToList();
                 if (q != null)
                 {
                     foreach (EmailType x in q)
