@@ -105,7 +105,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     CultureInfo.InvariantCulture, "Invalid Store Context", GetType().Name));
             }
 
-            var ef_exportFile = _IMainModuleUnitOfWork.ExportFiles;
+            var ef_exportFile = _IMainModuleUnitOfWork.ExportFiles.ToList();
 
             if (ef_exportFile != null)
             {
@@ -117,8 +117,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 }
             }
 
-            // The set itself is returned, so each later enumeration queries again and yields
-            // entities that were not marked.
+            // A list is returned, so the caller's enumeration does not query the database again.
             return ef_exportFile;
         }
 
