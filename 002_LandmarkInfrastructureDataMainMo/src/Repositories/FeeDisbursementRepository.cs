@@ -101,19 +101,18 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     CultureInfo.InvariantCulture, "Invalid Store Context", GetType().Name));
             }
 
-            var ef_feeDisbursement = _IMainModuleUnitOfWork.FeeDisbursements;
+            var ef_feeDisbursement = _IMainModuleUnitOfWork.FeeDisbursements.ToList();
 
             if (ef_feeDisbursement != null)
             {
-                // This loop is the query's first execution; it marks each disbursement it loads.
+                // This loop marks each disbursement that was loaded.
                 foreach (var feeDisbursement in ef_feeDisbursement)
                 {
                     feeDisbursement.StartTracking();
                 }
             }
 
-            // Returning the set and not the loaded items means a later enumeration queries again
-            // without marking.
+            // A list is returned, so the caller's enumeration does not query the database again.
             return ef_feeDisbursement;
         }
 
