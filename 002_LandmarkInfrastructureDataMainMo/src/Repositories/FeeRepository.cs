@@ -101,8 +101,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     CultureInfo.InvariantCulture, "Invalid Store Context", GetType().Name));
             }
 
-            // The query is built with Include but runs only when it is enumerated below.
-            var ef_fee = _IMainModuleUnitOfWork.Fees.Include(x => x.FeeDisbursements);
+            // The query is built with Include and runs once, in ToList.
+            var ef_fee = _IMainModuleUnitOfWork.Fees.Include(x => x.FeeDisbursements).ToList();
             if (ef_fee != null)
             {
                 // Marks each fee and its included disbursements during this single enumeration.
@@ -113,8 +113,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 }
             }
 
-            // The query is returned, so every later enumeration queries again and yields unmarked
-            // entities.
+            // A list is returned, so the caller's enumeration does not query the database again.
             return ef_fee;
         }
 
