@@ -93,8 +93,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (uow != null)
             {
-                // The set itself is returned, not a list. Enumerating it again issues a new query.
-                var data = uow.FraudAlerts;
+                // A list is returned, so enumerating it again issues no new query.
+                var data = uow.FraudAlerts.ToList();
 
                 if (data != null)
                 {
