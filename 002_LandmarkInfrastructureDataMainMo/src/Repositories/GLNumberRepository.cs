@@ -81,7 +81,7 @@ public GLNumber ById(int id)
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork uow)
             {
-                var data = uow.GLNumbers;
+                var data = uow.GLNumbers.ToList();
                 if (data != null)
                 {
                     foreach (var item in data)
