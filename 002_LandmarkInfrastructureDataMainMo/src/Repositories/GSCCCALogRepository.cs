@@ -81,7 +81,7 @@ public GSCCCALog ById(int id)
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork uow)
             {
-                var data = uow.GSCCCALogs;
+                var data = uow.GSCCCALogs.ToList();
                 if (data != null)
                 {
                     foreach (var item in data)
