@@ -82,7 +82,7 @@ public JurisdictionRate ById(int id)
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork uow)
             {
-                var data = uow.JurisdictionRates;
+                var data = uow.JurisdictionRates.ToList();
                 if (data != null)
                 {
                     foreach (var item in data)
