@@ -81,7 +81,7 @@ public Jurisdiction ById(int id)
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork uow)
             {
-                var data = uow.Jurisdictions;
+                var data = uow.Jurisdictions.ToList();
                 if (data != null)
                 {
                     foreach (var item in data)
