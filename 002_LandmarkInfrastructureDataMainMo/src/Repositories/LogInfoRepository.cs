@@ -81,7 +81,7 @@ public LogInfo ById(int id)
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork uow)
             {
-                var data = uow.LogInfoes;
+                var data = uow.LogInfoes.ToList();
                 if (data != null)
                 {
                     foreach (var item in data)
