@@ -80,7 +80,7 @@ public LoginHistory ById(int id)
         {
             if (this.UnitOfWork is IMainModuleUnitOfWork uow)
             {
-                var data = uow.LoginHistories;
+                var data = uow.LoginHistories.ToList();
                 if (data != null)
                 {
                     foreach (var item in data)
