@@ -118,7 +118,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var storeDataContext = UnitOfWork as IMainModuleUnitOfWork;
             if (storeDataContext != null)
             {
-                var entities = storeDataContext.LookupLists;
+                var entities = storeDataContext.LookupLists.ToList();
 
                 if (entities != null)
                 {
