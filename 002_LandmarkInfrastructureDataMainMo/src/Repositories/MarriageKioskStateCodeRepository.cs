@@ -102,9 +102,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var storeDataContext = UnitOfWork as IMainModuleUnitOfWork;
 			if (storeDataContext != null)
 			{
-				// The unfiltered set is returned. Iterating it below runs the query to start
-				// tracking.
-				var entities = storeDataContext.MarriageKioskStateCodes;
+				// The unfiltered set is loaded into a list and returned; tracking is started
+				// below.
+				var entities = storeDataContext.MarriageKioskStateCodes.ToList();
 				if (entities != null)
 				{
 					// set the change tracking policy on the way out
