@@ -100,8 +100,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var storeDataContext = UnitOfWork as IMainModuleUnitOfWork;
 			if (storeDataContext != null)
 			{
-				// Iterating this set below runs the query so that each returned entity is tracked.
-				var entities = storeDataContext.OrderMiscellaneous;
+				// The set is loaded into a list so that each returned entity is tracked.
+				var entities = storeDataContext.OrderMiscellaneous.ToList();
 				if (entities != null)
 				{
 					// set the change tracking policy on the way out
