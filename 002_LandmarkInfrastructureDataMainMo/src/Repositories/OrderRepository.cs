@@ -160,13 +160,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Starts tracking on each order as the query is enumerated, and then returns the query
-        /// itself.
+        /// Starts tracking on each order of the loaded list, and then returns that list.
         /// </summary>
         public override IEnumerable<Order> GetAll()
         {
             IMainModuleUnitOfWork context = UnitOfWork as IMainModuleUnitOfWork;
-            IQueryable<Order> query;
+            List<Order> query;
             IEnumerable<Order> result;
 
             if (context != null)
@@ -185,7 +184,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                         .Include("Documents.DocumentLegals")
                         .Include("Documents.DocumentReferences")
                         .Include("Documents.DocumentFees")
-                        .Include("Documents.DocumentFees.DocumentFeeDisbursements");
+                        .Include("Documents.DocumentFees.DocumentFeeDisbursements").ToList();
 
                 if (query != null)
                 {
