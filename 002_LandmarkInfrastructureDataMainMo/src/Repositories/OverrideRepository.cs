@@ -127,9 +127,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (mainModuleCtx != null)
             {
-                // The set is kept as a lazy sequence, so the loop below runs one query and a
-                // caller enumerating the result runs the query again.
-                IEnumerable<Override> overRides = mainModuleCtx.Overrides;
+                // The set is loaded into a list, so the loop below and the caller use the same
+                // instances.
+                IEnumerable<Override> overRides = mainModuleCtx.Overrides.ToList();
 
                 if (overRides != null)
                 {
@@ -140,8 +140,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // Entities enumerated again by the caller are only the ones tracked above if the
-                // context returns the same instances.
+                // The caller gets the entities tracked above.
                 return overRides;
             }
 
