@@ -124,9 +124,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (mainModuleCtx != null)
             {
-                // Assigning the set as IEnumerable keeps it deferred; each enumeration is a
-                // separate database query.
-                IEnumerable<ParcelJurisdiction> parcels = mainModuleCtx.ParcelJurisdictions;
+                // The set is loaded into a list, so it is queried once.
+                IEnumerable<ParcelJurisdiction> parcels = mainModuleCtx.ParcelJurisdictions.ToList();
 
                 if (parcels != null)
                 {
@@ -137,8 +136,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // The caller's enumeration runs the query again; whether it sees the tracked
-                // instances depends on the context reusing them.
+                // The caller gets the instances tracked above.
                 return parcels;
             }
 
