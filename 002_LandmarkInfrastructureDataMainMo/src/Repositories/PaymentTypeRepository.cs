@@ -119,9 +119,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (mainModuleCtx != null)
             {
-                // The set stays a deferred query; both the loop below and each caller enumeration
-                // hit the database.
-                IEnumerable<PaymentType> paymentTypes = mainModuleCtx.PaymentTypes;
+                // The set is loaded once into a list that the loop below and the caller share.
+                IEnumerable<PaymentType> paymentTypes = mainModuleCtx.PaymentTypes.ToList();
 
                 if (paymentTypes != null)
                 {
@@ -132,7 +131,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // The caller gets the query, not the loaded list, so it enumerates again.
+                // The caller gets the loaded list.
                 return paymentTypes;
             }
 
