@@ -122,9 +122,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (mainModuleCtx != null)
             {
-                // The query with Include is deferred; the loop and the caller each run it
-                // separately.
-                var printHistoryCollection = mainModuleCtx.PrintHistories.Include(x => x.User);
+                // The query with Include runs once, into a list that the loop and the caller
+                // share.
+                var printHistoryCollection = mainModuleCtx.PrintHistories.Include(x => x.User).ToList();
 
                 if (printHistoryCollection != null)
                 {
@@ -135,8 +135,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     }
                 }
 
-                // The returned query is enumerated again by the caller, so rows are fetched a
-                // second time.
+                // The caller gets the rows loaded above.
                 return printHistoryCollection;
             }
 
