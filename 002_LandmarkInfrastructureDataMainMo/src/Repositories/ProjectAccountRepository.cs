@@ -119,8 +119,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (mainModuleCtx != null)
             {
-                // Kept deferred, so the loop and each caller enumeration query the database again.
-                IEnumerable<ProjectAccount> projects = mainModuleCtx.ProjectAccounts;
+                // Loaded once into a list that the loop and the caller share.
+                IEnumerable<ProjectAccount> projects = mainModuleCtx.ProjectAccounts.ToList();
 
                 if (projects != null)
                 {
