@@ -95,7 +95,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (localStoreContext != null)
             {
-                var queryParameters = localStoreContext.QueryParameters;
+                var queryParameters = localStoreContext.QueryParameters.ToList();
 
                 if (queryParameters != null)
                 {
