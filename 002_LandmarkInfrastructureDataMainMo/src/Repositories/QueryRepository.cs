@@ -103,7 +103,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // Include makes every enumeration of this set bring the parameters along with each
                 // query.
-                var queries = localStoreContext.Queries.Include(x => x.QueryParameters);
+                var queries = localStoreContext.Queries.Include(x => x.QueryParameters).ToList();
 
                 if (queries != null)
                 {
