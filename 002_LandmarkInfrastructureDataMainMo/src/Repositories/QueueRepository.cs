@@ -73,12 +73,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         public override IEnumerable<Queue> GetAll()
         {
             var store = UnitOfWork as IMainModuleUnitOfWork;
-            IQueryable<Queue> itemsToReturn;
+            List<Queue> itemsToReturn;
             if (store != null)
             {
-                // The query runs once in the loop below and again when the caller enumerates the
-                // result, so the returned items are not the tracked ones.
-                itemsToReturn = store.Queues.Include(x => x.Document).Include(x => x.Order).Include(x => x.RedactionRequests);
+                // The query runs once, in ToList, so the returned items are the tracked ones.
+                itemsToReturn = store.Queues.Include(x => x.Document).Include(x => x.Order).Include(x => x.RedactionRequests).ToList();
 
                 if (itemsToReturn != null)
                 {
