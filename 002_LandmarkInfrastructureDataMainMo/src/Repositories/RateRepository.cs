@@ -81,14 +81,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Starts tracking on every rate in the set and returns the set, not a copy.
+        /// Starts tracking on every rate in the loaded list and returns that list.
         /// </summary>
         public override IEnumerable<Rate> GetAll()
         {
             var mainModuleUnitOfWork = UnitOfWork as IMainModuleUnitOfWork;
             if (mainModuleUnitOfWork != null)
             {
-                IEnumerable<Rate> rates = mainModuleUnitOfWork.Rates;
+                IEnumerable<Rate> rates = mainModuleUnitOfWork.Rates.ToList();
                 if (rates != null)
                 {
                     foreach (var rate in rates)
