@@ -78,14 +78,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Tracking is started on each ledger line in the set, and the set itself is returned.
+        /// Tracking is started on each ledger line in the loaded list, and that list is returned.
         /// </summary>
         public override IEnumerable<ReceiptGL> GetAll()
         {
             var mainModuleUnitOfWork = UnitOfWork as IMainModuleUnitOfWork;
             if (mainModuleUnitOfWork != null)
             {
-                IEnumerable<ReceiptGL> receiptGLs = mainModuleUnitOfWork.ReceiptGLs;
+                IEnumerable<ReceiptGL> receiptGLs = mainModuleUnitOfWork.ReceiptGLs.ToList();
                 if (receiptGLs != null)
                 {
                     foreach (var receiptGL in receiptGLs)
