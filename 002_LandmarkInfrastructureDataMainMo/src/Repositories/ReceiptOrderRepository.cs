@@ -81,14 +81,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Marks every order in the set for tracking and returns the set itself.
+        /// Marks every order in the loaded list for tracking and returns that list.
         /// </summary>
         public override IEnumerable<ReceiptOrder> GetAll()
         {
             var mainModuleUnitOfWork = UnitOfWork as IMainModuleUnitOfWork;
             if (mainModuleUnitOfWork != null)
             {
-                IEnumerable<ReceiptOrder> receiptOrders = mainModuleUnitOfWork.ReceiptOrders;
+                IEnumerable<ReceiptOrder> receiptOrders = mainModuleUnitOfWork.ReceiptOrders.ToList();
                 if (receiptOrders != null)
                 {
                     foreach (var receiptOrder in receiptOrders)
