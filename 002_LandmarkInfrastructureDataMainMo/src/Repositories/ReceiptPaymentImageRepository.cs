@@ -89,7 +89,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // Include adds the parent payment to each image; each image is then marked for
                 // tracking.
-                IEnumerable<ReceiptPaymentImage> receiptPaymentImages = mainModuleUnitOfWork.ReceiptPaymentImages.Include(x => x.ReceiptPayment);
+                IEnumerable<ReceiptPaymentImage> receiptPaymentImages = mainModuleUnitOfWork.ReceiptPaymentImages.Include(x => x.ReceiptPayment).ToList();
                 if (receiptPaymentImages != null)
                 {
                     foreach (var receiptPaymentImage in receiptPaymentImages)
