@@ -88,7 +88,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 // Images are included so that each payment and every one of its images can be
                 // marked for tracking.
-                IEnumerable<ReceiptPayment> receiptPayments = mainModuleUnitOfWork.ReceiptPayments.Include(x => x.ReceiptPaymentImages);
+                IEnumerable<ReceiptPayment> receiptPayments = mainModuleUnitOfWork.ReceiptPayments.Include(x => x.ReceiptPaymentImages).ToList();
                 if (receiptPayments != null)
                 {
                     foreach (var receiptPayment in receiptPayments)
