@@ -108,10 +108,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var context = UnitOfWork as IMainModuleUnitOfWork;
             if (context != null)
             {
-                // This builds a query only. Nothing is read until the loop below enumerates it.
+                // This builds the query and reads it once into a list.
                 var receipts = context.Receipts.Include(x => x.ReceiptPayments)
                     .Include(x => x.ReceiptGLs)
-                    .Include(x => x.ReceiptOrders);
+                    .Include(x => x.ReceiptOrders).ToList();
 
 
                 if (receipts != null)
@@ -133,8 +133,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                         }
                     }
                 }
-                // The query object itself is returned. Each enumeration by a caller runs it
-                // against the database again.
+                // A list is returned, so the caller's enumeration does not query the database again.
                 return receipts;
             }
 
