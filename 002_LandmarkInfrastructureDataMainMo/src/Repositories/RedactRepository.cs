@@ -112,12 +112,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var context = this.UnitOfWork as IMainModuleUnitOfWork;
 			if(context != null)
 				{
-					// The query is returned rather than a list, so every later enumeration queries
-					// the store again.
-					var redacts = context.Redacts.Include(x => x.Documents1);
+					// A list is returned, so the caller's enumeration does not query the database again.
+					var redacts = context.Redacts.Include(x => x.Documents1).ToList();
 					if(redacts != null)
 					{
-											// Enumerating here executes the query once so that
+											// Enumerating the list here lets
 											// each redact and its documents start tracking.
 											foreach(var redact in redacts)
 						{
