@@ -84,10 +84,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var context = UnitOfWork as IMainModuleUnitOfWork;
             if (context != null)
             {
-                // The query object is returned, so every enumeration by a caller queries the
-                // database again.
+                // A list is returned, so the caller's enumeration does not query the database again.
                 var redactions = context.RedactionRequestDocuments.Include(x => x.Document)
-                    .Include(x => x.RedactionRequest);
+                    .Include(x => x.RedactionRequest).ToList();
 
 
                 if (redactions != null)
