@@ -116,12 +116,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var context = this.UnitOfWork as IMainModuleUnitOfWork;
 			if(context != null)
 				{
-					// The query is returned as is rather than as a list. Each enumeration by a
-					// caller runs it against the store again.
-					var redactionRequests = context.RedactionRequests.Include(x => x.Queue).Include(x => x.RedactionRequestDocuments);
+					// A list is returned, so the caller's enumeration does not query the database again.
+					var redactionRequests = context.RedactionRequests.Include(x => x.Queue).Include(x => x.RedactionRequestDocuments).ToList();
 					if(redactionRequests != null)
 					{
-											// This loop runs the query once just to start tracking
+											// This loop starts tracking
 											// on every request and its loaded documents.
 											foreach(var redactionRequest in redactionRequests)
 						{
