@@ -111,12 +111,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var context = this.UnitOfWork as IMainModuleUnitOfWork;
 			if(context != null)
 				{
-					// The query itself is returned, not a list; a caller's enumeration reruns it
-					// against the store.
-					var refundApprovalLevels = context.RefundApprovalLevels.Include(x => x.RefundApprovals);
+					// A list is returned, so the caller's enumeration does not query the database again.
+					var refundApprovalLevels = context.RefundApprovalLevels.Include(x => x.RefundApprovals).ToList();
 					if(refundApprovalLevels != null)
 					{
-											// This pass executes the query to start tracking on
+											// This pass starts tracking on
 											// each level and its approvals.
 											foreach(var refundApprovalLevel in refundApprovalLevels)
 						{
