@@ -110,14 +110,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var context = this.UnitOfWork as IMainModuleUnitOfWork;
 			if(context != null)
 				{
-									// The query is handed back rather than a list, so each
-									// enumeration by a caller hits the store again.
-									var refundApprovals = context.RefundApprovals.Include(x => x.Refund).Include(x => x.RefundApprovalLevel);
+									// A list is handed back, so a caller's
+									// enumeration does not hit the store again.
+									var refundApprovals = context.RefundApprovals.Include(x => x.Refund).Include(x => x.RefundApprovalLevel).ToList();
 					if(refundApprovals != null)
 					{
-											// Enumerating here runs the query once to start
-											// tracking on each approval; the related Refund and
-											// level are not tracked.
+											// Tracking is started here on each approval; the
+											// related Refund and level are not tracked.
 											foreach(var refundApproval in refundApprovals)
 						{
 							refundApproval.StartTracking();
