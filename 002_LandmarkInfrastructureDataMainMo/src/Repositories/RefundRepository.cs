@@ -117,8 +117,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         /// </returns>
         public override IEnumerable<Refund> GetAll()
         {
-            // The returned query is deferred, so the caller's enumeration runs it against the
-            // database.
+            // A list is returned, so the caller's enumeration does not query the database again.
             var activeContext = UnitOfWork as IMainModuleUnitOfWork;
 
             if (activeContext != null)
@@ -128,7 +127,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 var refunds = activeContext
                     .Refunds
                     .Include(x => (object)x.Order) // include order
-                    .Include(x => (object)x.RefundApprovals); // include refund approval
+                    .Include(x => (object)x.RefundApprovals).ToList(); // include refund approval
 
                 if (refunds != null)
                 {
