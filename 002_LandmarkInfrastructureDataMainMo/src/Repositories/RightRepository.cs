@@ -92,7 +92,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var context = UnitOfWork as IMainModuleUnitOfWork;
             if (context != null)
             {
-                var rights = context.Rights.Include(x => x.RoleRights);
+                var rights = context.Rights.Include(x => x.RoleRights).ToList();
                 if (rights != null)
                 {
                     foreach (var right in rights)
