@@ -93,14 +93,14 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     (string.Format(CultureInfo.InvariantCulture,"Invalid Store Context", GetType().Name));
             }
             
-            // The query is not materialised here, so the loop below runs it once and callers who
-            // enumerate the result run it again.
-            var roles = mainDbContext.Roles.Include(x => x.RoleRights).Include(x => x.UserRoles);
+            // ToList runs the query once, so the caller gets the same instances that start
+            // tracking here.
+            var roles = mainDbContext.Roles.Include(x => x.RoleRights).Include(x => x.UserRoles).ToList();
             
             if (roles != null)
             {
-                // Tracking is switched on for the entities loaded during this loop; a later
-                // enumeration of the returned query yields entities loaded again.
+                // Tracking is switched on for the entities loaded above, which are the ones
+                // returned.
                 foreach (var item in roles)
                 {
                     item.StartTracking();
