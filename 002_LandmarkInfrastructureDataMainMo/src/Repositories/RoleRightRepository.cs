@@ -82,9 +82,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             
             if (mainDbContext != null)
             {
-                // The query stays lazy and is returned as is, so callers who enumerate it query
-                // the database again.
-                var roleRights = mainDbContext.RoleRights.Include(x => x.Role).Include(x => x.Right);
+                // ToList runs the query once, so the caller gets the same instances that start
+                // tracking here.
+                var roleRights = mainDbContext.RoleRights.Include(x => x.Role).Include(x => x.Right).ToList();
                 
                 if (roleRights != null)
                 {
