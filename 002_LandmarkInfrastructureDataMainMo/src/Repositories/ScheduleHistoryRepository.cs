@@ -80,14 +80,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var mainDbContext = this.UnitOfWork as IMainModuleUnitOfWork;
             if (mainDbContext != null)
             {
-                // Not materialised, so every enumeration runs a new query against the history
-                // table.
-                var scheduleHistorys = mainDbContext.ScheduleHistories.Include(x => x.Schedule);
+                // Materialised once, so the history table is queried once.
+                var scheduleHistorys = mainDbContext.ScheduleHistories.Include(x => x.Schedule).ToList();
 
                 if (scheduleHistorys != null)
                 {
-                    // Tracking applies only to the instances loaded by this loop, not to those
-                    // produced when the returned query is enumerated again.
+                    // Tracking applies to the instances loaded here, which are the ones returned.
                     foreach (var item in scheduleHistorys)
                     {
                         item.StartTracking();
