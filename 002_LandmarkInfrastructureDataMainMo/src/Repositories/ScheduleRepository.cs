@@ -147,7 +147,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             if (context != null)
             {
                 var schedules = context.Schedules.Include(x => x.ScheduleHistories)
-                    .Include(x => x.DocumentGroup);
+                    .Include(x => x.DocumentGroup).ToList();
                 if (schedules != null)
                 {
                     foreach (var schedule in schedules)
