@@ -78,9 +78,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             
             if (mainDbContext != null)
             {
-                // Lazy query returned directly, so each enumeration by a caller hits the database
-                // again.
-                var searchHistorys = mainDbContext.SearchHistories.Include(x => x.User);
+                // A list is returned, so the caller's enumeration does not query the database again.
+                var searchHistorys = mainDbContext.SearchHistories.Include(x => x.User).ToList();
                 
                 if (searchHistorys != null)
                 {
