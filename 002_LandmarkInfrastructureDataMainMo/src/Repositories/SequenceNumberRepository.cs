@@ -86,7 +86,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				DbSet<SequenceNumber> set = store.SequenceNumbers;
+				List<SequenceNumber> set = store.SequenceNumbers.ToList();
 				if (set != null)
 				{
 					// Enumerating the DbSet here loads every row so that each one can start
@@ -97,7 +97,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 					}
 				}
 
-				// return source IQueryable object omn which all the other CRUD operations can take place
+				// return the loaded entities on which all the other CRUD operations can take place
 				return set;
 			}
 
