@@ -83,18 +83,17 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				DbSet<Setting> set = store.Settings;
+				List<Setting> set = store.Settings.ToList();
 				if (set != null)
 				{
-					// This loop reads the whole table. Enumerating the returned set again issues a
-					// new query.
+					// The whole table is read once into the list this loop tracks.
 					foreach (Setting entity in set)
 					{
 						entity.StartTracking();
 					}
 				}
 
-				// return source IQueryable object omn which all the other CRUD operations can take place
+				// return the loaded entities on which all the other CRUD operations can take place
 				return set;
 			}
 
