@@ -84,7 +84,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				DbSet<SourceCode> set = store.SourceCodes;
+				List<SourceCode> set = store.SourceCodes.ToList();
 				if (set != null)
 				{
 					// Loads every SourceCode row in order to start tracking on each one.
@@ -94,7 +94,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 					}
 				}
 
-				// return source IQueryable object omn which all the other CRUD operations can take place
+				// return the loaded entities on which all the other CRUD operations can take place
 				return set;
 			}
 
