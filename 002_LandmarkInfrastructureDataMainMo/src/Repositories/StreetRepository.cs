@@ -83,18 +83,18 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				DbSet<Street> set = store.Streets;
+				List<Street> set = store.Streets.ToList();
 				if (set != null)
 				{
-					// Iterating the set pulls all streets from the database. The set itself is
-					// returned, so callers who enumerate it query again.
+					// All streets are pulled from the database once, into the list that is
+					// returned.
 					foreach (Street entity in set)
 					{
 						entity.StartTracking();
 					}
 				}
 
-				// return source IQueryable object omn which all the other CRUD operations can take place
+				// return the loaded entities on which all the other CRUD operations can take place
 				return set;
 			}
 
