@@ -86,7 +86,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				DbSet<SubscriptionHistory> set = store.SubscriptionHistories;
+				List<SubscriptionHistory> set = store.SubscriptionHistories.ToList();
 				if (set != null)
 				{
 					// A full enumeration of the history table, which grows with the number of
@@ -97,7 +97,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 					}
 				}
 
-				// return source IQueryable object omn which all the other CRUD operations can take place
+				// return the loaded entities on which all the other CRUD operations can take place
 				return set;
 			}
 
