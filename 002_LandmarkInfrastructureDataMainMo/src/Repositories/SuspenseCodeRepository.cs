@@ -85,18 +85,18 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				DbSet<SuspenseCode> set = store.SuspenseCodes;
+				List<SuspenseCode> set = store.SuspenseCodes.ToList();
 				if (set != null)
 				{
-					// Loads the whole SuspenseCode table to start tracking on each row. The
-					// returned set re-queries when enumerated again.
+					// Loads the whole SuspenseCode table to start tracking on each row; the loaded
+					// list is returned.
 					foreach (SuspenseCode entity in set)
 					{
 						entity.StartTracking();
 					}
 				}
 
-				// return source IQueryable object omn which all the other CRUD operations can take place
+				// return the loaded entities on which all the other CRUD operations can take place
 				return set;
 			}
 
