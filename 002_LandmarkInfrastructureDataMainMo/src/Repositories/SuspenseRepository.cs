@@ -58,11 +58,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		public override IEnumerable<Suspense> GetAll() {
 			var context = UnitOfWork as IMainModuleUnitOfWork;
 			if( context != null ) {
-				var entities = context.Suspenses;
+				var entities = context.Suspenses.ToList();
 				if( entities != null ) {
-					// Enumerating the set here runs the query. Tracking is started on these loaded
-					// instances, but the set itself is returned, so a caller enumerating it
-					// queries again.
+					// The set is loaded once into a list; tracking is started on these instances,
+					// which the caller gets back.
 					foreach( var entity in entities ) {
 						entity.StartTracking();
 					}
