@@ -59,11 +59,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 			if( context != null ) {
 				// Every listed millage comes with its TaxDistrict loaded eagerly, so reading the
 				// district later does not need another query.
-				var entities = context.TaxDistrictMillages.Include( x => x.TaxDistrict );
+				var entities = context.TaxDistrictMillages.Include( x => x.TaxDistrict ).ToList();
 				if( entities != null ) {
-					// Enumerating here runs the query and starts tracking on those instances. The
-					// returned value is still the query, so enumerating it again reads the data a
-					// second time.
+					// Tracking is started on the loaded instances, which are the ones returned.
 					foreach( var entity in entities ) {
 						entity.StartTracking();
 					}
