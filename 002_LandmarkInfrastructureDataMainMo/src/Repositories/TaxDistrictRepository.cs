@@ -60,7 +60,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		public override IEnumerable<TaxDistrict> GetAll() {
 			var context = UnitOfWork as IMainModuleUnitOfWork;
 			if( context != null ) {
-				var entities = context.TaxDistricts.Include( x => x.TaxDistrictMillages );
+				var entities = context.TaxDistricts.Include( x => x.TaxDistrictMillages ).ToList();
 				if( entities != null ) {
 					// Enumerating runs the query. Each district and every millage under it are put
 					// under tracking.
@@ -71,8 +71,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 					}
 				}
 
-				// The query itself is returned, not the instances tracked above, so enumerating it
-				// runs the query again.
+				// The instances tracked above are returned.
 				return entities;
 			}
 
