@@ -57,11 +57,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories {
 		public override IEnumerable<TorrenMemorial> GetAll() {
 			var context = UnitOfWork as IMainModuleUnitOfWork;
 			if( context != null ) {
-				var entities = context.TorrenMemorials.Include( x => x.Torren );
+				var entities = context.TorrenMemorials.Include( x => x.Torren ).ToList();
 				if( entities != null ) {
-					// Enumerating here runs the query with Torren included. Tracking starts on
-					// these instances, but the query is what is returned, so later enumeration
-					// reads the data again.
+					// The query runs once with Torren included. Tracking starts on these
+					// instances, which the caller gets back.
 					foreach( var entity in entities ) {
 						entity.StartTracking();
 					}
