@@ -93,8 +93,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var store = UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                IQueryable<TorrenParty> entities = store.TorrenParties
-                    .Include(x => x.Torren);
+                List<TorrenParty> entities = store.TorrenParties
+                    .Include(x => x.Torren).ToList();
 
                 if (entities != null)
                 {
