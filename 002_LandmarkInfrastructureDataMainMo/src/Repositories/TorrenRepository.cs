@@ -96,9 +96,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var store = UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                IQueryable<Torren> entities = store.Torrens
+                List<Torren> entities = store.Torrens
                     .Include(x => x.TorrenMemorials)
-                    .Include(x => x.TorrenParties);
+                    .Include(x => x.TorrenParties).ToList();
 
                 if (entities != null)
                 {
