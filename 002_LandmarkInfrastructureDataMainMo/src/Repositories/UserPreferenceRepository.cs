@@ -88,7 +88,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var store = UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                var entities = store.UserPreferences;
+                var entities = store.UserPreferences.ToList();
                 if (entities != null)
                 {
                     foreach (UserPreference entity in entities)
