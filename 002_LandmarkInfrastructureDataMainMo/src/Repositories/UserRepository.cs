@@ -136,7 +136,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             if (context != null)
             {
                 var users = context.Users.Include(x => x.UserRoles)
-                    .Include(x => x.UserPreferences);
+                    .Include(x => x.UserPreferences).ToList();
                 if (users != null)
                 {
                     foreach (var user in users)
