@@ -87,11 +87,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var store = this.UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                var find = store.UserRoles.Include(x => x.Role);
+                var find = store.UserRoles.Include(x => x.Role).ToList();
                 if (find != null)
                 {
-					// Enumerating the query here runs it once to start tracking; the caller gets
-					// the unexecuted query back, so enumerating it again issues a new query.
+					// ToList runs the query once, so the caller gets the same instances that start
+					// tracking here.
 					foreach (var e in find)
 					{
 						e.StartTracking();
