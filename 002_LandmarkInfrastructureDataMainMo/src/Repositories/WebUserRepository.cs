@@ -85,11 +85,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				var find = store.WebUsers;
+				var find = store.WebUsers.ToList();
 				if (find != null)
 				{
-					// Tracking is started on entities from this enumeration, while the returned
-					// query yields freshly materialised ones when enumerated later.
+					// Tracking is started on entities from this enumeration, which the caller gets
+					// back.
 					foreach (var e in find)
 					{
 						e.StartTracking();
