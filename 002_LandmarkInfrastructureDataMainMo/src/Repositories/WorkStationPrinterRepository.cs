@@ -82,11 +82,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var store = this.UnitOfWork as IMainModuleUnitOfWork;
             if (store != null)
             {
-                var find = store.WorkStationPrinters.Include(x => x.WorkStation);
+                var find = store.WorkStationPrinters.Include(x => x.WorkStation).ToList();
                 if (find != null)
                 {
-					// This loop executes the query once only to start tracking; the query itself,
-					// not these instances, is what gets returned.
+					// This loop starts tracking on the loaded instances, which are what gets
+					// returned.
 					foreach (var e in find)
 					{
 						e.StartTracking();
