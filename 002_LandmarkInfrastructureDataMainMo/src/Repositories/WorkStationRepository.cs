@@ -103,11 +103,11 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 			var store = this.UnitOfWork as IMainModuleUnitOfWork;
 			if (store != null)
 			{
-				var find = store.WorkStations.Include(x => x.WorkStationPrinters);
+				var find = store.WorkStations.Include(x => x.WorkStationPrinters).ToList();
 				if (find != null)
 				{
-					// Enumerates the query once to start tracking on workstations and printers;
-					// the returned query re-runs and yields new instances when enumerated.
+					// Starts tracking on the loaded workstations and printers, which are the ones
+					// returned.
 					foreach (var e in find)
 					{
 						e.StartTracking();
