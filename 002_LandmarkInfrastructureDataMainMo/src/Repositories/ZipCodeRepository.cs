@@ -77,7 +77,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (context != null)
             {
-                var data = context.ZipCodes;
+                var data = context.ZipCodes.ToList();
 
                 if (data != null)
                 {
