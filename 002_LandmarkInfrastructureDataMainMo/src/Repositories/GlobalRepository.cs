@@ -137,11 +137,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                 IDbSet<TEntity> items = CurrentUoW.CreateSet<TEntity>();
                 IQueryable<TEntity> query = includeProperties.Aggregate((IQueryable<TEntity>)items, (q, x) => q.Include(x));
 
-                // Materialising the query starts tracking on every row. The query itself is returned,
-                // so enumerating it again queries the database again.
-                query?.ToList().ForEach(x => x.StartTracking());
+                // Materialising the query starts tracking on every row, and those tracked rows are
+                // returned.
+                List<TEntity> list = query.ToList();
+                list.ForEach(x => x.StartTracking());
 
-                return query;
+                return list;
             }
             else
             {
@@ -156,9 +157,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             {
                 IDbSet<TEntity> items = CurrentUoW.CreateSet<TEntity>();
 
-                items?.ToList().ForEach(x => x.StartTracking());
+                List<TEntity> list = items.ToList();
+                list.ForEach(x => x.StartTracking());
 
-                return items;
+                return list;
             }
             else
             {
