@@ -181,6 +181,20 @@ namespace Landmark.Tests.Data
         }
 
         [Fact]
+        public void BackPostCompletion_GivesTheBookTypeToTheImagesOfTheDocumentsItRetypes()
+        {
+            var repository = Resolve<IBackPostBatchRepository>(out var uow);
+            var deed = new DocumentType { Id = 100, BookForBackPost = new Book { Code = "OR" } };
+
+            repository.UpdateDocTypeAndBookType(new BackPostBatch { Id = 42 }, deed);
+
+            // the images are picked by their documents' type before those documents take the new one
+            var images = uow.Sql.FindIndex(x => x.Key.StartsWith("Update DocumentImage set BookType='OR'"));
+            var documents = uow.Sql.FindIndex(x => x.Key.StartsWith("Update Document set DocumentTypeID = 100"));
+            Assert.InRange(images, 0, documents - 1);
+        }
+
+        [Fact]
         public void CustomExport_RunsTheStoredQueryWithItsParameters()
         {
             var repository = Resolve<IExportRepository>(out var uow);
