@@ -449,5 +449,74 @@ namespace Landmark.Tests.Application
                 Assert.Equal(OrderPostStage.Open, post.Order.OrderStage);
             }
         }
+        // a card vendor's web service on a free loopback port: the answer gives the reply to each
+        // request's path and body
+        sealed class Vendor : IDisposable
+        {
+            readonly System.Net.HttpListener listener = new System.Net.HttpListener();
+            public readonly string Url;
+
+            public Vendor(Func<string, string, string> answer)
+            {
+                var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                free.Start();
+                Url = $"http://127.0.0.1:{((System.Net.IPEndPoint)free.LocalEndpoint).Port}/";
+                free.Stop();
+                listener.Prefixes.Add(Url);
+                listener.Start();
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            var context = listener.GetContext();
+                            string body;
+                            using (var reader = new System.IO.StreamReader(context.Request.InputStream))
+                                body = reader.ReadToEnd();
+                            var reply = System.Text.Encoding.UTF8.GetBytes(answer(context.Request.Url.AbsolutePath, body));
+                            context.Response.ContentType = "application/json";
+                            context.Response.OutputStream.Write(reply, 0, reply.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // closed
+                    }
+                });
+            }
+
+            public void Dispose() => listener.Close();
+        }
+
+        static CreditCardProviderSetting VendorSettings(string endpoint, params Setting[] more) => new CreditCardProviderSetting(new[]
+        {
+            new Setting { SettingKey = "CreditCardProviderEndpoint", SettingValue = endpoint },
+            new Setting { SettingKey = "CreditCardProviderUsername", SettingValue = "clerk" },
+            new Setting { SettingKey = "CreditCardProviderPassword", SettingValue = "pw" },
+        }.Concat(more));
+
+        // a 10.00 card payment at the counter's terminal, which the vendor approves as its order 55
+        [Fact]
+        public void ASyberexCardApprovedByTheVendor_IsRecordedAsPaid()
+        {
+            using (var vendor = new Vendor((path, body) =>
+                path.EndsWith("/oauth/access-token") ? "{\"status\":\"approved\",\"access_token\":\"t1\"}" :
+                path.EndsWith("/pos/items") ? "{\"items\":[{\"itemKey\":\"REC\",\"instanceId\":\"i1\"}]}" :
+                path.EndsWith("/pos/fee") ? "{\"items\":[{\"amount\":1.50}]}" :
+                "{\"result\":\"Success\",\"orderId\":\"55\"}"))
+            {
+                var provider = new Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.SyberexCreditCardProvider();
+                provider.SetupSettings(VendorSettings(vendor.Url, new Setting { SettingKey = "CreditCardEMVRequestFilePath", SettingValue = vendor.Url }));
+                var payment = new ReceiptPayment { PaymentAmount = 10m, CreditInfo = new Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment.CreditCardInformation { TermID = "T1" } };
+
+                provider.ProcessPayment(payment, null, null);
+
+                Assert.Equal("SUCCESS", payment.Status);
+                Assert.Equal("55", payment.AuthorizationCode);
+                Assert.Equal(1.50m, payment.OutsideCreditCardFee);
+            }
+        }
     }
 }
