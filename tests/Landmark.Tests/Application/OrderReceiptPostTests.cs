@@ -518,5 +518,31 @@ namespace Landmark.Tests.Application
                 Assert.Equal(1.50m, payment.OutsideCreditCardFee);
             }
         }
+
+        // an e-check of 10.00 that Govolution accepts (response code 0) as its transaction 7001
+        [Fact]
+        public void AGovolutionECheckAcceptedByTheVendor_IsRecordedAsPaid()
+        {
+            var reply = "".PadRight(5) + "12".PadRight(30) + "7001".PadRight(20) + "0".PadRight(3) + "APPROVED".PadRight(50) + "".PadRight(3) + "".PadRight(80);
+            using (var vendor = new Vendor((path, body) => reply))
+            {
+                var provider = new Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.GovolutionCreditCardProvider();
+                provider.SetupSettings(VendorSettings(vendor.Url, new Setting { SettingKey = "CreditCardProviderVendorSpecific", SettingValue = "Govolution" }));
+                var payment = new ReceiptPayment
+                {
+                    Id = 12, PaymentAmount = 10m,
+                    CreditInfo = new Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment.CreditCardInformation
+                    {
+                        FirstName = "Jane", LastName = "Doe", BankName = "First Bank", AccountTypeCheckingOrSavings = "Checking",
+                        AccountNumber = "123456789", ABARoutingNumber = "061000052", ZipCode = "30303",
+                    },
+                };
+
+                provider.ProcessPayment(payment, null, new Order { Id = 7 });
+
+                Assert.Equal("SUCCESS", payment.Status);
+                Assert.Equal("e7001", payment.PaymentToken);
+            }
+        }
     }
 }
