@@ -544,5 +544,21 @@ namespace Landmark.Tests.Application
                 Assert.Equal("e7001", payment.PaymentToken);
             }
         }
+
+        // a 100.30 sale for which CitePay's total is the same 100.30 and a 2.50 convenience fee
+        [Fact]
+        public void ACitePaySaleWhoseTotalEqualsTheAmount_TakesTheConvenienceFee()
+        {
+            using (var vendor = new Vendor((path, body) => "{\"isApproved\":true,\"error\":false,\"statusCode\":\"Approved\",\"transactionId\":9," +
+                "\"responseCode\":\"00\",\"totalAmount\":100.30,\"convenienceFeeAmount\":2.50}"))
+            {
+                var citePay = new Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.CitePayProvider(vendor.Url, 5000, 1, "A1");
+
+                var sale = citePay.PayCasesAndCalcFee(new Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.PaySubmission { PayAmount = 100.30, Description = "7", RefId = "12" });
+
+                Assert.True(sale.AuthorizationSuccess, sale.ErrMsg);
+                Assert.Equal(2.50m, sale.FeeAmount);
+            }
+        }
     }
 }
