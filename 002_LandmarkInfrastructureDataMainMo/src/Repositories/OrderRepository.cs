@@ -556,15 +556,15 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         }
 
         /// <summary>
-        /// Dates go into the SQL text through DateTime.ToString, so how they are read depends on
-        /// the current culture and the server's date settings.
+        /// Dates go into the SQL text through DateTime.ToString in the invariant culture, so how
+        /// they are read depends only on the server's date settings.
         /// </summary>
         List<Int64> GetAgentBelmetroOrderIds(Int64 agentId, DateTime startDate, DateTime endDate)
         {
 
             string strSQL = "select id from [order] with(nolock) where agentId=" + agentId.ToString()
                                                                               + " and OrderSource='BelmeTroing' "
-                                                                              + " and createdate>='" + startDate.ToString() + "' and createdate<='" + endDate.ToString() + "'";
+                                                                              + " and createdate>='" + startDate.ToString(CultureInfo.InvariantCulture) + "' and createdate<='" + endDate.ToString(CultureInfo.InvariantCulture) + "'";
             IMainModuleUnitOfWork context = UnitOfWork as IMainModuleUnitOfWork;
 
             var value = context.ExecuteQuery<Int64>(strSQL);
@@ -970,7 +970,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             //Search ALL purchased documents for this webuser id
             if (documentSearchId == 0)
             {
-                strSQL = string.Format(@"SELECT DISTINCT [Document].SearchDocumentId FROM [Order] with(nolock) INNER JOIN [Document] with(nolock) ON [Order].Id = [Document].OrderId WHERE ([Order].STATUS = 'POSTED') AND  ([Order].WebUserId IN ({0}))  AND ([Document].SearchDocumentId > 0) and [Order].createdate>='{1}' and [Order].createdate<='{2}'", webIds, startDate, endDate);
+                strSQL = string.Format(CultureInfo.InvariantCulture, @"SELECT DISTINCT [Document].SearchDocumentId FROM [Order] with(nolock) INNER JOIN [Document] with(nolock) ON [Order].Id = [Document].OrderId WHERE ([Order].STATUS = 'POSTED') AND  ([Order].WebUserId IN ({0}))  AND ([Document].SearchDocumentId > 0) and [Order].createdate>='{1}' and [Order].createdate<='{2}'", webIds, startDate, endDate);
             }
             //check for a particular document
             else //targeting a specific one to see if they have bought it already: if so dont re-buy! just move on. Although debit/credit has been dealt with
@@ -1007,8 +1007,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     from receiptgl with(nolock)
                     where 
                           FeeGLId=" + fd.GLNumberId.GetValueOrDefault().ToString() + @"
-                      and ReceiptDate>='" + fd.GlCheckStartDate.ToString() + @"'
-                      and ReceiptDate<'" + fd.GLCheckEndDate.ToString() + @"'";
+                      and ReceiptDate>='" + fd.GlCheckStartDate.ToString(CultureInfo.InvariantCulture) + @"'
+                      and ReceiptDate<'" + fd.GLCheckEndDate.ToString(CultureInfo.InvariantCulture) + @"'";
 
             IMainModuleUnitOfWork context = UnitOfWork as IMainModuleUnitOfWork;
 
