@@ -44,9 +44,9 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                             };
             ExtraDelete = item =>
                         {
-                            // Only stored items (Id above 0) are taken out of the parent
-                            // collection; an unsaved row has nothing to remove.
-                            if (item.Id > 0)
+                            // Any item held in the parent collection, stored or not, is taken
+                            // out; a row never added has nothing to remove.
+                            if (parent.DocumentTypeFees.Contains(item))
                                 parent.DocumentTypeFees.Remove(item);
                         };
 
