@@ -31,9 +31,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             };
             ExtraDelete = item =>
             {
-                // Only rows that already have an ID are removed from the parent's collection.
-                if (item.Id > 0)
-                    parent.TaxDistrictMillages.Remove(item);
+                // Stored or not, the row is removed from the parent's collection.
+                parent.TaxDistrictMillages.Remove(item);
             };
             base.CreateColumns = row => CreateColumns(row);
         }
