@@ -31,11 +31,9 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 if (item.Id == 0)
                     parent.FeeDisbursements.Add(item);
             };
-            // Only persisted items (Id above 0) are removed from the parent's collection; a line
-            // that was never saved is not touched here.
+            // Stored or not, the line is removed from the parent's collection.
             ExtraDelete = item => {
-                if (item.Id > 0)
-                    parent.FeeDisbursements.Remove(item);
+                parent.FeeDisbursements.Remove(item);
             };
             base.CreateColumns = row => CreateColumns(row);
         }
