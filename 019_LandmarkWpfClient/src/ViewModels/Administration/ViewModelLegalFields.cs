@@ -54,10 +54,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             };
             ExtraDelete = (item) =>
             {
-                // Only items with a positive Id are removed from the parent; an item with Id 0 is
-                // not removed by this step.
-                if (item.Id > 0)
-                    parent.DocumentTypeFields.Remove(item);
+                // Stored or not, the item is removed from the parent.
+                parent.DocumentTypeFields.Remove(item);
             };
             // Routes the base class's column factory to this class's column list.
             base.CreateColumns = (row) => CreateColumns(row);
