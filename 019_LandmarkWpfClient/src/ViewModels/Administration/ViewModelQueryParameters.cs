@@ -32,11 +32,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             };
             ExtraDelete = (item) => 
             {
-                // Only items that were already saved are removed from the parent collection.
-                if (item.Id > 0)
-                {
-                    parent.QueryParameters.Remove(item);
-                }
+                // Stored or not, the item is removed from the parent collection.
+                parent.QueryParameters.Remove(item);
             };
             base.CreateColumns = (row) => CreateColumns(row);
         }
