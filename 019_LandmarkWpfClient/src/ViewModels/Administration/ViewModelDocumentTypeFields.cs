@@ -49,10 +49,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                             };
             ExtraDelete = item =>
                         {
-                            // Items that were never stored are not taken out of the parent
-                            // collection.
-                            if (item.Id > 0)
-                                parent.DocumentTypeFields.Remove(item);
+                            // Stored or not, the item is taken out of the parent collection.
+                            parent.DocumentTypeFields.Remove(item);
                         };
 
             base.CreateColumns = row => CreateColumns(row);
