@@ -354,15 +354,15 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
 
                 mybitmap = new System.Drawing.Bitmap(ms);
 
-            System.Drawing.Bitmap returnBitMap = new System.Drawing.Bitmap(mybitmap.Width, mybitmap.Height);
-            returnBitMap.SetResolution(mybitmap.HorizontalResolution, mybitmap.VerticalResolution);
-            using (var graphics = System.Drawing.Graphics.FromImage(returnBitMap))
-            {
-                graphics.Clear(System.Drawing.Color.White);
-                graphics.DrawImageUnscaled(mybitmap, 0, 0);
-            }
-            mybitmap.Dispose();
-            return returnBitMap;
+                System.Drawing.Bitmap returnBitMap = new System.Drawing.Bitmap(mybitmap.Width, mybitmap.Height);
+                returnBitMap.SetResolution(mybitmap.HorizontalResolution, mybitmap.VerticalResolution);
+                using (var graphics = System.Drawing.Graphics.FromImage(returnBitMap))
+                {
+                    graphics.Clear(System.Drawing.Color.White);
+                    graphics.DrawImageUnscaled(mybitmap, 0, 0);
+                }
+                mybitmap.Dispose();
+                return returnBitMap;
             }
 
 
