@@ -44,10 +44,8 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                             };
             ExtraDelete = item =>
                         {
-                            // Any item held in the parent collection, stored or not, is taken
-                            // out; a row never added has nothing to remove.
-                            if (parent.DocumentTypeFees.Contains(item))
-                                parent.DocumentTypeFees.Remove(item);
+                            // Stored or not, the item is taken out of the parent collection.
+                            parent.DocumentTypeFees.Remove(item);
                         };
 
             base.CreateColumns = row => CreateColumns(row);
