@@ -964,9 +964,6 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                 // Byte offset of the first source pixel; the bit position within that byte is kept
                 // separately.
                 iStartOfSourceScan = (int)(oldX / 8);
-                // Mask of the first source pixel's bit within that byte; the value 0 triggers
-                // loading a fresh byte with mask 128.
-                iOldX_WidthBitDiff = (int)(0x80 >> (oldX & 7));
             }
             else
             {
@@ -987,7 +984,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             byte* destBase = (byte*)bmDestData.Scan0.ToPointer();
 
             byte srcPixelReadAlpha = 0;
-            byte leftByte = srcBase[iStartOfSourceScan];
+            byte leftByte;
 
             const int bytesPerPixelInBuffer = 1;
             // Divided by 4 later, so the clear loop below wipes exactly newFrame.Width entries of
@@ -1008,6 +1005,8 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             {
                 leftByte = srcBase[iStartOfSourceScan];
                 int currentPixelOld = iStartOfSourceScan + 1;
+                // Mask of the line's first source pixel's bit within that byte; the value 0
+                // triggers loading a fresh byte with mask 128.
                 iOldX_WidthBitDiff = (int)(0x80 >> (oldX & 7));
                 iStartOfSourceScan += bmSrcData.Stride;
 
