@@ -51,9 +51,9 @@ namespace Landmark.Wpf.Client.Views.Main
             {
                 this.chartFilterDescriptorCol.FilterDescriptors.Remove(filterDescriptor);
             }
-            // The same composite is added to the chart's filters on every event, so it can appear
-            // more than once there.
-            this.RadChart1.FilterDescriptors.Add(this.chartFilterDescriptorCol);
+            // The same composite is added to the chart's filters only once.
+            if (!this.RadChart1.FilterDescriptors.Contains(this.chartFilterDescriptorCol))
+                this.RadChart1.FilterDescriptors.Add(this.chartFilterDescriptorCol);
         }
         /// <summary>
         /// Header of the last mapped grouping; the chart's series mappings are rebuilt only when
