@@ -50,9 +50,8 @@ namespace Landmark.Wpf.Client.Views.Orders
             State.ItemsSource = ViewModelOrder.States;
             AccountType.ItemsSource = new[] { eCheckingOrSavings.Checking, eCheckingOrSavings.Savings };
             PaymentType.ItemsSource = new[] { CreditPaymentType.Credit, CreditPaymentType.Debit};
-            // AccountType holds enum values, so selecting the string "Checking" may match no item;
-            // GetCreditInfo then calls ToString on a null SelectedItem.
-            AccountType.SelectedItem = "Checking";
+            // AccountType holds enum values, so the default is selected as the enum value Checking.
+            AccountType.SelectedItem = eCheckingOrSavings.Checking;
 
             // The picker shows month and year only, so a chosen date's day is not carried into the
             // result.
