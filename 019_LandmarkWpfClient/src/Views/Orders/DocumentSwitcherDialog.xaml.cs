@@ -87,6 +87,10 @@ namespace Landmark.Wpf.Client.Views.Orders
 				{
 					int tInd = (this.DataContext as ViewModelIndexFields).OrderDocuments.IndexOf(doc) + 1;
 					int tInd2 = tInd < (this.DataContext as ViewModelIndexFields).OrderDocuments.Count ? tInd : 0;
+					while (tInd2 >= TileList1.Items.Count)
+					{
+						tInd2--;
+					}
 					TileList1.SelectedItem = TileList1.Items[tInd2];
 					TileList1.SelectedIndex = tInd2;
 				}
