@@ -26,7 +26,7 @@ namespace Landmark.Wpf.Client.Views.Orders {
 
         bool? IModalWindow.DialogResult {
             get { return this.DialogResult; }
-            set { this.DialogResult = value; }
+            set { if(!_shownModeless) this.DialogResult = value; }
         }
 
         private EventHandler _closed;
@@ -39,7 +39,9 @@ namespace Landmark.Wpf.Client.Views.Orders {
         /// Unlike the other dialogs, this opens modelessly with Show, so setting DialogResult on a
         /// window not shown by ShowDialog throws.
         /// </summary>
+        private bool _shownModeless;
         void IModalWindow.Show() {
+            _shownModeless = true;
             this.Show();
         }
 
@@ -64,12 +66,14 @@ namespace Landmark.Wpf.Client.Views.Orders {
         }
 
         private void button1_Click(object sender, RoutedEventArgs e) {
-            this.DialogResult = true;
+            if(!_shownModeless)
+                this.DialogResult = true;
             this.Close();
         }
 
         private void button2_Click(object sender, RoutedEventArgs e) {
-            this.DialogResult = false;
+            if(!_shownModeless)
+                this.DialogResult = false;
             this.Close();
         }
 
@@ -80,12 +84,14 @@ namespace Landmark.Wpf.Client.Views.Orders {
         private void win_keydown(object sender, KeyEventArgs e) {
             if(e.Key == Key.Return) {
                 e.Handled = true;
-                this.DialogResult = true;
+                if(!_shownModeless)
+                    this.DialogResult = true;
                 this.Close();
             }
             if(e.Key == Key.Escape) {
                 e.Handled = true;
-                this.DialogResult = false;
+                if(!_shownModeless)
+                    this.DialogResult = false;
                 this.Close();
             }
         }
@@ -97,7 +103,8 @@ namespace Landmark.Wpf.Client.Views.Orders {
         private void grid_keydown(object sender, KeyEventArgs e) {
             if(e.Key == Key.Return) {
                 e.Handled = true;
-                this.DialogResult = true;
+                if(!_shownModeless)
+                    this.DialogResult = true;
                 this.Close();
             }
         }
