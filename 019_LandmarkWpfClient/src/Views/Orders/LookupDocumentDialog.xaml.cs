@@ -25,6 +25,7 @@ namespace Landmark.Wpf.Client.Views.Orders
             SearchView.PopupMode = true;
 
             Loaded += AfterLoaded;
+            Closed += (s, e) => { EventHandler handler = _closed; if (handler != null) handler(this, e); };
         }
 
 
@@ -59,7 +60,7 @@ namespace Landmark.Wpf.Client.Views.Orders
         }
 
         /// <summary>
-        /// Handlers are stored in _closed, which nothing in this class raises.
+        /// Handlers are stored in _closed, which is raised when the window closes.
         /// </summary>
         event EventHandler IModalWindow.Closed
         {
