@@ -13,10 +13,10 @@ namespace Landmark.Wpf.Client.Views.Orders {
 			if ((string)values[0] == "DirectName") {
 				// NameType 0 is the direct name and 1 the reverse name; both give null when no
 				// name of that type exists.
-				return ((Document)values[1]).DocumentNames.FirstOrDefault(x => x.NameType == 0)?.FullName;
+				return ((Document)values[1])?.DocumentNames.FirstOrDefault(x => x.NameType == 0)?.FullName;
 			}
 			else if ((string)values[0] == "ReverseName") {
-				return ((Document)values[1]).DocumentNames.FirstOrDefault(x => x.NameType == 1)?.FullName;
+				return ((Document)values[1])?.DocumentNames.FirstOrDefault(x => x.NameType == 1)?.FullName;
 			}
 			else if ((string)values[0] == "Legal") {
 				return ((Document)values[1])?.DocumentLegalLegal;
