@@ -104,13 +104,11 @@ namespace Landmark.Wpf.Client.Views.Orders
 
         private void win_keydown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            // Enter closes with true without the page-range and fee checks that the OK button
-            // applies.
+            // Enter applies the same page-range and fee checks as the OK button.
             if (e.Key == System.Windows.Input.Key.Enter)
             {
                 e.Handled = true;
-                this.DialogResult = true;
-                this.Close();
+                btnOk_Click(sender, e);
             }
             if (e.Key == System.Windows.Input.Key.Escape)
             {
