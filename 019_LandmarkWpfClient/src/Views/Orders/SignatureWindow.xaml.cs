@@ -309,12 +309,13 @@ namespace Landmark.Wpf.Client.Views.Orders
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            // The pad preview is polled every 75 ms for the life of the window. The timer is never
-            // stopped here.
+            // The pad preview is polled every 75 ms for the life of the window. The timer is
+            // stopped when the window closes.
             var timer = new DispatcherTimer();
             timer.Tick += new EventHandler(dispatcherTimer_Tick);
             timer.Interval = new TimeSpan(0, 0, 0, 0, 75);  //  .075 seconds
             timer.Start();
+            Closed += (s, args) => timer.Stop();
 
             //  resize tablet output to fit image area
             sigPlusNET1.SetImageXSize((int)image1.Width);
@@ -360,7 +361,8 @@ namespace Landmark.Wpf.Client.Views.Orders
                 BitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create((BitmapSource)writeBmp));
                 enc.Save(outStream);
-                bmp = new System.Drawing.Bitmap(outStream);
+                using (var streamBmp = new System.Drawing.Bitmap(outStream))
+                    bmp = new System.Drawing.Bitmap(streamBmp);
             }
             return bmp;
         }
