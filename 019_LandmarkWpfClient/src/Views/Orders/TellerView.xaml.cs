@@ -18,6 +18,7 @@ namespace Landmark.Wpf.Client.Views.Orders
 		public TellerView()
 		{
 			InitializeComponent();
+			Closed += (s, e) => { _closing = true; dispatcherTimer.Stop(); };
 		}
 
 		private void btnCanel_Click(object sender, RoutedEventArgs e)
