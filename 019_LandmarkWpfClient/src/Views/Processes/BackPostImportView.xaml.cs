@@ -72,7 +72,7 @@ namespace Landmark.Wpf.Client.Views.Processes
             if (DragDropPayloadManager.GetDataFromObject(e.Data, TreeViewDragDropOptions.Key) is TreeViewDragDropOptions options &&
                options.DraggedItems.Any(x => ((BackPostItem)x).Children.Any()))
             {
-                if (options.DropPosition == Telerik.Windows.Controls.DropPosition.Inside || options.DropTargetItem.ParentItem != null)
+                if (options.DropPosition == Telerik.Windows.Controls.DropPosition.Inside || options.DropTargetItem?.ParentItem != null)
                     options.DropAction = DropAction.None;
                 options.UpdateDragVisual();
             }
