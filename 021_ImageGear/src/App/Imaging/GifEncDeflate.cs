@@ -128,7 +128,7 @@ namespace App.Imaging
                     // This index is the 12-bit prefix times two plus the byte's low bit, at most
                     // 8191, which fits TableSize.
                     index = (((int)current & 0xFFF00) >> 7) | ((int)current & 1);
-                    if (hashTable[index] != 0)
+                    if (hashTable[index] != 0 && ((hashTable[index] ^ current) & 0xfffff) == 0)
                     {
                         // Entries hold the code in bits 20..31 and the key in bits 0..19. Shifting
                         // right by 12 turns the code into the new prefix. Codes are always above
