@@ -619,11 +619,27 @@ namespace App.Imaging
 				file.Image.Width = (ushort)page.DIB.Width;
 				file.Image.Height = (ushort)page.DIB.Height;
 
+				if (merging)
+				{
+					// An appended page carries its own palette as a local table, since the
+					// existing global table may differ.
+					ImGearRGBQuad[] localPalette = conversion.ColorSpaceAttribs.Palette;
+					file.Image.RGB = new byte[localPalette.Length * 3];
+
+					for (int i = 0; i < localPalette.Length; ++i)
+					{
+						file.Image.RGB[ i * 3 + 0 ] = localPalette[i].Red;
+						file.Image.RGB[ i * 3 + 1 ] = localPalette[i].Green;
+						file.Image.RGB[ i * 3 + 2 ] = localPalette[i].Blue;
+					}
+
+					file.Image.Packed = (byte)( (conversion.ChannelDepths [0] - 1) | ColorTableFlag );
+				}
+
 				if (options.Interlace == true)
 				{
-					// No local table flag is set, so the image uses the global table from the
-					// header.
-					file.Image.Packed = (byte) InterlaceFlag;
+					// The interlace flag is added to any local table flag set above.
+					file.Image.Packed |= (byte) InterlaceFlag;
 				}
 
 				WriteImageDescriptor (stream, file.Image);
@@ -999,6 +1015,7 @@ namespace App.Imaging
 			{
 				// 13 = the block size byte plus the 12 fixed bytes of a plain text header.
 				context.ႤႠ (4 + 9, SeekMode.Current);
+				SkipSubBlocks (context);
 			}
 			catch
 			{
