@@ -391,7 +391,9 @@ namespace App.Imaging
 
 			if ( image.bmi.biBitCount == 1 )
 			{
-				image.ႷႨ(new ImageGear.Core.ImGearRGBQuad[2]);
+				ImageGear.Core.ImGearRGBQuad[] pal = new ImageGear.Core.ImGearRGBQuad[2];
+				System.Array.Copy(image.ႳႼ(), pal, System.Math.Min(2, image.ႳႼ().Length));
+				image.ႷႨ(pal);
 				if ( image.ႳႼ()[0].Red == image.ႳႼ()[1].Red
 					&& image.ႳႼ()[0].Green == image.ႳႼ()[1].Green
 					&& image.ႳႼ()[0].Blue == image.ႳႼ()[1].Blue )
@@ -474,6 +476,21 @@ namespace App.Imaging
 			return (width * bitsPerPixel + 31 & ~31) >> 3;
 		}
 
+		private static byte ScaleMasked(int pixel, uint mask)
+		{
+			if ( mask == 0u )
+			{
+				return 0;
+			}
+			uint v = (uint)pixel & mask;
+			while ( (mask & 1u) == 0u )
+			{
+				mask >>= 1;
+				v >>= 1;
+			}
+			return (byte)(v * 255u / mask);
+		}
+
 		private void AdvanceMasks(int depth, ref byte alphaMask, ref int alphaShift, ref int alphaPos, ref byte colorMask, ref int colorShift, ref int colorPos)
 		{
 			alphaMask = (byte)(alphaMask >> 1);
@@ -552,7 +569,18 @@ namespace App.Imaging
 								data[scanline.Offset + x * plane_count] = rows[x * pixelbytes + 2];
 								data[scanline.Offset + x * plane_count + 1] = rows[x * pixelbytes + 1];
 								data[scanline.Offset + x * plane_count + 2] = rows[x * pixelbytes];
-								data[scanline.Offset + x * plane_count + 3] = (byte)((rowa[pos_mask] & mone) >> shift_alphabit);
+								data[scanline.Offset + x * plane_count + 3] = (byte)(1 - ((rowa[pos_mask] & mone) >> shift_alphabit));
+							}
+							else if ( id.bmi.biBitCount == 16 )
+							{
+								int pixel = rows[x * 2] | rows[x * 2 + 1] << 8;
+								uint rmask = id.red_mask != 0u ? id.red_mask : 31744u;
+								uint gmask = id.green_mask != 0u ? id.green_mask : 992u;
+								uint bmask = id.blue_mask != 0u ? id.blue_mask : 31u;
+								data[scanline.Offset + x * plane_count] = ScaleMasked(pixel, rmask);
+								data[scanline.Offset + x * plane_count + 1] = ScaleMasked(pixel, gmask);
+								data[scanline.Offset + x * plane_count + 2] = ScaleMasked(pixel, bmask);
+								data[scanline.Offset + x * plane_count + 3] = (byte)(255 - ((rowa[pos_mask] & mone) >> shift_alphabit) * 255);
 							}
 							else
 							{
@@ -740,11 +768,14 @@ namespace App.Imaging
 				this.header.ReadHeader(stream);
 
 				m_PageOffsets = new int[(int)this.header.idCount];
+				long start = stream.ႳႭ();
 				for ( int i = 0; i < this.header.idCount; i++ )
 				{
-					long pos = i * EntrySize;
-					stream.ႤႠ(pos, ႳႤႤ.SeekMode.Current);
+					long pos = start + i * EntrySize;
+					stream.ႤႠ(pos, ႳႤႤ.SeekMode.Begin);
 					this.header.ReadEntry(stream);
+					this.header.Entry.dwBytesInRes = (uint)stream.ႳႼ();
+					this.header.Entry.dwImageOffset = (uint)stream.ႳႼ();
 					m_PageOffsets[i] = (int)this.header.Entry.dwImageOffset;
 				}
 			}
