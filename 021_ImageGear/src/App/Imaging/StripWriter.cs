@@ -100,10 +100,10 @@ namespace App.Imaging
 			// in dest and the row counter does not move.
 			if (row < image.Height)
 			{
-				ImGearArrayRef rowRef = info.ConvInfo.GetRow(image, stripRow, this.left, width, info.ConvInfo);
+				ImGearArrayRef rowRef = info.ConvInfo.GetRow(image, row, this.left, width, info.ConvInfo);
 				int[] samples = (int[])rowRef.Content;
 				PredictorOps.PackBilevel(samples, rowBuffer, 0, rowBuffer.Length);
-				ExtraChannelReader.ConvertBilevelRow(info, image, rowBuffer, stripRow, byteOrder);
+				ExtraChannelReader.ConvertBilevelRow(info, image, rowBuffer, row, byteOrder);
 				System.Array.Copy(rowBuffer, 0, dest, offset, rowBuffer.Length);
 				AdvanceRow(row, stripRow);
          }
@@ -137,7 +137,7 @@ namespace App.Imaging
 
 			if (row < this.image.Height)
 			{
-				ImGearArrayRef rowRef = info.ConvInfo.GetRow(this.image, stripRow, this.left, width, info.ConvInfo);
+				ImGearArrayRef rowRef = info.ConvInfo.GetRow(this.image, row, this.left, width, info.ConvInfo);
 				short[] samples = (short[])rowRef.Content;
 				// A fresh packed buffer is allocated for every 12-bit row; only rowBuffer.Length
 				// bytes of it are copied out.
@@ -158,17 +158,21 @@ namespace App.Imaging
 
          if (row < image.Height)
          {
-			ImGearArrayRef rowRef = info.ConvInfo.GetRow(image, stripRow, this.left, width, info.ConvInfo);
+			ImGearArrayRef rowRef = info.ConvInfo.GetRow(image, row, this.left, width, info.ConvInfo);
 			short[] samples = (short[])rowRef.Content;
 			int sampleIndex = 0;
 			int byteIndex = 0;
-			// Each sample is split into two bytes, low byte first. The loop stops at whichever
+			byte[] probe = Utilities.ArrayHelper.ShortsToBytes(2, new short[] { 1 }, 0, byteOrder);
+			bool highFirst = probe[0] == 0;
+			// Each sample is split into two bytes, in the file byte order. The loop stops at whichever
 			// limit comes first, the samples in the row or the size of rowBuffer, so dest gets at
 			// most rowSize bytes.
 			while (sampleIndex < width * info.ConvInfo.ChannelDepths.Length && byteIndex < rowBuffer.Length)
 			{
-				dest[offset + byteIndex++] = (byte)(samples[rowRef.Offset + sampleIndex] & 0xff);
-				dest[offset + byteIndex++] = (byte)(samples[rowRef.Offset + sampleIndex] >> 8 & 0xff);
+				byte lo = (byte)(samples[rowRef.Offset + sampleIndex] & 0xff);
+				byte hi = (byte)(samples[rowRef.Offset + sampleIndex] >> 8 & 0xff);
+				dest[offset + byteIndex++] = highFirst ? hi : lo;
+				dest[offset + byteIndex++] = highFirst ? lo : hi;
 				sampleIndex++;
 			}
 			AdvanceRow(row, stripRow);
