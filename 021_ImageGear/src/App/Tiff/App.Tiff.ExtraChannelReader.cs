@@ -142,7 +142,7 @@ namespace App.Tiff
                     JpegCodec codec = new JpegCodec();
                     JpegCodec.JpegHeader header = null;
 
-                    stream.Seek(JPEGInterchangeFormat + frameNo, SeekMode.Begin);
+                    stream.Seek(JPEGInterchangeFormat, SeekMode.Begin);
                     JpegCodec.JpegScanInfo scanInfo = new JpegCodec.JpegScanInfo();
 
                     // JPEG markers are always big-endian, whatever byte order the TIFF file uses.
