@@ -35,6 +35,7 @@ namespace App.Tiff
 				BitsPerSample	= ConvInfo.ChannelDepths;
 				ImGearColorSpace CSpace = ConvInfo.ColorSpace;
 				ImGearRGBQuad[] RGBQuads = ConvInfo.ColorSpaceAttribs.Palette;
+				SaveClassF = TIFFMetadata.SaveClassF;
 
 				switch(this.Compression)
 				{
