@@ -267,12 +267,6 @@ namespace App.Tiff
                                 // The IPTC subtree is flattened to bytes and written as one
                                 // signed-byte leaf.
                                 iptcBytes = MetadataBytes.ToBytes((ImGearMetadataTree)node);
-                                if (node.Parent != null)
-                                {
-                                    // Removing the node shifts the later children down one place,
-                                    // so the next child is not visited in this pass.
-                                    node.RemoveFromParent();
-                                }
                                 leaf = new ImGearMetadataLeaf(ImGearMetadataFormats.xTIFF,
                                     33723,
                                     iptcBytes,
