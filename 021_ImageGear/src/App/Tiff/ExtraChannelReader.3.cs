@@ -205,7 +205,7 @@ namespace App.Tiff
 			{
 				for (int i = 0; i < count; i++)
 				{
-					samples[offset + i] = (short)(samples[offset + i] ^ 255);
+					samples[offset + i] = samples[offset + i] ^ 255;
 				}
 			}
 			int samplesPerPixel = info.SamplesPerPixel;
@@ -215,7 +215,7 @@ namespace App.Tiff
 				{
 					for (int j = 0; j < samplesPerPixel; j++)
 					{
-						samples[offset + pos + j] = (short)(samples[offset + pos + j] + samples[offset + pos + j - samplesPerPixel]);
+						samples[offset + pos + j] = unchecked(samples[offset + pos + j] + samples[offset + pos + j - samplesPerPixel]);
 					}
 				}
 			}
