@@ -125,13 +125,14 @@ namespace App.Tiff
 			}
 
 			// For 16-bit CFA or LinearRaw data in JPEG_2 compression, Tiled is cleared so the page
-			// below is sized to the full Width by Height, not to one tile. It is then set to true
-			// again after the page is built.
+			// below is sized to the full Width by Height, not to one tile. It is then restored to
+			// its previous value after the page is built.
 			bool tempYcbcr = (pageproperty.PhotoInterp == ImGearPhotoInterpretations.CFA ||
 				pageproperty.PhotoInterp == ImGearPhotoInterpretations.LinearRaw) &&
 				pageproperty.BitsPerSample[0] == 16 &&
 				pageproperty.Compression == ImGearTIFFCompression.JPEG_2;
 
+			bool savedTiled = pageproperty.Tiled;
 			if (tempYcbcr)
 			{
 				pageproperty.Tiled = false;
@@ -150,7 +151,7 @@ namespace App.Tiff
 
 			if (tempYcbcr == true)
 			{
-				pageproperty.Tiled = true;
+				pageproperty.Tiled = savedTiled;
 			}
 
 			page.Metadata.Child = (ImGearMetadataNode)pageproperty.GetMetadata();
@@ -326,13 +327,11 @@ namespace App.Tiff
 			}
 			else if (aPageProp.BitsPerSample[0] == 4)
 			{
-				byte[] bout = new byte[2];
 				int col = 0;
 				for (d = offset; col < x && d < maxDim; d++)
 				{
-					ByteOrder.WriteInt16((short)src[d], bout, 0, byteOrder);
-					dp[y + col] = bout[0];
-					dp[y + col + rowsize] = bout[1];
+					dp[y + col] = (byte)((src[d] >> 4) & 0x0F);
+					dp[y + col + rowsize] = (byte)(src[d] & 0x0F);
 					col += rowsize * 2;
 				}
 			}
@@ -414,7 +413,7 @@ namespace App.Tiff
 
 			if (aPageProp.FillOrder == FillOrderKind.FillOrder2)
 			{
-				for(i = 0; i < aDIB.Width; i++)
+				for(i = 0; i < src.Length; i++)
 				{
 					src[i] = BitReversal.XLATTable[src[i]];
 				}					
