@@ -96,8 +96,8 @@ namespace App.Tiff
                     if (colorSpace == (ImageGear.Core.ImGearColorSpaceIDs)6) // Lab color space
                     {
                         color[0] = color[0] * 65535 / 10000;
-                        color[1] = color[1] * 255 / 100 + 32767;
-                        color[2] = color[2] * 255 / 100 + 32767;
+                        color[1] = (short)color[1] * 255 / 100 + 32767;
+                        color[2] = (short)color[2] * 255 / 100 + 32767;
                     }
 
                     // This test uses the raw id, not colorSpace, because HSB and RGB share the
