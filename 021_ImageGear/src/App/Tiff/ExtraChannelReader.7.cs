@@ -134,7 +134,7 @@ namespace App.Tiff
                 IfdEntry[] pTemp;
                 int i, j;
 
-                if (nIndex <= 0)
+                if (nIndex < 0)
                     return;
 
                 if (nIndex >= entryCount)
