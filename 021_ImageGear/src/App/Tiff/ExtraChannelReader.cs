@@ -159,9 +159,8 @@ namespace App.Tiff
                         break;
 
                     case TiffDataType.FLOAT:
-                        // This is a numeric conversion of the integer, not a reinterpretation of
-                        // its bits as an IEEE float.
-                        obj2 = (float) value;
+                        // The integer's bits are reinterpreted as an IEEE float.
+                        obj2 = BitConverter.ToSingle(BitConverter.GetBytes(value), 0);
                         break;
 
                     case TiffDataType.RATIONAL:
@@ -320,9 +319,9 @@ namespace App.Tiff
             }
             else if (value is float)
             {
-                // The float is truncated toward zero to an integer, the inverse of the numeric
-                // cast in ExtractValue. Its bit pattern is not kept.
-                result = (int) ((float) value);
+                // The float's IEEE bit pattern is kept, the inverse of the reinterpretation in
+                // ExtractValue.
+                result = BitConverter.ToInt32(BitConverter.GetBytes((float) value), 0);
             }
             else if (value is double)
             {
