@@ -267,8 +267,11 @@ namespace App.Tiff
 		{
 			ChunkEntry[] chunks = null;
 			byte[] retVal = null;
-// ReadPage passes GetMetadata() here without the null check it applies a few lines earlier, so the
-// tree must be non-null by this point.
+// ReadPage passes GetMetadata() here as is, so a missing tree means there is no profile.
+if( tree == null )
+{
+return null;
+}
 foreach( ImGearMetadataNode child in tree.Children )
 {
 				if( child is ImGearMetadataTree && child.Tag == IccProfileMarkerTag )
