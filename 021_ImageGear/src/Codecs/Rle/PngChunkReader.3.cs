@@ -254,7 +254,7 @@ namespace Codecs.Rle
                 }
             }
 
-            string height = Utilities.ByteEncoding.ႳႣ(data.Length - 2 - index, data, index);
+            string height = Utilities.ByteEncoding.ႳႣ(length - index - 1, data, index + 1);
 
             scaleTree.Children.Add(new ImageGear.Core.ImGearMetadataLeaf(
                 PngMetadataFormat,
