@@ -59,6 +59,8 @@ namespace Codecs.Rle
 			zstr.dwChunkBufSize = nChunkSize - 2;
 			if (!bFailed)
 				zResult += Decompressor.Start(ref zstr, srcFile, Decompressor.DeflateMode.DFL_MODE_UNCOMPRESS, 0, windowBits, 16384, 0);
+			else
+				zResult++;
 
 			if (zResult == 0 && !bFailed)
 			{
