@@ -110,6 +110,10 @@ namespace Codecs.Rle
                         return errors;
                 }
                 errors += Decompressor.Decompress(ref state, (long)length, ref produced);
+                if (produced == 0)
+                    errors++;
+                if (errors != 0)
+                    return errors;
             }
             errors += Decompressor.CopyFromWindow(ref state, buffer, (long)written, (long)(length - written));
             return errors;
@@ -368,9 +372,9 @@ namespace Codecs.Rle
             for (int index = 1; index < length; index += 4)
             {
                 int alphaValue = source[index + 3];
-                destination[target++] = (byte)(source[index] * alphaValue / 255 + background.RGBColor_b2 * (255 - alphaValue) / 255);
+                destination[target++] = (byte)(source[index + 2] * alphaValue / 255 + background.RGBColor_b2 * (255 - alphaValue) / 255);
                 destination[target++] = (byte)(source[index + 1] * alphaValue / 255 + background.RGBColor_g1 * (255 - alphaValue) / 255);
-                destination[target++] = (byte)(source[index + 2] * alphaValue / 255 + background.RGBColor_r0 * (255 - alphaValue) / 255);
+                destination[target++] = (byte)(source[index] * alphaValue / 255 + background.RGBColor_r0 * (255 - alphaValue) / 255);
             }
         }
 
