@@ -129,6 +129,12 @@ namespace Codecs.Rle
                         }
                         else
                         {
+                            if (column % 2 > 0 && RLEi.Record[0] > 0)
+                            {
+                                buffer[position++] &= 240;
+                                column++;
+                                RLEi.Record[0] = (byte)(RLEi.Record[0] - 1);
+                            }
                             Utilities.ArrayHelper.ႭႳ(buffer, position, RLEi.Record[0] / 2, (byte)0);
                             column += RLEi.Record[0];
                             position += RLEi.Record[0] / 2;
