@@ -31,14 +31,14 @@ namespace Codecs.Rle
                     RLEi.Record[1]--;
                     if (RLEi.Record[1] != 0)
                     {
-                        written = RLEi.Record[0];
+                        written = length;
                         if (written > length)
                         {
                             ImGearException.ThrowError(ImGearErrorCodes.INVALID_FILE_FORMAT, TiffJpegCodec.StringCache.GetString(919233856));
                         }
                         else
                         {
-                            WriteRepeated(data, ref position, RLEi.Record[1], written);
+                            WriteRepeated(data, ref position, 0, written);
                         }
                     }
                     else
