@@ -222,7 +222,7 @@ namespace Compression
 
 							// Once the input chunk is used up, a refill callback, if one is set,
 							// loads the next chunk and the copy goes on with its remaining bytes.
-							// With no callback set, lCount keeps its value.
+							// With no callback set, the copy stops.
 							if ( state.indx_data < (int)state.dwLpbValidDataSize )
 							{
 								lCount = 0;
@@ -247,6 +247,10 @@ namespace Compression
 									lCount = lRemain;
 									lRemain = 0;
 								}
+							}
+							else
+							{
+								lCount = 0;
 							}
 
 							if ( lCount == 0 )
@@ -449,6 +453,7 @@ namespace Compression
 						break;
 
 					default:
+						iRet++;
 						break;
 					}
 				}
