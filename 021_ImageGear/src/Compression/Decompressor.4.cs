@@ -167,11 +167,12 @@ namespace Compression
                 }
             }
 
-            // A fixed table cheaper than the dynamic one is counted as an error, and the block
-            // header is still written after it.
+            // A fixed table cheaper than the dynamic one is used in place of the built codes.
             if (fixedBits < dynamicBits)
             {
-                errors++;
+                useDynamic = false;
+                Array.Copy(state.HUFF_len_table, 0, lengthCodes, 0, FixedLiteralCodes.GetLength(0));
+                Array.Copy(state.HUFF_dist_table, 0, distanceCodes, 0, FixedDistanceCodes.GetLength(0));
             }
             else if (state.do_lazy)
             {
