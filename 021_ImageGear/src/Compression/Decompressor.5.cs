@@ -266,7 +266,7 @@ namespace Compression
                     if (position > pIntPngMemBuf.dwBufferSize_rd)
                         position = pIntPngMemBuf.dwBufferSize_rd;
 
-                    pIntPngMemBuf.dwPosInRasters = position;
+                    pIntPngMemBuf.dwBufferPos_rd = position;
                     return position;
                 }
 
