@@ -89,7 +89,12 @@ namespace Tiff.Codecs
 			{
 				// rows past the image end repeat the last buffer
 				if (row < codec_Dib.Height)
-					ExtraChannelReader.ConvertRowToSamples(opt, codec_Dib, outDP, row, outbuf.GetOptions(), out_fillorder, savemax);
+				{
+					if (planar)
+						ExtraChannelReader.PackRow(opt, codec_Dib, outDP, row, outbuf.GetOptions(), out_fillorder, savemax, ignore1);
+					else
+						ExtraChannelReader.ConvertRowToSamples(opt, codec_Dib, outDP, row, outbuf.GetOptions(), out_fillorder, savemax);
+				}
 
 				// Past the image end the buffer still holds the last converted row, which is
 				// written again.
