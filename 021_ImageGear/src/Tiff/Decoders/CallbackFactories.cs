@@ -379,6 +379,7 @@ namespace Tiff.Decoders
                 {
                     ImGearArrayRef rowRef = info.ConvInfo.GetRow.Invoke(image, row, column, width, info.ConvInfo);
                     short[] values = (short[])rowRef.Content;
+                    bool lowFirst = (byteOrder == Endianness.ByteOrder.GetNative()) == BitConverter.IsLittleEndian;
 
                     int position = 0;
                     for (int pixel = 0; pixel < width && position < stripBuffer.Length; pixel++)
@@ -388,10 +389,11 @@ namespace Tiff.Decoders
                         int channels = info.ConvInfo.ChannelDepths.Length;
                         for (int channel = 0; channel < channels; channel++)
                         {
-                            // Each 16-bit sample is written low byte first, so 0x1234 becomes 0x34
-                            // followed by 0x12.
-                            rowBuffer[position++] = (byte)(values[rowRef.Offset + pixel * channels + channel] & 0x00FF);
-                            rowBuffer[position++] = (byte)((values[rowRef.Offset + pixel * channels + channel] >> 8) & 0x00FF);
+                            // Each 16-bit sample is written in the file's byte order, so in a
+                            // little-endian file 0x1234 becomes 0x34 followed by 0x12.
+                            int sampleValue = values[rowRef.Offset + pixel * channels + channel];
+                            rowBuffer[position++] = (byte)((lowFirst ? sampleValue : sampleValue >> 8) & 0x00FF);
+                            rowBuffer[position++] = (byte)((lowFirst ? sampleValue >> 8 : sampleValue) & 0x00FF);
                         }
                     }
 
