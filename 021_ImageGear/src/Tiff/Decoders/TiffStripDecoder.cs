@@ -60,7 +60,7 @@ namespace Tiff.Decoders
 				ifax = MakeOutputG3(output, reverse_order, invert_pixels, Dib.Width, EncodingMode.G3_1D, is_g3, multipage);
 				break;
 				case ExtraChannelReader.Group34Mode.G3P:
-				ifax = MakeOutputG3(output, reverse_order, invert_pixels, Dib.Width, EncodingMode.G3_2D, is_g3, multipage);
+				ifax = MakeOutputG3(output, reverse_order, invert_pixels, Dib.Width, EncodingMode.G3_1D, is_g3, multipage);
 				break;
 				case ExtraChannelReader.Group34Mode.G32D:
 				case ExtraChannelReader.Group34Mode.G32DP:
