@@ -148,7 +148,7 @@ namespace App.Annotations.Points
 			// The placeholders are turned into format syntax; a null label would throw here.
 			label = label.Replace("%percent", "%");
 			label = label.Replace("%result", "{0}");
-			result = string.Format("{0}", result, label);
+			result = string.Format(label, result);
 			return result;
 		}
 	}
