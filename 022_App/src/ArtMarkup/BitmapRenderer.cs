@@ -126,10 +126,10 @@ namespace ArtMarkup
                     List<Color> colors = new System.Collections.Generic.List<Color>();
                     for (int i = 0; i < 256; i++)
                     {
-                        // Palette entries are stored B,G,R, but are passed here in R,G,B order.
-                        colors.Add(Color.FromRgb(data[paletteOffset + i * 4],
+                        // Palette entries are stored B,G,R, so they are reordered to R,G,B here.
+                        colors.Add(Color.FromRgb(data[paletteOffset + i * 4 + 2],
                                                  data[paletteOffset + i * 4 + 1],
-                                                 data[paletteOffset + i * 4 + 2]));
+                                                 data[paletteOffset + i * 4]));
                     }
 
                     palette = new BitmapPalette(colors);
