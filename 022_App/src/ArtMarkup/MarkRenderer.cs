@@ -253,8 +253,8 @@ namespace ArtMarkup
 
          // When control points are hidden, a miss on the text body can still hit the bounds edge.
          // The mouse point is converted to world space first because Bounds is in world
-         // coordinates. When control points are shown, any result other than a control-point hit
-         // is replaced by the eight-handle bounds test.
+         // coordinates. When control points are shown, a miss on the text body falls back to the
+         // eight-handle bounds test.
          if (!dispControlPoints)
          {
             if (coordinates.HasValidPoints() && hitTest == ImGearARTMarkHitTest.None)
@@ -264,7 +264,7 @@ namespace ArtMarkup
                hitTest = HitTestBoundsEdge(mark.Bounds, p, (int)Math.Round(m_ControlPointSize));
             }
          }
-         else if (coordinates.HasValidPoints() && hitTest != ImGearARTMarkHitTest.ControlPoint)
+         else if (coordinates.HasValidPoints() && hitTest == ImGearARTMarkHitTest.None)
          {
             return HitTestBounds(mark.Bounds, point, converter);
          }
