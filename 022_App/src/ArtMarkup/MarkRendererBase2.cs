@@ -74,9 +74,16 @@ namespace ArtMarkup
 
 		protected void LoadBitmapFromPage(BitmapImage imageDest, ImGearPage page)
 		{
+			MemoryStream pageStream = this.GetPageStream(page);
+
+			if (pageStream == null)
+			{
+				return;
+			}
+
 			imageDest.BeginInit();
 
-			imageDest.StreamSource = this.GetPageStream(page);
+			imageDest.StreamSource = pageStream;
 
 			imageDest.EndInit();
 		}
