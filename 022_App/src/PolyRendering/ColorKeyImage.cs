@@ -130,14 +130,14 @@ namespace PolyRendering
             target.CopyPixels(rect, row, stride, 0);
             for (int x = 0; x < width; x++)
             {
-               // In Pbgra32 memory these three bytes are B, G, R, but they are compared against R,
-               // G, B in that order.
+               // In Pbgra32 memory these three bytes are B, G, R, and they are compared against B,
+               // G, R in that order.
                byte first = row[x * 4];
                byte second = row[(x * 4) + 1];
                byte third = row[(x * 4) + 2];
-               if (first == this.transparentColor.R)
+               if (first == this.transparentColor.B)
                   if (second == this.transparentColor.G)
-                     if (third == this.transparentColor.B)
+                     if (third == this.transparentColor.R)
                      {
                         row[x * 4] = 0;
                         row[(x * 4) + 1] = 0;
@@ -184,12 +184,13 @@ namespace PolyRendering
             {
                int sourceOffset = x * bytesPerPixel;
                int targetOffset = x * 4;
-               byte first = sourceRow[sourceOffset];
+               int blueIndex = source.Format == PixelFormats.Rgb24 ? 2 : 0;
+               byte first = sourceRow[sourceOffset + blueIndex];
                byte second = sourceRow[sourceOffset + 1];
-               byte third = sourceRow[sourceOffset + 2];
-               if (first == this.transparentColor.R)
+               byte third = sourceRow[sourceOffset + 2 - blueIndex];
+               if (first == this.transparentColor.B)
                   if (second == this.transparentColor.G)
-                     if (third == this.transparentColor.B)
+                     if (third == this.transparentColor.R)
                      {
                         targetRow[targetOffset] = 0;
                         targetRow[targetOffset + 1] = 0;
@@ -198,8 +199,8 @@ namespace PolyRendering
                         continue;
                      }
 
-               // The bytes are copied in source order, so the channel order in the output depends
-               // on whether the source is Bgr24 or Rgb24.
+               // The bytes are held in B, G, R order for every source format, matching the
+               // Pbgra32 target.
                targetRow[targetOffset] = first;
                targetRow[targetOffset + 1] = second;
                targetRow[targetOffset + 2] = third;
