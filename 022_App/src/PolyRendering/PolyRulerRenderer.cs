@@ -114,15 +114,16 @@ namespace PolyRendering
 		}
 
 		/// <summary>
-		/// Returns a segment of length width centred on center and running along the direction from
-		/// center to next.
+		/// Returns a segment of length width centred on center and running perpendicular to the
+		/// direction from center to next.
 		/// </summary>
 		private static ImGearPoint[] BuildEndLine(ImGearPoint center, ImGearPoint next, double width)
 		{
 			double[] dblCenterOfWidthLine = new double[] { center.X, center.Y };
 			double[] dblNextPoint = new double[] { next.X, next.Y };
 
-			double[] vectorRuler = DashPatterns.GeometryMath.Normalize(DashPatterns.GeometryMath.Subtract(dblNextPoint, dblCenterOfWidthLine));
+			double[] direction = DashPatterns.GeometryMath.Normalize(DashPatterns.GeometryMath.Subtract(dblNextPoint, dblCenterOfWidthLine));
+			double[] vectorRuler = new double[] { -direction[1], direction[0] };
 			double[] vectorRuler1 = DashPatterns.GeometryMath.Multiply(vectorRuler, -1);
 
 			return new ImGearPoint[] {
