@@ -58,6 +58,11 @@ namespace Landmark.Application.MainModule.AuditManagementService
                 }
             }
 
+            if (finalExpression == null)
+            {
+                return Enumerable.Empty<Audit>();
+            }
+
             return _auditRepository.GetFilteredElements(Expression.Lambda<System.Func<Audit, bool>>(finalExpression, pe));
         }
 
