@@ -19,7 +19,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
         {
             bool bAcceptanceDateMoved = false;
             IEnumerable<ExportFile> exportFiles = this._exportFileRepository.GetAll();
-            List<ExportFile> exportFilesList = null;
+            List<ExportFile> exportFilesList = new List<ExportFile>();
             if (exportFiles != null && exportFiles.Count() > 0)
             {
                 exportFilesList = exportFiles.ToList<ExportFile>();
