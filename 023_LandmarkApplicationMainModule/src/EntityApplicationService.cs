@@ -55,9 +55,10 @@ namespace Landmark.Application.MainModule
         public TEntity ChangeEntity(TEntity entity)
         {
             // The entity is cast to IPublisher for the transient check. If TEntity does not
-            // implement it, the cast yields null. Transient entities are added; persisted ones are
+            // implement it, the entity is treated as persisted. Transient entities are added; persisted ones are
             // modified.
-            if ((entity as IPublisher).IsTransient())
+            var publisher = entity as IPublisher;
+            if (publisher != null && publisher.IsTransient())
             {
                 AddEntity(entity);
             }
