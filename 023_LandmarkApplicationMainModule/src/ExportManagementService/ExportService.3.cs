@@ -190,8 +190,8 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             text3 += "/";
                         }
                     }
-                    // This counts consecutive failures. It is reset after each file that uploads,
-                    // so every file gets the full retry budget.
+                    // This counts failed attempts over the whole upload. Only the user's choice to
+                    // try again resets it, as a retry starts again from the first file.
                     int num5 = 0;
                     filter.RaiseMessage("FTP Images");
                     string text4 = "";
@@ -234,7 +234,6 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                     filter.RaiseMessage("FTP Image " + num6.ToString() + " of " + files2.Length.ToString());
                                     text4 = fileInfo2.Name;
                                     fTPclient.Upload(path + fileInfo2.Name, text3 + fileInfo2.Name);
-                                    num5 = 0;
                                 }
                                 break;
                             }
@@ -392,6 +391,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     // a blank page, one for each matching endorsement. So two endorsements produce
                     // twice as many pages.
                     List<byte[]> list2 = new List<byte[]>();
+                    if (documentbytes != null)
                     switch (document.DocSecurity)
                     {
                         case DocumentSecurity.AdministrativelyConfidential:
@@ -562,6 +562,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             }
                             MemoryStream memoryStream = new MemoryStream();
                             memoryStream.Write(array3, 0, array3.Length);
+                            memoryStream.Position = 0;
                             BitmapImage source = new BitmapImage();
                             source.BeginInit();
                             source.StreamSource = memoryStream;
