@@ -168,8 +168,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
         }
 
         /// <summary>
-        /// This call never throws. Any failure becomes a TIFF carrying the full exception text, so
-        /// callers always receive displayable bytes.
+        /// This call never throws. Any failure is traced and becomes a TIFF carrying a message (the
+        /// full exception text outside the web), so callers always receive displayable bytes.
         /// </summary>
         public byte[] GetSingleDocumentImagePage(Document doc, int imageSequence, int documentImageTypeAsInt, ImageRequestLocation location = ImageRequestLocation.InternalWeb, long userId = 0, long webuserId = 0, string noWaterMark = "", List<int> pageSet = null)
         {
@@ -180,7 +180,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
             }
             catch (Exception exception)
             {
-                pageBytes = Tiff.CreateCustomMsgTiff(exception.ToString(), true);
+                Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("GetSingleDocumentImagePage - Exception=" + exception);
+                string message = location == ImageRequestLocation.ExternalWeb || location == ImageRequestLocation.InternalWeb ? "The page could not be displayed." : exception.ToString();
+                pageBytes = Tiff.CreateCustomMsgTiff(message, true);
             }
             return pageBytes;
         }
