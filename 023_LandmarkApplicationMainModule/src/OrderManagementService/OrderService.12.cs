@@ -254,7 +254,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     }
                     else if (documentImageTypeAsInt == (int)DocumentImageType.PureImages)
                     {
-                        imageSet = doc.OriginalPureImageSet;
+                        imageSet = parentDoc.OriginalPureImageSet;
                     }
                     else
                     {
@@ -289,7 +289,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     }
                     else if (documentImageTypeAsInt == (int)DocumentImageType.PureImages)
                     {
-                        imageSet = doc.OriginalPureImageSet;
+                        imageSet = parentDoc.OriginalPureImageSet;
                     }
                     else
                     {
