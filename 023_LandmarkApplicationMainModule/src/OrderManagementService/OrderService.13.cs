@@ -321,7 +321,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     var newDocRef = docRef.GetParsedIndexDocLinkField();
                     
                     newDocRef = ValidateDocLink(newDocRef);
-                    if (newDocRef != null && newDocRef.RefDocId != null && newDocRef.RefDocId > 0) recdId = newDocRef.RefDocId ?? 0;
+                    if (newDocRef != null && string.IsNullOrEmpty(newDocRef.ReceiptIdKeyPunch) && newDocRef.RefDocId != null && newDocRef.RefDocId > 0) recdId = newDocRef.RefDocId ?? 0;
                 }
 
                 if (recdId == 0) return "";
