@@ -371,6 +371,13 @@ namespace Landmark.Application.MainModule.OrderManagementService
                         if (name.VerifiedDate.GetValueOrDefault(DateTime.MinValue) == DateTime.MinValue)
                             name.VerifiedDate = doc.VerifyDate;
                     }
+                    foreach (DocumentReference reference in doc.DocumentReferences)
+                    {
+                        if (reference.VerifiedByUserId.GetValueOrDefault(0) == 0)
+                            reference.VerifiedByUserId = doc.VerifyByUserId;
+                        if (reference.VerifiedDate.GetValueOrDefault(DateTime.MinValue) == DateTime.MinValue)
+                            reference.VerifiedDate = doc.VerifyDate;
+                    }
                 }
             }
 
