@@ -306,6 +306,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                             payment.ReferenceNumber = "";
                         }
                     }
+                    SaveOrderReceipt(r);
                 }
                 foreach (var doc in param.Order.Documents)
                 {
@@ -465,6 +466,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 }
                 else
                     TraceLogging.LogInfo("NonTransException");
+                throw;
             }
 
             return null;
@@ -500,6 +502,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 }
                 else
                     TraceLogging.LogInfo("NonTransException");
+                throw;
             }
 
             return null;
