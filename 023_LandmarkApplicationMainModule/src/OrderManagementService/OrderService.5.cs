@@ -828,6 +828,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
                         // Image stamping and the deed share run after the commit, in their own
                         // save. A failure here cannot undo the posted receipt.
+                        try
+                        {
                         StampDocumentImagesAsNecessary(entity.Order);
 
                         HandleDeedSVQShare(entity.Order);
@@ -842,6 +844,12 @@ namespace Landmark.Application.MainModule.OrderManagementService
                         _orderRepository.PauseUOW = false;
                         _orderRepository.UnitOfWork.CommitAndRefreshChanges();
                         TraceLogging.LogInfo("SaveOrderReceipt - Order=" + entity?.Order?.Id + " order saved after stamping iNumRetrysPerformed=" + iNumRetrysPerformed);
+                        }
+                        catch (Exception stampEx)
+                        {
+                            _orderRepository.PauseUOW = false;
+                            TraceLogging.LogInfo("SaveOrderReceipt - Order=" + entity?.Order?.Id + " stamping after commit failed Exception=" + stampEx);
+                        }
                 }
 
 
