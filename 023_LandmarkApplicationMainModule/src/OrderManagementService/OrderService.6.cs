@@ -264,11 +264,9 @@ public partial class OrderService : IOrderService, IInitLandmarkConnection
                                                                  fee.Description + " Seq #=" +
                                                                  docFee.FeeSequenceNumber);
                                             NotGood = false;
-                                            // This break leaves only the inner DocumentFees loop,
-                                            // so at most one fee per document is numbered on each
-                                            // call; later fees in the same document keep an empty
-                                            // FeeSequenceNumber.
-                                            break;
+                                            // This continue moves on to the next fee in the same
+                                            // document, so every fee with a sequence is numbered.
+                                            continue;
                                         }
                                         catch (Exception ex)
                                         {
