@@ -599,7 +599,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     Document foundDoc = order.Documents.FirstOrDefault(ro =>
                         !ro.IsASearchDoc && ro.FilingDate != null && ro.DeedSVQShare == deed.DeedSVQShare);
                     var matchingDeeds = order.Documents.Where(
-                        ro => ro.Id != deed.Id && ro.DocType.IsDeed() && ro.DeedSVQShare == deed.DeedSVQShare);
+                        ro => ro != foundDoc && ro.DocType.IsDeed() && ro.DeedSVQShare == deed.DeedSVQShare);
                     if (foundDoc != null && matchingDeeds.Count() != 0)
                     {
                         // Shares where a matching deed is already marked IsTransferTaxSVQShare are
@@ -682,9 +682,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
         {
             DocumentImageSaveProps saveProps = new DocumentImageSaveProps(Setting.Prefs);
             List<Document> docsToAdd = new List<Document>();
-            // Sequences start at GetNextDocumentSequenceNumber() minus 1; for example, if that
-            // returns 5, the children are numbered 4, 5 and so on.
-            int nextDocSeq = order.GetNextDocumentSequenceNumber() - 1;
+            // Sequences start at GetNextDocumentSequenceNumber(); for example, if that
+            // returns 5, the children are numbered 5, 6 and so on.
+            int nextDocSeq = order.GetNextDocumentSequenceNumber();
             // New documents are collected first and added after the loop, because adding to
             // order.Documents while enumerating it would throw.
             foreach (Document docToChild in order.Documents.Where(t => t.DocumentChildExcluded == false && HasChildDocumentType(t)))
