@@ -358,9 +358,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
         /// </summary>
         private void InitLocalTimeSynch()
         {
-            _serverSynchTime = _globalRepository.GetCurrentDateTime().GetValueOrDefault();
+            _serverSynchTime = _globalRepository.GetCurrentDateTime();
             _localSynchTime = DateTime.Now;
-            _synchDiff = _serverSynchTime.GetValueOrDefault() - _localSynchTime;
+            _synchDiff = _serverSynchTime.HasValue ? _serverSynchTime.Value - _localSynchTime : TimeSpan.Zero;
         }
 
         /// <summary>
