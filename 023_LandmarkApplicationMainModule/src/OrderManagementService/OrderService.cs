@@ -372,12 +372,14 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
            _agents = null;
            _books = null;
+           _booksDictionary = null;
            _documentTypes = null;
            _documentTypeFields=null;
            _endorsements = null;
            _glNumbers = null;
            
            _paymentTypes = null;
+           _paymentTypesDictionary = null;
            _users = null;
            _lookupRetriever = null;
            _retriever = null;
