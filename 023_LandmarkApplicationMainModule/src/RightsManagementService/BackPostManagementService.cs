@@ -259,14 +259,15 @@ namespace Landmark.Application.MainModule.RightsManagementService
                 }
                 //delete any docs that should be
                 TraceLogging.LogInfo("BackPostBatchService.Save - Deleting Start");
-                // _docsToDelete is a field and is not emptied in this method. Anything queued by
-                // AddDocImg on this instance is deleted here.
+                // _docsToDelete is a field and is emptied here once its documents are removed.
+                // Anything queued by AddDocImg on this instance is deleted here.
                 foreach (var doc in _docsToDelete)
                 {
                     // Names, legals, references and fees are removed before the document itself.
                     DeleteDocChildren(doc);
                     _documentRepository.Remove(doc);
                 }
+                _docsToDelete.Clear();
                 TraceLogging.LogInfo("BackPostBatchService.Save - Deleting End");
 
 
@@ -403,6 +404,7 @@ namespace Landmark.Application.MainModule.RightsManagementService
             {
                 _backPostBatchRepository.DeleteDoc(doc);
             }
+            _docsToDelete.Clear();
             TraceLogging.LogInfo("BackPostBatchService.Save2 - Deleting Images End");
 
             TraceLogging.LogInfo("BackPostBatchService.Save2 - Deleting UnsedDocs Start");
