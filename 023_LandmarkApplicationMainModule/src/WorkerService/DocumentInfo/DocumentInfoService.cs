@@ -1272,7 +1272,7 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
 	                @RecDate datetime, @PrevRecDate datetime, @UseDate datetime, @Status bit, @RedactStatus int
 	                Set @Status = 0
 	
-	                While @cnt < @Max And @Status = 0
+	                While @cnt <= @Max And @Status = 0
 	                Begin 
 		                Select @RecDate = RecordDate, @RedactStatus = RedactStatus From @RedactThru Where RedactThruId = @cnt
 		
@@ -1487,10 +1487,13 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
                     {
                         pSchedule.ExceptionMessage = "Success";
                     }
-                    // HistDate moves forward one month whether or not the send succeeded. The next
-                    // line overwrites any "Success" set just above.
+                    // HistDate moves forward one month whether or not the send succeeded. The
+                    // progress message is written only when "Success" was not set just above.
                     pSchedule.HistDate = toDate;
-                    pSchedule.ExceptionMessage = "Current Month/Year: " + pSchedule.HistDate.Value.ToShortDateString();
+                    if (pSchedule.ExceptionMessage != "Success")
+                    {
+                        pSchedule.ExceptionMessage = "Current Month/Year: " + pSchedule.HistDate.Value.ToShortDateString();
+                    }
                 }
                 else
                 {
@@ -2341,7 +2344,7 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
 						    ,@LASTRECORDDATE datetime
 							,@PROCEED int = 1
 						
-						WHILE @PROCEED >= 0 
+						WHILE @PROCEED >= 0 AND @COMPAREDATE IS NOT NULL
 						BEGIN
 							IF EXISTS (SELECT 1 FROM Document WHERE DATEDIFF(day,RecordDate ,DATEADD(day ,(-1 * @PROCEED) ,@COMPAREDATE)) = 0)
 							BEGIN
