@@ -911,6 +911,7 @@ namespace Landmark.Application.MainModule.WorkerService.Redaction
             var fileShare = dortedexFileShareSetting.SettingValue.ToString();
             var fileProcessed = dortedexProcessedShareSetting.SettingValue.ToString();
 
+            string redactKey = !transferForm ? doc.RedactKey : doc.TransferFormRedactKey;
             // Get the processed image
             RedactedImageResponse redactedImageResponse = this._redactionProviderRepository.GetRedactedImage(new RedactedImageRequest { RedactKey = !transferForm ? doc.RedactKey : doc.TransferFormRedactKey, Filename = $"{doc.Id}{(transferForm ? "_transfer" : "")}.tif", Fileshare = fileShare, Fileprocess = fileProcessed, DocID = doc.Id });
 
@@ -1007,16 +1008,19 @@ namespace Landmark.Application.MainModule.WorkerService.Redaction
                 
             }
 
-            // This runs even after a cancel, so the status set to NotSentToRedact above is
-            // overwritten with RedactionProcessComplete.
-            if (!transferForm)
+            // This is skipped after a cancel, so the status set to NotSentToRedact above is
+            // kept.
+            if (finaleStatus != RedactRepositoryEnums.FinaleStatus.Cancel)
             {
-                doc.Redact.DateReturned = this._globalRepository.GetCurrentDateTime();
-                doc.Redact.RedactionStatus = doc.RedactStatus = (int)RedactionStatus.RedactionProcessComplete;
-            } else
-            {
-                doc.TransferFormRedact.DateReturned = this._globalRepository.GetCurrentDateTime();
-                doc.TransferFormRedact.RedactionStatus = doc.TransferFormRedactStatus = (int)RedactionStatus.RedactionProcessComplete;
+                if (!transferForm)
+                {
+                    doc.Redact.DateReturned = this._globalRepository.GetCurrentDateTime();
+                    doc.Redact.RedactionStatus = doc.RedactStatus = (int)RedactionStatus.RedactionProcessComplete;
+                } else
+                {
+                    doc.TransferFormRedact.DateReturned = this._globalRepository.GetCurrentDateTime();
+                    doc.TransferFormRedact.RedactionStatus = doc.TransferFormRedactStatus = (int)RedactionStatus.RedactionProcessComplete;
+                }
             }
             
 
@@ -1029,9 +1033,9 @@ namespace Landmark.Application.MainModule.WorkerService.Redaction
                 System.IO.File.Delete(redactedImageResponse.Filename);
             }
 
-            // The RedactKey is read after a cancel may have cleared it to null, so the cancel
-            // request then goes out without a key.
-            this.WriteToLandmarkLog("Finale Image to service time - " + this._redactionProviderRepository.FinaleImage(new FinaleImageRequest { Message = finaleMessage, RedactKey = !transferForm ? doc.RedactKey : doc.TransferFormRedactKey, Status = finaleStatus }).ToString() + " ms", doc);
+            // The RedactKey was captured before a cancel may have cleared it, so the cancel
+            // request still carries the key.
+            this.WriteToLandmarkLog("Finale Image to service time - " + this._redactionProviderRepository.FinaleImage(new FinaleImageRequest { Message = finaleMessage, RedactKey = redactKey, Status = finaleStatus }).ToString() + " ms", doc);
             this.WriteToLandmarkLog($"Save Redacted Image - {watch.ElapsedMilliseconds} ms");
             watch.Stop();
 
