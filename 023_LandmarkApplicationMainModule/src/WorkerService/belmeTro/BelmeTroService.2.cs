@@ -436,7 +436,10 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
 
                         if (useFileDateFromPackage)
                         {
-                            DateTime.TryParse(requestGroup.REQUEST[0]?.RequestDateTime, out fileDate);
+                            if (!DateTime.TryParse(requestGroup.REQUEST[0]?.RequestDateTime, out fileDate))
+                            {
+                                fileDate = DateTime.Now;
+                            }
                         }
                         belmeTro.CreateDate = submitDate;
                         belmeTro.SubmitDate = fileDate;
