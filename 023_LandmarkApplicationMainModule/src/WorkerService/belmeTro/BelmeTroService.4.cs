@@ -38,7 +38,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                 // setting the drop applies only to agents whose name contains "gsccca". This test
                 // must stay in step with the name-skip test further down, which decides whether
                 // names are actually added.
-                if (Setting.GetAutoRemoveBelmetroNames() && (!Setting.GSCCCAAutoRemoveBelmetroNames || !agent.AgentName.NullSafeTrimToLower().Contains("gsccca")))
+                if (Setting.GetAutoRemoveBelmetroNames() && (!Setting.GSCCCAAutoRemoveBelmetroNames || agent.AgentName.NullSafeTrimToLower().Contains("gsccca")))
                 {
                     retDoc.NameCount = 0;
                 }
@@ -109,9 +109,9 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                     retDoc.SSNEIN = rgxExcludeAlpha.Replace(string.Join(",", lstSSN), string.Empty);
                 }
 
-                // This test differs from the NameCount test above. With the GSCCCA-only setting on
-                // and a non-GSCCCA agent, NameCount is zeroed but names are still added here.
-                if (Setting.GetAutoRemoveBelmetroNames() || (Setting.GSCCCAAutoRemoveBelmetroNames && agent.AgentName.NullSafeTrimToLower().Contains("gsccca")))
+                // This test matches the NameCount test above, so names are skipped exactly when
+                // NameCount is zeroed.
+                if (Setting.GetAutoRemoveBelmetroNames() && (!Setting.GSCCCAAutoRemoveBelmetroNames || agent.AgentName.NullSafeTrimToLower().Contains("gsccca")))
                 {
                     // skip names logic
                 }
@@ -361,7 +361,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         /// a property name. When no doc type field matches, the method looks for a value shaped
         /// "templateId^*$*^value". In that case it uses the template's fields and stores only the
         /// value part. Only the first such entry is handled. With groups true, group values share
-        /// one DocumentLegal until it is added.
+        /// one DocumentLegal.
         /// </summary>
         private void SetDocumentTypeFieldValuesFromDictionary(long DocTypeId, Document Doc, Dictionary<string, string> docTypeFieldDict, bool groups = false)
         {
@@ -532,10 +532,13 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                                 if (oDocLegal != null && !Doc.DocumentLegals.Contains(oDocLegal))
                                 {
                                     Doc.DocumentLegals.Add(oDocLegal);
-                                    // Clearing the reference after adding it makes the next
-                                    // grouped field start a new legal. The legal is added
+                                    // Outside groups, clearing the reference after adding it
+                                    // makes the next field start a new legal. The legal is added
                                     // immediately, before its other fields are set.
-                                    oDocLegal = null;
+                                    if (!groups)
+                                    {
+                                        oDocLegal = null;
+                                    }
                                 }
                             }
                             
