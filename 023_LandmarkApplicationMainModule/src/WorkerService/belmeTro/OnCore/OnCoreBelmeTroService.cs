@@ -193,7 +193,12 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro.OnCore
 
         private string PrepareXmlPackageForLandmark(XmlNode priaPackage, string agentKey)
         {
-            XmlDocument priaDoc = (XmlDocument)priaPackage;
+            XmlDocument priaDoc = priaPackage as XmlDocument;
+            if (priaDoc == null)
+            {
+                priaDoc = new XmlDocument();
+                priaDoc.LoadXml(priaPackage.OuterXml);
+            }
             XmlNodeList transInfoNodeList = priaDoc.GetElementsByTagName("TRANSACTION_INFO");
             if (transInfoNodeList != null && transInfoNodeList.Count > 0 && transInfoNodeList[0].Attributes["_AgentKey"] == null)
             {
@@ -414,7 +419,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro.OnCore
                                     }
                                 }
 
-                                TransactionStatus = isImageEndorsed ? enTransactionStatus.RecordedImagesEndorsed : enTransactionStatus.RecordedPendingEndorsement;
+                                TransactionStatus = isImageEndorsed ? enTransactionStatus.RecordedPendingEndorsement : enTransactionStatus.RecordedImagesEndorsed;
                             }
                             else if (order.IsSuspended)
                             {
