@@ -138,7 +138,8 @@ namespace Landmark.Domain.MainModule.Entities
           // readers never see a partial file.
           string temp_file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
           File.WriteAllText(temp_file, xml);
-          // File.Move fails if the target exists, so each save needs a fresh path.
+          // File.Move fails if the target exists, so an existing file is removed first.
+          if (File.Exists(file)) File.Delete(file);
           File.Move(temp_file, file);
           File.Delete(temp_file);
       }
@@ -234,10 +235,11 @@ namespace Landmark.Domain.MainModule.Entities
       public void SaveToXML(string file)
       {
           string xml = this.ToXML();
-          // The write goes through a temp file and a move, as in the single-page save; the target
-          // path must not already exist.
+          // The write goes through a temp file and a move, as in the single-page save; an existing
+          // target is removed first.
           string temp_file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
           File.WriteAllText(temp_file, xml);
+          if (File.Exists(file)) File.Delete(file);
           File.Move(temp_file, file);
           File.Delete(temp_file);
       }
