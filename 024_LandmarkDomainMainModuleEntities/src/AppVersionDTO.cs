@@ -83,12 +83,11 @@ namespace Landmark.Domain.MainModule.Entities
       public void SaveToXML(string file)
       {
           string xml = this.ToXML();
-          // The XML goes to a random temp file first and is then moved onto the target.
+          // The XML goes to a random temp file first and is then copied onto the target.
           string temp_file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
           File.WriteAllText(temp_file, xml);
-          // The move throws if the target file exists, so an existing version file cannot be
-          // replaced through this method.
-          File.Move(temp_file, file);
+          // The copy overwrites the target file if it exists, and the temp file is then removed.
+          File.Copy(temp_file, file, true);
           File.Delete(temp_file);
       }
 
@@ -182,7 +181,7 @@ namespace Landmark.Domain.MainModule.Entities
           string xml = this.ToXML();
           string temp_file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
           File.WriteAllText(temp_file, xml);
-          File.Move(temp_file, file);
+          File.Copy(temp_file, file, true);
           File.Delete(temp_file);
       }
 
