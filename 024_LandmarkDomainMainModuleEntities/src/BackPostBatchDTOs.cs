@@ -72,8 +72,9 @@ namespace Landmark.Domain.MainModule.Entities
                                               System.IO.Path.GetRandomFileName());
             // Write the file
             System.IO.File.WriteAllText(tempFile, output);
-            // Move file to destination
-            System.IO.File.Move(tempFile, file);
+            // Copy file to destination, replacing any existing one, then remove the temp file
+            System.IO.File.Copy(tempFile, file, true);
+            System.IO.File.Delete(tempFile);
         }
         /// <summary>
         /// Loads the dto from an XML string
