@@ -71,8 +71,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// Writes to a temp file, then moves it into place. File.Move throws if the target already
-        /// exists, and the later Delete only matters if the temp file is still there.
+        /// Writes to a temp file, then copies it into place, replacing any existing target. The
+        /// temp file is deleted afterwards.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -80,7 +80,7 @@ namespace Landmark.Domain.MainModule.Entities
             string tmpName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpName, xml);
 
-            System.IO.File.Move(tmpName, file);
+            System.IO.File.Copy(tmpName, file, true);
             System.IO.File.Delete(tmpName);
         }
         
