@@ -55,7 +55,7 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes to a randomly named temp file first and then moves it into place. File.Move
-        /// throws if the target already exists, so an existing file is never overwritten. The final
+        /// throws if the target already exists, so an existing file is removed first. The final
         /// delete is a no-op after a successful move.
         /// </summary>
         public void SaveToXML(String file)
@@ -63,6 +63,8 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }
