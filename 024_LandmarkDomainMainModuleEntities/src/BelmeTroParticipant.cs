@@ -75,7 +75,7 @@ namespace Landmark.Domain.MainModule.Entities
 
                         recordableDocs += curSeq;
 
-                        if (ListOfVenderDocIds.Contains(doc.BelmeTroVendorDocumentId.NullSafeTrimToLower() + ","))
+                        if (("," + ListOfVenderDocIds).Contains("," + doc.BelmeTroVendorDocumentId.NullSafeTrimToLower() + ","))
                         {
                             if (!selectedDocs.IsEmpty())
                                 selectedDocs += ",";
@@ -101,7 +101,7 @@ namespace Landmark.Domain.MainModule.Entities
                 return true;
             }
 
-            return ListOfVenderDocIds.Contains(doc.BelmeTroVendorDocumentId.NullSafeTrimToLower() + ",");
+            return ("," + ListOfVenderDocIds).Contains("," + doc.BelmeTroVendorDocumentId.NullSafeTrimToLower() + ",");
         }
 
         public int SeqPosForDoc(Document doc)
@@ -114,7 +114,7 @@ namespace Landmark.Domain.MainModule.Entities
             foreach (var docInfo in VenderDocumentIds.NullSafeTrim().Split(','))
             {
                 var arrDoc = docInfo.Split('|');
-                if (arrDoc[0] == doc.BelmeTroVendorDocumentId && arrDoc.Length > 1)
+                if (arrDoc[0].NullSafeTrimToLower() == doc.BelmeTroVendorDocumentId.NullSafeTrimToLower() && arrDoc.Length > 1)
                 {
                     var result = 0;
                     int.TryParse(arrDoc[1], out result);
@@ -134,7 +134,7 @@ namespace Landmark.Domain.MainModule.Entities
                 foreach (var vendorDoc in listVendorDocIds)
                 {
                     var docValue = vendorDoc.Split('|');
-                    selectedDocs += docValue[0] + ",";
+                    selectedDocs += docValue[0].NullSafeTrimToLower() + ",";
                 }
                 return selectedDocs;
             }
