@@ -1832,6 +1832,7 @@ namespace Landmark.Domain.MainModule.Entities
                 _selected = value;
                 if (PropertyChanged != null)
                     PropertyChanged(this, new PropertyChangedEventArgs("Selected"));
+                OnNavigationPropertyChanged("Selected");
             }
         }
 
