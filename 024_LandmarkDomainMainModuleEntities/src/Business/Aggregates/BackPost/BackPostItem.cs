@@ -51,7 +51,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.BackPost
                 // Book gets a trailing slash unless it already contains one; page 0 is dropped
                 // unless ShowZeroInPage is set, and a null PageLetter adds nothing. Book "B12",
                 // page 45, letter "A" gives "B12/45A"; page 0 gives "B12/".
-                return (Book.Contains("/") ? Book : (Book + "/")) + (PageInt == 0 && !ShowZeroInPage ? "" : PageInt.ToString()) + PageLetter;
+                return ((Book ?? "").Contains("/") ? Book : (Book + "/")) + (PageInt == 0 && !ShowZeroInPage ? "" : PageInt.ToString()) + PageLetter;
             }
         }
 
