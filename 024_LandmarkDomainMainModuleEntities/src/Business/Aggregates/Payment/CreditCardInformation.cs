@@ -127,10 +127,10 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment
                 // changes.
                 if (!string.IsNullOrWhiteSpace(this.CardNumber) && !this._cardType.HasValue)
                 {
-                    // Convert throws if either of the first two characters is not a digit, and
-                    // Substring throws on a one-character number.
-                    int firstNum = Convert.ToInt32(this.CardNumber.Substring(0, 1));
-                    int secondNum = Convert.ToInt32(this.CardNumber.Substring(1, 1));
+                    // A first character that is not a digit leaves firstNum at 0, which gives no
+                    // type.
+                    int firstNum;
+                    int.TryParse(this.CardNumber.Substring(0, 1), out firstNum);
 
                     // Only a first digit that is a defined CreditCardType value gives a type. Any
                     // other digit gives an empty string, and the lookup runs again on each read.
