@@ -51,7 +51,7 @@ namespace Landmark.Domain.MainModule.Entities.Business
             this.ConnectionPasswordEncrypted = WebMonitorCrypto.EncryptPlainString(this.ConnectionPassword);
 
             string messageText = "Remove the existing xml tag in the connection file:\r\n";
-            messageText += "<ConnectionPassword>" + this.ConnectionPassword + "</ConnectionPassword>\r\n\r\n";
+            messageText += "<ConnectionPassword>...</ConnectionPassword>\r\n\r\n";
             messageText += "Replace it with the following xml tag:\r\n";
             messageText += "<ConnectionPasswordEncrypted>" + this.ConnectionPasswordEncrypted + "</ConnectionPasswordEncrypted>";
             messageText += "\r\n\r\nKeep this xml tag in the connection file:\r\n<UseEncryptedPassword>true</UseEncryptedPassword>";
@@ -368,9 +368,9 @@ namespace Landmark.Domain.MainModule.Entities.Business
 
             var partial = "Data Source=" + this.ConnectionServer + ";" + "Initial Catalog=" + this.ConnectionDatabase + ";";
             // The branch is chosen by the Password property, not by ConnectionPassword: a
-            // non-blank Password gives a SQL login with ConnectionUserID and ConnectionPassword,
+            // non-blank Password gives a SQL login with ConnectionUserID and ConnectionPasswordDecrypted,
             // otherwise Windows integrated security is used.
-            if (this.Password.Trim().Length > 0)
+            if ((this.Password ?? string.Empty).Trim().Length > 0)
             {
                 // Replace binds to the credentials literal before the concatenation, so only the
                 // User Id and Password fragment is substituted. Example: server S, database D,
@@ -378,7 +378,7 @@ namespace Landmark.Domain.MainModule.Entities.Business
                 // Id=u;Password=p;".
                 conn = partial + "User Id=__userid__;Password=__password__;"
                                        .Replace("__userid__", this.ConnectionUserID)
-                                       .Replace("__password__", this.ConnectionPassword);
+                                       .Replace("__password__", this.ConnectionPasswordDecrypted);
             }
             else
             {
