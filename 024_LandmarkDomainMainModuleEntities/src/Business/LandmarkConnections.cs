@@ -117,12 +117,16 @@ namespace Landmark.Domain.MainModule.Entities.Business
                             _connections.Add(connection);
                         else
                         {
+                            var existing = _connections;
                             connections = LandmarkConnections.LoadXMLFromFile(file);
                             if (connections != null)
                             {
-                                foreach (var item in connections.Connections)
+                                var loaded = connections.Connections.ToList();
+                                _connections = existing;
+                                foreach (var item in loaded)
                                 {
-                                    _connections.Add(item);
+                                    if (!_connections.Any(c => ReferenceEquals(c, item)))
+                                        _connections.Add(item);
                                 }
                             }
                         }
