@@ -155,9 +155,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
         /// <param name="saveFormat"></param>
         public void AddFile(string fileName, DateTime currDate, int saveFormat)
         {
-            // CheckCompression sets this flag by reference for TIFF files; for every other type it
-            // stays false.
-            bool deleteFile = false;
+            // CheckCompression sets this flag by reference for TIFF files, false when it returned
+            // a converted temp file; for every other type it stays true.
+            bool isSource = true;
             if (fileName == null || fileName.Trim().Length == 0) { throw new ArgumentNullException("fileName"); }
 
             BelmeTroEnums.eFileType fileType = BelmeTroEnums.eFileType.Tiff;
@@ -172,7 +172,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                     fileType = BelmeTroEnums.eFileType.Tiff;
                     // fileName may be replaced with the path CheckCompression returns, and the
                     // bytes are read from that path.
-                    fileName = BelmeTroTIFF.CheckCompression(fileName, ref deleteFile, currDate, saveFormat);
+                    fileName = BelmeTroTIFF.CheckCompression(fileName, ref isSource, currDate, saveFormat);
                     break;
                 case ".pdf":
                     fileType = BelmeTroEnums.eFileType.PDF;
@@ -199,9 +199,8 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
             //grab the file in bytes
             using (FileStream reader = new FileStream(fileName, FileMode.Open))
             {
-                // The buffer is one byte larger than the file, so the stored bytes end in an extra
-                // zero byte. A 1,000 byte file gives 1,001 bytes.
-                theFile = new byte[System.Convert.ToInt32(reader.Length) + 1];
+                // The buffer is the same size as the file, so a 1,000 byte file gives 1,000 bytes.
+                theFile = new byte[System.Convert.ToInt32(reader.Length)];
                 reader.Read(theFile, 0, System.Convert.ToInt32(reader.Length));
             }
 
@@ -209,9 +208,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
 
             theFile = null;
 
-            // The file at fileName is deleted when deleteFile is false, and that includes the
-            // caller's own PDF, Word or BMP file. Any failure to delete is ignored.
-            if (!deleteFile)
+            // Only a converted temp file is deleted, so the caller's own PDF, Word, BMP or TIFF
+            // file is kept. Any failure to delete is ignored.
+            if (!isSource)
             {
                 try
                 {
