@@ -140,10 +140,11 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
             //grab the file in bytes
             using (MemoryStream reader = new MemoryStream(file))
             {
-                // This copy is never used afterwards. The read moves the stream to its end before
-                // Image.FromStream decodes it.
+                // This copy is never used afterwards. The stream is rewound after the read so
+                // Image.FromStream decodes it from the start.
                 theFile = new byte[System.Convert.ToInt32(reader.Length) + 1];
                 reader.Read(theFile, 0, System.Convert.ToInt32(reader.Length));
+                reader.Position = 0;
                 charges = System.Drawing.Image.FromStream(reader).GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
             }
             // The page count is only written when the incoming value is -1 or higher; the field
