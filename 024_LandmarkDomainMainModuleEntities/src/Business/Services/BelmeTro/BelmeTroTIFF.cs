@@ -352,9 +352,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                     string tempDir = System.IO.Path
                                    .GetTempPath();
 
-                    // The file name uses only the short time with colons replaced, so two calls
-                    // within the same minute write to the same path.
-                    tempPath = tempDir + "\\" + currDate.ToShortTimeString().Replace(":", "_") + ".tif";
+                    // The file name combines the short time, with colons replaced, and a unique
+                    // suffix, so each call writes to its own path.
+                    tempPath = tempDir + "\\" + currDate.ToShortTimeString().Replace(":", "_") + "_" + Guid.NewGuid().ToString("N") + ".tif";
 
                     if (!Directory.Exists(tempDir))
                     {
@@ -382,11 +382,12 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                 // Any load or save failure falls back to the original file.
                 isSource = true;
                 fileToLoad = filename;
+                tempPath = string.Empty;
             }
             finally
             {
-                // The finally block decides the result only by whether the temp file exists, so a
-                // file left by an earlier call with the same name is also returned.
+                // The finally block decides the result by whether the temp file exists; a failed
+                // conversion clears the temp path first, so the original file is returned.
                 if (System.IO.File.Exists(tempPath))
                 {
                     isSource = false;
