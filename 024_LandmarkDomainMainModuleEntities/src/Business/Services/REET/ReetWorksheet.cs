@@ -123,7 +123,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.REET
         {
             // Expects a formula such as "f(x, 500000)": the text after the first comma, minus ")"
             // and spaces, is the bracket limit. With no comma the result is "".
-            var parts = dfd.FormulaFunction.NullSafeTrim().Split(',');
+            var parts = dfd?.FormulaFunction.NullSafeTrim().Split(',');
             if (parts != null && parts.Length > 1)
             {
                 var val = parts[1].Replace(")", "").NullSafeTrim();
