@@ -333,6 +333,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.Busines
 						string errors = Errors;
 						svcBelmetro.Submit_PRIA_Package(ref requestNode, Username, Password, _wait, ref transactionNumber, ref signed, ref transactionStatus, ref errors);
 						_status = transactionStatus;
+						firstChild = requestNode;
 						_transactionNumber = transactionNumber;
 						Errors = errors;
 						Status = Enum.GetName(typeof(enTransactionStatus), _status);
