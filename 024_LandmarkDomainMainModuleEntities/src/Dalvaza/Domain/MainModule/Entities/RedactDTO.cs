@@ -1222,7 +1222,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Writes this object's XML to the given path. The path must not already exist, and its
+        /// Writes this object's XML to the given path, replacing any file already there. Its
         /// directory must exist, or Move throws and the temp file stays behind.
         /// </summary>
         public void SaveToXML(string file)
@@ -1234,10 +1234,12 @@ namespace Landmark.Domain.MainModule.Entities
             string fileTemp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(fileTemp, sXML);
 
-            // File.Move throws IOException when the target file already exists, so saving never
-            // overwrites an earlier file and the temporary file is left behind in the temp folder.
+            // File.Move throws IOException when the target file already exists, so an earlier file
+            // at the target is deleted first and then replaced by the new one.
             // The full text is written to the temp folder first, so the target name only appears
             // once the whole XML has been written.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(fileTemp, file);
             // After a successful Move nothing is left at fileTemp, and File.Delete does not throw
             // for a missing file, so this line only matters if the earlier steps change.
