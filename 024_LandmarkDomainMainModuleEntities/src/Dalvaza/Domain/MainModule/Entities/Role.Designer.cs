@@ -332,7 +332,11 @@ namespace Landmark.Domain.MainModule.Entities
         #endregion
 
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         protected virtual void OnPropertyChanged(string propertyName)
         {
             if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)

@@ -20,12 +20,11 @@ namespace Landmark.Domain.MainModule.Entities
             set
             {
                 this._selected = value;
-                // Raises the public event directly, so selecting never marks the role Modified or
-                // Dirty. Listeners attached through INotifyPropertyChanged use a separate event
-                // and do not see this.
-                if (PropertyChanged != null)
+                // Raises the event directly, so selecting never marks the role Modified or
+                // Dirty.
+                if (_propertyChanged != null)
                 {
-                    PropertyChanged(this, new PropertyChangedEventArgs(@"Selected"));
+                    _propertyChanged(this, new PropertyChangedEventArgs(@"Selected"));
                 }
             }
         }
