@@ -117,7 +117,7 @@ namespace Landmark.Domain.MainModule.Entities
         public DateTime GlCheckStartDate
         {
             get {
-                var currDate = new DateTime(GLCheckRootDate.Year,DateVariable.Month,DateVariable.Day);
+                var currDate = new DateTime(GLCheckRootDate.Year,DateVariable.Month,Math.Min(DateVariable.Day, DateTime.DaysInMonth(GLCheckRootDate.Year, DateVariable.Month)));
                 if (currDate > GLCheckRootDate && currDate >= DateTime.MinValue.AddYears(1))
                     currDate = currDate.AddYears(-1);
                 return currDate;
