@@ -236,6 +236,7 @@ namespace Landmark.Domain.MainModule.Entities
             get
             {
                 string numberString = string.Empty;
+                if (PageNumber == null) return 0;
                 for (int i = 0; i < PageNumber.Length; i++)
                 {
                     if (!Document.IsNumeric(PageNumber.Substring(i, 1))) break;
@@ -488,7 +489,7 @@ namespace Landmark.Domain.MainModule.Entities
 	    {
             var newStamps = AnnotationStamps.LoadXML(allNonFloating);
             var existing = AnnotationStamps.LoadXML(Annotations);
-            if (newStamps != null && newStamps.Items != null && newStamps.Items.Count > 0)
+            if (newStamps != null && newStamps.Items != null)
             {
                 //remove floating stamps from the new items; keep the existing floating stamp
                 while (newStamps.Items.Any(t => t.Type.NullSafeTrimToLower() == "floatingstamp"))
