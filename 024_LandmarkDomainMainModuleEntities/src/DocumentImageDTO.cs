@@ -190,8 +190,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             File.WriteAllText(tempFile, xml);
 
-            // Move throws if the destination already exists.
-            File.Move(tempFile, file);
+            // Copy overwrites the destination if it already exists.
+            File.Copy(tempFile, file, true);
 
             File.Delete(tempFile);
         }
