@@ -585,8 +585,10 @@ namespace Landmark.Domain.MainModule.Entities
            // write over each other's staging file.
            string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
            System.IO.File.WriteAllText(tempFile, contents);
-           // File.Move throws if the target file already exists, so this method cannot overwrite
-           // an earlier save. The target's folder must already exist.
+           // File.Move throws if the target file already exists, so an earlier save at the
+           // target is removed first. The target's folder must already exist.
+           if (System.IO.File.Exists(file))
+               System.IO.File.Delete(file);
            System.IO.File.Move(tempFile, file);
            // After a successful Move the temp path no longer exists. File.Delete does not throw
            // for a missing file, so this line has no effect in that case.
