@@ -65,8 +65,10 @@ namespace Landmark.Domain.MainModule.Entities
            string contents = ToXML();
            string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
            System.IO.File.WriteAllText(tempFile, contents);
-           // Move fails if file already exists. The Delete that follows then targets a path that
-           // is already gone.
+           // Move fails if file already exists, so any existing file is removed first. The Delete
+           // that follows then targets a path that is already gone.
+           if (System.IO.File.Exists(file))
+               System.IO.File.Delete(file);
            System.IO.File.Move(tempFile, file);
            System.IO.File.Delete(tempFile);
        }
