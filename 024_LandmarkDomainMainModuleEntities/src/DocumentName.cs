@@ -225,7 +225,7 @@ using System.CodeDom.Compiler;
                 var nameSplit = name.Split(',');
                 if (nameSplit.Length > 1 && nameSplit[1] != null)
                 {
-                    return nameSplit[1];
+                    return nameSplit[1].NullSafeTrim().Trim();
                 }
             }
 
