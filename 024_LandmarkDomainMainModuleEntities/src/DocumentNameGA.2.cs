@@ -134,9 +134,8 @@ namespace Landmark.Domain.MainModule.Entities
                 }
 
                 /// <summary>
-                /// Writes to a random temp file and then moves it onto the target. File.Move throws
-                /// IOException when the target exists, and the temp file then remains in the temp
-                /// folder.
+                /// Writes to a random temp file and then copies it onto the target, replacing an
+                /// existing file, and deletes the temp file.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -147,7 +146,7 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
-                        System.IO.File.Move(outPath, file);
+                        System.IO.File.Copy(outPath, file, true);
                         System.IO.File.Delete(outPath);
                 }
 
@@ -215,8 +214,8 @@ namespace Landmark.Domain.MainModule.Entities
                 }
 
                 /// <summary>
-                /// Same save pattern as the single DTO; the target file must not already exist, or
-                /// File.Move throws.
+                /// Same save pattern as the single DTO; an existing target file is
+                /// overwritten.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -227,7 +226,7 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
-                        System.IO.File.Move(outPath, file);
+                        System.IO.File.Copy(outPath, file, true);
                         System.IO.File.Delete(outPath);
                 }
                 /*
