@@ -953,9 +953,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             if (allGood)
             {
-                // This reads whatever `fields` last held. With no legals that is the
-                // document-level list. With legals it is the list used for the last legal row.
-                if (fields.Any(x => string.Equals(x.FieldName, "namecount", StringComparison.CurrentCultureIgnoreCase)))
+                // This reads the full field list of the document's own type.
+                if (GetDocTypeFieldsForDocument(doc).Any(x => string.Equals(x.FieldName, "namecount", StringComparison.CurrentCultureIgnoreCase)))
                 {
                     // is name count different from how many names we pulled off the document?
                     if (doc.NameCount.GetValueOrDefault(0) != doc.DocumentNames.Count)
