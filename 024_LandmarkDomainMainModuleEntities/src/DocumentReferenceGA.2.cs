@@ -94,7 +94,7 @@ namespace Landmark.Domain.MainModule.Entities
                 }
 
                 /// <summary>
-                /// Temp file then move; File.Move throws IOException if the target exists, and the
+                /// Temp file then copy over the target, replacing an existing file; the
                 /// temp file stays behind on failure.
                 /// </summary>
                 public void SaveToXML(String file)
@@ -106,7 +106,7 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
-                        System.IO.File.Move(outPath, file);
+                        System.IO.File.Copy(outPath, file, true);
                         System.IO.File.Delete(outPath);
                 }
 
@@ -173,7 +173,7 @@ namespace Landmark.Domain.MainModule.Entities
                 }
 
                 /// <summary>
-                /// Same save pattern; the destination must not exist before the call.
+                /// Same save pattern; an existing destination is replaced.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -184,7 +184,7 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
-                        System.IO.File.Move(outPath, file);
+                        System.IO.File.Copy(outPath, file, true);
                         System.IO.File.Delete(outPath);
                 }
                 /*
