@@ -118,6 +118,10 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     PropertyChanged(this, new PropertyChangedEventArgs("Selected"));
                 }
+                if (_propertyChanged != null)
+                {
+                    _propertyChanged(this, new PropertyChangedEventArgs("Selected"));
+                }
             }
         }
 
@@ -313,7 +317,7 @@ namespace Landmark.Domain.MainModule.Entities
                     //ends after get date
                     if (fee.EndEffectiveDate.GetValueOrDefault() != DateTime.MinValue)
                     {
-                        if (fee.EndEffectiveDate.GetValueOrDefault().Date < getDate)
+                        if (fee.EndEffectiveDate.GetValueOrDefault().Date < getDate.Date)
                         {
                             include = false;
                         }
