@@ -72,8 +72,9 @@ namespace Landmark.Domain.MainModule.Entities
             // half-written target.
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
-            // Throws if the target already exists; the following delete finds nothing to remove
+            // Any existing target is removed first; the following delete finds nothing to remove
             // after a successful move.
+            File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }
@@ -143,6 +144,7 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }
