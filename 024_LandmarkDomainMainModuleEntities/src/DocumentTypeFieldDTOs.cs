@@ -391,9 +391,9 @@ namespace Landmark.Domain.MainModule.Entities
             // WriteAllText writes UTF-8 text without a byte order mark, and it replaces any
             // earlier file with the same random name.
             System.IO.File.WriteAllText(tempFile, xml);
-            // File.Move throws if the target file already exists, so saving over an existing file
-            // fails and leaves the temporary copy behind. The target's folder must also already
-            // exist.
+            // Any existing target file is removed first, because File.Move throws if the target
+            // already exists. The target's folder must also already exist.
+            if (System.IO.File.Exists(file)) System.IO.File.Delete(file);
             System.IO.File.Move(tempFile, file);
             System.IO.File.Delete(tempFile);
         }
@@ -512,13 +512,14 @@ namespace Landmark.Domain.MainModule.Entities
         public void SaveToXML(string file)
         {
             // The same write-then-move steps as DocumentTypeFieldDTO.SaveToXML apply here,
-            // including the failure when the target file already exists.
+            // including replacing a target file that already exists.
             string xml = ToXML();
             string tempFile = System.IO.Path.Combine(
                 System.IO.Path.GetTempPath(),
                 System.IO.Path.GetRandomFileName());
             // The whole list is held in memory as one string before anything is written.
             System.IO.File.WriteAllText(tempFile, xml);
+            if (System.IO.File.Exists(file)) System.IO.File.Delete(file);
             System.IO.File.Move(tempFile, file);
             System.IO.File.Delete(tempFile);
         }
