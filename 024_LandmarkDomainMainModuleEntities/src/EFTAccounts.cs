@@ -495,8 +495,8 @@ namespace Landmark.Domain.MainModule.Entities
 
         protected virtual void ClearNavigationProperties()
         {
-            // The first two nulls go through their fixups, which reset Id to 0. The third resets
-            // PartyTypeId and PartyId to 0.
+            // The first two nulls go through their fixups, which reset Id to 0 where the key may
+            // still change. The third resets PartyTypeId and PartyId to 0.
             eLenderPayment = null;
             eLenderTransfer = null;
             EFTUser = null;
@@ -530,9 +530,9 @@ namespace Landmark.Domain.MainModule.Entities
                     Id = eLenderPayment.Id;
                 }
             }
-            else if (!skipKeys)
+            else if (!skipKeys && !(ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added))
             {
-                // Detaching sets Id to 0, and the same key rule applies.
+                // Detaching sets Id to 0 only while the key may still change.
                 Id = default(long);
             }
     
@@ -577,7 +577,7 @@ namespace Landmark.Domain.MainModule.Entities
                     Id = eLenderTransfer.Id;
                 }
             }
-            else if (!skipKeys)
+            else if (!skipKeys && !(ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added))
             {
                 Id = default(long);
             }
