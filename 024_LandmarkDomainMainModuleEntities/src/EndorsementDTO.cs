@@ -596,9 +596,9 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Writes the XML into a random file under the temp folder first, then moves it to the
-        /// target path. A reader of the target therefore never finds a half-written file from this
-        /// call.
+        /// Writes the XML into a random file under the temp folder first, then copies it over the
+        /// target path and removes the temp file. The XML is therefore complete before the target
+        /// is touched.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -608,13 +608,11 @@ namespace Landmark.Domain.MainModule.Entities
             string tmpName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpName, xml);
 
-            // File.Move throws IOException if the target file already exists, so this call does
-            // not overwrite an earlier save. Moving across volumes copies the file and then
-            // deletes the source.
-            System.IO.File.Move(tmpName, file);
-            // After a successful Move the temp path no longer exists. File.Delete does not throw
-            // for a missing file, so this line changes nothing in that case. If Move throws, this
-            // line is never reached and the temp file stays behind.
+            // File.Copy with overwrite replaces an earlier save at the same path, and works
+            // across volumes.
+            System.IO.File.Copy(tmpName, file, true);
+            // After a successful Copy the temp file is removed here. If Copy throws, this line is
+            // never reached and the temp file stays behind.
             System.IO.File.Delete(tmpName);
         }
 
