@@ -28,8 +28,8 @@ namespace Landmark.Domain.MainModule.Entities
         NotRedacted,
         
         /// <summary>
-        /// Null is pinned to 11, the value it would get by position anyway. TransferFormLabel is
-        /// pinned to 12, so new members must follow it.
+        /// Null is pinned to 11, the same value as NotRedacted: both stand for a page without a
+        /// security stamp. TransferFormLabel is pinned to 12, so new members must follow it.
         /// </summary>
         Null = 11,
 
