@@ -106,6 +106,7 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     PropertyChanged(this, new PropertyChangedEventArgs("Selected"));
                 }
+                OnNavigationPropertyChanged("Selected");
             }
         }
 
