@@ -13,6 +13,8 @@ namespace Landmark.Domain.MainModule.Entities
     {
         private static List<Setting> _settings = null;
         private static Setting.Retriever _setting;
+        [ThreadStatic]
+        private static HashSet<DocumentFee> _feesBeingUpdated;
 
         #region Public
 
@@ -35,6 +37,7 @@ namespace Landmark.Domain.MainModule.Entities
 
         public static void UpdateDocumentFeeFromFee(Fee item, DocumentFee copy)
         {
+            if (item == null) return;
             copy.FeeId = item.Id;
             copy.Description = item.Description;
             copy.CalcLog = item.CalcLog;
@@ -112,13 +115,17 @@ namespace Landmark.Domain.MainModule.Entities
             }
             else
             {
-                // This assumes FeeId is set and still in Fees. If not, the lookup returns null and
-                // the inner loop throws.
-                Fee masterFee = GetFeeFromFeeID(fee.FeeId.Value);
+                // If FeeId is not set or is no longer in Fees, the fee is treated as changed.
+                Fee masterFee = fee.FeeId.HasValue ? GetFeeFromFeeID(fee.FeeId.Value) : null;
                 bool found = false;
                 foreach (DocumentFeeDisbursement disb in fee.DocumentFeeDisbursements)
                 {
                     found = false;
+                    if (masterFee == null)
+                    {
+                        feeChanged = true;
+                        break;
+                    }
                     foreach (FeeDisbursement mDisb in masterFee.FeeDisbursements)
                     {
                         if( disb.FeeDisbursementId == mDisb.Id)
@@ -303,6 +310,7 @@ namespace Landmark.Domain.MainModule.Entities
         public static void AddAndCalculateFeeToDocument(Fee fee, Document doc)
         {
             TraceLogging.LogInfo("FeeCalculation.AddAndCalculateFeeToDocument - Fee="+fee?.Description, doc:doc);
+            if (fee == null) return;
             // The fee is added to the document before its variables are filled, so a "Fee:"
             // reference to this fee's own ProgramControl finds it.
             DocumentFee df = FeeCalculation.GetDocumentFeeFromFee(fee);
@@ -400,10 +408,9 @@ namespace Landmark.Domain.MainModule.Entities
                 return 0;
             }
 
-            // Only "interest" rates whose end date is on or after the start date are kept, ordered
-            // by start date. A rate with no end date ends at DateTime.MinValue here, so it is
-            // dropped.
-            List<Rate> rates = Rates.Where(t => t.RateType.NullSafeTrimToLower() == "interest" && startDate.Date <= t.EndEffectiveDate.GetValueOrDefault().Date).OrderBy(t => t.StartEffectiveDate.GetValueOrDefault()).ToList();
+            // Only "interest" rates whose end date is on or after the start date, or that have no
+            // end date, are kept, ordered by start date.
+            List<Rate> rates = Rates.Where(t => t.RateType.NullSafeTrimToLower() == "interest" && (!t.EndEffectiveDate.HasValue || startDate.Date <= t.EndEffectiveDate.GetValueOrDefault().Date)).OrderBy(t => t.StartEffectiveDate.GetValueOrDefault()).ToList();
             // ToList never returns null, so an empty rate list reaches the loop and gives a sum of
             // 0.
             if (rates == null)
@@ -420,7 +427,7 @@ namespace Landmark.Domain.MainModule.Entities
                 // two rates stops all later rates from matching.
                 if (startDate >= rate.StartEffectiveDate.GetValueOrDefault())
                 {
-                    if (endDate <= rate.EndEffectiveDate.GetValueOrDefault())
+                    if (!rate.EndEffectiveDate.HasValue || endDate <= rate.EndEffectiveDate.GetValueOrDefault())
                     {
                         // The final rate covers the rest of the range. For 01/15 to 06/15, with
                         // one rate running through the end of the year, the whole span goes to
@@ -513,7 +520,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             List<Rate> rates = Rates.Where(t =>
                 t.RateType.NullSafeTrimToLower() == interestRate.NullSafeTrimToLower() &&
-                startDate.Date <= t.EndEffectiveDate.GetValueOrDefault().Date).OrderBy(t =>
+                (!t.EndEffectiveDate.HasValue || startDate.Date <= t.EndEffectiveDate.GetValueOrDefault().Date)).OrderBy(t =>
                     t.StartEffectiveDate.GetValueOrDefault()).ToList();
             if (rates == null)
             {
@@ -529,7 +536,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (startDate >= rate.StartEffectiveDate.GetValueOrDefault())
                 {
-                    if (endDate <= rate.EndEffectiveDate.GetValueOrDefault())
+                    if (!rate.EndEffectiveDate.HasValue || endDate <= rate.EndEffectiveDate.GetValueOrDefault())
                     {
                         RateMonths = endDate.MonthDay2Diff(startDate);
                         if (RateMonths <= 0)//bump the first interest one up by one
@@ -602,7 +609,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             List<Rate> rates = Rates.Where(t =>
                 t.RateType.NullSafeTrimToLower() == interestRate.NullSafeTrimToLower() &&
-                startDate.Date <= t.EndEffectiveDate.GetValueOrDefault().Date).OrderBy(t =>
+                (!t.EndEffectiveDate.HasValue || startDate.Date <= t.EndEffectiveDate.GetValueOrDefault().Date)).OrderBy(t =>
                     t.StartEffectiveDate.GetValueOrDefault()).ToList();
             if (rates == null)
             {
@@ -618,7 +625,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             // The rate taken is the one in effect on each step date. A step date that no rate
             // covers adds nothing but still moves the date on.
-            var rate1 = rates.FirstOrDefault(t => startDate >= t.StartEffectiveDate.GetValueOrDefault() && startDate <= t.EndEffectiveDate.GetValueOrDefault());
+            var rate1 = rates.FirstOrDefault(t => startDate >= t.StartEffectiveDate.GetValueOrDefault() && (!t.EndEffectiveDate.HasValue || startDate <= t.EndEffectiveDate.GetValueOrDefault()));
             if (rate1 != null)
             {
                 sum += rate1.RateValue.GetValueOrDefault();
@@ -631,7 +638,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             while (startDate.Date <= endDate.Date)
             {
-                var rate2 = rates.FirstOrDefault(t => startDate >= t.StartEffectiveDate.GetValueOrDefault() && startDate <= t.EndEffectiveDate.GetValueOrDefault());
+                var rate2 = rates.FirstOrDefault(t => startDate >= t.StartEffectiveDate.GetValueOrDefault() && (!t.EndEffectiveDate.HasValue || startDate <= t.EndEffectiveDate.GetValueOrDefault()));
                 if (rate2 != null)
                 {
                     sum += rate2.RateValue.GetValueOrDefault();
@@ -698,9 +705,14 @@ namespace Landmark.Domain.MainModule.Entities
                                 if (mDocFee.ProgramControl.NullSafeTrim().ToLower() == feeCode.ToLower())
                                 {
                                     // The fee being referenced is recalculated first so its totals
-                                    // are current. If that fee references this one back, the two
-                                    // calls recurse into each other with nothing to stop them.
-                                    FeeCalculation.UpdateDocumentFeeVars(doc, mDocFee);
+                                    // are current. A fee already being updated further up the
+                                    // chain is not recalculated again.
+                                    if (_feesBeingUpdated == null) _feesBeingUpdated = new HashSet<DocumentFee>();
+                                    if (_feesBeingUpdated.Add(docFee))
+                                    {
+                                        try { FeeCalculation.UpdateDocumentFeeVars(doc, mDocFee); }
+                                        finally { _feesBeingUpdated.Remove(docFee); }
+                                    }
                                     if (vars.Length == 3)
                                     {
                                         string variableName = "";
