@@ -53,7 +53,7 @@ namespace Landmark.Domain.MainModule.Entities
                 GroupSequence.GetValueOrDefault().ToString() + "\r\n" +
                 CreateByUserId.ToString() + "\r\n" +
                 ModifyByUserId.GetValueOrDefault().ToString() + "\r\n" +
-                ModifyDate.GetValueOrDefault().ToString() + "\r\n" +
+                _modifyDate.GetValueOrDefault().ToString() + "\r\n" +
                 DeleteByUserId.GetValueOrDefault().ToString() + "\r\n" +
                 DeleteDate.GetValueOrDefault().ToString() + "\r\n" +
                 Deleted.ToString() + "\r\n";
