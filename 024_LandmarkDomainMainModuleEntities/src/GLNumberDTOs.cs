@@ -62,7 +62,7 @@ namespace Landmark.Domain.MainModule.Entities
 
             string savePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(savePath, xmlObject);
-            File.Move(savePath, file);
+            File.Copy(savePath, file, true);
             File.Delete(savePath);
         }
 
