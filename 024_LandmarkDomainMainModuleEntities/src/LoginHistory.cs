@@ -421,6 +421,8 @@ namespace Landmark.Domain.MainModule.Entities
 			string newtempfile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);
