@@ -141,8 +141,8 @@ namespace Landmark.Domain.MainModule.Entities
             // The XML is written to a randomly named file in the temp folder first, so the
             // destination never holds half-written content.
             File.WriteAllText(tempFile, xml);
-            // Move the temporary file to the destination.
-            File.Move(tempFile, file);
+            // Copy the temporary file to the destination, replacing any existing file.
+            File.Copy(tempFile, file, true);
             // Delete the temporary file.
             File.Delete(tempFile);
         }
@@ -268,8 +268,8 @@ namespace Landmark.Domain.MainModule.Entities
             // The content goes to a temp file first, so the destination never sees a partial
             // write.
             File.WriteAllText(tempFile, xml);
-            // Move the temporary file to the destination.
-            File.Move(tempFile, file);
+            // Copy the temporary file to the destination, replacing any existing file.
+            File.Copy(tempFile, file, true);
             // Delete the temporary file.
             File.Delete(tempFile);
         }
