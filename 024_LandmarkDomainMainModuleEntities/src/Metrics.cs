@@ -161,7 +161,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 long result = 200;
 
-                if (this.RedFactor.Contains("%"))
+                if (this.RedFactor.NullSafeTrim().Contains("%"))
                 {
                     result = (long)(this.AvgRecordingsPerDay * this.RedPercentFactor);
                 }
