@@ -73,6 +73,11 @@ namespace Landmark.Domain.MainModule.Entities
         /// </summary>
         public static List<T> ToListNoLock<T>(this IEnumerable<T> query)
         {
+            // Inside an ambient transaction the query runs in that transaction as is.
+            if (Transaction.Current != null)
+            {
+                return query.ToList();
+            }
             using (IEnumerableExtension.CreateNoLockTransaction())
             {
                 return query.ToList();
