@@ -701,7 +701,8 @@ namespace Landmark.Domain.MainModule.Entities
                     {
                         if (docImage.ImageType.NullSafeTrim() == "normal")
                         {
-                            docImage.Endorsed.GetValueOrDefault(false);
+                            if (docImage.Endorsed.GetValueOrDefault(false))
+                                return true;
                         }
                     }
                 }
