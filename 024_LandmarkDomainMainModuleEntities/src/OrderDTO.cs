@@ -1177,9 +1177,9 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// Writes the XML to a randomly named file in the temp folder first, then moves it onto the
         /// target path, so the target never holds a half-written file. File.Move on .NET Framework
-        /// 4.8 has no overwrite option and throws IOException if the target already exists. Callers
-        /// must therefore delete or avoid an existing file at that path first. It also throws if
-        /// the temp file and the target sit on volumes where a move is not allowed.
+        /// 4.8 has no overwrite option and throws IOException if the target already exists, so an
+        /// existing file at that path is deleted first. It also throws if the temp file and the
+        /// target sit on volumes where a move is not allowed.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -1191,6 +1191,8 @@ namespace Landmark.Domain.MainModule.Entities
             // WriteAllText uses UTF-8 without a byte order mark and overwrites any file at that
             // path.
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             // If this throws, the temp file stays in the temp folder and the exception reaches the
             // caller.
             File.Move(tempPath, file);
