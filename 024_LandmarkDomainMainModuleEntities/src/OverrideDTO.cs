@@ -64,17 +64,16 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType());
         }
         /// <summary>
-        /// The XML is written to a randomly named file in the temp folder first, then moved, so the
-        /// target path only appears once its text is complete.
+        /// The XML is written to a randomly named file in the temp folder first, then copied, so the
+        /// target path is only touched once its text is complete.
         /// </summary>
         public void SaveToXML(string file)
         {
             string text = ToXML();
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, text);
-            // File.Move throws IOException if the target already exists, so this method cannot
-            // overwrite an earlier save.
-            System.IO.File.Move(tmp, file);
+            // File.Copy with overwrite replaces an earlier save.
+            System.IO.File.Copy(tmp, file, true);
             System.IO.File.Delete(tmp);
         }
         public static OverrideDTO LoadXML(string xml)
@@ -138,7 +137,7 @@ namespace Landmark.Domain.MainModule.Entities
             string text = ToXML();
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, text);
-            System.IO.File.Move(tmp, file);
+            System.IO.File.Copy(tmp, file, true);
             System.IO.File.Delete(tmp);
         }
         public static OverrideDTOs LoadXML(string xml)
