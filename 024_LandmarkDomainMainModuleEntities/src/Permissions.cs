@@ -12,15 +12,17 @@ namespace Landmark.Domain.MainModule.Entities
         {
             get
             {
-                if (_usersDictionary == null)
+                Dictionary<long, User> users = _usersDictionary;
+                if (users == null)
                 {
                     // Built once, on first access, from Users. Add throws if two users share an
                     // Id, and the loop throws if Users is null.
-                    _usersDictionary = new Dictionary<long, User>();
+                    users = new Dictionary<long, User>();
                     foreach (User u in Users)
-                        _usersDictionary.Add(u.Id, u);
+                        users.Add(u.Id, u);
+                    _usersDictionary = users;
                 }
-                return _usersDictionary;
+                return users;
             }
         }
 
@@ -36,15 +38,17 @@ namespace Landmark.Domain.MainModule.Entities
         {
             get
             {
-                if (_rolesDictionary == null)
+                Dictionary<long, Role> roles = _rolesDictionary;
+                if (roles == null)
                 {
                     // Built once from Roles, with the same duplicate-Id and null rules as the user
                     // cache.
-                    _rolesDictionary = new Dictionary<long, Role>();
+                    roles = new Dictionary<long, Role>();
                     foreach (Role r in Roles)
-                        _rolesDictionary.Add(r.Id, r);
+                        roles.Add(r.Id, r);
+                    _rolesDictionary = roles;
                 }
-                return _rolesDictionary;
+                return roles;
             }
         }
 
