@@ -349,10 +349,9 @@ namespace Landmark.Domain.MainModule.Entities
                     // The setting is read only for FullService and Marriage, so for every other
                     // queue the retriever is not used.
                     QCFullServiceType type = retreiver.QCFullServiceType;
-                    // Only these three settings show the screen here; every other
+                    // Only these two settings show the screen here; every other
                     // QCFullServiceType value hides it.
-                    if (type == QCFullServiceType.NOTVisibleAtFullServiceAndShowAtQCProcess
-                    || type == QCFullServiceType.VisibleAndNotRequiredAtFullService
+                    if (type == QCFullServiceType.VisibleAndNotRequiredAtFullService
                     || type == QCFullServiceType.VisibleAndRequiredAtFullServiceAndShowReturnProcess)
                         return true;
                     return false;
