@@ -134,6 +134,7 @@ namespace Landmark.Domain.MainModule.Entities
 
                     if (ParamValue.Trim().Length > 0)
                     {
+                        string rawValue = _paramValue ?? ParamValue;
                         switch (ParameterType.ToLower())
                         {
                             case "string":
@@ -144,43 +145,43 @@ namespace Landmark.Domain.MainModule.Entities
                                 break;
                             case "long":
                                 long longResult = 0;
-                                isValid = long.TryParse(ParamValue.ToString(), out longResult);
+                                isValid = long.TryParse(rawValue, out longResult);
                                 break;
                             case "double":
                                 decimal doubleResult = 0;
-                                isValid = decimal.TryParse(ParamValue.ToString(), out doubleResult);
+                                isValid = decimal.TryParse(rawValue, out doubleResult);
                                 break;
                             case "decimal":
                                 decimal decimalResult = 0;
-                                isValid = decimal.TryParse(ParamValue.ToString(), out decimalResult);
+                                isValid = decimal.TryParse(rawValue, out decimalResult);
                                 break;
                             case "money":
                                 decimal moneyResult = 0;
-                                isValid = decimal.TryParse(ParamValue.ToString(), out moneyResult);
+                                isValid = decimal.TryParse(rawValue, out moneyResult);
                                 break;
                             case "short":
                                 short shortResult = 0;
-                                isValid = short.TryParse(ParamValue.ToString(), out shortResult);
+                                isValid = short.TryParse(rawValue, out shortResult);
                                 break;
                             case "int32":
                                 int int32Result = 0;
-                                isValid = int.TryParse(ParamValue.ToString(), out int32Result);
+                                isValid = int.TryParse(rawValue, out int32Result);
                                 break;
                             case "int64":
                                 long int64Result = 0;
-                                isValid = long.TryParse(ParamValue.ToString(), out int64Result);
+                                isValid = long.TryParse(rawValue, out int64Result);
                                 break;
                             case "int":
                                 int intResult = 0;
-                                isValid = int.TryParse(ParamValue.ToString(), out intResult);
+                                isValid = int.TryParse(rawValue, out intResult);
                                 break;
                             case "date":
                                 DateTime dateResult = DateTime.MinValue;
-                                isValid = DateTime.TryParse(ParamValue.ToString(), out dateResult);
+                                isValid = DateTime.TryParse(rawValue, out dateResult);
                                 break;
                             case "datetime":
                                 DateTime dateTimeResult = DateTime.MinValue;
-                                isValid = DateTime.TryParse(ParamValue.ToString(), out dateTimeResult);
+                                isValid = DateTime.TryParse(rawValue, out dateTimeResult);
                                 break;
                             default:
                                 break;
@@ -194,7 +195,7 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     if (!isValid && message.Length == 0)
                     {
-                        message = string.Format("Parameter {0} could not be converted to a(n) {1}. ({2})", Prompt, ParameterType, ParamValue.ToString());
+                        message = string.Format("Parameter {0} could not be converted to a(n) {1}. ({2})", Prompt, ParameterType, _paramValue ?? ParamValue);
                     }
                 }
                 else
