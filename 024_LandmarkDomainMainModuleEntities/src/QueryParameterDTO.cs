@@ -82,15 +82,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Writes the XML to a random temp file, then moves it to the target. File.Move throws if
-		/// the target already exists.
+		/// Writes the XML to a random temp file, then copies it to the target. An existing target
+		/// file is overwritten.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
-			System.IO.File.Move(tempFile, file);
+			System.IO.File.Copy(tempFile, file, true);
 			System.IO.File.Delete(tempFile);
 		}
 
@@ -157,14 +157,14 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-then-move write; an existing target file makes the move throw.
+		/// Same temp-then-copy write; an existing target file is overwritten.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
-			System.IO.File.Move(tempFile, file);
+			System.IO.File.Copy(tempFile, file, true);
 			System.IO.File.Delete(tempFile);
 		}
 
