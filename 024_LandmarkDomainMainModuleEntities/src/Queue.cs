@@ -65,6 +65,7 @@ namespace Landmark.Domain.MainModule.Entities
                 _selected = value;
                 if (PropertyChanged != null)
                     PropertyChanged(this, new PropertyChangedEventArgs("Selected"));
+                OnNavigationPropertyChanged("Selected");
             }
         }
 
