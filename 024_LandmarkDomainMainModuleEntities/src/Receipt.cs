@@ -1149,6 +1149,7 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     LogGLEntry(gl, "DELETED: ");
                     ReceiptGLs.Remove(gl);
+                    ReverseFeeDisbursementAmounts(gl, orders);
                 }
                 else
                 {
@@ -1226,6 +1227,22 @@ namespace Landmark.Domain.MainModule.Entities
                 CheckFeesForMaxGLRevise(orders);
             }
             TraceLogging.LogInfo("ReviseGL - End", GetSingleOrder(orders));
+        }
+
+        private void ReverseFeeDisbursementAmounts(ReceiptGL gl, List<Order> orders)
+        {
+            if (gl.DocumentFeeDisbursementId == null || gl.DocumentFeeDisbursementId <= 0)
+                return;
+
+            foreach (Order order in orders)
+                foreach (Document doc in order.Documents)
+                    foreach (DocumentFee fee in doc.DocumentFees)
+                        foreach (DocumentFeeDisbursement fd in fee.DocumentFeeDisbursements)
+                            if (fd.Id == gl.DocumentFeeDisbursementId.GetValueOrDefault())
+                            {
+                                fd.AmountPaid -= gl.Amount.GetValueOrDefault();
+                                fd.AmountOutstanding = fd.OverridenAmount - fd.AmountPaid;
+                            }
         }
 
         private void UpdateFeeDisbursementAmounts(ReceiptGL gl, List<Order> orders)
@@ -1350,6 +1367,7 @@ namespace Landmark.Domain.MainModule.Entities
                     _gls = new ObservableCollection<ReceiptGL>();
 
                 }
+                _gls.Clear();
                 foreach (ReceiptGL gl in this.ReceiptGLs)
                 {
                     Fee fee = FeeCalculation.Fees.FirstOrDefault(t => t.Id == gl.FeeId.GetValueOrDefault());
