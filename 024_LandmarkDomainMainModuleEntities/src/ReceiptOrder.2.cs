@@ -82,9 +82,11 @@ namespace Landmark.Domain.MainModule.Entities
         {
             string xml = this.ToXML();
             // The file is written to temp first and then moved, so the target never holds partial
-            // XML. The move throws if the target exists.
+            // XML. The move throws if the target exists, so an existing target is deleted first.
             string tmp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }
@@ -190,6 +192,8 @@ namespace Landmark.Domain.MainModule.Entities
             // about an existing target file.
             string tmp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }
