@@ -263,9 +263,11 @@ namespace Landmark.Domain.MainModule.Entities
         {
             string xml = this.ToXML();
             // The temp file is moved onto the target so that a partly written file never appears
-            // there. The target must not already exist.
+            // there. An existing target is replaced.
             string tmp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }
@@ -368,10 +370,12 @@ namespace Landmark.Domain.MainModule.Entities
         public void SaveToXML(string file)
         {
             string xml = this.ToXML();
-            // This uses the same temp-then-move sequence, and File.Move fails if the target file
-            // exists.
+            // This uses the same temp-then-move sequence, and an existing target file is
+            // removed first.
             string tmp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }
