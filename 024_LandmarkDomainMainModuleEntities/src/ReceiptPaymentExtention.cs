@@ -89,14 +89,15 @@ namespace Landmark.Domain.MainModule.Entities
                     {
                         DicPaid.Add(rp.Id, new ReceiptPaymentApproved(rp.Id, rp.AuthorizationCode, rp.ReferenceNumber));
 
-                        // CreditInfo is read without a null check here, unlike the lookup above.
-                        if (rp.CreditInfo.Channel == "Web")
+                        // CreditInfo is checked for null here, as in the lookup above.
+                        if (rp.CreditInfo != null && rp.CreditInfo.Channel == "Web")
                         {
                             long receiptnumber = 0;
 
-                            if (long.TryParse(rp.ReceiptNumberForCreditCardProvider, out receiptnumber))
+                            if (long.TryParse(rp.ReceiptNumberForCreditCardProvider, out receiptnumber)
+                                && !DicPaidOrder.ContainsKey(receiptnumber))
                             {
-                                // Dictionary.Add throws if this receipt number is already present,
+                                // A receipt number already present keeps its earlier entry,
                                 // even though the payment id was new.
                                 DicPaidOrder.Add(receiptnumber, new ReceiptPaymentApproved(receiptnumber,
                                                     rp.AuthorizationCode, rp.ReferenceNumber));
