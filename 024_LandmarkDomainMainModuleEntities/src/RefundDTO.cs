@@ -248,15 +248,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// The XML is written to a random temp file and then moved to the target path. File.Move
-		/// throws if the target file already exists.
+		/// The XML is written to a random temp file, copied to the target path and the temp file
+		/// is deleted. An existing target file is overwritten.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			var xml = this.ToXML();
 			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(path, xml);
-			File.Move(path, file);
+			File.Copy(path, file, true);
 			File.Delete(path);
 		}
 
