@@ -61,15 +61,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Writes to a random temp file, then moves it onto the target path. File.Move throws if
-		/// the target exists.
+		/// Writes to a random temp file, then copies it onto the target path, replacing any
+		/// existing file, and deletes the temp file.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			var xml = this.ToXML();
 			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(path, xml);
-			File.Move(path, file);
+			File.Copy(path, file, true);
 			File.Delete(path);
 		}
 
