@@ -324,6 +324,10 @@ public class Right:Publisher, INotifyPropertyChanged, IObjectWithChangeTracker, 
             {
                 PropertyChanged(this, new PropertyChangedEventArgs("Selected"));
             }
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs("Selected"));
+            }
         }
     }
 
