@@ -64,9 +64,9 @@ namespace Landmark.Domain.MainModule.Entities
             // The content is written under a random temporary name first, so a failed write does
             // not leave a partial file at the target path.
             System.IO.File.WriteAllText(temp, output);
-            // Throws if the file already exists, in which case the temporary copy stays in the
-            // temp folder.
-            System.IO.File.Move(temp, file);
+            // An existing file at the target path is overwritten, and the temporary copy is
+            // removed afterwards.
+            System.IO.File.Copy(temp, file, true);
             System.IO.File.Delete(temp);
         }
         /// <summary>
