@@ -67,10 +67,10 @@ namespace Landmark.Domain.MainModule.Entities
 
             string tempFilename = ToXML();
             string filename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
-            // Same temp-then-move scheme as the single record; the move fails when the target file
-            // already exists.
+            // The XML goes to a temp file first and is then copied to the target; an existing
+            // target file is overwritten.
             System.IO.File.WriteAllText(filename, tempFilename);
-            System.IO.File.Move(filename, file);
+            System.IO.File.Copy(filename, file, true);
             System.IO.File.Delete(filename);
 
         }
