@@ -52,7 +52,7 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     // Each 'x' takes the digit of value at the same position. Only lowercase 'x'
                     // is substituted, although the check above ignores case.
-                    if (c == 'x') { index1 += value.ToString().Substring(index, 1); }
+                    if (c == 'x') { index1 += value.ToString().PadLeft(Format.Length, '0').Substring(index, 1); }
                     else { index1 += c.ToString(); };
                     index++;
 
@@ -79,7 +79,7 @@ namespace Landmark.Domain.MainModule.Entities
             foreach (char c in Format)
             {
                 if (c == 'n') test2 += "0";
-                else test2 += value.ToString().Substring(index2, 1);
+                else test2 += value.ToString().PadLeft(Format.Length, '0').Substring(index2, 1);
                 index2++;
             }
 
