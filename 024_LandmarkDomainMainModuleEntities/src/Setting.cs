@@ -3138,7 +3138,7 @@ namespace Landmark.Domain.MainModule.Entities
 
                     if (!string.IsNullOrWhiteSpace(setting))
                     {
-                        List<int> values = setting.Split(',').Select(x => Convert.ToInt32(x.Trim())).ToList();
+                        List<int> values = setting.Split(',').Select(x => (int)Math.Floor(double.Parse(x.Trim()))).ToList();
 
                         MarginSetting margin = new MarginSetting();
 
