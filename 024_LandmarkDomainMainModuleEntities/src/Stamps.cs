@@ -214,7 +214,7 @@ namespace Landmark.Domain.MainModule.Entities
                 stamp = stamp.Replace("{BELMETRO}", (order.BelmeTroOrder.GetValueOrDefault()) ? retriever.GetStampERERCORD() : "");
 
                 var locationFreeText = order.Location.NullSafeTrim();
-                var standardOrEmergencyLocation = lookup.GetLookups("location").FirstOrDefault(x => string.Compare(locationFreeText, x.ListValue, StringComparison.CurrentCultureIgnoreCase) == 0);
+                var standardOrEmergencyLocation = lookup?.GetLookups("location").FirstOrDefault(x => string.Compare(locationFreeText, x.ListValue, StringComparison.CurrentCultureIgnoreCase) == 0);
                 var locationCode = standardOrEmergencyLocation == null ? string.Empty : standardOrEmergencyLocation.StringValue;
                 stamp = stamp.Replace("{RECORDERLOCATION}", locationFreeText);
                 stamp = stamp.Replace("{RECORDERLOCATIONCODE}", locationCode);
@@ -442,6 +442,7 @@ namespace Landmark.Domain.MainModule.Entities
                     {
                         if(doc?.DocType?.Code.NullSafeTrimToLower() == type.NullSafeTrimToLower())
                         {
+                            notDocBool = true;
                             break;
                         }
                     }
@@ -1091,7 +1092,7 @@ namespace Landmark.Domain.MainModule.Entities
                             case "feezamulti":
                             case "feeszeroattachm":
                             case "feeszeroattachmulti":
-                                if (tempDoc == null)
+                                if (tempDoc == null || order == null)
                                 {
                                     result = "";
                                     break;
