@@ -46,17 +46,16 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// Writes to a random temp file, then moves it to the target. File.Move throws if the
-        /// target already exists.
+        /// Writes to a random temp file, then copies it over the target, replacing any existing
+        /// file.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
-            System.IO.File.Move(tempfile, file);
-            // The temp file is already gone after the move, and deleting a missing file does not
-            // throw.
+            System.IO.File.Copy(tempfile, file, true);
+            // The temp file is no longer needed after the copy.
             System.IO.File.Delete(tempfile);
         }
         
