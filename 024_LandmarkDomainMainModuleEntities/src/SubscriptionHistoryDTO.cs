@@ -47,17 +47,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// Temp file first, then a move to the target. File.Move throws if the target exists,
-        /// leaving the temp file behind.
+        /// Temp file first, then a copy over the target, overwriting any existing file. The temp
+        /// file is removed afterwards.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
-            System.IO.File.Move(tempfile, file);
-            // After a successful move this targets a path that no longer exists, which File.Delete
-            // ignores.
+            System.IO.File.Copy(tempfile, file, true);
             System.IO.File.Delete(tempfile);
         }
         
