@@ -67,8 +67,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// The target file must not already exist, because File.Move in .NET Framework throws
-        /// IOException when it does. The temp name comes from GetRandomFileName, so concurrent
+        /// An existing target file is deleted first, because File.Move in .NET Framework throws
+        /// IOException when the target exists. The temp name comes from GetRandomFileName, so concurrent
         /// saves do not collide in the temp folder.
         /// </summary>
         public void SaveToXML(string file)
@@ -77,6 +77,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }
