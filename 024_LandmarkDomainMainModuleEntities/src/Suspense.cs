@@ -727,7 +727,11 @@ namespace Landmark.Domain.MainModule.Entities
 
         #region INotifyPropertyChanged
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
 
         /// <summary>
         /// Raises the PropertyChanged event for the specified property.
