@@ -371,15 +371,13 @@ namespace Landmark.Domain.MainModule.Entities
             // The XML is built before any file is touched. If serialization throws, no temporary
             // file or target file is left behind.
             var myObj = ToXML();
-            // Writing to a random name in the temp folder first means the target path only appears
-            // once the full text is on disk.
+            // Writing to a random name in the temp folder first means the target path is only
+            // touched once the full text is on disk.
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
-            // On .NET Framework, File.Move throws if the target file already exists. It also
-            // copies and removes the file when the temp folder is on another volume.
-            System.IO.File.Move(tmpFile, file);
-            // After a successful Move the temp path no longer exists. File.Delete does not throw
-            // for a missing file, so this line has no effect in that case.
+            // File.Copy with overwrite replaces an existing target file and works when the
+            // temp folder is on another volume.
+            System.IO.File.Copy(tmpFile, file, true);
             System.IO.File.Delete(tmpFile);
         }
 
