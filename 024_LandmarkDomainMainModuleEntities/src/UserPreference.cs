@@ -52,7 +52,7 @@ namespace Landmark.Domain.MainModule.Entities
             string key = Enum.GetName(typeof(PrinterTypes), type).ToLower().Trim();
             foreach (UserPreference pref in prefs)
             {
-                if (pref.Category.Trim().ToLower() == "printer" && pref.SettingKey.ToLower().Trim() == key)
+                if ((pref.Category ?? "").Trim().ToLower() == "printer" && (pref.SettingKey ?? "").ToLower().Trim() == key)
                 {
                     pref.SettingValue = printerName;
                     result = pref;
