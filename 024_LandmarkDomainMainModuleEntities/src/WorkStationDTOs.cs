@@ -64,6 +64,8 @@ namespace Landmark.Domain.MainModule.Entities
             // the target path.
             System.IO.File.WriteAllText(tempFilePath, xml);
             // File.Move throws when the target exists, so overwriting requires deleting it first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFilePath, file);
             System.IO.File.Delete(tempFilePath);
         }
