@@ -21,10 +21,10 @@ namespace PayGuardian
         #region initialize
         private SimpleLogger logger = new SimpleLogger(false);
         /// <summary>
-        /// This field is static, so every PaymentPage instance reads and writes the same last
-        /// response through the PaymentResponse property, and ShowPage overwrites it on each call.
+        /// Each PaymentPage instance keeps its own last response, read and written through the
+        /// PaymentResponse property, and ShowPage overwrites it on each call.
         /// </summary>
-        static PaymentResponse paymentResponse = new PaymentResponse();
+        private PaymentResponse paymentResponse = new PaymentResponse();
         private PaymentRequest paymentRequest = new PaymentRequest();
         public PaymentRequest PaymentRequest
         {
@@ -222,7 +222,7 @@ namespace PayGuardian
         /// <summary>
         /// This is the main entry point. It normalises the host and amounts, rejects INVALID tender
         /// or transaction types, applies defaults and extra data, posts the request, and stores the
-        /// mapped reply in the shared PaymentResponse. Only a PaylinkException is turned into a
+        /// mapped reply in this instance's PaymentResponse. Only a PaylinkException is turned into a
         /// result here; any other exception reaches the caller.
         /// </summary>
         public ShowPageResult ShowPage()
@@ -293,7 +293,7 @@ namespace PayGuardian
                 logger.Info("Transaction start Payment Request " + paymentRequest.ToString());
                 paymentRes = MappigNewResponse(paymentRequest);
                 // A result code of "2" (also the code processRequest sets on parse or transport
-                // failures) maps to OK, just like "0". Any code not listed leaves the result as
+                // failures) maps to ERROR, just like "1". Any code not listed leaves the result as
                 // ERROR.
                 switch (paymentRes.ResultCode)
                 {
@@ -306,7 +306,7 @@ namespace PayGuardian
                         resultCode = ShowPageResultCode.ERROR;
                         break;
                     case "2":
-                        resultCode = ShowPageResultCode.OK;
+                        resultCode = ShowPageResultCode.ERROR;
                         break;
                 }
 
