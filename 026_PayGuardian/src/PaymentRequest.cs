@@ -178,14 +178,13 @@ namespace PayGuardian
     }
 
     /// <summary>
-    /// These members have no access modifier, so they are private: code outside the class cannot
-    /// read or set them.
+    /// These members are public, so code outside the class can read and set them.
     /// </summary>
     public class PayloadRequestLodgingItem
     {
-        string LodgingItemCode { get; set; }
-        string LodgingItemType { get; set; }
-        string LodgingItemAmount { get; set; }
+        public string LodgingItemCode { get; set; }
+        public string LodgingItemType { get; set; }
+        public string LodgingItemAmount { get; set; }
     }
 
 }
