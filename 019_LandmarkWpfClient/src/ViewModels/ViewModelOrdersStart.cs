@@ -955,8 +955,8 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             var dlgView = SimpleServiceLocator.Instance.Get<IModalWindow>(DialogConstants.KioskOrdersListDialog);
             var vm = new ViewModels.Orders.ViewModelKioskOrders();
-            // The list variant refreshes itself and never opens an order, so it needs no result
-            // callback.
+            // The list variant refreshes itself and never opens an order, so its callback only
+            // stops the refresh when the window closes.
             vm.AutoRefresh = true;
             vm.RequestClose += () =>
             {
@@ -964,7 +964,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 dlgView.Close();
             };
 
-            _modalDialogService.ShowDialog<ViewModels.Orders.ViewModelKioskOrders>(dlgView, vm);
+            _modalDialogService.ShowDialog<ViewModels.Orders.ViewModelKioskOrders>(dlgView, vm, p => p.AutoRefresh = false);
         }
         #endregion
     }
