@@ -62,6 +62,33 @@ namespace Landmark.Tests.PayGuardian
         }
 
         [Fact]
+        public void ShowPage_ReportsAnErrorWhenTheDeviceCannotBeReached()
+        {
+            PaymentPage page;
+            using (var device = new DeviceHost { Approve = true })
+                page = Page(device);
+
+            ShowPageResult result = page.ShowPage();
+
+            Assert.Equal("2", page.PaymentResponse.ResultCode);
+            Assert.Equal(ShowPageResultCode.ERROR, result.code);
+        }
+
+        [Fact]
+        public void ShowPage_KeepsEachPagesOwnResponse()
+        {
+            using (var device = new DeviceHost { Approve = true })
+            {
+                var approved = Page(device);
+                approved.ShowPage();
+                device.Approve = false;
+                Page(device).ShowPage();
+
+                Assert.Equal("APPROVED", approved.PaymentResponse.ResultTxt);
+            }
+        }
+
+        [Fact]
         public void ShowPage_RejectsAnInvalidTenderType_WithoutCallingTheDevice()
         {
             using (var device = new DeviceHost { Approve = true })
