@@ -196,6 +196,8 @@ namespace App.Imaging
                         ImGearException.ThrowError(ImGearErrorCodes.ImGearErrorInvalidBitmapHeaderInFile, MessageStringCache.GetMessage(919233904));
 
                     Decompressor.Decompress(ref state, length, ref produced);
+                    if (produced == 0)
+                        ImGearException.ThrowError(ImGearErrorCodes.ImGearErrorInvalidBitmapHeaderInFile, MessageStringCache.GetMessage(919233904));
                 }
 
                 Decompressor.CopyFromWindow(ref state, target, offset, length);
