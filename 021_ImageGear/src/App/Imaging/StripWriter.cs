@@ -142,7 +142,10 @@ namespace App.Imaging
 				// A fresh packed buffer is allocated for every 12-bit row; only rowBuffer.Length
 				// bytes of it are copied out.
 				byte[] packed = (byte[])ExtraChannelReader.AllocateRawBuffer(info.ConvInfo, this.image, info.TileWidth, info.BitsPerSample[0], info.SamplesPerPixel, planar);
-				PredictorOps.PackTwelveBit(samples, rowRef.Offset, packed, packed.Length, width * info.SamplesPerPixel);
+				if (planar)
+					ExtraChannelReader.PackRow(info, this.image, packed, row, byteOrder, this.left, width, this.channel);
+				else
+					PredictorOps.PackTwelveBit(samples, rowRef.Offset, packed, packed.Length, width * info.SamplesPerPixel);
 				System.Array.Copy(packed, 0, dest, offset, rowBuffer.Length);
 				AdvanceRow(row, stripRow);
          }
