@@ -493,7 +493,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
             {
                 List<byte[]> images = new List<byte[]>();
 
-                var blankFile = Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.CreateCustomMsgTiff(ex.ToString(), true);
+                Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("GetDocumentImagePages - Exception=" + ex);
+                string message = location == ImageRequestLocation.ExternalWeb || location == ImageRequestLocation.InternalWeb ? "The page could not be displayed." : ex.ToString();
+                var blankFile = Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.CreateCustomMsgTiff(message, true);
                 images.Add(blankFile);
 
                 imageBits = images.ToArray();
