@@ -318,9 +318,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     }
                     else if (documentImageTypeAsInt == (int)DocumentImageType.PureImages)
                     {
-                        // Pure images are always read from doc itself, not from the linked
-                        // document.
-                        annotationImages = doc.OriginalPureImageSet;
+                        annotationImages = searchDoc.OriginalPureImageSet;
                     }
                     else
                     {
@@ -351,7 +349,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     }
                     else if (documentImageTypeAsInt == (int)DocumentImageType.PureImages)
                     {
-                        annotationImages = doc.OriginalPureImageSet;
+                        annotationImages = childDoc.OriginalPureImageSet;
                     }
                     else
                     {
