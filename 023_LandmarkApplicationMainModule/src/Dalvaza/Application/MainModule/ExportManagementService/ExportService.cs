@@ -1019,7 +1019,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                 {
                                     IndexDocLinkField field = reference.GetParsedIndexDocLinkField();
                                     field = this._orderService.ValidateDocLink(field);
-                                    if ((field != null) && (field.RefDocId ?? 0) > 0)
+                                    if ((field != null) && string.IsNullOrEmpty(field.ReceiptIdKeyPunch) && (field.RefDocId ?? 0) > 0)
                                     {
                                         reference.DocumentLink = this._orderService.GetDocumentById(field.RefDocId ?? 0);
                                     }
