@@ -622,7 +622,7 @@ namespace Landmark.Wpf.Client
                 {
                     var temp = docRef.GetParsedIndexDocLinkField();
                     temp = Instance().OrderService.ValidateDocLink(temp);
-                    if (temp != null && temp.RefDocId != null && temp.RefDocId > 0)
+                    if (temp != null && string.IsNullOrEmpty(temp.ReceiptIdKeyPunch) && temp.RefDocId != null && temp.RefDocId > 0)
                         refDocId = temp.RefDocId.GetValueOrDefault();
                 }
                 if (refDocId == 0)
