@@ -97,5 +97,22 @@ namespace Landmark.Tests.Application
             Assert.Equal("Waiting for Merge...", held.Comment);
             Assert.False(queues.Items[2].Hold.GetValueOrDefault());
         }
+
+        [Fact]
+        public void ClearOrderCache_ReloadsTheBooksDictionary()
+        {
+            var books = new FakeGlobalRepository<Book>(new Book { Id = 1, Code = "OR" });
+            var service = NewService();
+            typeof(OrderService).GetField("_globalBookRepository", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, books);
+            service.ClearOrderCache();
+            Assert.Equal(new long[] { 1 }, service.BooksDictionary.Keys);
+
+            // a book added in administration, after which the client clears the caches
+            books.Items.Add(new Book { Id = 2, Code = "DR" });
+            service.ClearOrderCache();
+
+            Assert.Equal(new long[] { 1, 2 }, service.BooksDictionary.Keys);
+            service.ClearOrderCache();
+        }
     }
 }
