@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Landmark.Application.MainModule.OrderManagementService;
+using Landmark.Domain.MainModule;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
 using Xunit;
@@ -113,6 +114,30 @@ namespace Landmark.Tests.Application
 
             Assert.Equal(new long[] { 1, 2 }, service.BooksDictionary.Keys);
             service.ClearOrderCache();
+        }
+
+        // the receipt repository whose database save fails
+        class FailingReceiptRepository : FakeRepository<Receipt>, IReceiptRepository, FENRIZA.Domain.Core.IUnitOfWork
+        {
+            System.Transactions.TransactionScope FENRIZA.Domain.Core.IRepository<Receipt>.BeginTransaction(System.Transactions.IsolationLevel isolationLevel) => null;
+            void FENRIZA.Domain.Core.IUnitOfWork.CommitAndRefreshChanges() => throw new InvalidOperationException("save failed");
+            public ACHResponse GetHeldReceipts() => throw new NotImplementedException();
+            public ACHResponse GetReleasedReceipts() => throw new NotImplementedException();
+        }
+
+        [Fact]
+        public void PostingACHReceiptsToGL_WhenTheSaveFails_Throws()
+        {
+            var receipt = Receipt.CreateNew();
+            receipt.ACHHold = ACHHoldType.Held;
+            receipt.SelectedForACHPost = true;
+            var service = NewService();
+            typeof(OrderService).GetField("_receiptRepository", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new FailingReceiptRepository());
+            typeof(OrderService).GetField("_connection", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(service, new LandmarkConnection { UserID = 77 });
+            var request = new ACHRequest { ACHProcess = ACHProcess.Post, Summary = new ACHReceiptSummary { Receipts = { receipt } } };
+
+            Assert.Throws<InvalidOperationException>(() => service.ProcessACHRequest(request));
         }
     }
 }
