@@ -148,7 +148,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                             // than the Any check above. The lookup is expected to find the entry
                             // that check already saw.
                             var orderParticipant = order.BelmeTroParticipants.FirstOrDefault(t => t.ReferenceNumber.NullSafeTrimToLower() == p.ParticipantId.NullSafeTrimToLower());
-                            if (!orderParticipant.ListOfVenderDocIds.Contains(p.VendorDocumentId.NullSafeTrimToLower() + ","))
+                            if (!("," + orderParticipant.ListOfVenderDocIds).Contains("," + p.VendorDocumentId.NullSafeTrimToLower() + ","))
                                 orderParticipant.VenderDocumentIds = orderParticipant.VenderDocumentIds + "," + p.VendorDocumentId.NullSafeTrim() + "|" + p.Sequence;
                         }
                     }
