@@ -188,8 +188,8 @@ namespace Landmark.Domain.MainModule.Entities
             }
         }
         /// <summary>
-        /// Builds one payment per PAYMENT node from MinAmount and PaymentType, but the payment is
-        /// never attached to item, so Payment and Payments stay as they were.
+        /// Builds one payment per PAYMENT node from MinAmount and PaymentType and adds it to
+        /// Payments; Payment holds the last one built.
         /// </summary>
         private static void ProcessPayment(BenchmarkBelmeTro item, XmlNodeList paymentNode)
         {
@@ -212,6 +212,8 @@ namespace Landmark.Domain.MainModule.Entities
                     payment.PaymentType = paymentNode[i].Attributes["PaymentType"] != null
                         ? paymentNode[i].Attributes["PaymentType"].Value
                         : string.Empty;
+                    item.Payments.Add(payment);
+                    item.Payment = payment;
                 }
             }
         }
@@ -336,6 +338,7 @@ namespace Landmark.Domain.MainModule.Entities
                 result.Documents = new List<IBelmeTroDocument>();
                 result.ReturnParties = new List<IBelmeTroName>();
                 result.PreparedParties = new List<IBelmeTroName>();
+                result.Payments = new List<IBelmeTroPayment>();
 
                 XmlNodeList nameGrantorNodes = document.GetElementsByTagName("GRANTOR");
                 ProcessGrantorNames(result, nameGrantorNodes);
