@@ -355,8 +355,8 @@ namespace Landmark.Domain.MainModule.Entities
                     trPackage.PRIA_DOCUMENT.FirstOrDefault(x =>
                         !string.IsNullOrWhiteSpace(x.PARTIES?._PREPARED_BY_PARTY?._UnparsedName)                    
                     )?.PARTIES?._PREPARED_BY_PARTY?._UnparsedName;
-                // The vendor's packager number is passed in as the cross-reference, but the
-                // builder below does not place it on the package.
+                // The vendor's packager number is passed in as the cross-reference, and the
+                // builder below places it on the package as its identifier.
                 var crossRef = trPackage.PackagerNum;
                 xml = SerializerExtensionMethods.SerializeResponseUtf8(new PRIA_REQUEST_GROUP_Type
                 {
@@ -458,6 +458,7 @@ namespace Landmark.Domain.MainModule.Entities
                 }
                 
                 PRIA_PACKAGE_Type packageType = new PRIA_PACKAGE_Type {
+                    _Identifier = crossRefNum,
                     PRIA_DOCUMENT = documents.ToArray()
                     
                 };
