@@ -517,7 +517,7 @@ namespace Landmark.Domain.MainModule.Entities
             foreach(string currentWord in words)
             {
                 // The first word that does not fit ends the loop, even if shorter words follow.
-                if ((actualString.Length + currentWord.Length) > len)
+                if ((actualString.Length + currentWord.Length + 1) > len)
                     break;
 
                 // Every word, the first included, is prefixed with a space, so any non-empty
