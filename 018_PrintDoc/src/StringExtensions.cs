@@ -357,9 +357,9 @@ namespace PrintDoc
             foreach (string p in parts)
             {
                 // Stops at the first word that would exceed len. Every word, including the first,
-                // is preceded by a space, so the result starts with a space, and the space is not
+                // is preceded by a space, so the result starts with a space, and the space is
                 // counted in the length check.
-                if (sb.Length + p.Length > len) break;
+                if (sb.Length + p.Length + 1 > len) break;
                 sb.Append(' ');
                 sb.Append(p);
             }
