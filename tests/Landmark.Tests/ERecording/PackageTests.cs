@@ -31,5 +31,24 @@ namespace Landmark.Tests.ERecording
             Assert.Equal("Smith", Assert.Single(read.GRANTOR)._LastName);
             Assert.Equal("Jones", Assert.Single(read.GRANTEE)._LastName);
         }
+
+        [Fact]
+        public void AddFile_KeepsTheCallersPdfAndStoresItsExactBytes()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllBytes(path, new byte[] { 37, 80, 68, 70 });
+            try
+            {
+                var document = new Package(SaveFormat.BlackAndWhite).AddDocument("DEED", "Fulton", "GA", DateTime.Today);
+                document.AddFile(path, DateTime.Now, 0);
+
+                Assert.True(File.Exists(path));
+                Assert.Equal(new byte[] { 37, 80, 68, 70 }, Assert.Single(document.Files).File());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
