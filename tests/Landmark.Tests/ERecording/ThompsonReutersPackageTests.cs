@@ -40,5 +40,22 @@ namespace Landmark.Tests.ERecording
             Assert.Equal("SMITH JOHN", Assert.Single(document.GRANTOR)._UnparsedName);
             Assert.Equal("Y", Assert.Single(document.GRANTEE).NonPersonEntityIndicator);
         }
+
+        [Fact]
+        public void VendorPackagerNumber_BecomesTheCrossReference()
+        {
+            var group = Read<PRIA_REQUEST_GROUP_Type>(StandardBelmeTro.ConvertThompsonReutersXmlToLandmarkXml(Read<DOCUMENT_RECORDATION>(Recordation)));
+
+            Assert.Equal("PK-77", StandardBelmeTro.GetCrossRefNumFromRequestGroup(group));
+        }
+
+        [Fact]
+        public void BenchmarkPayments_KeepTheSubmittedPaymentType()
+        {
+            var order = BenchmarkBelmeTro.CreateNewFromXML(
+                "<PRIA_REQUEST><PAYMENT MinAmount=\"12.50\" PaymentType=\"ESCROW\" /></PRIA_REQUEST>", null);
+
+            Assert.Equal("ESCROW", Assert.Single(order.Payments).PaymentType);
+        }
     }
 }
