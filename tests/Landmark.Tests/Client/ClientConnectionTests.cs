@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.ServiceAgents;
 using Xunit;
@@ -30,6 +31,39 @@ namespace Landmark.Tests.Client
             Assert.Equal("Landmark", active.FriendlyConnectionName);
             Assert.Equal("ApplicationLayer", active.BusinessLayerConnection);
             Assert.Equal(active.DefaultLoginUserID, active.UserID);
+        }
+
+        [Fact]
+        public void ConnectionsFolderFileHoldingAListAddsItsEntries()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "Connections"));
+            var connections = new LandmarkConnections { Connections = new List<LandmarkConnection> { new LandmarkConnection { ConnectionKey = "a" }, new LandmarkConnection { ConnectionKey = "b" } } };
+            File.WriteAllText(Path.Combine(folder, "Connections", "county.xml"), connections.ToXML());
+            try
+            {
+                connections.Connections = new List<LandmarkConnection>();
+                connections.CheckPath(folder);
+
+                Assert.Equal(new[] { "a", "b" }, connections.Connections.Select(c => c.ConnectionKey));
+            }
+            finally
+            {
+                connections.Connections = new List<LandmarkConnection>();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ConnectionStringUsesTheDecryptedPasswordAndNeedsNoAdminPassword()
+        {
+            var connection = new LandmarkConnection { ConnectionServer = "S", ConnectionDatabase = "D", ConnectionUserID = "u" };
+            Assert.Equal("Data Source=S;Initial Catalog=D;Integrated Security=true;", connection.GetConnectionStringFull());
+
+            connection.Password = "admin";
+            connection.UseEncryptedPassword = true;
+            connection.ConnectionPasswordEncrypted = WebMonitorCrypto.EncryptPlainString("p");
+            Assert.Equal("Data Source=S;Initial Catalog=D;User Id=u;Password=p;", connection.GetConnectionStringFull());
         }
     }
 }
