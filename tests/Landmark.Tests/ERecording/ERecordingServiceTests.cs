@@ -1,10 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Xml;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Application.MainModule.OrderManagementService;
 using Landmark.Application.MainModule.WorkerService.belmeTro;
+using Landmark.Application.MainModule.WorkerService.belmeTro.OnCore;
 using Landmark.Domain.MainModule;
+using Landmark.Domain.MainModule.BelmeTroProvider;
+using Landmark.Domain.MainModule.Entities.Business;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Tests.Application;
 using Landmark.Infrastructure.Data.MainModule.Repositories;
@@ -13,6 +20,9 @@ using Xunit;
 
 namespace Landmark.Tests.ERecording
 {
+    // Landmark.BelmeTro (the Windows service's namespace) would hide the entity
+    using BelmeTro = Landmark.Domain.MainModule.Entities.BelmeTro;
+
     public class ERecordingServiceTests
     {
         /// <summary>The service built with the one dependency its job here uses.</summary>
@@ -27,6 +37,88 @@ namespace Landmark.Tests.ERecording
             public FakeGSCCCALogRepository(params GSCCCALog[] logs) : base(logs) { }
 
             GSCCCALog IGSCCCALogRepository.ByIdWithNoLock(int id) => Items.Single(x => x.Id == id);
+        }
+
+        private class FakeBelmeTroRepository : FakeRepository<BelmeTro>, IBelmeTroRepository
+        {
+            public FakeBelmeTroRepository(params BelmeTro[] items) : base(items) { }
+
+            public string GetRecordingStatus(string crossRefNum, int stampDelay) => throw new NotImplementedException();
+            public List<BelmeTro> GetForBelmeTroing() => throw new NotImplementedException();
+            public BelmeTro GetItemForBelmeTroing(long skipId) => throw new NotImplementedException();
+            public void UpdateBelmeTroAsProcessed(long belmeTroId, long orderId, BelmeTro belmeTro) => throw new NotImplementedException();
+            public BelmeTro GetBelmeTroForReturn(long crossRefId) => throw new NotImplementedException();
+            public IBelmeTroProviderRepository GetBelmeTroProvider(string provider) => throw new NotImplementedException();
+            public string GetBelmeTroCrossRefNumberForOrderId(long orderId) => throw new NotImplementedException();
+            public bool BelmeTroExistsForCrossRef(string crossRef) => throw new NotImplementedException();
+            public long GetQueueOwnerID(long orderId) => throw new NotImplementedException();
+            public BelmeTro GetBelmeTroFromCrossRefNumber(string crossRef) => throw new NotImplementedException();
+            public string GetGSCCCAFilingFromCrossRef(string crossref) => throw new NotImplementedException();
+            public List<GSCCCALog> GetGSCCCALogs(GSCCCASearchFilter filter) => throw new NotImplementedException();
+            public void ClearBelmeTroQueueHold(long orderId) => throw new NotImplementedException();
+        }
+
+        /// <summary>The clock and settings the OnCore service reads: no logging type set.</summary>
+        private class NoLogSettings : IGlobalRepository
+        {
+            public DateTime? GetCurrentDateTime() => new DateTime(2024, 3, 1, 10, 0, 0);
+            public string GetSettingValue(string key, string category = null) => null;
+            public void TurnServiceOff(string key) => throw new NotImplementedException();
+            public void LogMessage(string source, string message, string type, string category) => throw new NotImplementedException();
+            public List<ColumnInfo> GetColumnInfo(string tableList) => throw new NotImplementedException();
+            public void InitConnection(LandmarkConnection connection) { }
+        }
+
+        /// <summary>An order service whose only call here, GetOrder, gives this order.</summary>
+        private class OneOrderService : RealProxy
+        {
+            private readonly Order _order;
+
+            public OneOrderService(Order order) : base(typeof(IOrderService)) { _order = order; }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Assert.Equal("GetOrder", call.MethodName);
+                return new ReturnMessage(_order, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static OnCoreBelmeTroService OnCore(IBelmeTroRepository belmeTros, IOrderService orders = null, IAgentRepository agents = null) =>
+            new OnCoreBelmeTroService(null, null, null, belmeTros, orders, agents, new NoLogSettings(), null, null, null, null, null);
+
+        [Fact]
+        public void OnCoreSubmit_TakesAPackageSentAsAnXmlElement()
+        {
+            var belmeTros = new FakeBelmeTroRepository();
+            var agents = new FakeAgentRepository { Items = { new Agent { Id = 3, Code = "ONC", Active = true, AllowBelmeTroSubmission = true } } };
+            var package = new XmlDocument();
+            package.LoadXml("<PRIA_REQUEST><TRANSACTION_INFO /></PRIA_REQUEST>");
+            XmlNode element = package.DocumentElement;
+
+            Assert.True(OnCore(belmeTros, agents: agents).OnCore_Submit_PRIA_Package(ref element, "ONC", "secret", out _, out _, out var status, out var errors, false), errors);
+            Assert.Equal(enTransactionStatus.AwaitingValidation, status);
+            Assert.Contains("<TRANSACTION_INFO _AgentKey=\"ONC\" />", Assert.Single(belmeTros.Items).PackageSubmittedS);
+        }
+
+        [Fact]
+        public void OnCoreTransactionStatus_IsPendingEndorsement_WhileARecordedImageIsUnendorsed()
+        {
+            var order = Order.CreateNew();
+            order.Id = 7;
+            order.Status = "Posted";
+            var document = order.AddDocument();
+            document.RecordDate = new DateTime(2024, 3, 1);
+            var image = new DocumentImage { ImageType = "Normal", Endorsed = false };
+            document.DocumentImages.Add(image);
+            var service = OnCore(new FakeBelmeTroRepository(new BelmeTro { CrossRefID = 7, OrderId = 7 }), (IOrderService)new OneOrderService(order).GetTransparentProxy());
+
+            Assert.True(service.OnCore_Get_Transaction_Status("ONC", "secret", 7, out var status, out var errors), errors);
+            Assert.Equal(enTransactionStatus.RecordedPendingEndorsement, status);
+
+            image.Endorsed = true;
+            service.OnCore_Get_Transaction_Status("ONC", "secret", 7, out status, out errors);
+            Assert.Equal(enTransactionStatus.RecordedImagesEndorsed, status);
         }
 
         /// <summary>The real unit of work, except that its SQL commands are kept instead of sent (no server).</summary>
