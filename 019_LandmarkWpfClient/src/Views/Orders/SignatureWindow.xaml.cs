@@ -133,6 +133,7 @@ namespace Landmark.Wpf.Client.Views.Orders
                         //  copy image to image preview
                         MemoryStream unmanagedMemoryStream = new MemoryStream();
                         sigImage.Save(unmanagedMemoryStream, ImageFormat.Bmp);
+                        unmanagedMemoryStream.Position = 0;
                         BitmapImage bitmap = new BitmapImage();
                         bitmap.BeginInit();
                         bitmap.StreamSource = unmanagedMemoryStream;
