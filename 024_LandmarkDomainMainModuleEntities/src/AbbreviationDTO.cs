@@ -59,13 +59,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// Writes the whole text to a temp file before moving it into place. File.Move throws if
-        /// the target already exists, so an existing file is never overwritten.
+        /// the target already exists, so an existing file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml = ToXML();
             string tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

@@ -56,14 +56,16 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, GetType(), false, string.Empty);
         }
         /// <summary>
-        /// Same temp-file-then-move scheme as the single DTO, so an existing target file makes the
-        /// move throw.
+        /// Same temp-file-then-move scheme as the single DTO, so an existing target file is deleted
+        /// first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml = ToXML();
             string tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

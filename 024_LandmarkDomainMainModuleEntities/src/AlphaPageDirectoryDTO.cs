@@ -120,8 +120,10 @@ namespace Landmark.Domain.MainModule.Entities
           // target path never holds a half-written file.
           string temp_file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
           File.WriteAllText(temp_file, xml);
-          // File.Move throws if the target file already exists, so the caller must remove or
-          // choose a new path before saving over an earlier file.
+          // File.Move throws if the target file already exists, so an earlier file is removed
+          // first.
+          if (File.Exists(file))
+              File.Delete(file);
           File.Move(temp_file, file);
           File.Delete(temp_file);
       }
@@ -221,10 +223,12 @@ namespace Landmark.Domain.MainModule.Entities
       public void SaveToXML(string file)
       {
           string xml = this.ToXML();
-          // The save goes through a temp file, as in AlphaPageDirectoryDTO.SaveToXML, and fails in
-          // the same way if the target file already exists.
+          // The save goes through a temp file, as in AlphaPageDirectoryDTO.SaveToXML, and likewise
+          // removes an existing target file first.
           string temp_file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
           File.WriteAllText(temp_file, xml);
+          if (File.Exists(file))
+              File.Delete(file);
           File.Move(temp_file, file);
           File.Delete(temp_file);
       }

@@ -86,8 +86,8 @@ namespace Landmark.Domain.MainModule.Entities
 		
 		/// <summary>
 		/// The text is written to a random file in the temp folder and then moved onto the target.
-		/// File.Move throws IOException if the target file already exists, so the target must not
-		/// exist yet.
+		/// File.Move throws IOException if the target file already exists, so an existing target is
+		/// deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -95,6 +95,8 @@ namespace Landmark.Domain.MainModule.Entities
 			
 			string tempFileName = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
 			File.WriteAllText( tempFileName, xml );
+			if ( File.Exists( file ) )
+				File.Delete( file );
 			File.Move( tempFileName, file );
          File.Delete( tempFileName );
 		}

@@ -68,7 +68,7 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		
 		/// <summary>
-		/// Same as the single record: the target file must not already exist, or File.Move throws.
+		/// Same as the single record: an existing target file is deleted first, as File.Move throws.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -76,6 +76,8 @@ namespace Landmark.Domain.MainModule.Entities
 
 			string tempFileName = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
 			File.WriteAllText( tempFileName, xml );
+			if ( File.Exists( file ) )
+				File.Delete( file );
 			File.Move( tempFileName, file );
          File.Delete( tempFileName );
 		}

@@ -140,14 +140,16 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same temp-then-move write as the other transfer objects; it fails if the target file
-        /// already exists.
+        /// Same temp-then-move write as the other transfer objects; an existing target file is
+        /// deleted first.
         /// </summary>
         public void SaveToXML(String file)
         {
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }

@@ -52,13 +52,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Temp file plus move means the target path must not already exist.
+        /// Temp file plus move; an existing target file is deleted first.
         /// </summary>
         public void SaveToXML(String file)
         {
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }

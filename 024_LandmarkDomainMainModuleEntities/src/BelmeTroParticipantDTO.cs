@@ -91,13 +91,15 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes the XML to a temp file, then moves it to the target; the move throws when the
-        /// target exists.
+        /// target exists, so an existing target is deleted first.
         /// </summary>
         public void SaveToXML(String file)
         {
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }

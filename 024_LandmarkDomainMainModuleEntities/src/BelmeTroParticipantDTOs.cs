@@ -52,14 +52,16 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same write pattern as the single transfer object; an existing target file causes an
-        /// exception.
+        /// Same write pattern as the single transfer object; an existing target file is deleted
+        /// first.
         /// </summary>
         public void SaveToXML(String file)
         {
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }

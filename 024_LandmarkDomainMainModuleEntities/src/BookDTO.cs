@@ -307,13 +307,15 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// The XML is first written in full to a randomly named file in the temp folder, so the
         /// target path never holds a half-written document. File.Move throws if the target file
-        /// already exists, so a caller replacing a file must remove it first.
+        /// already exists, so an existing file is removed first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml=ToXML();
             String tmpFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tmpFile, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             // Across volumes, File.Move copies the file and then deletes the source, so the temp
             // file does not stay behind in either case.
             File.Move(tmpFile, file);

@@ -58,13 +58,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same temp-then-move write as BookDTO.SaveToXML. The target must not already exist.
+        /// Same temp-then-move write as BookDTO.SaveToXML. An existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml=ToXML();
             String tmpFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tmpFile, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tmpFile, file);
             File.Delete(tmpFile);
         }

@@ -223,10 +223,11 @@ namespace Landmark.Domain.MainModule.Entities
 			//Write to Temp file and Move so as to prevent corruption
 			var tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(tempFile, xml);
-			// File.Move throws if the target file already exists, so this method cannot overwrite
-			// an earlier save; the caller must delete or rename the old file first. If the temp
-			// folder is on another volume, the move becomes a copy and delete rather than a
-			// rename.
+			// File.Move throws if the target file already exists, so an earlier save is deleted
+			// first. If the temp folder is on another volume, the move becomes a copy and delete
+			// rather than a rename.
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(tempFile, file);
 			File.Delete(tempFile);
 		}
@@ -322,9 +323,10 @@ namespace Landmark.Domain.MainModule.Entities
 			//Write to Temp file and Move so as to prevent corruption
 			var tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(tempFile, xml);
-			// File.Move throws if the target file already exists, so the list file cannot be
-			// replaced in place by this method. A failure here leaves the temp file in the system
-			// temp folder.
+			// File.Move throws if the target file already exists, so an existing list file is
+			// deleted first.
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(tempFile, file);
 			File.Delete(tempFile);
 		}

@@ -86,9 +86,10 @@ namespace Landmark.Domain.MainModule.Entities
 			//Write to Temp file and Move so as to prevent corruption
 			var tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(tempFile, xml);
-			// File.Move throws if the target file already exists, so saving twice to the same path
-			// fails on the second call. The existing file is never overwritten; the caller must
-			// remove it first.
+			// File.Move throws if the target file already exists, so an existing file is removed
+			// first.
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(tempFile, file);
 			File.Delete(tempFile);
 		}
@@ -187,8 +188,9 @@ namespace Landmark.Domain.MainModule.Entities
 			var tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(tempFile, xml);
 			// File.Move throws if the target file already exists, so repeated saves to one path
-			// need the old file removed first. A failed move leaves the written temp file behind
-			// in the temp folder.
+			// remove the old file first.
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(tempFile, file);
 			File.Delete(tempFile);
 		}

@@ -82,8 +82,9 @@ namespace Landmark.Domain.MainModule.Entities
 
             File.WriteAllText(tempFile, xml);
 
-            // Move throws if the target file already exists, so callers must remove or rename any
-            // earlier file first.
+            // Move throws if the target file already exists, so an earlier file is removed first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempFile, file);
 
             File.Delete(tempFile);

@@ -255,7 +255,9 @@ namespace Landmark.Domain.MainModule.Entities
 
             File.WriteAllText(tempFile, xml);
 
-            // Move throws if the target file already exists, so callers must clear the path first.
+            // Move throws if the target file already exists, so the path is cleared first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempFile, file);
 
             File.Delete(tempFile);

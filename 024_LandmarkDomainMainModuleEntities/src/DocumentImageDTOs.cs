@@ -79,7 +79,9 @@ namespace Landmark.Domain.MainModule.Entities
 
             File.WriteAllText(tempFile, xml);
 
-            // Move throws if the destination already exists.
+            // Move throws if the destination already exists, so it is deleted first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempFile, file);
 
             File.Delete(tempFile);

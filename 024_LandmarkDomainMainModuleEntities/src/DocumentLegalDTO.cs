@@ -400,8 +400,10 @@ namespace Landmark.Domain.MainModule.Entities
             // share a temp file.
             var filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(filePath, content);
-            // File.Move throws IOException if the target already exists, so this method never
-            // overwrites an existing file. If the move fails, the temp file is left behind.
+            // File.Move throws IOException if the target already exists, so an existing file is
+            // deleted first. If the move fails, the temp file is left behind.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(filePath, file);
             // After a successful move the temp path no longer exists. File.Delete does not throw
             // for a missing file, so this line has no effect.
@@ -472,14 +474,16 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType(), false, "");
         }
         /// <summary>
-        /// Same temp-file-then-move save as the single DTO. It fails if the target file already
-        /// exists.
+        /// Same temp-file-then-move save as the single DTO. An existing target file is deleted
+        /// first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var content = this.ToXML();
             var filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(filePath, content);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(filePath, file);
             File.Delete(filePath);
         }

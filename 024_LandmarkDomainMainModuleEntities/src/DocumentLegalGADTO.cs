@@ -200,13 +200,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// Writes to a random temp name and then moves it, so the target appears only when
-        /// complete. The move throws if the target exists.
+        /// complete. The move throws if the target exists, so an existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var content = this.ToXML();
             var filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(filePath, content);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(filePath, file);
             // The moved temp path is already gone, so this delete has nothing to remove.
             File.Delete(filePath);
@@ -275,14 +277,16 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType(), false, "");
         }
         /// <summary>
-        /// Same atomic-style save as the single DTO. An existing target makes File.Move throw and
-        /// leaves the temp file behind.
+        /// Same atomic-style save as the single DTO. An existing target is deleted first, as it
+        /// makes File.Move throw.
         /// </summary>
         public void SaveToXML(string file)
         {
             var content = this.ToXML();
             var filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(filePath, content);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(filePath, file);
             File.Delete(filePath);
         }

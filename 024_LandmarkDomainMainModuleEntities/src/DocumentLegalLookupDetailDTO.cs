@@ -103,14 +103,16 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType(), false, "");
         }
         /// <summary>
-        /// Saves through a temp file and a move. The move throws if the target exists, so this
-        /// never overwrites.
+        /// Saves through a temp file and a move. The move throws if the target exists, so an
+        /// existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var content = this.ToXML();
             var filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(filePath, content);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(filePath, file);
             File.Delete(filePath);
         }
@@ -170,13 +172,15 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType(), false, "");
         }
         /// <summary>
-        /// Same temp-file save as the single detail DTO. It fails if the file already exists.
+        /// Same temp-file save as the single detail DTO. An existing file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var content = this.ToXML();
             var filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(filePath, content);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(filePath, file);
             File.Delete(filePath);
         }

@@ -85,8 +85,10 @@ namespace Landmark.Domain.MainModule.Entities
            string contents = ToXML();
            string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
            System.IO.File.WriteAllText(tempFile, contents);
-           // Move throws if the target exists. On success the Delete that follows finds no file
-           // and does nothing.
+           // Move throws if the target exists, so an existing target is deleted first. On success
+           // the Delete that follows finds no file and does nothing.
+           if (System.IO.File.Exists(file))
+               System.IO.File.Delete(file);
            System.IO.File.Move(tempFile, file);
            System.IO.File.Delete(tempFile);
        }

@@ -63,8 +63,9 @@ namespace Landmark.Domain.MainModule.Entities
            string contents = ToXML();
            string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
            System.IO.File.WriteAllText(tempFile, contents);
-           // Move refuses an existing target, so the caller has to clear the destination before
-           // calling SaveToXML.
+           // Move refuses an existing target, so the destination is cleared first.
+           if (System.IO.File.Exists(file))
+               System.IO.File.Delete(file);
            System.IO.File.Move(tempFile, file);
            System.IO.File.Delete(tempFile);
        }

@@ -145,9 +145,8 @@ namespace Landmark.Domain.MainModule.Entities
 
                 /// <summary>
                 /// Writes the XML to a randomly named temp file first, then moves it to the target
-                /// path. File.Move throws IOException if the target file already exists, so the
-                /// caller must remove or choose a fresh path. If the move throws, the temp file is
-                /// left behind.
+                /// path. File.Move throws IOException if the target file already exists, so an
+                /// existing file is deleted first. If the move throws, the temp file is left behind.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -160,6 +159,8 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
+                        if (System.IO.File.Exists(file))
+                            System.IO.File.Delete(file);
                         // When the temp folder and the target are on different volumes, File.Move
                         // copies the file and deletes the source.
                         System.IO.File.Move(outPath, file);
@@ -234,8 +235,8 @@ namespace Landmark.Domain.MainModule.Entities
                 }
 
                 /// <summary>
-                /// Same temp-file-then-move save as the single DTO; the target path must not
-                /// already exist.
+                /// Same temp-file-then-move save as the single DTO; an existing target file is
+                /// deleted first.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -246,6 +247,8 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
+                        if (System.IO.File.Exists(file))
+                            System.IO.File.Delete(file);
                         System.IO.File.Move(outPath, file);
                         System.IO.File.Delete(outPath);
                 }

@@ -136,7 +136,7 @@ namespace Landmark.Domain.MainModule.Entities
 
                 /// <summary>
                 /// Saves through a random temp file and then moves it to the target. The move
-                /// throws IOException if the target exists, leaving the temp file in place.
+                /// throws IOException if the target exists, so an existing target is deleted first.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -147,6 +147,8 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
+                        if (System.IO.File.Exists(file))
+                            System.IO.File.Delete(file);
                         System.IO.File.Move(outPath, file);
                         System.IO.File.Delete(outPath);
                 }
@@ -217,7 +219,7 @@ namespace Landmark.Domain.MainModule.Entities
                 }
 
                 /// <summary>
-                /// Same temp-then-move save; the target path must be free.
+                /// Same temp-then-move save; an existing target is deleted first.
                 /// </summary>
                 public void SaveToXML(String file)
                 {
@@ -228,6 +230,8 @@ namespace Landmark.Domain.MainModule.Entities
                             System.IO.Path.GetRandomFileName());
 
                         System.IO.File.WriteAllText(outPath, contents);
+                        if (System.IO.File.Exists(file))
+                            System.IO.File.Delete(file);
                         System.IO.File.Move(outPath, file);
                         System.IO.File.Delete(outPath);
                 }

@@ -425,9 +425,10 @@ namespace Landmark.Domain.MainModule.Entities
             // leaves the target untouched.
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
-            // File.Move throws IOException if the target file already exists, so this method never
-            // overwrites; callers must delete an existing file first. A move across volumes copies
-            // the data and removes the source.
+            // File.Move throws IOException if the target file already exists, so an existing file
+            // is deleted first. A move across volumes copies the data and removes the source.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             // After a successful move the temp path no longer exists, and File.Delete does not
             // throw for a missing file. If the write or move throws, this line is never reached
@@ -506,10 +507,12 @@ namespace Landmark.Domain.MainModule.Entities
         public void SaveToXML(string file)
         {
             string xml = ToXML();
-            // Same temp-file-then-move save as the single DTO, and likewise fails if the target
-            // already exists.
+            // Same temp-file-then-move save as the single DTO, and likewise deletes an existing
+            // target first.
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }

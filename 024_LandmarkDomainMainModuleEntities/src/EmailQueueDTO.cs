@@ -167,13 +167,15 @@ namespace Landmark.Domain.MainModule.Entities
              /// <summary>
              /// Writes the XML to a randomly named file in the temp folder first, then moves it
              /// onto the target path. File.Move throws IOException if the target already exists, so
-             /// this only creates new files and never overwrites one.
+             /// an existing file is deleted first.
              /// </summary>
              public void SaveToXML(string file)
              {
 				var xmlText = ToXML();
 				var fileTemp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 				System.IO.File.WriteAllText(fileTemp, xmlText);
+				if (System.IO.File.Exists(file))
+					System.IO.File.Delete(file);
 				// After a successful move the temp path no longer exists; File.Delete does not
 				// throw for a missing file, so this line has no effect then. If the write or move
 				// throws, it is never reached and the temp file remains.

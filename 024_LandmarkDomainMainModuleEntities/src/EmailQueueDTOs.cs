@@ -64,14 +64,16 @@ namespace Landmark.Domain.MainModule.Entities
 			return Infrastructure.CrossCutting.Utility.Serializer.Serializer.SerializeResponse(this, this.GetType());
 		}
         /// <summary>
-        /// Same temp-file then move sequence as EmailQueueDTO.SaveToXML: the target must not exist,
-        /// and the temp file remains if writing or moving fails.
+        /// Same temp-file then move sequence as EmailQueueDTO.SaveToXML: an existing target is
+        /// deleted first, and the temp file remains if writing or moving fails.
         /// </summary>
         public void SaveToXML(string file)
         {
 			var xmlText = ToXML();
 			var fileTemp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(fileTemp, xmlText);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(fileTemp, file);
 			System.IO.File.Delete(fileTemp);
         }

@@ -221,14 +221,16 @@ namespace Landmark.Domain.MainModule.Entities
 			return Infrastructure.CrossCutting.Utility.Serializer.Serializer.SerializeResponse(this, this.GetType());
 		}
         /// <summary>
-        /// Creates the target through a temp file and File.Move; it throws if the target exists,
-        /// and the temp file remains if an earlier step fails.
+        /// Creates the target through a temp file and File.Move, deleting an existing target first;
+        /// the temp file remains if an earlier step fails.
         /// </summary>
         public void SaveToXML(string file)
         {
 			var xmlText = ToXML();
 			var fileTemp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(fileTemp, xmlText);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(fileTemp, file);
 			System.IO.File.Delete(fileTemp);
         }

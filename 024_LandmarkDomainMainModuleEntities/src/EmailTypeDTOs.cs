@@ -58,13 +58,15 @@ namespace Landmark.Domain.MainModule.Entities
 			return Infrastructure.CrossCutting.Utility.Serializer.Serializer.SerializeResponse(this, this.GetType());
 		}
         /// <summary>
-        /// Same temp-file then move sequence; the target must not already exist.
+        /// Same temp-file then move sequence; an existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
 			var xmlText = ToXML();
 			var fileTemp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(fileTemp, xmlText);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(fileTemp, file);
 			System.IO.File.Delete(fileTemp);
         }

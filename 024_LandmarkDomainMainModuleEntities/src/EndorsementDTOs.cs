@@ -62,8 +62,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// Uses the same temp-file-then-move save as EndorsementDTO.SaveToXML, so an existing
-        /// target file makes Move throw.
+        /// Uses a temp-file-then-move save; an existing target file is deleted first, as it makes
+        /// Move throw.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -71,6 +71,8 @@ namespace Landmark.Domain.MainModule.Entities
             string tmpName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpName, xml);
 
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpName, file);
             System.IO.File.Delete(tmpName);
         }

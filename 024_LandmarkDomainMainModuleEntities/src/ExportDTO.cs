@@ -55,8 +55,10 @@ namespace Landmark.Domain.MainModule.Entities
             // file is never touched.
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tmp, xml);
-            // File.Move throws IOException when file already exists, so a save never replaces an
-            // earlier export. The caller has to remove the old file first.
+            // File.Move throws IOException when file already exists, so an earlier export is removed
+            // first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tmp, file);
             File.Delete(tmp);
         }
@@ -147,8 +149,10 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = this.ToXML();
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tmp, xml);
-            // File.Move here also throws when file already exists, so an earlier export is never
-            // overwritten.
+            // File.Move here also throws when file already exists, so an earlier export is removed
+            // first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tmp, file);
             File.Delete(tmp);
         }
@@ -206,8 +210,10 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = this.ToXML();
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tmp, xml);
-            // File.Move here also throws when file already exists, so an earlier export is never
-            // overwritten.
+            // File.Move here also throws when file already exists, so an earlier export is removed
+            // first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tmp, file);
             File.Delete(tmp);
         }

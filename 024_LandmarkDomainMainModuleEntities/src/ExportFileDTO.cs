@@ -119,13 +119,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Temp file plus move; this does not replace an existing file.
+        /// Temp file plus move; an existing file is deleted first.
         /// </summary>
         public void SaveToXML(String file)
         {
             string xml = ToXML();
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempPath, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
         }

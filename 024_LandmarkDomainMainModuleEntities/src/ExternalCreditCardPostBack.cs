@@ -60,8 +60,10 @@ namespace Landmark.Domain.MainModule.Entities
             // ever appears complete.
             var tempPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempPath, encryptedInDbClaims);
-            // File.Move throws if the target file already exists, so an existing file is never
-            // overwritten.
+            // File.Move throws if the target file already exists, so an existing file is deleted
+            // first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempPath, file);
             System.IO.File.Delete(tempPath);
         }

@@ -205,8 +205,8 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// The XML goes to a randomly named temp file first and is moved to the target only after
         /// the write completes. If the write fails, the target path is left untouched. On .NET
-        /// Framework, File.Move throws IOException if the target already exists, so the target must
-        /// not exist beforehand.
+        /// Framework, File.Move throws IOException if the target already exists, so an existing
+        /// target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -214,6 +214,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string savePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(savePath, xmlObject);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(savePath, file);
             File.Delete(savePath);
         }

@@ -98,8 +98,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// The XML is written to a temp file and moved to the target only once complete. The target
-        /// must not already exist, or File.Move throws.
+        /// The XML is written to a temp file and moved to the target only once complete. An existing
+        /// target is deleted first, as File.Move throws.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -107,6 +107,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string savePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(savePath, xmlObject);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(savePath, file);
             File.Delete(savePath);
         }

@@ -61,6 +61,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string savePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(savePath, xmlObject);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(savePath, file);
             File.Delete(savePath);
         }

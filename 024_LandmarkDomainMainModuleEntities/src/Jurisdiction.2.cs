@@ -98,8 +98,8 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// Serializes to a file in the temp folder, then moves it onto the target path. On .NET
-		/// Framework 4.8, File.Move has no overwrite option, so the target file must not already
-		/// exist or the move throws IOException and the target is left untouched.
+		/// Framework 4.8, File.Move has no overwrite option, so an existing target file is deleted
+		/// first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -111,6 +111,8 @@ namespace Landmark.Domain.MainModule.Entities
 			// do not write the same temp file.
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);
@@ -197,8 +199,8 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; the target path must not
-		/// exist yet.
+		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; an existing target file is
+		/// deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -208,6 +210,8 @@ namespace Landmark.Domain.MainModule.Entities
 			string newtempfile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);
@@ -309,8 +313,8 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; the target path must not
-		/// exist yet.
+		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; an existing target file is
+		/// deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -320,6 +324,8 @@ namespace Landmark.Domain.MainModule.Entities
 			string newtempfile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);
@@ -400,8 +406,8 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; the target path must not
-		/// exist yet.
+		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; an existing target file is
+		/// deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -411,6 +417,8 @@ namespace Landmark.Domain.MainModule.Entities
 			string newtempfile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);
@@ -514,8 +522,8 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; the target path must not
-		/// exist yet.
+		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; an existing target file is
+		/// deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -525,6 +533,8 @@ namespace Landmark.Domain.MainModule.Entities
 			string newtempfile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);
@@ -605,8 +615,8 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; the target path must not
-		/// exist yet.
+		/// Same temp-file-then-move sequence as JurisdictionDTO.SaveToXML; an existing target file is
+		/// deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
@@ -616,6 +626,8 @@ namespace Landmark.Domain.MainModule.Entities
 			string newtempfile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(newtempfile, xml);
 
+			if (File.Exists(file))
+				File.Delete(file);
 			// Move the temporary file to file
 			File.Move(newtempfile, file);
 			File.Delete(newtempfile);

@@ -121,6 +121,8 @@ namespace Landmark.Domain.MainModule.Entities
             // Writing to a random temp name first keeps the destination from holding a
             // half-written document.
             File.WriteAllText(tempFile, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             // Move the temporary file to the destination.
             File.Move(tempFile, file);
             // Delete the temporary file.
@@ -249,6 +251,8 @@ namespace Landmark.Domain.MainModule.Entities
             // The temp file holds the whole document before the move, so readers of the
             // destination never see partial XML.
             File.WriteAllText(tempFile, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             // Move the temporary file to the destination.
             File.Move(tempFile, file);
             // Delete the temporary file.

@@ -72,8 +72,10 @@ namespace Landmark.Domain.MainModule.Entities
             string text = ToXML();
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, text);
-            // Move fails with IOException when the file already exists. Callers must delete the
-            // old file or pick a fresh path before saving again.
+            // Move fails with IOException when the file already exists, so the old file is deleted
+            // first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }
@@ -138,7 +140,7 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType());
         }
         /// <summary>
-        /// Same temp-then-move steps as the single DTO. The target must not exist beforehand, or
+        /// Same temp-then-move steps as the single DTO. An existing target is deleted first, as
         /// the move throws.
         /// </summary>
         public void SaveToXML(string file)
@@ -146,6 +148,8 @@ namespace Landmark.Domain.MainModule.Entities
             string text = ToXML();
             string tmp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, text);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }

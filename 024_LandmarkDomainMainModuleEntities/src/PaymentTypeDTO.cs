@@ -207,14 +207,16 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// Writes the XML to a randomly named file in the temp folder, then moves it to the target
-		/// path. File.Move throws if the target already exists, so an existing file is never
-		/// overwritten, and the temp file is left behind.
+		/// path. File.Move throws if the target already exists, so an existing file is deleted
+		/// first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}
@@ -285,13 +287,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-then-move write as the single DTO: throws if the target file exists.
+		/// Same temp-then-move write as the single DTO: deletes an existing target file first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}

@@ -70,13 +70,15 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// Writes to a temp file, then moves it to the target. The move throws if the target
-		/// already exists.
+		/// already exists, so an existing target is deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}
@@ -145,13 +147,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Same temp-then-move write, which refuses to replace an existing file.
+		/// Same temp-then-move write, which deletes an existing file first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}

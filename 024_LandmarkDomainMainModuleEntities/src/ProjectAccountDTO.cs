@@ -79,13 +79,15 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// XML goes to a random temp file first and is then moved to the target path. File.Move
-		/// throws if the target already exists.
+		/// throws if the target already exists, so an existing target is deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}
@@ -154,13 +156,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Temp-then-move write, which fails if the target already exists.
+		/// Temp-then-move write, which deletes an existing target first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}

@@ -183,9 +183,11 @@ namespace Landmark.Domain.MainModule.Entities
             var tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
             File.WriteAllText(tempPath, serializedXML);
-            // File.Move throws an IOException if the target file already exists, so SaveToXML
-            // never overwrites an earlier file. Because the text is fully written to the temporary
+            // File.Move throws an IOException if the target file already exists, so an earlier
+            // file is deleted first. Because the text is fully written to the temporary
             // path first, the target name only appears once its content is complete.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempPath, file);
             File.Delete(tempPath);
 

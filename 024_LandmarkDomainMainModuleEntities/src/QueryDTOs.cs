@@ -51,13 +51,15 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 
 		/// <summary>
-		/// Temp file first, then a move that throws if the target already exists.
+		/// Temp file first, then a move; an existing target is deleted first, as the move throws.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			string xml = ToXML();
 			string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.File.WriteAllText(tempFile, xml);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tempFile, file);
 			System.IO.File.Delete(tempFile);
 		}

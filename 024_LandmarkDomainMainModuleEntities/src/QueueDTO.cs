@@ -177,8 +177,8 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes the XML to a randomly named file in the temp folder first, then moves it onto the
-        /// target path. File.Move throws if the target already exists, so an existing file is never
-        /// overwritten. After a successful move the temp path no longer exists, and File.Delete on
+        /// target path. File.Move throws if the target already exists, so an existing file is
+        /// deleted first. After a successful move the temp path no longer exists, and File.Delete on
         /// a missing file does nothing.
         /// </summary>
         public void SaveToXML(string file)
@@ -186,6 +186,8 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = ToXML();
             string safeTmpFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(safeTmpFilePath, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(safeTmpFilePath, file);
             System.IO.File.Delete(safeTmpFilePath);
         }

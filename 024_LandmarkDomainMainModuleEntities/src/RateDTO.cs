@@ -95,13 +95,16 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes to a temp file and then moves it to the target path. File.Move throws if the
-        /// target exists. The Delete afterwards has nothing left to remove once the move succeeds.
+        /// target exists, so an existing target is deleted first. The Delete afterwards has nothing
+        /// left to remove once the move succeeds.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml = ToXML();
             string safeTmpFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(safeTmpFilePath, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(safeTmpFilePath, file);
             System.IO.File.Delete(safeTmpFilePath);
         }

@@ -59,13 +59,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same temp-then-move write as the single rate. It never overwrites an existing file.
+        /// Same temp-then-move write as the single rate. An existing file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml = ToXML();
             string safeTmpFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(safeTmpFilePath, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(safeTmpFilePath, file);
             System.IO.File.Delete(safeTmpFilePath);
         }

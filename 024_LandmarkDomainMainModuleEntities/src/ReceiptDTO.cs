@@ -456,13 +456,15 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// The XML goes to a random temp file first and is then moved to the target path. File.Move
-        /// throws if the target exists, so a saved receipt is never replaced silently.
+        /// throws if the target exists, so an existing file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml = ToXML();
             string safeTmpFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(safeTmpFilePath, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(safeTmpFilePath, file);
             System.IO.File.Delete(safeTmpFilePath);
         }

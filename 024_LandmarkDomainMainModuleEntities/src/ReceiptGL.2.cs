@@ -183,11 +183,13 @@ namespace Landmark.Domain.MainModule.Entities
         {
             // The XML is written to a randomly named file in the temp folder first and then moved
             // onto the target, so the target path only ever receives a complete file. File.Move
-            // throws if the target already exists, so callers must remove an old file first. If
-            // the temp folder is on another volume, the move copies and then deletes.
+            // throws if the target already exists, so an old file is removed first. If the temp
+            // folder is on another volume, the move copies and then deletes.
             string xml = this.ToXML();
             string tmp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             // After a successful move the temp path no longer exists, and File.Delete does not
             // throw for a missing file.
@@ -297,10 +299,12 @@ namespace Landmark.Domain.MainModule.Entities
         public void SaveToXML(string file)
         {
             string xml = this.ToXML();
-            // This follows the same write-then-move order as ReceiptGLDTO.SaveToXML, with the same
-            // rule that the target file must not already exist.
+            // This follows the same write-then-move order as ReceiptGLDTO.SaveToXML, and likewise
+            // deletes an existing target file first.
             string tmp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmp, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmp, file);
             System.IO.File.Delete(tmp);
         }

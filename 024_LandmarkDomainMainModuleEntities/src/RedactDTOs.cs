@@ -51,7 +51,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// The text is written to a temporary file first and then moved onto the target. File.Move
-        /// throws if the target already exists.
+        /// throws if the target already exists, so an existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -59,6 +59,8 @@ namespace Landmark.Domain.MainModule.Entities
             string temp_path = Path.GetTempPath();
             string temp_file = Path.Combine(temp_path, Path.GetRandomFileName());
             File.WriteAllText(temp_file, txt);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp_file, file);
             File.Delete(temp_file);
         }

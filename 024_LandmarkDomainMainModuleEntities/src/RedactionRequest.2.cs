@@ -140,8 +140,8 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType(),false,"");
         }
         /// <summary>
-        /// Temp file first, then move. The target path must not exist, and its directory must
-        /// exist.
+        /// Temp file first, then move. An existing target file is deleted first; its directory
+        /// must exist.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -149,6 +149,8 @@ namespace Landmark.Domain.MainModule.Entities
             string temp_path = Path.GetTempPath();
             string temp_file = Path.Combine(temp_path, Path.GetRandomFileName());
             File.WriteAllText(temp_file, txt);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp_file, file);
             File.Delete(temp_file);
         }
@@ -215,6 +217,8 @@ namespace Landmark.Domain.MainModule.Entities
             string temp_path = Path.GetTempPath();
             string temp_file = Path.Combine(temp_path, Path.GetRandomFileName());
             File.WriteAllText(temp_file, txt);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp_file, file);
             File.Delete(temp_file);
         }

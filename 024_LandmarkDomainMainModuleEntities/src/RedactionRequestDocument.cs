@@ -86,8 +86,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// Writes through a random file name under the temp folder, so the target never holds
-        /// half-written text while WriteAllText runs. The move throws if the target exists, and the
-        /// delete afterwards finds nothing left to remove.
+        /// half-written text while WriteAllText runs. The move throws if the target exists, so an
+        /// existing target is deleted first; the delete afterwards finds nothing left to remove.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -95,6 +95,8 @@ namespace Landmark.Domain.MainModule.Entities
             string temp_path = Path.GetTempPath();
             string temp_file = Path.Combine(temp_path, Path.GetRandomFileName());
             File.WriteAllText(temp_file, txt);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp_file, file);
             File.Delete(temp_file);
         }
@@ -160,6 +162,8 @@ namespace Landmark.Domain.MainModule.Entities
             string temp_path = Path.GetTempPath();
             string temp_file = Path.Combine(temp_path, Path.GetRandomFileName());
             File.WriteAllText(temp_file, txt);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp_file, file);
             File.Delete(temp_file);
         }

@@ -84,8 +84,8 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, this.GetType(),false,"");
         }
         /// <summary>
-        /// Writes to a random temp file and then moves it into place. This throws if the file
-        /// already exists.
+        /// Writes to a random temp file and then moves it into place. An existing file is deleted
+        /// first, as the move throws if it exists.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -93,6 +93,8 @@ namespace Landmark.Domain.MainModule.Entities
             string temp_path = Path.GetTempPath();
             string temp_file = Path.Combine(temp_path, Path.GetRandomFileName());
             File.WriteAllText(temp_file, txt);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp_file, file);
             File.Delete(temp_file);
         }

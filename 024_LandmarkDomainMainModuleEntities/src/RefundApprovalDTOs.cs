@@ -67,13 +67,15 @@ namespace Landmark.Domain.MainModule.Entities
 		/// <summary>
 		/// The XML is first written in full to a randomly named file in the temp folder and then
 		/// moved to the target, so the target is never seen half written. File.Move throws if the
-		/// target already exists.
+		/// target already exists, so an existing target is deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			var xml = this.ToXML();
 			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(path, xml);
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(path, file);
 			File.Delete(path);
 		}

@@ -63,13 +63,16 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// The XML goes to a random temp file first and is then moved to the target, so no partial
-		/// file appears at the target. File.Move throws if the target is already there.
+		/// file appears at the target. File.Move throws if the target is already there, so an
+		/// existing target is deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			var xml = this.ToXML();
 			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(path, xml);
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(path, file);
 			File.Delete(path);
 		}

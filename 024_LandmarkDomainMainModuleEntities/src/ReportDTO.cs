@@ -156,8 +156,8 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes the whole XML to a temp file first, so the target path only appears once the text
-        /// is complete. File.Move throws if the target already exists, so this never overwrites a
-        /// saved report.
+        /// is complete. File.Move throws if the target already exists, so a saved report is deleted
+        /// first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -166,6 +166,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             File.WriteAllText(temp, xml);
 
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
 

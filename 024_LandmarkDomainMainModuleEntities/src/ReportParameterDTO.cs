@@ -84,13 +84,16 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// The text is written to a temp file first and then moved, so a partly written file never
-        /// sits at the target path. File.Move throws if the target already exists.
+        /// sits at the target path. File.Move throws if the target already exists, so an existing
+        /// target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string encryptedInDbClaims = ToXML();
             var tempPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempPath, encryptedInDbClaims);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempPath, file);
             System.IO.File.Delete(tempPath);
         }

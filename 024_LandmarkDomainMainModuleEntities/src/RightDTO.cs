@@ -102,13 +102,15 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// Writes to a random temp file and then moves it to the target. File.Move throws if the
-		/// target file already exists.
+		/// target file already exists, so an existing one is deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			var xml = this.ToXML();
 			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(path, xml);
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(path, file);
 			File.Delete(path);
 		}

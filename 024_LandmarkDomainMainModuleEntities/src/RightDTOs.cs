@@ -62,13 +62,15 @@ namespace Landmark.Domain.MainModule.Entities
 
 		/// <summary>
 		/// Writes to a random temp file and then moves it onto the target path. File.Move throws if
-		/// the target exists.
+		/// the target exists, so an existing target is deleted first.
 		/// </summary>
 		public void SaveToXML(string file)
 		{
 			var xml = this.ToXML();
 			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			File.WriteAllText(path, xml);
+			if (File.Exists(file))
+				File.Delete(file);
 			File.Move(path, file);
 			File.Delete(path);
 		}

@@ -65,8 +65,10 @@ namespace Landmark.Domain.MainModule.Entities
             // not collide before the move.
             string temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(temp, output);
-            // File.Move throws if the target file already exists, so this saves only to a new
-            // path.
+            // File.Move throws if the target file already exists, so an existing file is deleted
+            // first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(temp, file);
             // After a successful move no file is left at the temporary path, so this delete finds
             // nothing to remove.

@@ -77,8 +77,9 @@ namespace Landmark.Domain.MainModule.Entities
             // final name.
             string temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(temp, output);
-            // The move fails if the destination exists, so an existing file is never overwritten
-            // here.
+            // The move fails if the destination exists, so an existing file is deleted first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(temp, file);
             System.IO.File.Delete(temp);
         }

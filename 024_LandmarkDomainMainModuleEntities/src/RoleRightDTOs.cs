@@ -66,8 +66,10 @@ namespace Landmark.Domain.MainModule.Entities
             // The whole XML text is written to the temporary file before the move, so the target
             // name only appears once the content is complete.
             System.IO.File.WriteAllText(temp, output);
-            // Throws IOException if the target already exists, which leaves the temporary file
-            // behind.
+            // The move throws IOException if the target already exists, so an existing target is
+            // deleted first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(temp, file);
             System.IO.File.Delete(temp);
         }

@@ -277,7 +277,9 @@ namespace Landmark.Domain.MainModule.Entities
             // path, then moved to the destination.
             string temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             System.IO.File.WriteAllText(temp, output);
-            // The destination must not already exist, because File.Move does not overwrite.
+            // An existing destination is deleted first, because File.Move does not overwrite.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(temp, file);
             System.IO.File.Delete(temp);
         }

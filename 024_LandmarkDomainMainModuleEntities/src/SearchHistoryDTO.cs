@@ -95,9 +95,11 @@ namespace Landmark.Domain.MainModule.Entities
             // Writes the XML to a random file in the temp folder first, so the target path is only
             // created by the move below and never holds a half-written file.
             System.IO.File.WriteAllText(filename, tempFilename);
-            // Throws if the target file already exists; callers must delete or choose a new path
-            // beforehand. Also throws if the temp file and target sit on volumes that cannot be
+            // The move throws if the target file already exists, so an existing file is deleted
+            // first. It also throws if the temp file and target sit on volumes that cannot be
             // moved between.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(filename, file);
             // After a successful move the temp name no longer exists, so this delete has nothing
             // to remove.

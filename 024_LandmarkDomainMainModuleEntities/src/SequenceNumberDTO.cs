@@ -317,14 +317,16 @@ namespace Landmark.Domain.MainModule.Entities
         
         /// <summary>
         /// Writes the XML to a randomly named file in the temp folder and then moves it to the
-        /// target path. File.Move throws if the target already exists, so the caller must remove an
-        /// older file first.
+        /// target path. File.Move throws if the target already exists, so an older file is removed
+        /// first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             // After a successful move the temp path no longer exists. File.Delete does nothing for
             // a missing file, so the next line does not throw in that case.
             System.IO.File.Move(tempfile, file);

@@ -59,14 +59,16 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// Same temp-file-then-move write as the single DTO. The target file must not already
-        /// exist.
+        /// Same temp-file-then-move write as the single DTO. An existing target file is deleted
+        /// first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempfile, file);
             System.IO.File.Delete(tempfile);
         }

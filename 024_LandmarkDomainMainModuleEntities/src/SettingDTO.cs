@@ -49,13 +49,15 @@ namespace Landmark.Domain.MainModule.Entities
         
         /// <summary>
         /// Writes through a random temp file and then moves it into place. File.Move requires that
-        /// the target does not exist yet.
+        /// the target does not exist yet, so an existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempfile, file);
             // After the move the temp path is gone, and File.Delete on a missing path does not
             // throw.

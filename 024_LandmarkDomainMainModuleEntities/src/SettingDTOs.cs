@@ -56,13 +56,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// Temp file is moved onto the target. The call throws if the target already exists.
+        /// Temp file is moved onto the target. An existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempfile, file);
             System.IO.File.Delete(tempfile);
         }

@@ -47,14 +47,16 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// The target path must not exist, because File.Move throws when it does. The temp file
-        /// lives in the user temp folder until the move.
+        /// An existing target file is deleted first, because File.Move throws when it exists. The
+        /// temp file lives in the user temp folder until the move.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempfile, file);
             // No-op after a successful move, since File.Delete ignores missing files.
             System.IO.File.Delete(tempfile);

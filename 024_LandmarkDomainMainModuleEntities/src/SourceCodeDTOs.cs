@@ -57,13 +57,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// The move fails if the target exists, so old files must be removed first.
+        /// The move fails if the target exists, so an old file is removed first.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempfile, file);
             System.IO.File.Delete(tempfile);
         }

@@ -56,13 +56,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
         
         /// <summary>
-        /// The target file must not already exist, or File.Move throws.
+        /// An existing target file is deleted first, as File.Move throws.
         /// </summary>
         public void SaveToXML(string file)
         {
             var s = ToXML();
             var tempfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempfile, s);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempfile, file);
             System.IO.File.Delete(tempfile);
         }

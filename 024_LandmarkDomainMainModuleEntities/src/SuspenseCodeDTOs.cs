@@ -65,7 +65,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Fails with IOException if the target file already exists.
+        /// Deletes an existing target file first, as File.Move throws IOException for it.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -73,6 +73,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }

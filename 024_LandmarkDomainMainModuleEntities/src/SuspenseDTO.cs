@@ -89,8 +89,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// The file is written to the temp folder first and then moved. The destination must not
-        /// exist, because File.Move throws if it does.
+        /// The file is written to the temp folder first and then moved. An existing destination is
+        /// deleted first, because File.Move throws if it exists.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -98,6 +98,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }

@@ -64,7 +64,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// The target path must not already exist, because File.Move throws in that case.
+        /// An existing target file is deleted first, because File.Move throws in that case.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -72,6 +72,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }

@@ -155,8 +155,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// The destination must not exist beforehand, because File.Move throws IOException if it
-        /// does.
+        /// An existing destination is deleted first, because File.Move throws IOException if it
+        /// exists.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -164,6 +164,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }

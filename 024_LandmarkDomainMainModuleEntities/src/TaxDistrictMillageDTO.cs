@@ -92,7 +92,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// The target file must not already exist, because File.Move will not overwrite it.
+        /// An existing target file is deleted first, because File.Move will not overwrite it.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -100,6 +100,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }

@@ -64,7 +64,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Throws IOException if the file already exists, because File.Move does not overwrite.
+        /// Deletes an existing file first, because File.Move does not overwrite.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -72,6 +72,8 @@ namespace Landmark.Domain.MainModule.Entities
             // write to temp file, then move to final destination
             var temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(temp, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(temp, file);
             File.Delete(temp);
         }

@@ -28,7 +28,7 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes a fixed two-line sample, one multi-document line and one single deed, to a fixed
-        /// path; File.Move fails if that file already exists.
+        /// path, replacing an earlier file there.
         /// </summary>
         public static void CreateTestFile()
         {
@@ -187,14 +187,16 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes to a random temp file first and then moves it into place, so a reader of the
-        /// target path sees the whole XML or nothing. Move throws if the target exists; the later
-        /// Delete then finds no file and does nothing.
+        /// target path sees the whole XML or nothing. Move throws if the target exists, so an
+        /// existing target is deleted first; the later Delete then finds no file and does nothing.
         /// </summary>
         public void SaveToXML(string file)
         {
             string xml = ToXML();
             string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempFile, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFile, file);
             System.IO.File.Delete(tempFile);
         }
@@ -312,6 +314,8 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = ToXML();
             string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempFile, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFile, file);
             System.IO.File.Delete(tempFile);
         }
@@ -465,6 +469,8 @@ namespace Landmark.Domain.MainModule.Entities
             string xml = ToXML();
             string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tempFile, xml);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFile, file);
             System.IO.File.Delete(tempFile);
         }

@@ -243,7 +243,7 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes to a randomly named file in the temp directory first, then moves it to the
-        /// target. The target path must not already exist, because File.Move throws IOException on
+        /// target. An existing target file is deleted first, because File.Move throws IOException on
         /// an existing destination. The temp file is then left behind only if the write or the move
         /// fails.
         /// </summary>
@@ -252,6 +252,8 @@ namespace Landmark.Domain.MainModule.Entities
             string output = this.ToXML();
             string tmpfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpfile, output);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpfile, file);
             System.IO.File.Delete(tmpfile);
         }
@@ -328,13 +330,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same write-then-move as TorrenDTO.SaveToXML. The target file must not exist beforehand.
+        /// Same write-then-move as TorrenDTO.SaveToXML. An existing target file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string output = this.ToXML();
             string tmpfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpfile, output);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpfile, file);
             System.IO.File.Delete(tmpfile);
         }

@@ -96,13 +96,15 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes to a temp file first, then moves it into place. File.Move throws if the target
-        /// already exists, so the caller must remove or rename any earlier file.
+        /// already exists, so an earlier file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string output = this.ToXML();
             string tmpfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpfile, output);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpfile, file);
             System.IO.File.Delete(tmpfile);
         }
@@ -171,14 +173,16 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same write-then-move as TorrenMemorialDTO.SaveToXML. The target must not exist
-        /// beforehand.
+        /// Same write-then-move as TorrenMemorialDTO.SaveToXML. An existing target is deleted
+        /// first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string output = this.ToXML();
             string tmpfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpfile, output);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpfile, file);
             System.IO.File.Delete(tmpfile);
         }

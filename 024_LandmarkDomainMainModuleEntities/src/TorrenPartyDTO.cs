@@ -89,13 +89,15 @@ namespace Landmark.Domain.MainModule.Entities
 
         /// <summary>
         /// Writes to a temp file, then moves it to the target. File.Move throws IOException if the
-        /// target already exists.
+        /// target already exists, so an existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string output = this.ToXML();
             string tmpfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpfile, output);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpfile, file);
             System.IO.File.Delete(tmpfile);
         }
@@ -164,13 +166,15 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Same write-then-move as TorrenPartyDTO.SaveToXML. The target must not exist beforehand.
+        /// Same write-then-move as TorrenPartyDTO.SaveToXML. An existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
             string output = this.ToXML();
             string tmpfile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpfile, output);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpfile, file);
             System.IO.File.Delete(tmpfile);
         }

@@ -66,11 +66,12 @@ namespace Landmark.Domain.MainModule.Entities
         /// <param name="file">The file.</param>
         public void SaveToXML(string file)
         {
-            // The same write-to-temp-then-move sequence as UserDTO.SaveToXML. The target file must
-            // not already exist.
+            // A write-to-temp-then-move sequence. An existing target file is deleted first.
             var myObj = ToXML();
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

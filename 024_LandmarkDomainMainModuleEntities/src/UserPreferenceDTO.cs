@@ -85,8 +85,9 @@ namespace Landmark.Domain.MainModule.Entities
             var myObj = ToXML();
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
-            // This throws if the target already exists. In that case the temporary file stays in
-            // the temp folder.
+            // The move throws if the target already exists, so an existing target is deleted first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

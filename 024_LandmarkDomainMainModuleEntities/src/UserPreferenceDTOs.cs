@@ -66,8 +66,9 @@ namespace Landmark.Domain.MainModule.Entities
             var myObj = ToXML();
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
-            // File.Move fails if the file already exists, so callers must remove any previous file
-            // first.
+            // File.Move fails if the file already exists, so any previous file is removed first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

@@ -70,7 +70,9 @@ namespace Landmark.Domain.MainModule.Entities
             var myObj = ToXML();
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
-            // This throws if the target exists. The temporary file is then left behind.
+            // The move throws if the target exists, so an existing target is deleted first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

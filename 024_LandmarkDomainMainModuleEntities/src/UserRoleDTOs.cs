@@ -65,7 +65,10 @@ namespace Landmark.Domain.MainModule.Entities
             var myObj = ToXML();
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
-            // File.Move requires that the target path does not exist yet.
+            // File.Move requires that the target path does not exist yet, so an existing file is
+            // deleted first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             System.IO.File.Delete(tmpFile);
         }

@@ -180,8 +180,10 @@ namespace Landmark.Domain.MainModule.Entities
             var myObj = ToXML();
             var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(tmpFile, myObj);
-            // On .NET Framework this throws if the target already exists, and the temporary file
-            // then stays in the temp folder.
+            // On .NET Framework the move throws if the target already exists, so an existing target
+            // is deleted first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tmpFile, file);
             // After a successful move the temp path is gone. File.Delete ignores a missing file,
             // so this does not throw.

@@ -63,8 +63,9 @@ namespace Landmark.Domain.MainModule.Entities
             // appears once its full text exists.
             string tempFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName()); 
             System.IO.File.WriteAllText(tempFilePath, xml);
-            // File.Move throws if the target already exists, so callers must remove or choose a
-            // fresh path before saving.
+            // File.Move throws if the target already exists, so an existing file is removed first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFilePath, file);
             System.IO.File.Delete(tempFilePath);
         }

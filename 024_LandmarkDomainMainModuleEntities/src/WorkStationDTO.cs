@@ -218,7 +218,9 @@ namespace Landmark.Domain.MainModule.Entities
             // intermediate file.
             string tempFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName()); 
             System.IO.File.WriteAllText(tempFilePath, xml);
-            // Move fails if the file already exists. The caller must free the path first.
+            // Move fails if the file already exists, so the path is freed first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFilePath, file);
             System.IO.File.Delete(tempFilePath);
         }

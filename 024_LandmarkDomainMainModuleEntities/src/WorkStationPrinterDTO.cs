@@ -86,7 +86,9 @@ namespace Landmark.Domain.MainModule.Entities
             // Stage the XML in a randomly named temp file before moving it into place.
             string tempFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName()); 
             System.IO.File.WriteAllText(tempFilePath, xml);
-            // Move throws if the file exists, so the destination must be free.
+            // Move throws if the file exists, so the destination is freed first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFilePath, file);
             System.IO.File.Delete(tempFilePath);
         }

@@ -63,8 +63,9 @@ namespace Landmark.Domain.MainModule.Entities
             // the target.
             string tempFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName()); 
             System.IO.File.WriteAllText(tempFilePath, xml);
-            // Move fails when the file already exists, so callers must clear the path before
-            // saving again.
+            // Move fails when the file already exists, so the path is cleared first.
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(tempFilePath, file);
             System.IO.File.Delete(tempFilePath);
         }

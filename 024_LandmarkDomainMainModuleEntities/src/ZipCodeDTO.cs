@@ -122,8 +122,10 @@ namespace Landmark.Domain.MainModule.Entities
 			// The XML is written to a temp file first and then moved, so the target file is never
 			// left half-written.
 			System.IO.File.WriteAllText(tmpFile, xmlData);
-			// File.Move throws if the target file already exists, so the caller must supply a path
-			// that does not exist yet.
+			// File.Move throws if the target file already exists, so an existing file is deleted
+			// first.
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tmpFile, file);
 			System.IO.File.Delete(tmpFile);
 		}

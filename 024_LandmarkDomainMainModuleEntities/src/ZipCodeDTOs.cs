@@ -77,8 +77,11 @@ namespace Landmark.Domain.MainModule.Entities
 			
 			// Create the File
 			string tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
-			// The temp file is moved into place, and the move throws if the target already exists.
+			// The temp file is moved into place; the move throws if the target already exists, so an
+			// existing target is deleted first.
 			System.IO.File.WriteAllText(tmpFile, xmlData);
+			if (System.IO.File.Exists(file))
+				System.IO.File.Delete(file);
 			System.IO.File.Move(tmpFile, file);
 			System.IO.File.Delete(tmpFile);
 		}

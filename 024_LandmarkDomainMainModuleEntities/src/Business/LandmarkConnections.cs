@@ -197,8 +197,9 @@ namespace Landmark.Domain.MainModule.Entities.Business
             // Create the File
             string tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             File.WriteAllText(tmpFile, xmlData);
-            // File.Move throws if the target exists, so SaveToXML cannot overwrite an existing
-            // file.
+            // File.Move throws if the target exists, so an existing file is deleted first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tmpFile, file);
             File.Delete(tmpFile);
         }

@@ -34,9 +34,12 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.REET
         {
             var tosave = ToXML();
             // The file is written in the temp folder first and then moved, so the target path only
-            // ever holds a complete file. File.Move throws if the target already exists.
+            // ever holds a complete file. File.Move throws if the target already exists, so an
+            // existing file is deleted first.
             var path2 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             System.IO.File.WriteAllText(path2, tosave);
+            if (System.IO.File.Exists(file))
+                System.IO.File.Delete(file);
             System.IO.File.Move(path2, file);
             System.IO.File.Delete(path2);
         }

@@ -233,8 +233,9 @@ namespace TaxDeed.Domain.Entities
             string xml = this.ToXML();
             string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempFile, xml);
-            // File.Move throws if the target already exists, so this never overwrites an existing
-            // file.
+            // File.Move throws if the target already exists, so an existing file is deleted first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempFile, file);
             File.Delete(tempFile);
         }
@@ -268,6 +269,8 @@ namespace TaxDeed.Domain.Entities
             string xml = this.ToXML();
             string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempFile, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempFile, file);
             File.Delete(tempFile);
         }

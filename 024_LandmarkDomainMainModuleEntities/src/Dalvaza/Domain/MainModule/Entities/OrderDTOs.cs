@@ -59,7 +59,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// Writes to a temp file first, then moves it into place, so the target never holds partly
-        /// written XML. File.Move throws if the target already exists.
+        /// written XML. File.Move throws if the target already exists, so it is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -67,6 +67,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string tempfilename = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempfilename, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempfilename, file);
             // After a successful move the temp path no longer exists, and File.Delete does nothing
             // for a missing file.

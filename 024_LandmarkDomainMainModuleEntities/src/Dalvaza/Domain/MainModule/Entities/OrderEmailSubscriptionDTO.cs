@@ -64,7 +64,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// Goes through a temp file and a move, so a reader never sees a half-written file. The
-        /// move fails if the target file already exists, so existing files are never overwritten.
+        /// move fails if the target file already exists, so an existing file is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -72,6 +72,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string tempfilename = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempfilename, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempfilename, file);
             File.Delete(tempfilename);
         }

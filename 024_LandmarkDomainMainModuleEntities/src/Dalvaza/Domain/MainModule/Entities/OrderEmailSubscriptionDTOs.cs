@@ -59,8 +59,8 @@ namespace Landmark.Domain.MainModule.Entities
             return Serializer.SerializeResponse(this, GetType(), false);
         }
         /// <summary>
-        /// The temp-file-then-move sequence keeps the target from holding truncated XML. If the
-        /// target exists, File.Move throws and the temp file is left behind.
+        /// The temp-file-then-move sequence keeps the target from holding truncated XML. An
+        /// existing target is deleted first, as File.Move throws if it exists.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -68,6 +68,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string tempfilename = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempfilename, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempfilename, file);
             File.Delete(tempfilename);
         }

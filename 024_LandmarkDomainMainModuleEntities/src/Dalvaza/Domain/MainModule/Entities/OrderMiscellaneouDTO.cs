@@ -71,7 +71,7 @@ namespace Landmark.Domain.MainModule.Entities
         /// <summary>
         /// Writes XML to a randomly named temp file, then moves it into place, so the destination
         /// holds either nothing or the complete document. The move throws if the destination
-        /// already exists.
+        /// already exists, so an existing destination is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -79,6 +79,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string tempfilename = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempfilename, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempfilename, file);
             File.Delete(tempfilename);
         }

@@ -56,7 +56,7 @@ namespace Landmark.Domain.MainModule.Entities
         }
         /// <summary>
         /// Temp file then move, so the target never holds a partial write. File.Move fails when the
-        /// target exists, leaving the temp file in place.
+        /// target exists, so an existing target is deleted first.
         /// </summary>
         public void SaveToXML(string file)
         {
@@ -64,6 +64,8 @@ namespace Landmark.Domain.MainModule.Entities
 
             string tempfilename = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllText(tempfilename, xml);
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(tempfilename, file);
             File.Delete(tempfilename);
         }
