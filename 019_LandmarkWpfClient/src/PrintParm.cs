@@ -108,8 +108,10 @@ namespace Landmark.Wpf.Client
             // never sees a half-written job.
             File.WriteAllText(xmlFile, xml);
 
-            // File.Move throws if the target file already exists, so the caller must remove any
-            // earlier job file first.
+            // File.Move throws if the target file already exists, so an earlier job file is removed
+            // first.
+            if (File.Exists(file))
+                File.Delete(file);
             File.Move(xmlFile, file);
             File.Delete(xmlFile);
         }
