@@ -1149,7 +1149,7 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     LogGLEntry(gl, "DELETED: ");
                     ReceiptGLs.Remove(gl);
-                    ReverseFeeDisbursementAmounts(gl, orders);
+                    UpdateFeeDisbursementAmounts(gl, orders, -1);
                 }
                 else
                 {
@@ -1229,23 +1229,7 @@ namespace Landmark.Domain.MainModule.Entities
             TraceLogging.LogInfo("ReviseGL - End", GetSingleOrder(orders));
         }
 
-        private void ReverseFeeDisbursementAmounts(ReceiptGL gl, List<Order> orders)
-        {
-            if (gl.DocumentFeeDisbursementId == null || gl.DocumentFeeDisbursementId <= 0)
-                return;
-
-            foreach (Order order in orders)
-                foreach (Document doc in order.Documents)
-                    foreach (DocumentFee fee in doc.DocumentFees)
-                        foreach (DocumentFeeDisbursement fd in fee.DocumentFeeDisbursements)
-                            if (fd.Id == gl.DocumentFeeDisbursementId.GetValueOrDefault())
-                            {
-                                fd.AmountPaid -= gl.Amount.GetValueOrDefault();
-                                fd.AmountOutstanding = fd.OverridenAmount - fd.AmountPaid;
-                            }
-        }
-
-        private void UpdateFeeDisbursementAmounts(ReceiptGL gl, List<Order> orders)
+        private void UpdateFeeDisbursementAmounts(ReceiptGL gl, List<Order> orders, int factor = 1)
         {
             if (gl.DocumentFeeDisbursementId == null || gl.DocumentFeeDisbursementId <= 0)
                 return;
@@ -1258,7 +1242,7 @@ namespace Landmark.Domain.MainModule.Entities
                         {
                             if (fd.Id == gl.DocumentFeeDisbursementId.GetValueOrDefault())
                             {
-                                fd.AmountPaid += gl.Amount.Value;
+                                fd.AmountPaid += gl.Amount.Value * factor;
                                 fd.AmountOutstanding = fd.OverridenAmount - fd.AmountPaid;
                             }
                         }
