@@ -181,10 +181,18 @@ namespace Landmark.Application.MainModule.OrderManagementService
             catch (Exception exception)
             {
                 Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("GetSingleDocumentImagePage - Exception=" + exception);
-                string message = location == ImageRequestLocation.ExternalWeb || location == ImageRequestLocation.InternalWeb ? "The page could not be displayed." : exception.ToString();
-                pageBytes = Tiff.CreateCustomMsgTiff(message, true);
+                pageBytes = Tiff.CreateCustomMsgTiff(ImageErrorMessage(location, exception), true);
             }
             return pageBytes;
+        }
+
+        /// <summary>
+        /// The text of an image error page: web users get a plain message, other callers the full
+        /// exception text.
+        /// </summary>
+        private static string ImageErrorMessage(ImageRequestLocation location, Exception exception)
+        {
+            return location == ImageRequestLocation.ExternalWeb || location == ImageRequestLocation.InternalWeb ? "The page could not be displayed." : exception.ToString();
         }
     }
 }

@@ -494,8 +494,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 List<byte[]> images = new List<byte[]>();
 
                 Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("GetDocumentImagePages - Exception=" + ex);
-                string message = location == ImageRequestLocation.ExternalWeb || location == ImageRequestLocation.InternalWeb ? "The page could not be displayed." : ex.ToString();
-                var blankFile = Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.CreateCustomMsgTiff(message, true);
+                var blankFile = Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation.Tiff.CreateCustomMsgTiff(ImageErrorMessage(location, ex), true);
                 images.Add(blankFile);
 
                 imageBits = images.ToArray();
