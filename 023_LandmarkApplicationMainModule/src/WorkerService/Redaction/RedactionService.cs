@@ -913,7 +913,7 @@ namespace Landmark.Application.MainModule.WorkerService.Redaction
 
             string redactKey = !transferForm ? doc.RedactKey : doc.TransferFormRedactKey;
             // Get the processed image
-            RedactedImageResponse redactedImageResponse = this._redactionProviderRepository.GetRedactedImage(new RedactedImageRequest { RedactKey = !transferForm ? doc.RedactKey : doc.TransferFormRedactKey, Filename = $"{doc.Id}{(transferForm ? "_transfer" : "")}.tif", Fileshare = fileShare, Fileprocess = fileProcessed, DocID = doc.Id });
+            RedactedImageResponse redactedImageResponse = this._redactionProviderRepository.GetRedactedImage(new RedactedImageRequest { RedactKey = redactKey, Filename = $"{doc.Id}{(transferForm ? "_transfer" : "")}.tif", Fileshare = fileShare, Fileprocess = fileProcessed, DocID = doc.Id });
 
             this.WriteToLandmarkLog("Get Redacted Image from service time - " + redactedImageResponse.ExecutionTime.ToString() + " ms");
 
