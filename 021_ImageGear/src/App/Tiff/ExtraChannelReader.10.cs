@@ -181,7 +181,6 @@ namespace App.Tiff
 					PlanarConfig = PlanarConfig2.CHUNKY;
 				}
 
-				SaveClassF = TIFFMetadata.SaveClassF;
 				if( SaveClassF )
 				{
 					ValidateImage(ImgDIB, this);
