@@ -549,11 +549,11 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
 
                 if (File.Exists(localDir))
                 {
-                    using (Bitmap tookerxygen = new Bitmap(localDir))
+                    using (Bitmap image = new Bitmap(localDir))
                     {
                         RotateFlipType rft = GetRotateFlip(AnnotationTextDirection);
                         if (rft != RotateFlipType.RotateNoneFlipNone) 
-                            tookerxygen.RotateFlip(rft);
+                            image.RotateFlip(rft);
                         e.Graphics.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceOver;
                         e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                         ImageAttributes imageAttr = new ImageAttributes();
@@ -575,7 +575,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
                         float Y = y >= e.Graphics.VisibleClipBounds.Size.Height - height ? e.Graphics.VisibleClipBounds.Size.Height - height : y;
                         // The Point overload draws the bitmap at its physical size, taken from its
                         // own resolution, without scaling it to the annotation size.
-                        e.Graphics.DrawImage(tookerxygen, new Point((int)X, (int)Y));
+                        e.Graphics.DrawImage(image, new Point((int)X, (int)Y));
                     }
                 }
             }
@@ -649,24 +649,24 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
 
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
-            using (Bitmap tookerxygen = GetBitmap(bitmapImage))
+            using (Bitmap image = GetBitmap(bitmapImage))
             {
                 RotateFlipType rft = GetRotateFlip(AnnotationTextDirection);
                 if (rft != RotateFlipType.RotateNoneFlipNone) 
-                    tookerxygen.RotateFlip(rft);
+                    image.RotateFlip(rft);
                 // Measured after RotateFlip, so a 90° or 270° turn swaps width and height. The
                 // bitmap is scaled from printer pixels back to page units; for example, 5312 px at
                 // 600 dpi gives 849.
-                int destWidth = (int)(tookerxygen.Width / (e.PageSettings.PrinterResolution.X / 96.0));
+                int destWidth = (int)(image.Width / (e.PageSettings.PrinterResolution.X / 96.0));
                 int y1 = e.PageSettings.PrinterResolution.Y;
                 if (y1 == 0)
                     y1 = e.PageSettings.PrinterResolution.X;
-                int destHeight = (int)(tookerxygen.Height / (y1 / 96.0));
+                int destHeight = (int)(image.Height / (y1 / 96.0));
                 // The clamp keeps the whole bitmap inside the clip. A bitmap larger than the clip
                 // ends up at a negative position.
                 float X = x >= g.VisibleClipBounds.Size.Width - destWidth ? g.VisibleClipBounds.Size.Width - destWidth : x;
                 float Y = y >= g.VisibleClipBounds.Size.Height - destHeight ? g.VisibleClipBounds.Size.Height - destHeight : y;
-                g.DrawImage(tookerxygen, new System.Drawing.Rectangle(new System.Drawing.Point((int)X, (int)Y), new System.Drawing.Size(destWidth, destHeight)));
+                g.DrawImage(image, new System.Drawing.Rectangle(new System.Drawing.Point((int)X, (int)Y), new System.Drawing.Size(destWidth, destHeight)));
             }
         }
 
