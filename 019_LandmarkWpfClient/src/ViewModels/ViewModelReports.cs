@@ -1194,12 +1194,12 @@ namespace Landmark.Wpf.Client.ViewModels
                 {
                     try
                     {
-                        var genny = new Services.Presentation_Services.Report_Viewer_Service.ReportViewerGenerator();
-                        var reportViewerControl = genny.GetReportView(SelectedReport);
-                        if (genny.Error.Length > 0)
+                        var generator = new Services.Presentation_Services.Report_Viewer_Service.ReportViewerGenerator();
+                        var reportViewerControl = generator.GetReportView(SelectedReport);
+                        if (generator.Error.Length > 0)
                         {
                             ReportStatusText = "There was a problem preparing your report:";
-                            ProblemText = genny.Error;
+                            ProblemText = generator.Error;
                             ShowMessagePanel();
                             return;
                         }
@@ -1260,12 +1260,12 @@ namespace Landmark.Wpf.Client.ViewModels
                 {
                     try
                     {
-                        var genny = new Services.Presentation_Services.Report_Viewer_Service.ReportViewerGenerator();
-                        var reportViewerControl = genny.GetReportView(SelectedReport);
-                        if (genny.Error.Length > 0)
+                        var generator = new Services.Presentation_Services.Report_Viewer_Service.ReportViewerGenerator();
+                        var reportViewerControl = generator.GetReportView(SelectedReport);
+                        if (generator.Error.Length > 0)
                         {
                             ReportStatusText = "There was a problem preparing your report:";
-                            ProblemText = genny.Error;
+                            ProblemText = generator.Error;
                             ShowMessagePanel();
                             return;
                         }
@@ -1329,16 +1329,16 @@ namespace Landmark.Wpf.Client.ViewModels
                         {
                             TraceLogging.LogInfo("--------------------------------------");
                             TraceLogging.LogInfo("ViewModelReports.PresentReport - Start");
-                            var genny = new Services.Presentation_Services.Report_Viewer_Service.ReportViewerGenerator();
-                            var reportViewerControl = genny.GetReportView(SelectedReport);
+                            var generator = new Services.Presentation_Services.Report_Viewer_Service.ReportViewerGenerator();
+                            var reportViewerControl = generator.GetReportView(SelectedReport);
                             // The generator reports some failures through Error rather than by
                             // throwing, so both paths end in the message panel.
-                            if (genny.Error.Length > 0)
+                            if (generator.Error.Length > 0)
                             {
                                 ReportStatusText = "There was a problem preparing your report:";
-                                ProblemText = genny.Error;
+                                ProblemText = generator.Error;
                                 ShowMessagePanel();
-                                TraceLogging.LogInfo("ViewModelReports.PresentReport - Error: " + genny.Error);
+                                TraceLogging.LogInfo("ViewModelReports.PresentReport - Error: " + generator.Error);
                                 TraceLogging.LogInfo("ViewModelReports.PresentReport - End");
                                 return;
                             }
