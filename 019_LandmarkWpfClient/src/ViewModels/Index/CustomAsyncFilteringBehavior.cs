@@ -196,20 +196,19 @@ public class CustomAsyncFilteringBehavior : IFilteringBehavior, IAsyncItemSearch
         catch (AggregateException ex2)
         {
             currentState.HasError = true;
-            AggregateException ex3 = ex2.Flatten();
-            List<Exception>? list2 = null;
-            for (int i = 0; i < ex3.InnerExceptions.Count; i++)
+            AggregateException flattened = ex2.Flatten();
+            List<Exception>? exceptions = null;
+            for (int i = 0; i < flattened.InnerExceptions.Count; i++)
             {
-                Exception exception = ex3.InnerExceptions[i];
+                Exception exception = flattened.InnerExceptions[i];
                 if (!(exception is OperationCanceledException))
                 {
-                    List<Exception> list3 = list2 ?? (list2 = new List<Exception>());
-                    list3.Add(exception);
+                    (exceptions ?? (exceptions = new List<Exception>())).Add(exception);
                 }
             }
-            if (list2?.Count > 0)
+            if (exceptions?.Count > 0)
             {
-                aggregateException = new AggregateException(ex3.ToString(), list2);
+                aggregateException = new AggregateException(flattened.ToString(), exceptions);
                 this.ItemsFound?.Invoke(null, new AsyncItemSearchEventArgs(list, true, aggregateException));
             }
         }

@@ -215,23 +215,23 @@ public class CustomAsyncFilteringBehaviorStartsWith : IFilteringBehavior, IAsync
             // Cancellation exceptions are filtered out; if only those remain, nothing is raised,
             // yet HasError still blocks ProcessFilteredItems.
             currentState.HasError = true;
-            AggregateException ex3 = ex2.Flatten();
-            List<Exception>? list2 = null;
-            for (int i = 0; i < ex3.InnerExceptions.Count; i++)
+            AggregateException flattened = ex2.Flatten();
+            List<Exception>? exceptions = null;
+            for (int i = 0; i < flattened.InnerExceptions.Count; i++)
             {
-                Exception exception = ex3.InnerExceptions[i];
+                Exception exception = flattened.InnerExceptions[i];
                 if (!(exception is OperationCanceledException))
                 {
-                    if (list2 == null)
+                    if (exceptions == null)
                     {
-                        list2 = new List<Exception>();
+                        exceptions = new List<Exception>();
                     }
-                    list2.Add(exception);
+                    exceptions.Add(exception);
                 }
             }
-            if (list2 != null && list2.Count > 0)
+            if (exceptions != null && exceptions.Count > 0)
             {
-                aggregateException = new AggregateException(ex3.ToString(), list2);
+                aggregateException = new AggregateException(flattened.ToString(), exceptions);
                 if (ItemsFound != null)
                 {
                     ItemsFound(null, new AsyncItemSearchEventArgs(list, true, aggregateException));
