@@ -39,8 +39,8 @@ namespace Landmark.Application.MainModule.ExportManagementService
         public void ExportTalnofenImages(TalnofenExportFilter filter)
         {
             string path = string.Empty;
-            List<ExportContent> list = _exportRepository.GetDocumentsForImageExport(filter);
-            string text = filter.DirectoryLocation + "ImageExport_" + filter.BookType.Replace("'", "") + ".txt";
+            List<ExportContent> exportContents = _exportRepository.GetDocumentsForImageExport(filter);
+            string manifestPath = filter.DirectoryLocation + "ImageExport_" + filter.BookType.Replace("'", "") + ".txt";
             // Everything inside this folder is deleted below, so it must hold only files produced
             // by this export.
             path = filter.DirectoryLocation + "FTP\\";
@@ -55,17 +55,17 @@ namespace Landmark.Application.MainModule.ExportManagementService
                 fileInfo.Delete();
             }
             DirectoryInfo[] directories = directoryInfo.GetDirectories();
-            foreach (DirectoryInfo directoryInfo2 in directories)
+            foreach (DirectoryInfo subDirectory in directories)
             {
-                directoryInfo2.Delete(true);
+                subDirectory.Delete(true);
             }
-            if (System.IO.File.Exists(text))
+            if (System.IO.File.Exists(manifestPath))
             {
-                System.IO.File.Delete(text);
+                System.IO.File.Delete(manifestPath);
             }
             // A document can come back on several rows. This keeps only the first row for each
             // DocumentId, so every document is exported once and counted once in the manifest.
-            List<ExportContent> list2 = list.GroupBy((ExportContent i) => i.DocumentId, (long key, IEnumerable<ExportContent> group) => group.First()).ToList();
+            List<ExportContent> distinctContents = exportContents.GroupBy((ExportContent i) => i.DocumentId, (long key, IEnumerable<ExportContent> group) => group.First()).ToList();
             // This is passed in as null. Each call to ExpGAImage fetches its own page images.
             byte[][] documentbytes = null;
             bool? original = filter.Original;
@@ -78,38 +78,38 @@ namespace Landmark.Application.MainModule.ExportManagementService
             {
                 imageType = 0;
             }
-            string text2 = "";
-            long num = 0L;
-            long num2 = 0L;
-            long num3 = 0L;
-            for (int j = 0; j < list2.Count; j++)
+            string labelYear = "";
+            long startingBook = 0L;
+            long endingBook = 0L;
+            long pageCount = 0L;
+            for (int j = 0; j < distinctContents.Count; j++)
             {
-                filter.RaiseMessage("Document " + (j + 1) + " of " + list2.Count);
-                ExportContent exportContent = list2[j];
+                filter.RaiseMessage("Document " + (j + 1) + " of " + distinctContents.Count);
+                ExportContent exportContent = distinctContents[j];
                 // The media label year comes from the first document, in list order, that has a
                 // real filing date. If none has one, the year part of the label stays empty.
-                if (text2.IsEmpty() && exportContent.GetFilingDate() != DateTime.MinValue)
+                if (labelYear.IsEmpty() && exportContent.GetFilingDate() != DateTime.MinValue)
                 {
-                    text2 = exportContent.GetFilingDate().Year.ToString();
+                    labelYear = exportContent.GetFilingDate().Year.ToString();
                 }
                 // Zero doubles as "not set yet", so a book value of zero never survives as the
                 // starting book.
-                if (num == 0L || num > exportContent.GetBookValue())
+                if (startingBook == 0L || startingBook > exportContent.GetBookValue())
                 {
-                    num = exportContent.GetBookValue();
+                    startingBook = exportContent.GetBookValue();
                 }
-                if (exportContent.GetBookValue() > num2)
+                if (exportContent.GetBookValue() > endingBook)
                 {
-                    num2 = exportContent.GetBookValue();
+                    endingBook = exportContent.GetBookValue();
                 }
                 // Adds the number of pages written for this document. A document that has no
                 // images, or that fails part way, adds 0.
-                num3 = num3 + ExpGAImage(filter, 0, path, "/FTP/", list2, documentbytes, imageType, j, out Document _, out var _, out var _);
+                pageCount = pageCount + ExpGAImage(filter, 0, path, "/FTP/", distinctContents, documentbytes, imageType, j, out Document _, out var _, out var _);
             }
-            long num4 = 0L;
-            List<SequenceNumber> list3 = _globalSequencNumberRepository.GetAll().ToList();
+            long exportNumber = 0L;
+            List<SequenceNumber> sequenceNumbers = _globalSequencNumberRepository.GetAll().ToList();
             SequenceNumber sequenceNumber = null;
-            foreach (SequenceNumber item in list3)
+            foreach (SequenceNumber item in sequenceNumbers)
             {
                 if (item.Code.NullSafeTrim().ToLower() == "imageexportnumber")
                 {
@@ -122,7 +122,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
             if (sequenceNumber != null)
             {
                 Exception ex = null;
-                bool flag = false;
+                bool succeeded = false;
                 // The row is reloaded inside a transaction on every attempt, so a retry advances
                 // the latest stored value rather than a stale copy. Only the last exception is
                 // kept for the error message.
@@ -131,10 +131,10 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     try
                     {
                         sequenceNumber = _globalSequencNumberRepository.ByIdWithTransaction(sequenceNumber.Id);
-                        num4 = sequenceNumber.GetAndAdvanceSequenceNumber();
+                        exportNumber = sequenceNumber.GetAndAdvanceSequenceNumber();
                         _globalSequencNumberRepository.Modify(sequenceNumber);
                         _globalSequencNumberRepository.UnitOfWork.CommitAndRefreshChanges();
-                        flag = true;
+                        succeeded = true;
                         break;
                     }
                     catch (Exception ex2)
@@ -143,7 +143,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                         continue;
                     }
                 }
-                if (!flag)
+                if (!succeeded)
                 {
                     if (ex != null)
                     {
@@ -152,88 +152,88 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     throw new Exception("Could not get next image export number.");
                 }
             }
-            List<string> list4 = new List<string>();
-            list4.Add("Vendor=\"Sample Imaging Vendor\"");
-            list4.Add("Creation Date=\"" + DateTime.Now.ToString("MM/dd/yyyy") + "\"");
-            list4.Add("County=\"" + Setting.GetCountyNumber().PadLeft(3, '0') + "\"");
+            List<string> manifestLines = new List<string>();
+            manifestLines.Add("Vendor=\"Sample Imaging Vendor\"");
+            manifestLines.Add("Creation Date=\"" + DateTime.Now.ToString("MM/dd/yyyy") + "\"");
+            manifestLines.Add("County=\"" + Setting.GetCountyNumber().PadLeft(3, '0') + "\"");
             // For example, year "2019", county "7" and sequence number 42 give Media
             // Label="2019-007-000042".
-            list4.Add("Media Label=\"" + text2 + "-" + Setting.GetCountyNumber().PadLeft(3, '0') + "-" + num4.ToString().PadLeft(6, '0') + "\"");
-            list4.Add("BookType=\"" + filter.BookType.Replace("'", "") + "\"");
+            manifestLines.Add("Media Label=\"" + labelYear + "-" + Setting.GetCountyNumber().PadLeft(3, '0') + "-" + exportNumber.ToString().PadLeft(6, '0') + "\"");
+            manifestLines.Add("BookType=\"" + filter.BookType.Replace("'", "") + "\"");
             // Book values are zero-padded to five digits. For example, 123 becomes "00123".
-            list4.Add("Starting Book=\"" + num.ToString().PadLeft(5, '0') + "\"");
-            list4.Add("Ending Book=\"" + num2.ToString().PadLeft(5, '0') + "\"");
-            list4.Add("Number of Docs=\"" + list2.Count().ToString() + "\"");
-            list4.Add("Number of Pages=\"" + num3.ToString() + "\"");
-            System.IO.File.WriteAllLines(text, list4.ToArray());
-            string arg = "Export Files Generated in " + filter.DirectoryLocation + "FTP, would you like to try to automatically send the results to the FTP site?";
+            manifestLines.Add("Starting Book=\"" + startingBook.ToString().PadLeft(5, '0') + "\"");
+            manifestLines.Add("Ending Book=\"" + endingBook.ToString().PadLeft(5, '0') + "\"");
+            manifestLines.Add("Number of Docs=\"" + distinctContents.Count().ToString() + "\"");
+            manifestLines.Add("Number of Pages=\"" + pageCount.ToString() + "\"");
+            System.IO.File.WriteAllLines(manifestPath, manifestLines.ToArray());
+            string ftpQuestion = "Export Files Generated in " + filter.DirectoryLocation + "FTP, would you like to try to automatically send the results to the FTP site?";
             // The upload runs only if there is something to send and an image FTP URL is
             // configured. This check uses the non-historic URL even when historic credentials are
             // chosen below.
-            if (list2.Count > 0 && !Setting.GAFtpImageURL.IsEmpty())
+            if (distinctContents.Count > 0 && !Setting.GAFtpImageURL.IsEmpty())
             {
                 // With auto-FTP turned on, the user is not asked first.
-                if (Setting.GAAutoFtpImages || filter.RaiseShowMessage(arg, "FTP Images"))
+                if (Setting.GAAutoFtpImages || filter.RaiseShowMessage(ftpQuestion, "FTP Images"))
                 {
-                    string text3 = Setting.GAFtpImageFolder;
+                    string remoteFolder = Setting.GAFtpImageFolder;
                     // Normalises the remote folder to start and end with "/". For example,
                     // "images" becomes "/images/". An empty folder means the files go to the login
                     // root.
-                    if (!text3.IsEmpty())
+                    if (!remoteFolder.IsEmpty())
                     {
-                        if (!text3.StartsWith("/"))
+                        if (!remoteFolder.StartsWith("/"))
                         {
-                            text3 = "/" + text3;
+                            remoteFolder = "/" + remoteFolder;
                         }
-                        if (!text3.EndsWith("/"))
+                        if (!remoteFolder.EndsWith("/"))
                         {
-                            text3 += "/";
+                            remoteFolder += "/";
                         }
                     }
                     // This counts failed attempts over the whole upload. Only the user's choice to
                     // try again resets it, as a retry starts again from the first file.
-                    int num5 = 0;
+                    int failedAttempts = 0;
                     filter.RaiseMessage("FTP Images");
-                    string text4 = "";
-                    int num6 = 0;
+                    string currentFileName = "";
+                    int uploadCount = 0;
                     directoryInfo = new System.IO.DirectoryInfo(path);
                     // The file list is taken once. A retry uploads the whole list again from the
                     // first file over a new connection.
-                    FileInfo[] files2 = directoryInfo.GetFiles();
+                    FileInfo[] filesToUpload = directoryInfo.GetFiles();
                     while (true)
                     {
                         try
                         {
-                            string fTPhost;
-                            string fTPUserName;
-                            string fTPPassword;
+                            string ftpHost;
+                            string ftpUserName;
+                            string ftpPassword;
                             // Historic exports use their own host and credentials. These are read
                             // again on every attempt.
                             if (filter.TalnofenExportType == TalnofenExportModeType.Historic)
                             {
-                                fTPhost = Setting.GAFtpHistoricImageURL;
-                                fTPUserName = Setting.GAFtpHistoricImageLogin;
-                                fTPPassword = Setting.GAFtpHistoricImagePassword;
+                                ftpHost = Setting.GAFtpHistoricImageURL;
+                                ftpUserName = Setting.GAFtpHistoricImageLogin;
+                                ftpPassword = Setting.GAFtpHistoricImagePassword;
                             }
                             else
                             {
-                                fTPhost = Setting.GAFtpImageURL;
-                                fTPUserName = Setting.GAFtpImageLogin;
-                                fTPPassword = Setting.GAFtpImagePassword;
+                                ftpHost = Setting.GAFtpImageURL;
+                                ftpUserName = Setting.GAFtpImageLogin;
+                                ftpPassword = Setting.GAFtpImagePassword;
                             }
-                            using (Landmark.Infrastructure.CrossCutting.Utility.FTP.FTPclient fTPclient = new Landmark.Infrastructure.CrossCutting.Utility.FTP.FTPclient(fTPhost, fTPUserName, fTPPassword))
+                            using (Landmark.Infrastructure.CrossCutting.Utility.FTP.FTPclient ftpClient = new Landmark.Infrastructure.CrossCutting.Utility.FTP.FTPclient(ftpHost, ftpUserName, ftpPassword))
                             {
-                                if (!text3.IsEmpty() && !fTPclient.DirectoryExists(text3))
+                                if (!remoteFolder.IsEmpty() && !ftpClient.DirectoryExists(remoteFolder))
                                 {
-                                    fTPclient.FtpCreateDirectory(text3);
+                                    ftpClient.FtpCreateDirectory(remoteFolder);
                                 }
-                                FileInfo[] array = files2;
-                                foreach (FileInfo fileInfo2 in array)
+                                FileInfo[] array = filesToUpload;
+                                foreach (FileInfo fileToUpload in array)
                                 {
-                                    num6++;
-                                    filter.RaiseMessage("FTP Image " + num6.ToString() + " of " + files2.Length.ToString());
-                                    text4 = fileInfo2.Name;
-                                    fTPclient.Upload(path + fileInfo2.Name, text3 + fileInfo2.Name);
+                                    uploadCount++;
+                                    filter.RaiseMessage("FTP Image " + uploadCount.ToString() + " of " + filesToUpload.Length.ToString());
+                                    currentFileName = fileToUpload.Name;
+                                    ftpClient.Upload(path + fileToUpload.Name, remoteFolder + fileToUpload.Name);
                                 }
                                 break;
                             }
@@ -243,17 +243,17 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             // The wait grows with the retry count through ProcessTimeDelay. Once
                             // the retries run out, the user decides whether to start another round
                             // or give up.
-                            if (num5 < TimeDelay.DefaultNumberofRetries)
+                            if (failedAttempts < TimeDelay.DefaultNumberofRetries)
                             {
-                                TraceLogging.LogInfo("FTP GA Data File: " + text4 + "Retries= " + num5.ToString() + " Exception=" + ex3.ToString());
-                                num5++;
-                                TimeDelay.ProcessTimeDelay(num5);
+                                TraceLogging.LogInfo("FTP GA Data File: " + currentFileName + "Retries= " + failedAttempts.ToString() + " Exception=" + ex3.ToString());
+                                failedAttempts++;
+                                TimeDelay.ProcessTimeDelay(failedAttempts);
                                 continue;
                             }
-                            TraceLogging.LogInfo("FTP GA Data File: " + text4 + " Exception=" + ex3.ToString());
-                            if (filter.RaiseShowMessage("FTP failed for " + text4 + "\nDo you want to try to FTP this file again?", "FTP Failed"))
+                            TraceLogging.LogInfo("FTP GA Data File: " + currentFileName + " Exception=" + ex3.ToString());
+                            if (filter.RaiseShowMessage("FTP failed for " + currentFileName + "\nDo you want to try to FTP this file again?", "FTP Failed"))
                             {
-                                num5 = 0;
+                                failedAttempts = 0;
                             }
                             else
                             {
@@ -266,7 +266,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     }
                 }
             }
-            if (list2.Count > 0)
+            if (distinctContents.Count > 0)
             {
                 filter.RaiseShowMessage("The export images process has completed.", "Export Complete");
             }
@@ -283,23 +283,23 @@ namespace Landmark.Application.MainModule.ExportManagementService
         /// </summary>
         private long ExpGAImage(TalnofenExportFilter filter, int useFtp, string path, string ftpImagesDir, List<ExportContent> listDistinct, byte[][] documentbytes, int imageType, int i, out Document document, out string cfn, out byte[] byteArray)
         {
-            long num = 0L;
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            IEnumerable<ExportFile> all = _exportFileRepository.GetAll();
-            List<ExportFile> list = null;
-            if (all != null && all.Count() > 0)
+            long pagesWritten = 0L;
+            Dictionary<string, string> formatByBookType = new Dictionary<string, string>();
+            IEnumerable<ExportFile> exportFiles = _exportFileRepository.GetAll();
+            List<ExportFile> exportFileList = null;
+            if (exportFiles != null && exportFiles.Count() > 0)
             {
-                list = all.ToList();
+                exportFileList = exportFiles.ToList();
             }
             // Maps each book type listed on a Talnofen authority export entry to that entry's
             // format description. Quotes are stripped so the keys match the book types on the
             // images. Dictionary.Add throws if two entries list the same book type.
-            foreach (ExportFile item in list.Where((ExportFile t) => !t.BookTypes.IsEmpty() && t.IsTalnofenAuthorityExport))
+            foreach (ExportFile item in exportFileList.Where((ExportFile t) => !t.BookTypes.IsEmpty() && t.IsTalnofenAuthorityExport))
             {
                 string[] array = item.BookTypes.Split(',');
-                foreach (string text in array)
+                foreach (string bookType in array)
                 {
-                    dictionary.Add(text.Replace("'", ""), item.ExportFormatDesc);
+                    formatByBookType.Add(bookType.Replace("'", ""), item.ExportFormatDesc);
                 }
             }
             ExportContent exportContent = listDistinct[i];
@@ -325,8 +325,8 @@ namespace Landmark.Application.MainModule.ExportManagementService
             if (document.DocumentImages.Count > 0 && document.ClerkFileNumber != null)
             {
                 cfn = document.ClerkFileNumber;
-                int num2 = 0;
-                bool flag = false;
+                int pageCounter = 0;
+                bool fetchImages = false;
                 // Setting 1 exports originals and clears the document security. Setting 0 fetches
                 // images for every restricted document. Any other value fetches images only for
                 // Confidential documents.
@@ -338,23 +338,23 @@ namespace Landmark.Application.MainModule.ExportManagementService
                         break;
                     case 0:
                         imageType = 0;
-                        flag = true;
+                        fetchImages = true;
                         break;
                     default:
                         imageType = 0;
                         if (document.DocSecurity == DocumentSecurity.Confidential)
                         {
-                            flag = true;
+                            fetchImages = true;
                         }
                         break;
                 }
-                string text3;
-                string text4;
-                string text5;
-                string text6;
+                string documentNameTag;
+                string artistTag;
+                string previousPageTag;
+                string nextPageTag;
                 DocumentImage documentImage;
-                DocumentImage docImage;
-                DocumentImage docImage2;
+                DocumentImage previousImage;
+                DocumentImage nextImage;
                 // When originals are requested but none are stored, the normal images are used
                 // instead.
                 if (document.DocSecurity <= DocumentSecurity.Normal)
@@ -365,7 +365,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                         documentbytes = _orderService.GetDocumentImagePages(document, 0, ImageRequestLocation.OnlyDatabase, 0L, 0L);
                     }
                 }
-                else if (flag)
+                else if (fetchImages)
                 {
                     documentbytes = _orderService.GetDocumentImagePages(document, imageType, ImageRequestLocation.OnlyDatabase, 0L, 0L);
                     if (documentbytes == null && imageType == 1)
@@ -390,32 +390,32 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     // For these security levels, each source page is replaced by a stamp drawn on
                     // a blank page, one for each matching endorsement. So two endorsements produce
                     // twice as many pages.
-                    List<byte[]> list2 = new List<byte[]>();
+                    List<byte[]> stampedPages = new List<byte[]>();
                     if (documentbytes != null)
                     switch (document.DocSecurity)
                     {
                         case DocumentSecurity.AdministrativelyConfidential:
                             {
-                                foreach (Endorsement item2 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Confidential").ToList())
+                                foreach (Endorsement endorsement in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Confidential").ToList())
                                 {
-                                    string stampText = item2.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{BOOK}", document.BookNumber).Replace("{PAGE}", document.BookPage);
+                                    string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{BOOK}", document.BookNumber).Replace("{PAGE}", document.BookPage);
                                     stampText = stampText.Replace("{BOOK}", document.BookNumber);
-                                    num2 = 0;
+                                    pageCounter = 0;
                                     byte[][] array = documentbytes;
-                                    foreach (byte[] array2 in array)
+                                    foreach (byte[] page in array)
                                     {
-                                        num2++;
+                                        pageCounter++;
                                         // The stamped page number is the document's starting page
                                         // plus the page offset. For example, PageNumber "12" gives
                                         // 12, 13, 14 for three pages. A value that is not a number
                                         // starts at 0.
-                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result);
-                                        result += num2 - 1;
-                                        string text7 = stampText.Replace("{PAGE}", result.ToString());
-                                        text7 = Stamps.ReplaceStampVariables(text7, document, Setting.Prefs);
-                                        using (Annotation annotation = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item2, text7).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
+                                        pageNumber += pageCounter - 1;
+                                        string pageStampText = stampText.Replace("{PAGE}", pageNumber.ToString());
+                                        pageStampText = Stamps.ReplaceStampVariables(pageStampText, document, Setting.Prefs);
+                                        using (Annotation annotation = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(endorsement, pageStampText).CreateStampSettings(document.ImagesSaveFormat, Setting)))
                                         {
-                                            list2.Add(annotation.ApplyAnnotation(1));
+                                            stampedPages.Add(annotation.ApplyAnnotation(1));
                                         }
                                     }
                                 }
@@ -423,22 +423,22 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             }
                         case DocumentSecurity.Expunged:
                             {
-                                foreach (Endorsement item3 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Expunged").ToList())
+                                foreach (Endorsement endorsement in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Expunged").ToList())
                                 {
-                                    string stampText2 = item3.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
-                                    stampText2 = stampText2.Replace("{BOOK}", document.BookNumber);
-                                    num2 = 0;
+                                    string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
+                                    stampText = stampText.Replace("{BOOK}", document.BookNumber);
+                                    pageCounter = 0;
                                     byte[][] array = documentbytes;
-                                    foreach (byte[] array2 in array)
+                                    foreach (byte[] page in array)
                                     {
-                                        num2++;
-                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result2);
-                                        result2 += num2 - 1;
-                                        string text8 = stampText2.Replace("{PAGE}", result2.ToString());
-                                        text8 = Stamps.ReplaceStampVariables(text8, document, Setting.Prefs);
-                                        using (Annotation annotation2 = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item3, text8).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        pageCounter++;
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
+                                        pageNumber += pageCounter - 1;
+                                        string pageStampText = stampText.Replace("{PAGE}", pageNumber.ToString());
+                                        pageStampText = Stamps.ReplaceStampVariables(pageStampText, document, Setting.Prefs);
+                                        using (Annotation annotation = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(endorsement, pageStampText).CreateStampSettings(document.ImagesSaveFormat, Setting)))
                                         {
-                                            list2.Add(annotation2.ApplyAnnotation(1));
+                                            stampedPages.Add(annotation.ApplyAnnotation(1));
                                         }
                                     }
                                 }
@@ -446,22 +446,22 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             }
                         case DocumentSecurity.Sealed:
                             {
-                                foreach (Endorsement item4 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Sealed").ToList())
+                                foreach (Endorsement endorsement in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Sealed").ToList())
                                 {
-                                    string stampText3 = item4.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
-                                    stampText3 = stampText3.Replace("{BOOK}", document.BookNumber);
-                                    num2 = 0;
+                                    string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
+                                    stampText = stampText.Replace("{BOOK}", document.BookNumber);
+                                    pageCounter = 0;
                                     byte[][] array = documentbytes;
-                                    foreach (byte[] array2 in array)
+                                    foreach (byte[] page in array)
                                     {
-                                        num2++;
-                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result3);
-                                        result3 += num2 - 1;
-                                        string text9 = stampText3.Replace("{PAGE}", result3.ToString());
-                                        text9 = Stamps.ReplaceStampVariables(text9, document, Setting.Prefs);
-                                        using (Annotation annotation3 = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item4, text9).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        pageCounter++;
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
+                                        pageNumber += pageCounter - 1;
+                                        string pageStampText = stampText.Replace("{PAGE}", pageNumber.ToString());
+                                        pageStampText = Stamps.ReplaceStampVariables(pageStampText, document, Setting.Prefs);
+                                        using (Annotation annotation = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(endorsement, pageStampText).CreateStampSettings(document.ImagesSaveFormat, Setting)))
                                         {
-                                            list2.Add(annotation3.ApplyAnnotation(1));
+                                            stampedPages.Add(annotation.ApplyAnnotation(1));
                                         }
                                     }
                                 }
@@ -471,22 +471,22 @@ namespace Landmark.Application.MainModule.ExportManagementService
                         // BookPage, because BookPage is not substituted first here.
                         case DocumentSecurity.Deleted:
                             {
-                                foreach (Endorsement item5 in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Void").ToList())
+                                foreach (Endorsement endorsement in _endorsementRepository.GetFilteredElements((Endorsement x) => x.Code == "Void").ToList())
                                 {
-                                    string stampText4 = item5.EndorsementText.Replace("{CFN}", document.ClerkFileNumber);
-                                    stampText4 = stampText4.Replace("{BOOK}", document.BookNumber);
-                                    num2 = 0;
+                                    string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber);
+                                    stampText = stampText.Replace("{BOOK}", document.BookNumber);
+                                    pageCounter = 0;
                                     byte[][] array = documentbytes;
-                                    foreach (byte[] array2 in array)
+                                    foreach (byte[] page in array)
                                     {
-                                        num2++;
-                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var result4);
-                                        result4 += num2 - 1;
-                                        string text10 = stampText4.Replace("{PAGE}", result4.ToString());
-                                        text10 = Stamps.ReplaceStampVariables(text10, document, Setting.Prefs);
-                                        using (Annotation annotation4 = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(item5, text10).CreateStampSettings(document.ImagesSaveFormat, Setting)))
+                                        pageCounter++;
+                                        int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
+                                        pageNumber += pageCounter - 1;
+                                        string pageStampText = stampText.Replace("{PAGE}", pageNumber.ToString());
+                                        pageStampText = Stamps.ReplaceStampVariables(pageStampText, document, Setting.Prefs);
+                                        using (Annotation annotation = new Annotation(Annotation.BlankPage, EndorsementStamp.GetStamp(endorsement, pageStampText).CreateStampSettings(document.ImagesSaveFormat, Setting)))
                                         {
-                                            list2.Add(annotation4.ApplyAnnotation(1));
+                                            stampedPages.Add(annotation.ApplyAnnotation(1));
                                         }
                                     }
                                 }
@@ -495,49 +495,49 @@ namespace Landmark.Application.MainModule.ExportManagementService
                         // Confidential pages pass through unchanged, apart from any watermark
                         // added above.
                         case DocumentSecurity.Confidential:
-                            list2.AddRange(documentbytes);
+                            stampedPages.AddRange(documentbytes);
                             break;
                     }
-                    documentbytes = list2.ToArray();
-                    list2 = null;
+                    documentbytes = stampedPages.ToArray();
+                    stampedPages = null;
                 }
-                text3 = "";
-                text4 = "";
-                text5 = "";
-                text6 = "";
+                documentNameTag = "";
+                artistTag = "";
+                previousPageTag = "";
+                nextPageTag = "";
                 documentImage = null;
-                docImage = null;
-                docImage2 = null;
-                num2 = 0;
+                previousImage = null;
+                nextImage = null;
+                pageCounter = 0;
                 try
                 {
                     if (documentbytes != null)
                     {
                         byte[][] array = documentbytes;
-                        foreach (byte[] array3 in array)
+                        foreach (byte[] page in array)
                         {
                             // Output pages are matched to the document's normal images by
                             // position.
-                            documentImage = document.NormalImages[num2];
-                            docImage = GetDocImage(num2, document, true);
-                            docImage2 = GetDocImage(num2, document, false);
-                            num2++;
+                            documentImage = document.NormalImages[pageCounter];
+                            previousImage = GetDocImage(pageCounter, document, true);
+                            nextImage = GetDocImage(pageCounter, document, false);
+                            pageCounter++;
                             string text11 = path;
                             // The county number is read from stored settings for each page and
                             // padded to three digits.
-                            string text12 = Enumerable.First(_settingRepository.ByFilter((Setting x) => x.SettingKey == "CountyNumber")).SettingValue.PadLeft(3, '0');
+                            string countyNumber = Enumerable.First(_settingRepository.ByFilter((Setting x) => x.SettingKey == "CountyNumber")).SettingValue.PadLeft(3, '0');
                             // Tag path format: "<format>\<county>\<book>\<page>". For example,
                             // "DEED\007\00123\00045".
-                            text3 = dictionary[documentImage.BookType] + "\\" + text12 + "\\" + documentImage.BookNumber.PadLeft(5, '0') + "\\" + documentImage.PageNumber.PadLeft(5, '0');
-                            text4 = "Sample Imaging Vendor";
-                            text5 = dictionary[docImage.BookType] + "\\" + text12 + "\\" + docImage.BookNumber.PadLeft(5, '0') + "\\" + docImage.PageNumber.PadLeft(5, '0');
-                            text6 = dictionary[docImage2.BookType] + "\\" + text12 + "\\" + docImage2.BookNumber.PadLeft(5, '0') + "\\" + docImage2.PageNumber.PadLeft(5, '0');
-                            byte[] buffer = ModifyTags(array3, new TalnofenTiffTags(text3, text4, text5, text6));
+                            documentNameTag = formatByBookType[documentImage.BookType] + "\\" + countyNumber + "\\" + documentImage.BookNumber.PadLeft(5, '0') + "\\" + documentImage.PageNumber.PadLeft(5, '0');
+                            artistTag = "Sample Imaging Vendor";
+                            previousPageTag = formatByBookType[previousImage.BookType] + "\\" + countyNumber + "\\" + previousImage.BookNumber.PadLeft(5, '0') + "\\" + previousImage.PageNumber.PadLeft(5, '0');
+                            nextPageTag = formatByBookType[nextImage.BookType] + "\\" + countyNumber + "\\" + nextImage.BookNumber.PadLeft(5, '0') + "\\" + nextImage.PageNumber.PadLeft(5, '0');
+                            byte[] buffer = ModifyTags(page, new TalnofenTiffTags(documentNameTag, artistTag, previousPageTag, nextPageTag));
                             // The file name is the same parts run together, for example
                             // "DEED0070012300045" plus the TIFF extension. Two pages with the same
                             // book type, book and page share one file.
-                            string str = dictionary[documentImage.BookType] + text12 + documentImage.BookNumber.PadLeft(5, '0') + documentImage.PageNumber.PadLeft(5, '0') + TifExtension;
-                            string imagePath = text11 + str;
+                            string fileName = formatByBookType[documentImage.BookType] + countyNumber + documentImage.BookNumber.PadLeft(5, '0') + documentImage.PageNumber.PadLeft(5, '0') + TifExtension;
+                            string imagePath = text11 + fileName;
                             if (!System.IO.Directory.Exists(text11))
                             {
                                 System.IO.Directory.CreateDirectory(text11);
@@ -550,10 +550,10 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             // Tag 269 is DocumentName and tag 315 is Artist under the TIFF
                             // standard. The same values are written into the tag-modified buffer
                             // above.
-                            bitmapMetadata.SetQuery("/ifd/{ushort=269}", text3);
-                            bitmapMetadata.SetQuery("/ifd/{ushort=315}", text4);
-                            bitmapMetadata.SetQuery("/ifd/{ushort=37572}", text5);
-                            bitmapMetadata.SetQuery("/ifd/{ushort=37574}", text6);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=269}", documentNameTag);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=315}", artistTag);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=37572}", previousPageTag);
+                            bitmapMetadata.SetQuery("/ifd/{ushort=37574}", nextPageTag);
                             // This first write stores the tag-modified bytes. The encoder output
                             // below is then written to the same path.
                             using (System.IO.FileStream fileStream = new System.IO.FileStream(imagePath, System.IO.FileMode.OpenOrCreate))
@@ -561,7 +561,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                 fileStream.Write(buffer, 0, buffer.Length);
                             }
                             MemoryStream memoryStream = new MemoryStream();
-                            memoryStream.Write(array3, 0, array3.Length);
+                            memoryStream.Write(page, 0, page.Length);
                             memoryStream.Position = 0;
                             BitmapImage source = new BitmapImage();
                             source.BeginInit();
@@ -574,8 +574,8 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             {
                                 GetBytesPerPixel(source);
                                 int strideFromeBitmapSource = GetStrideFromeBitmapSource(source);
-                                BitmapSource source2 = BitmapSource.Create(source.PixelWidth, source.PixelHeight, 200.0, 200.0, System.Windows.Media.PixelFormats.BlackWhite, null, GetBytesFromBitmapSource(source), strideFromeBitmapSource);
-                                tiffBitmapEncoder.Frames.Add(BitmapFrame.Create(source2, null, bitmapMetadata, null));
+                                BitmapSource relabelledSource = BitmapSource.Create(source.PixelWidth, source.PixelHeight, 200.0, 200.0, System.Windows.Media.PixelFormats.BlackWhite, null, GetBytesFromBitmapSource(source), strideFromeBitmapSource);
+                                tiffBitmapEncoder.Frames.Add(BitmapFrame.Create(relabelledSource, null, bitmapMetadata, null));
                             }
                             else
                             {
@@ -587,7 +587,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             }
                         }
                         // Set only after every page is written, so a failure part way returns 0.
-                        num = documentbytes.Length;
+                        pagesWritten = documentbytes.Length;
                     }
                 }
                 catch (Exception ex)
@@ -610,7 +610,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
             cfn = null;
             documentbytes = null;
             byteArray = null;
-            return num;
+            return pagesWritten;
         }
     }
 }
