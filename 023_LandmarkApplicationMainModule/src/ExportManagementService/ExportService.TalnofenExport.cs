@@ -227,8 +227,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                 {
                                     ftpClient.FtpCreateDirectory(remoteFolder);
                                 }
-                                FileInfo[] array = filesToUpload;
-                                foreach (FileInfo fileToUpload in array)
+                                foreach (FileInfo fileToUpload in filesToUpload)
                                 {
                                     uploadCount++;
                                     filter.RaiseMessage("FTP Image " + uploadCount.ToString() + " of " + filesToUpload.Length.ToString());
@@ -296,8 +295,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
             // images. Dictionary.Add throws if two entries list the same book type.
             foreach (ExportFile item in exportFileList.Where((ExportFile t) => !t.BookTypes.IsEmpty() && t.IsTalnofenAuthorityExport))
             {
-                string[] array = item.BookTypes.Split(',');
-                foreach (string bookType in array)
+                foreach (string bookType in item.BookTypes.Split(','))
                 {
                     formatByBookType.Add(bookType.Replace("'", ""), item.ExportFormatDesc);
                 }
@@ -401,8 +399,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                     string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{BOOK}", document.BookNumber).Replace("{PAGE}", document.BookPage);
                                     stampText = stampText.Replace("{BOOK}", document.BookNumber);
                                     pageCounter = 0;
-                                    byte[][] array = documentbytes;
-                                    foreach (byte[] page in array)
+                                    foreach (byte[] page in documentbytes)
                                     {
                                         pageCounter++;
                                         // The stamped page number is the document's starting page
@@ -428,8 +425,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                     string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
                                     stampText = stampText.Replace("{BOOK}", document.BookNumber);
                                     pageCounter = 0;
-                                    byte[][] array = documentbytes;
-                                    foreach (byte[] page in array)
+                                    foreach (byte[] page in documentbytes)
                                     {
                                         pageCounter++;
                                         int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
@@ -451,8 +447,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                     string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber).Replace("{PAGE}", document.BookPage).Replace("{BOOK}", document.BookNumber);
                                     stampText = stampText.Replace("{BOOK}", document.BookNumber);
                                     pageCounter = 0;
-                                    byte[][] array = documentbytes;
-                                    foreach (byte[] page in array)
+                                    foreach (byte[] page in documentbytes)
                                     {
                                         pageCounter++;
                                         int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
@@ -476,8 +471,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                                     string stampText = endorsement.EndorsementText.Replace("{CFN}", document.ClerkFileNumber);
                                     stampText = stampText.Replace("{BOOK}", document.BookNumber);
                                     pageCounter = 0;
-                                    byte[][] array = documentbytes;
-                                    foreach (byte[] page in array)
+                                    foreach (byte[] page in documentbytes)
                                     {
                                         pageCounter++;
                                         int.TryParse(document.PageNumber.NullSafeTrim(), out var pageNumber);
@@ -513,8 +507,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
                 {
                     if (documentbytes != null)
                     {
-                        byte[][] array = documentbytes;
-                        foreach (byte[] page in array)
+                        foreach (byte[] page in documentbytes)
                         {
                             // Output pages are matched to the document's normal images by
                             // position.
@@ -522,7 +515,6 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             previousImage = GetDocImage(pageCounter, document, true);
                             nextImage = GetDocImage(pageCounter, document, false);
                             pageCounter++;
-                            string text11 = path;
                             // The county number is read from stored settings for each page and
                             // padded to three digits.
                             string countyNumber = Enumerable.First(_settingRepository.ByFilter((Setting x) => x.SettingKey == "CountyNumber")).SettingValue.PadLeft(3, '0');
@@ -537,10 +529,10 @@ namespace Landmark.Application.MainModule.ExportManagementService
                             // "DEED0070012300045" plus the TIFF extension. Two pages with the same
                             // book type, book and page share one file.
                             string fileName = formatByBookType[documentImage.BookType] + countyNumber + documentImage.BookNumber.PadLeft(5, '0') + documentImage.PageNumber.PadLeft(5, '0') + TifExtension;
-                            string imagePath = text11 + fileName;
-                            if (!System.IO.Directory.Exists(text11))
+                            string imagePath = path + fileName;
+                            if (!System.IO.Directory.Exists(path))
                             {
-                                System.IO.Directory.CreateDirectory(text11);
+                                System.IO.Directory.CreateDirectory(path);
                             }
                             TiffBitmapEncoder tiffBitmapEncoder = new TiffBitmapEncoder();
                             // CCITT Group 4 compression works only with bilevel images, which is
