@@ -439,9 +439,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
             var today = GetCashierDate();
 
             //update local items
-            foreach (var tkt in achRequest.Summary.Receipts.Where(t => t.SelectedForACHPost))
+            foreach (var receipt in achRequest.Summary.Receipts.Where(t => t.SelectedForACHPost))
             {
-                tkt.PostACH(today, _connection.UserID, achRequest.Comment);
+                receipt.PostACH(today, _connection.UserID, achRequest.Comment);
             }
 
             TransactionScope trans = null;
@@ -475,9 +475,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
         private ACHResponse UnPostACHToGL(ACHRequest achRequest)
         {
             //update local items
-            foreach (var tkt in achRequest.Summary.Receipts.Where(t => t.SelectedForACHPost))
+            foreach (var receipt in achRequest.Summary.Receipts.Where(t => t.SelectedForACHPost))
             {
-                tkt.UnPostACH();
+                receipt.UnPostACH();
             }
 
             TransactionScope trans = null;
@@ -523,18 +523,18 @@ namespace Landmark.Application.MainModule.OrderManagementService
             List<UserMetric> results =
                 _recentOrderRepository.GetUserMetrics(filter);
             List<WorkStation> workStations = _workStationRepository.GetAll().ToList();
-            foreach (var um in results)
+            foreach (var userMetric in results)
             {
                 // When several workstations share a login, the one with the most recent LastLogon
                 // wins. Names are compared in CompareValue form.
-                WorkStation u = workStations.OrderByDescending(t => t.LastLogon)
+                WorkStation workStation = workStations.OrderByDescending(t => t.LastLogon)
                     .FirstOrDefault(t => StringExtensions.CompareValue(t.LandmarkLoginUser) ==
-                                         StringExtensions.CompareValue(um.UserName));
-                if (u != null && u.Id > 0)
+                                         StringExtensions.CompareValue(userMetric.UserName));
+                if (workStation != null && workStation.Id > 0)
                 {
-                    um.LoggedOn = u.LoggedOn;
-                    um.LastLogon = u.LastLogon;
-                    um.LastLogoff = u.LastLogoff;
+                    userMetric.LoggedOn = workStation.LoggedOn;
+                    userMetric.LastLogon = workStation.LastLogon;
+                    userMetric.LastLogoff = workStation.LastLogoff;
                 }
             }
 

@@ -148,7 +148,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                                 var rctOrder = _receiptOrderRepository.GetFilteredElements(x => x.OrderId.HasValue && x.ReceiptId == rct.Id && x.ReceiptId.HasValue).FirstOrDefault();
                                 if (rctOrder != null && rctOrder.Id != 0)
                                 {
-                                    var idxdoc = new IndexDocLinkField()
+                                    var docLinkField = new IndexDocLinkField()
                                     {
                                         GroupNumber = docLink.GroupNumber,
                                         ReceiptIdKeyPunch = rctOrder.ReceiptId.Value.ToString(),
@@ -160,7 +160,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                                         PageKeyPunch = "",
                                         RefDocId = rctOrder.Id
                                     };
-                                    docs.Add(idxdoc);
+                                    docs.Add(docLinkField);
                                 }
                             }
                             return docs;
@@ -310,8 +310,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
         string GetDocTypeText(IndexDocLinkField docRef)
         {
             if (docRef == null) return "";
-            long recdId;
-            if ((recdId = docRef.RefDocId ?? 0) == 0)
+            long refDocId;
+            if ((refDocId = docRef.RefDocId ?? 0) == 0)
             {
                 // A comment-style link with no Id is parsed and validated again to find the
                 // document. This cannot loop. Links built by GetDocLinkField always carry the
@@ -321,22 +321,22 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     var newDocRef = docRef.GetParsedIndexDocLinkField();
                     
                     newDocRef = ValidateDocLink(newDocRef);
-                    if (newDocRef != null && string.IsNullOrEmpty(newDocRef.ReceiptIdKeyPunch) && newDocRef.RefDocId != null && newDocRef.RefDocId > 0) recdId = newDocRef.RefDocId ?? 0;
+                    if (newDocRef != null && string.IsNullOrEmpty(newDocRef.ReceiptIdKeyPunch) && newDocRef.RefDocId != null && newDocRef.RefDocId > 0) refDocId = newDocRef.RefDocId ?? 0;
                 }
 
-                if (recdId == 0) return "";
+                if (refDocId == 0) return "";
             }
             var result = "";
             // The lookup uses the global document repository, not the one used for validation.
-            var doc = _globalDocumentRepository.ById(recdId);
+            var doc = _globalDocumentRepository.ById(refDocId);
 
             if (doc == null || doc.DocumentTypeId == 0) return "";
 
-            var dc = GetDocumentTypeByID(doc.DocumentTypeId);
+            var docType = GetDocumentTypeByID(doc.DocumentTypeId);
 
-            if (dc != null && dc.Id > 0)
+            if (docType != null && docType.Id > 0)
             {
-                result = dc.Description;
+                result = docType.Description;
             }
 
             return result;

@@ -401,19 +401,19 @@ public partial class OrderService : IOrderService, IInitLandmarkConnection
         // decimal.
         decimal.TryParse(fee.FeeSequenceNumber, out seqNumber);
         
-        var barnum = BarCodeNumber.CreateNew(isCert, dunsNumber, seqID);
+        var barCodeNumber = BarCodeNumber.CreateNew(isCert, dunsNumber, seqID);
             
         if (isCert)
         {
             fee.CertifiedMailSeq = seqNumber;
-            fee.CertifiedMailNumber = barnum.HumanNumber;
-            fee.CertifiedBarCodeNumber = barnum.BarCode;
+            fee.CertifiedMailNumber = barCodeNumber.HumanNumber;
+            fee.CertifiedBarCodeNumber = barCodeNumber.BarCode;
         }
         else
         {
             fee.RegisteredMailSeq = seqNumber;
-            fee.RegisteredMailNumber = barnum.HumanNumber;
-            fee.RegisteredBarCodeNumber = barnum.BarCode;
+            fee.RegisteredMailNumber = barCodeNumber.HumanNumber;
+            fee.RegisteredBarCodeNumber = barCodeNumber.BarCode;
         }
     }
 

@@ -45,14 +45,14 @@ namespace Landmark.Application.MainModule.OrderManagementService
             Landmark.Domain.MainModule.Entities.Document doc = null;
             // Looks for an existing postage fee line on any document and keeps the first one
             // found, so running this again updates that line and adds no second one.
-            foreach(Landmark.Domain.MainModule.Entities.Document doc2 in order.Documents)
+            foreach(Landmark.Domain.MainModule.Entities.Document candidateDoc in order.Documents)
             {
-                foreach(Landmark.Domain.MainModule.Entities.DocumentFee docFee2 in doc2.DocumentFees)
+                foreach(Landmark.Domain.MainModule.Entities.DocumentFee candidateFee in candidateDoc.DocumentFees)
                 {
-                    if(docFee2.FeeId == webPostageFee.Id)
+                    if(candidateFee.FeeId == webPostageFee.Id)
                     {
-                        docFee = docFee2;
-                        doc = doc2;
+                        docFee = candidateFee;
+                        doc = candidateDoc;
                         break;
                     }
                 }
@@ -107,8 +107,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
             Torren torren = _torrenRepository.ById((int)id);
             if (torren != null && torren.Id > 0)
             {
-                var tid = _orderRepository.GetTransferredToTorren(torren);
-                torren.TransferredTo = _torrenRepository.ById((int)tid);
+                var transferredToId = _orderRepository.GetTransferredToTorren(torren);
+                torren.TransferredTo = _torrenRepository.ById((int)transferredToId);
             }
             return torren;
         }

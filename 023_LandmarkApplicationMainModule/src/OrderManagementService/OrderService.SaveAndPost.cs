@@ -219,10 +219,10 @@ namespace Landmark.Application.MainModule.OrderManagementService
         public void CheckRequestNumberCheck(CheckRequest cr)
         {
             TraceLogging.LogInfo("ReceiptNumberCheck");
-            long cn = _recentOrderRepository.GetCheckRequestNumber(cr?.Id ?? 0);
-            if (cn > 0)
+            long checkRequestNumber = _recentOrderRepository.GetCheckRequestNumber(cr?.Id ?? 0);
+            if (checkRequestNumber > 0)
             {
-                TraceLogging.LogInfo(String.Format("Attempting to Assign Check Request Number when it is not Zero: {0}", cn));
+                TraceLogging.LogInfo(String.Format("Attempting to Assign Check Request Number when it is not Zero: {0}", checkRequestNumber));
                 throw new Exception("Attempting to Assign Check Request Number when it is not Zero.");
             }
         }

@@ -100,9 +100,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
                             // blank reason or a document with no suspense shows "Suspended".
                             IEnumerable<string> suspendedDocuments = order.Documents.Select(x =>
                             {
-                                string sus = string.Join("", order.Suspenses.Where(y => (y.DocumentId.GetValueOrDefault() == x.Id))
+                                string reasonDivs = string.Join("", order.Suspenses.Where(y => (y.DocumentId.GetValueOrDefault() == x.Id))
                                     .Select(y => ($"<div>" + (string.IsNullOrWhiteSpace(y.Reason) ? "Suspended" : HttpUtility.HtmlEncode(y.Reason)) + $"</div>")));
-                                string susText = string.IsNullOrWhiteSpace(sus) ? "Suspended" : sus;
+                                string susText = string.IsNullOrWhiteSpace(reasonDivs) ? "Suspended" : reasonDivs;
                                 return $"<tr><td>{(count++)}</td><td>{HttpUtility.HtmlEncode(x.TheDocTypeDescription)}</td><td>{susText}</td>";
                             });
 

@@ -482,9 +482,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
                     {
                         // A custom type code on the annotation replaces the stamp, unless no stamp
                         // is found for that code.
-                        EndorsementStamp endorsementStamp2 = GetClerkStamp(order, doc, docimg, stampType, null, null, true, stamp.CustomTypeCode);
-                        if (endorsementStamp2 != null)
-                            endorsementStamp = endorsementStamp2;
+                        EndorsementStamp customStamp = GetClerkStamp(order, doc, docimg, stampType, null, null, true, stamp.CustomTypeCode);
+                        if (customStamp != null)
+                            endorsementStamp = customStamp;
                     }
 
                     settings = endorsementStamp.CreateStampSettings((SaveFormat)docimg.SaveFormat.GetValueOrDefault(), Setting, true, x, y, iHeight, iWidth, rotate, false, true);
@@ -618,7 +618,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
                     EndorsementStamp stamp = GetClerkStamp(order, doc, docimg , stampType, null, null, false);
 
-                    byte[] histimg = null;
+                    byte[] unstampedImage = null;
 
                     DocumentImageSaveProps props = new DocumentImageSaveProps(Setting.Prefs);
                     if (order == null)
@@ -637,10 +637,10 @@ namespace Landmark.Application.MainModule.OrderManagementService
                         byte[] img = GetImage(docimg);
                         // Removal is driven by the same settings the stamp would have been created
                         // with. The image keeps its endorsed state if the stamper returns null.
-                        histimg = PerformRemoveStamp(img, stamp.CreateStampSettings((SaveFormat)docimg.SaveFormat.GetValueOrDefault(), Setting, false));
-                        if (histimg != null)
+                        unstampedImage = PerformRemoveStamp(img, stamp.CreateStampSettings((SaveFormat)docimg.SaveFormat.GetValueOrDefault(), Setting, false));
+                        if (unstampedImage != null)
                         {
-                            docimg.SetImageBytes(histimg, props);
+                            docimg.SetImageBytes(unstampedImage, props);
                             docimg.Endorsed = false;
                             docimg.AllowRemoveStamp = false;
                             TraceLogging.LogInfo("RemoveStamp", order, doc, docimg);

@@ -526,8 +526,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
         public Queue GetNextProcessOrder(int type)
         {
             //start a stopwatch
-            var st = new Stopwatch();
-            st.Start();
+            var stopwatch = new Stopwatch();
+            stopwatch.Start();
 
             //base query
             var queue = _queueDocumentRepository.GetNextQueueOrderForQueueType((QueueItemType)type, _connection.UserID, 0,
@@ -540,7 +540,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
             if (queue?.OrderId == null || queue.OrderId == 0)
                 return null;
 
-            System.Console.WriteLine(st.ElapsedMilliseconds);
+            System.Console.WriteLine(stopwatch.ElapsedMilliseconds);
             return GetNextOrderInQueueBase(queue);
         }
 

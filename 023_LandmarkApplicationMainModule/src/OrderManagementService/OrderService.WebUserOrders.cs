@@ -21,25 +21,25 @@ namespace Landmark.Application.MainModule.OrderManagementService
             // marked as a cart order
             order.TransactionType = 0;
             order.WebUserId = webUserId;
-            var webUserRepository = this._webUserRepository.ById((int)webUserId);
+            var webUser = this._webUserRepository.ById((int)webUserId);
 
             // A user without an agent is given agent 0.
-            order.AgentId = webUserRepository.AgentId ?? 0;
+            order.AgentId = webUser.AgentId ?? 0;
             // A company name, when present, becomes the contact name; otherwise the trimmed first
             // and last name is used.
-            if (webUserRepository.CompanyName.IsEmpty())
-                order.ContactName = (webUserRepository.FirstName + " " + webUserRepository.LastName).Trim();
+            if (webUser.CompanyName.IsEmpty())
+                order.ContactName = (webUser.FirstName + " " + webUser.LastName).Trim();
             else
-                order.ContactName = webUserRepository.CompanyName;
+                order.ContactName = webUser.CompanyName;
 
-            order.AttentionTo = (webUserRepository.FirstName + " " + webUserRepository.LastName).Trim();
-            order.Address1 = webUserRepository.AddressLine1;
-            order.Address2 = webUserRepository.AddressLine2;
-            order.City = webUserRepository.City;
-            order.State = webUserRepository.State;
-            order.Zip = webUserRepository.ZipCode;
-            order.PhoneNumber = webUserRepository.PhoneNumber;
-            order.Email = webUserRepository.Email;
+            order.AttentionTo = (webUser.FirstName + " " + webUser.LastName).Trim();
+            order.Address1 = webUser.AddressLine1;
+            order.Address2 = webUser.AddressLine2;
+            order.City = webUser.City;
+            order.State = webUser.State;
+            order.Zip = webUser.ZipCode;
+            order.PhoneNumber = webUser.PhoneNumber;
+            order.Email = webUser.Email;
             order.OrderSource = "ECommerce Website";
             order.ReturnCode = "ECommerce Website";
             var document = order.AddDocument();
@@ -60,8 +60,8 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
             var orderPayment = DocumentFee.CreateNew();
             // Throws if the sub-subscriber fee code setting is null.
-            var strCode = Setting.GetSubSubscriberPaymentFeeCode().ToUpper();
-            var monthlyFee = this._feeRepository.GetFilteredElements(t => t.Code != null && t.Code.ToUpper() == strCode).FirstOrDefault();
+            var feeCode = Setting.GetSubSubscriberPaymentFeeCode().ToUpper();
+            var monthlyFee = this._feeRepository.GetFilteredElements(t => t.Code != null && t.Code.ToUpper() == feeCode).FirstOrDefault();
             // When no fee matches the code, the fee line is still added with a null FeeId.
             orderPayment.FeeId = monthlyFee?.Id;
             document.DocumentFees.Add(orderPayment);
@@ -85,21 +85,21 @@ namespace Landmark.Application.MainModule.OrderManagementService
             // marked as a cart order
             order.TransactionType = 0;
             order.WebUserId = webUserId;
-            var webUserRepository = this._webUserRepository.ById((int)webUserId);
-            order.AgentId = webUserRepository.AgentId ?? 0;
-            if (webUserRepository.CompanyName.IsEmpty())
-                order.ContactName = (webUserRepository.FirstName + " " + webUserRepository.LastName).Trim();
+            var webUser = this._webUserRepository.ById((int)webUserId);
+            order.AgentId = webUser.AgentId ?? 0;
+            if (webUser.CompanyName.IsEmpty())
+                order.ContactName = (webUser.FirstName + " " + webUser.LastName).Trim();
             else
-                order.ContactName = webUserRepository.CompanyName;
+                order.ContactName = webUser.CompanyName;
 
-            order.AttentionTo = (webUserRepository.FirstName + " " + webUserRepository.LastName).Trim();
-            order.Address1 = webUserRepository.AddressLine1;
-            order.Address2 = webUserRepository.AddressLine2;
-            order.City = webUserRepository.City;
-            order.State = webUserRepository.State;
-            order.Zip = webUserRepository.ZipCode;
-            order.PhoneNumber = webUserRepository.PhoneNumber;
-            order.Email = webUserRepository.Email;
+            order.AttentionTo = (webUser.FirstName + " " + webUser.LastName).Trim();
+            order.Address1 = webUser.AddressLine1;
+            order.Address2 = webUser.AddressLine2;
+            order.City = webUser.City;
+            order.State = webUser.State;
+            order.Zip = webUser.ZipCode;
+            order.PhoneNumber = webUser.PhoneNumber;
+            order.Email = webUser.Email;
             order.OrderSource = "ECommerce Website";
             order.ReturnCode = "ECommerce Website";
             var document = order.AddDocument();
@@ -140,13 +140,13 @@ namespace Landmark.Application.MainModule.OrderManagementService
         }
         public Order GetWebUserCartOrder(long webUserId)
         {
-            var stopwatch = DateTime.Now;
+            var startTime = DateTime.Now;
             var order = this._orderRepository.GetWebUserCartOrder(webUserId);
-            var endwatch = DateTime.Now;
-            var spanwatch = endwatch.Subtract(stopwatch);
+            var endTime = DateTime.Now;
+            var elapsed = endTime.Subtract(startTime);
             // Argument 1 is milliseconds and argument 0 is seconds, e.g. 250 ms gives "250
             // Miliseconds  (0.25 Seconds)".
-            var timerString = string.Format("{1} Miliseconds  ({0} Seconds)", spanwatch.TotalSeconds, spanwatch.TotalMilliseconds);
+            var timerString = string.Format("{1} Miliseconds  ({0} Seconds)", elapsed.TotalSeconds, elapsed.TotalMilliseconds);
             if (order != null)
             {
                 order.ECommerceTimerGetCartFromRepository = timerString;
@@ -155,7 +155,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
             // otherwise a fresh unsaved cart order is built from the profile.
             if (order == null || order.WebUserId.GetValueOrDefault() != webUserId)
             {
-                stopwatch = DateTime.Now;
+                startTime = DateTime.Now;
                 // create a new order
                 order = GetNewOrder();
                 // marked as a cart order
@@ -183,9 +183,9 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 order.OrderSource = "ECommerce Website";
                 order.ReturnCode = "ECommerce Website";
 
-                endwatch = DateTime.Now;
-                spanwatch = endwatch.Subtract(stopwatch);
-                timerString = string.Format("{1} Miliseconds  ({0} Seconds)", spanwatch.TotalSeconds, spanwatch.TotalMilliseconds);
+                endTime = DateTime.Now;
+                elapsed = endTime.Subtract(startTime);
+                timerString = string.Format("{1} Miliseconds  ({0} Seconds)", elapsed.TotalSeconds, elapsed.TotalMilliseconds);
                 order.ECommerceTimerGetCartCreateOrder = timerString;
             }
 
@@ -199,11 +199,11 @@ namespace Landmark.Application.MainModule.OrderManagementService
             }
 
             // Assign document type to document when coming from the cart
-            stopwatch = DateTime.Now;
+            startTime = DateTime.Now;
             this.SetDocType(order);
-            endwatch = DateTime.Now;
-            spanwatch = endwatch.Subtract(stopwatch);
-            timerString = string.Format("{1} Miliseconds  ({0} Seconds)", spanwatch.TotalSeconds, spanwatch.TotalMilliseconds);
+            endTime = DateTime.Now;
+            elapsed = endTime.Subtract(startTime);
+            timerString = string.Format("{1} Miliseconds  ({0} Seconds)", elapsed.TotalSeconds, elapsed.TotalMilliseconds);
             order.ECommerceTimerGetCartSetDocType = timerString;
 
             return order;
