@@ -339,14 +339,14 @@ namespace Landmark.Application.MainModule.ExportManagementService
         /// <returns>An array of watermarked images, represented as byte arrays.</returns>
         private byte[][] GetWatermarkedImages(byte[][] documentbytes)
         {
-            List<byte[]> wmi = new List<byte[]>();
+            List<byte[]> watermarkedImages = new List<byte[]>();
             foreach (byte[] img in documentbytes)
             {
                 // Each page is watermarked separately, and the output keeps the input order and
                 // count.
-                wmi.Add(Tiff.Watermark(img, WatermarkText));
+                watermarkedImages.Add(Tiff.Watermark(img, WatermarkText));
             }
-            return wmi.ToArray();
+            return watermarkedImages.ToArray();
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
         /// <returns>An array of images, some of which may have been watermarked with the Best Copy Possible watermark, represented as byte arrays.</returns>
         private byte[][] AddBestCopyPossibleWatermark(byte[][] documentbytes, IEnumerable<DocumentImage> images)
         {
-            List<byte[]> wmi = new List<byte[]>();
+            List<byte[]> watermarkedImages = new List<byte[]>();
             int index = 0;
             foreach (byte[] img in documentbytes)
             {
@@ -371,20 +371,20 @@ namespace Landmark.Application.MainModule.ExportManagementService
                         // The stamp file is read from disk once per flagged page, relative to the
                         // application base directory.
                         string bestCopyImg = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources\\bestcopy.png");
-                        wmi.Add(Tiff.Watermark(img, File.ReadAllBytes(bestCopyImg)));
+                        watermarkedImages.Add(Tiff.Watermark(img, File.ReadAllBytes(bestCopyImg)));
                     }
                     else
                     {
-                        wmi.Add(img);
+                        watermarkedImages.Add(img);
                     }
                 }
                 else
                 {
-                    wmi.Add(img);
+                    watermarkedImages.Add(img);
                 }
                 index++;
             }
-            return wmi.ToArray();
+            return watermarkedImages.ToArray();
         }
     }
 }

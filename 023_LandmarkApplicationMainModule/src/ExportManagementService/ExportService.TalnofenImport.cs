@@ -477,13 +477,13 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     // sequence block. The last CFN recorded for that block is used instead.
                     if (cfn.Right(6) == "000000")
                     {
-                        string s999es = cfn.Left(cfn.Length - 6);
-                        string sSeq = s999es.Right(4);
+                        string yearPrefix = cfn.Left(cfn.Length - 6);
+                        string sSeq = yearPrefix.Right(4);
                         int iSeq = 0;
                         int.TryParse(sSeq, out iSeq);
                         iSeq -= 1;
-                        s999es = s999es.Left(s999es.Length - 4) + iSeq.ToString();
-                        cfn = _exportRepository.GetLastCFNForYear(s999es);
+                        yearPrefix = yearPrefix.Left(yearPrefix.Length - 4) + iSeq.ToString();
+                        cfn = _exportRepository.GetLastCFNForYear(yearPrefix);
                     }
                 }
 
