@@ -455,7 +455,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                                 splitResult = new string[] { strVal };
                             }
 
-                            foreach(var str1 in splitResult)
+                            foreach(var valuePart in splitResult)
                             {
                                 if (oDocLegalBak != null)
                                 {
@@ -485,11 +485,11 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                                 // listed here are silently left unset.
                                 if (p1.PropertyType == typeof(string))
                                 {
-                                    pi.SetValue(obj, Convert.ChangeType(str1, pi.PropertyType), null);
+                                    pi.SetValue(obj, Convert.ChangeType(valuePart, pi.PropertyType), null);
                                 }
                                 else if (p1.PropertyType == typeof(bool) || p1.PropertyType == typeof(bool?))
                                 {
-                                    string str = str1;
+                                    string str = valuePart;
                                     // "0", empty, or anything starting with "f" or "F" means
                                     // false. Every other value, such as "no", means true.
                                     if (str == "0" || str.ToLower().StartsWith("f") || string.IsNullOrEmpty(str))
@@ -506,20 +506,20 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                                 {
                                     // A value that is not numeric throws. The empty catch below
                                     // swallows the error, so that field is skipped without notice.
-                                    pi.SetValue(obj, Convert.ChangeType(str1.Trim(), TypeCode.Int32), null);
+                                    pi.SetValue(obj, Convert.ChangeType(valuePart.Trim(), TypeCode.Int32), null);
                                 }
                                 else if (p1.PropertyType == typeof(decimal) || p1.PropertyType == typeof(decimal?))
                                 {
                                     decimal dc;
                                     // An unparsable value becomes 0 and is still stored.
-                                    decimal.TryParse(str1, out dc);
+                                    decimal.TryParse(valuePart, out dc);
 
                                     pi.SetValue(obj, Convert.ChangeType(dc, TypeCode.Decimal), null);
                                 }
                                 else if (p1.PropertyType == typeof(DateTime) || p1.PropertyType == typeof(DateTime?))
                                 {
                                     DateTime dt;
-                                    DateTime.TryParse(str1, out dt);
+                                    DateTime.TryParse(valuePart, out dt);
 
                                     // An unparsable date leaves the property unchanged instead of
                                     // storing DateTime.MinValue.

@@ -106,12 +106,12 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             if (string.Equals(doc.DocType?.ProgramControl, "excisetax", StringComparison.CurrentCultureIgnoreCase))
             {
                 var parcelIdField = _documentTypeFieldRepository.GetAll().FirstOrDefault(m => m.DocumentTypeId == doc.DocumentTypeId && string.Equals(m.FieldName, "documentlegal.parcelidj", StringComparison.CurrentCultureIgnoreCase));
-                var jurisdicitonField = _documentTypeFieldRepository.GetAll().FirstOrDefault(m => m.DocumentTypeId == doc.DocumentTypeId && string.Equals(m.FieldName, "documentlegal.jurisdiction", StringComparison.CurrentCultureIgnoreCase));
-                if (parcelIdField != null && jurisdicitonField != null)
+                var jurisdictionField = _documentTypeFieldRepository.GetAll().FirstOrDefault(m => m.DocumentTypeId == doc.DocumentTypeId && string.Equals(m.FieldName, "documentlegal.jurisdiction", StringComparison.CurrentCultureIgnoreCase));
+                if (parcelIdField != null && jurisdictionField != null)
                 {
                     if (parcelIdField.LegalGroup.GetValueOrDefault() > 0)
                     {
-                        if (jurisdicitonField.LegalGroup.GetValueOrDefault() > 0)
+                        if (jurisdictionField.LegalGroup.GetValueOrDefault() > 0)
                         {
                             // Only legals with SUBID "1" are looked up. ToList takes a snapshot,
                             // so updating the legals inside the loop does not disturb the

@@ -184,8 +184,8 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                         }
                         if (prop.PropertyType == typeof(string)) {
                             if (originalValue == string.Empty) {
-                                var tmp = Doc.GetType().GetProperty(dtf.FieldName);
-                                tmp.SetValue(Doc, Convert.ChangeType(dtf.DefaultValue, tmp.PropertyType), null);
+                                var fieldProperty = Doc.GetType().GetProperty(dtf.FieldName);
+                                fieldProperty.SetValue(Doc, Convert.ChangeType(dtf.DefaultValue, fieldProperty.PropertyType), null);
                             }
                         }
                         else if (prop.PropertyType == typeof(bool) ||
@@ -211,33 +211,33 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                         }
                         else if (prop.PropertyType == typeof(int) ||
                                  prop.PropertyType == typeof(int?)) {
-                            int tmp = 0;
-                            int.TryParse(originalValue, out tmp);
+                            int currentValue = 0;
+                            int.TryParse(originalValue, out currentValue);
                             // A parse failure and a real zero are treated alike, so an explicit 0
                             // is replaced by the default.
-                            if (tmp == 0) {
+                            if (currentValue == 0) {
                                 Doc.GetType().GetProperty(dtf.FieldName).SetValue(Doc, Convert.ChangeType(dtf.DefaultValue.Trim(), TypeCode.Int32), null);
                             }
                         }
                         else if (prop.PropertyType == typeof(decimal) ||
                                  prop.PropertyType == typeof(decimal?)) {
-                            decimal tmp = Decimal.Zero;
-                            decimal.TryParse(originalValue, out tmp);
-                            if (tmp == Decimal.Zero) {
+                            decimal currentValue = Decimal.Zero;
+                            decimal.TryParse(originalValue, out currentValue);
+                            if (currentValue == Decimal.Zero) {
                                 Doc.GetType().GetProperty(dtf.FieldName).SetValue(Doc, Convert.ChangeType(dtf.DefaultValue.Trim(), TypeCode.Decimal), null);
                             }
                         }
                         else if (prop.PropertyType == typeof(System.DateTime) ||
                                  prop.PropertyType == typeof(System.DateTime?)) {
-                            DateTime tmp = DateTime.MinValue;
-                            DateTime.TryParse(originalValue, out tmp);
-                            // An unparsable default leaves tmp2 at MinValue, and the date is then
+                            DateTime currentValue = DateTime.MinValue;
+                            DateTime.TryParse(originalValue, out currentValue);
+                            // An unparsable default leaves defaultDate at MinValue, and the date is then
                             // not written.
-                            if (tmp == DateTime.MinValue) {
-                                DateTime tmp2 = DateTime.MinValue;
-                                DateTime.TryParse(dtf.GetDefaultValue(false)?.ToString().Trim(), out tmp2);
-                                if (tmp2 != DateTime.MinValue) {
-                                    Doc.GetType().GetProperty(dtf.FieldName).SetValue(Doc, Convert.ChangeType(tmp2, TypeCode.DateTime), null);
+                            if (currentValue == DateTime.MinValue) {
+                                DateTime defaultDate = DateTime.MinValue;
+                                DateTime.TryParse(dtf.GetDefaultValue(false)?.ToString().Trim(), out defaultDate);
+                                if (defaultDate != DateTime.MinValue) {
+                                    Doc.GetType().GetProperty(dtf.FieldName).SetValue(Doc, Convert.ChangeType(defaultDate, TypeCode.DateTime), null);
                                 }
                             }
                         }
@@ -394,10 +394,10 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             var imageSizeError = string.Empty;
             var imageFormatError = string.Empty;
             WriteToLandmarkLog("Validating images...");
-            var valid1 = IsImageDPIGood(doc, belmeTroDocIndex, ref dpiError);
-            var valid2 = IsImageSizeGood(doc, belmeTroDocIndex, ref imageSizeError);
-            var valid3 = IsReceivedImageFormatGood(doc, belmeTroDocIndex, belmeTroImages, ref imageFormatError);
-            var valid = valid1 && valid2 && valid3;
+            var dpiGood = IsImageDPIGood(doc, belmeTroDocIndex, ref dpiError);
+            var sizeGood = IsImageSizeGood(doc, belmeTroDocIndex, ref imageSizeError);
+            var formatGood = IsReceivedImageFormatGood(doc, belmeTroDocIndex, belmeTroImages, ref imageFormatError);
+            var valid = dpiGood && sizeGood && formatGood;
             if (!valid) {
                 errors = string.Join(" | ", (new List<string> { dpiError, imageSizeError, imageFormatError })
                                                     .Where(x => !string.IsNullOrWhiteSpace(x)));
@@ -509,10 +509,10 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             var allowColorImage = Setting.belmeTroAllowColorImages;
             bool rt = true;
             if (!allowColorImage && doc.IsRecordableDoc() && doc.NormalImages != null) {
-                foreach (var ei in belmeTroImages) {
-                    PixelFormat pixelFmt = ei.ReceivedPixelFormat;
-                    if (ei.ReceivedPixelFormat != PixelFormats.BlackWhite && ei.Image != null && ei.Image.Count() > 0) {
-                        pixelFmt = Tiff.GetPixelFormat(ei.Image);
+                foreach (var image in belmeTroImages) {
+                    PixelFormat pixelFmt = image.ReceivedPixelFormat;
+                    if (image.ReceivedPixelFormat != PixelFormats.BlackWhite && image.Image != null && image.Image.Count() > 0) {
+                        pixelFmt = Tiff.GetPixelFormat(image.Image);
                     }
 
                     if (pixelFmt != PixelFormats.BlackWhite) {

@@ -273,9 +273,9 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                 else
                 {
 
-                    UnicodeEncoding ueEn1 = new UnicodeEncoding();
-                    byte[] encodedBytes1 = ueEn1.GetBytes(priaPackage);
-                    string priaString = ueEn1.GetString(encodedBytes1);
+                    UnicodeEncoding unicode = new UnicodeEncoding();
+                    byte[] encodedBytes = unicode.GetBytes(priaPackage);
+                    string priaString = unicode.GetString(encodedBytes);
 
                     int intAgentKey = 0;
                     int.TryParse(agentKey, out intAgentKey);
@@ -325,11 +325,11 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                 else
                 {
                     WriteToLandmarkLog("BelmeTro item = new BelmeTro()");
-                    var ueEn1 = new UnicodeEncoding();
+                    var unicode = new UnicodeEncoding();
                     belmeTro = new BelmeTro();
 
-                    byte[] encodedBytes1 = ueEn1.GetBytes(priaPackage);
-                    string priaString = ueEn1.GetString(encodedBytes1);
+                    byte[] encodedBytes = unicode.GetBytes(priaPackage);
+                    string priaString = unicode.GetString(encodedBytes);
                     belmeTro.PackageSubmittedS = priaString;
 
                     int intAgentKey = Convert.ToInt32(agentKey);
@@ -373,11 +373,11 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             try
             {
                 WriteToLandmarkLog("Submitting Simplifile PRIA package...");
-                UnicodeEncoding ueEn1 = new UnicodeEncoding();
+                UnicodeEncoding unicode = new UnicodeEncoding();
                 BelmeTro belmeTro = null;
 
-                byte[] encodedBytes1 = ueEn1.GetBytes(priaPackage);
-                string priaString = ueEn1.GetString(encodedBytes1);
+                byte[] encodedBytes = unicode.GetBytes(priaPackage);
+                string priaString = unicode.GetString(encodedBytes);
 
                 //expected path for agent code: REQUEST_GROUP/SUBMITTING_PARTY
                 //this was changed by landmark to return the numeric Id as the agent code to the client.
@@ -505,11 +505,11 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
             try
             {
                 WriteToLandmarkLog("Submitting 2.4 PRIA package...");
-                UnicodeEncoding ueEn1 = new UnicodeEncoding();
+                UnicodeEncoding unicode = new UnicodeEncoding();
                 BelmeTro belmeTro = null;
 
-                byte[] encodedBytes1 = ueEn1.GetBytes(priaPackage);
-                string priaString = ueEn1.GetString(encodedBytes1);
+                byte[] encodedBytes = unicode.GetBytes(priaPackage);
+                string priaString = unicode.GetString(encodedBytes);
 
                 string crossRefNum = null;
                 WriteToLandmarkLog("Deserializing 2.4 PRIA package...");

@@ -61,20 +61,20 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                     WriteToLandmarkLog("BelmeTroService Checking For Work in Worker Service...");
                     WriteToLandmarkLog("Windows Service version 1.0.32...");
                     WriteToLandmarkLog("Get agents...");
-                    var ags = _agentRepository.GetAll().ToList();
-                    Agents = ags;
+                    var agents = _agentRepository.GetAll().ToList();
+                    Agents = agents;
                     WriteToLandmarkLog("Get settings...");
                     var settings = _settingRepository.GetAll().ToList();
                     Settings = settings;
                     _retriever = new Setting.Retriever(settings);
                     WriteToLandmarkLog("Get doctypes...");
-                    var dots = _documentTypeRepository.GetAll().ToList();
-                    DocumentTypes = dots;
+                    var documentTypes = _documentTypeRepository.GetAll().ToList();
+                    DocumentTypes = documentTypes;
                     WriteToLandmarkLog("BelmeTro process CreateNew...");
                     // The process object is built once per run from the agents and document types
                     // loaded above, so changes to those tables are picked up on the next DoWork
                     // call, not during the loop.
-                    var belmeTroProcess = BelmeTroProcess.CreateNew(Setting, dots, ags);
+                    var belmeTroProcess = BelmeTroProcess.CreateNew(Setting, documentTypes, agents);
 
                     WriteToLandmarkLog("Get listing of belmeTroing and loop through...");
                     var continueProcessing = true;
@@ -139,10 +139,10 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         private BelmeTro GetBelmeTroItemForFilePackage(string packageXml, DateTime submitDate)
         {
             BelmeTro belmeTro = null;
-            var xmlsave = (string)null;
-            var xrsave = (string)null;
-            var xmls = new XmlSerializer(typeof(DOCUMENT_RECORDATION));
-            var xmls2 = new XmlSerializer(typeof(PRIA_REQUEST_GROUP_Type));
+            var xmlToSave = (string)null;
+            var crossRefNum = (string)null;
+            var recordationSerializer = new XmlSerializer(typeof(DOCUMENT_RECORDATION));
+            var requestGroupSerializer = new XmlSerializer(typeof(PRIA_REQUEST_GROUP_Type));
             using (TextReader reader = new StringReader(packageXml))
             {
                 using (XmlReader x = XmlReader.Create(reader))
@@ -150,28 +150,28 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                     // The Thompson Reuters format is tried first and converted to Landmark XML;
                     // only if it does not match is the PRIA request group format tried, and that
                     // XML is stored unchanged.
-                    if (xmls.CanDeserialize(x))
+                    if (recordationSerializer.CanDeserialize(x))
                     {
-                        var p = (DOCUMENT_RECORDATION)xmls.Deserialize(x);
-                        xmlsave = StandardBelmeTro.ConvertThompsonReutersXmlToLandmarkXml(p);
-                        xrsave = p?.PackagerNum;
+                        var p = (DOCUMENT_RECORDATION)recordationSerializer.Deserialize(x);
+                        xmlToSave = StandardBelmeTro.ConvertThompsonReutersXmlToLandmarkXml(p);
+                        crossRefNum = p?.PackagerNum;
                     }
-                    else if (xmls2.CanDeserialize(x))
+                    else if (requestGroupSerializer.CanDeserialize(x))
                     {
-                        var p = (PRIA_REQUEST_GROUP_Type)xmls2.Deserialize(x);
-                        xmlsave = packageXml;
-                        xrsave = p != null ? StandardBelmeTro.GetCrossRefNumFromRequestGroup(p) : null;
+                        var p = (PRIA_REQUEST_GROUP_Type)requestGroupSerializer.Deserialize(x);
+                        xmlToSave = packageXml;
+                        crossRefNum = p != null ? StandardBelmeTro.GetCrossRefNumFromRequestGroup(p) : null;
                     }                    
                 }
             }
             // A record is created only when both the package XML and a cross reference number were
             // found; otherwise null is returned and the caller treats the file as unusable.
-            if (!string.IsNullOrWhiteSpace(xmlsave) && !string.IsNullOrWhiteSpace(xrsave))
+            if (!string.IsNullOrWhiteSpace(xmlToSave) && !string.IsNullOrWhiteSpace(crossRefNum))
             {
                 belmeTro = new BelmeTro()
                 {
-                    CrossRefNum = xrsave,
-                    PackageSubmittedS = xmlsave,
+                    CrossRefNum = crossRefNum,
+                    PackageSubmittedS = xmlToSave,
                     SubmitDate = submitDate
                 };
             }
@@ -630,13 +630,13 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                     ClerkFileNumber = doc.ClerkFileNumber,
                     Fees = new List<BelmeTroResponseDocumentFee>()
                 };
-                foreach(var dee in doc.DocumentFees)
+                foreach(var fee in doc.DocumentFees)
                 {
                     belmetroDoc.Fees.Add(new BelmeTroResponseDocumentFee()
                     {
-                        Amount = dee.TotalAmount,
-                        Description = dee.Description,
-                        ProgramControl = dee.ProgramControl
+                        Amount = fee.TotalAmount,
+                        Description = fee.Description,
+                        ProgramControl = fee.ProgramControl
                     });
                 }
                 // All normal page images are combined into one multi-page TIFF in the document's
