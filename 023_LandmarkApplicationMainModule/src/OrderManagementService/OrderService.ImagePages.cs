@@ -204,7 +204,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
 
             DateTime step1Stop = DateTime.Now;
             TimeSpan step1time = step1Stop.Subtract(start);
-            string step1timestring = string.Format("{1} Miliseconds  ({0} Seconds)", (object)step1time.TotalSeconds, (object)step1time.TotalMilliseconds);
+            string step1timestring = string.Format("{1} Miliseconds  ({0} Seconds)", step1time.TotalSeconds, step1time.TotalMilliseconds);
             Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("GetSingleDocumentImagePage - SecurityCheck END: " + step1timestring);
 
             if (webHideOriginalImages && //not a back-office user
@@ -462,7 +462,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 {
                     DateTime stop = DateTime.Now;
                     TimeSpan time = stop.Subtract(start);
-                    string timestring = string.Format("{1} Miliseconds  ({0} Seconds)", (object)time.TotalSeconds, (object)time.TotalMilliseconds);
+                    string timestring = string.Format("{1} Miliseconds  ({0} Seconds)", time.TotalSeconds, time.TotalMilliseconds);
                     Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("GetSingleDocumentImagePage - END: " + timestring);
                 }
             }

@@ -139,8 +139,8 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
         private BelmeTro GetBelmeTroItemForFilePackage(string packageXml, DateTime submitDate)
         {
             BelmeTro belmeTro = null;
-            var xmlToSave = (string)null;
-            var crossRefNum = (string)null;
+            string xmlToSave = null;
+            string crossRefNum = null;
             var recordationSerializer = new XmlSerializer(typeof(DOCUMENT_RECORDATION));
             var requestGroupSerializer = new XmlSerializer(typeof(PRIA_REQUEST_GROUP_Type));
             using (TextReader reader = new StringReader(packageXml))
