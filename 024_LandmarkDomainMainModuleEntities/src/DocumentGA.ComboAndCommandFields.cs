@@ -44,7 +44,7 @@ namespace Landmark.Domain.MainModule.Entities
                         // first match records that type's default instead of null. The defaults
                         // are DateTime.MinValue, false, 0, 0L, (short)0 or 0M. If none match, no
                         // original value is recorded for this change.
-                        Type propertyType = ((bool?)_bitField9).GetDeclaredType();
+                        Type propertyType = _bitField9.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("BitField9", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -91,7 +91,7 @@ namespace Landmark.Domain.MainModule.Entities
                         // This is reached only when the old value is null. The first matching
                         // nullable type supplies the default that is recorded. If none match,
                         // nothing is recorded.
-                        Type propertyType = ((bool?)_bitField10).GetDeclaredType();
+                        Type propertyType = _bitField10.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("BitField10", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -139,7 +139,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField1", _comboField1);
                     else
                     {
-                        Type propertyType = ((string)_comboField1).GetDeclaredType();
+                        Type propertyType = _comboField1.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField1", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -181,7 +181,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField2", _comboField2);
                     else
                     {
-                        Type propertyType = ((string)_comboField2).GetDeclaredType();
+                        Type propertyType = _comboField2.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField2", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -219,7 +219,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField3", _comboField3);
                     else
                     {
-                        Type propertyType = ((string)_comboField3).GetDeclaredType();
+                        Type propertyType = _comboField3.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField3", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -257,7 +257,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField4", _comboField4);
                     else
                     {
-                        Type propertyType = ((string)_comboField4).GetDeclaredType();
+                        Type propertyType = _comboField4.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField4", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -295,7 +295,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField5", _comboField5);
                     else
                     {
-                        Type propertyType = ((string)_comboField5).GetDeclaredType();
+                        Type propertyType = _comboField5.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField5", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -333,7 +333,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField6", _comboField6);
                     else
                     {
-                        Type propertyType = ((string)_comboField6).GetDeclaredType();
+                        Type propertyType = _comboField6.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField6", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -371,7 +371,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField7", _comboField7);
                     else
                     {
-                        Type propertyType = ((string)_comboField7).GetDeclaredType();
+                        Type propertyType = _comboField7.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField7", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -409,7 +409,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField8", _comboField8);
                     else
                     {
-                        Type propertyType = ((string)_comboField8).GetDeclaredType();
+                        Type propertyType = _comboField8.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField8", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -447,7 +447,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField9", _comboField9);
                     else
                     {
-                        Type propertyType = ((string)_comboField9).GetDeclaredType();
+                        Type propertyType = _comboField9.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField9", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -485,7 +485,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("ComboField10", _comboField10);
                     else
                     {
-                        Type propertyType = ((string)_comboField10).GetDeclaredType();
+                        Type propertyType = _comboField10.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("ComboField10", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -531,7 +531,7 @@ namespace Landmark.Domain.MainModule.Entities
                     {
                         // This is reached only for a null old value. The first matching nullable
                         // type decides the recorded default. If none match, nothing is recorded.
-                        Type propertyType = ((bool?)_commandField1).GetDeclaredType();
+                        Type propertyType = _commandField1.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField1", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -574,7 +574,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("CommandField2", _commandField2);
                     else
                     {
-                        Type propertyType = ((bool?)_commandField2).GetDeclaredType();
+                        Type propertyType = _commandField2.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField2", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -614,7 +614,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("CommandField3", _commandField3);
                     else
                     {
-                        Type propertyType = ((bool?)_commandField3).GetDeclaredType();
+                        Type propertyType = _commandField3.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField3", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -654,7 +654,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("CommandField4", _commandField4);
                     else
                     {
-                        Type propertyType = ((bool?)_commandField4).GetDeclaredType();
+                        Type propertyType = _commandField4.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField4", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -694,7 +694,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("CommandField5", _commandField5);
                     else
                     {
-                        Type propertyType = ((bool?)_commandField5).GetDeclaredType();
+                        Type propertyType = _commandField5.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField5", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -734,7 +734,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("CommandField6", _commandField6);
                     else
                     {
-                        Type propertyType = ((bool?)_commandField6).GetDeclaredType();
+                        Type propertyType = _commandField6.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField6", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
@@ -774,7 +774,7 @@ namespace Landmark.Domain.MainModule.Entities
                         ChangeTracker.RecordOriginalValue("CommandField7", _commandField7);
                     else
                     {
-                        Type propertyType = ((bool?)_commandField7).GetDeclaredType();
+                        Type propertyType = _commandField7.GetDeclaredType();
                         if (propertyType == TypeExtensions.GetNullableDate())
                             ChangeTracker.RecordOriginalValue("CommandField7", DateTime.MinValue);
                         else if (propertyType == TypeExtensions.GetNullableBool())
