@@ -37,15 +37,15 @@ namespace Landmark.Domain.MainModule.Entities
     					// When the old value is null, the tracker is not given null directly. The
     					// declared type picks a typed placeholder instead, so the tracker still
     					// gets a value of the property's own kind.
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Boolean>>(_commandField8);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Boolean>>(_commandField8);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						// For a null original of nullable date type, DateTime.MinValue is
     						// recorded in place of null.
     						ChangeTracker.RecordOriginalValue("CommandField8", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						// For a null original of nullable bool type, false is recorded. A
     						// later comparison cannot tell this recorded false apart from a real
@@ -53,27 +53,27 @@ namespace Landmark.Domain.MainModule.Entities
     						ChangeTracker.RecordOriginalValue("CommandField8", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						// For nullable int, a null original is recorded as the int 0.
     						ChangeTracker.RecordOriginalValue("CommandField8", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						// The long literal 0L keeps the recorded value typed as Int64 rather
     						// than Int32.
     						ChangeTracker.RecordOriginalValue("CommandField8", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						// The cast keeps the recorded zero typed as Int16, matching a nullable
     						// short property.
     						ChangeTracker.RecordOriginalValue("CommandField8", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						// For nullable decimal, decimal.Zero is recorded so the value stays a
     						// decimal and is not an int.
@@ -112,33 +112,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Boolean>>(_commandField9);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Boolean>>(_commandField9);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField9", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField9", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField9", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField9", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField9", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField9", decimal.Zero);
     					}
@@ -171,33 +171,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Boolean>>(_commandField10);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Boolean>>(_commandField10);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField10", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField10", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField10", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField10", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField10", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("CommandField10", decimal.Zero);
     					}
@@ -229,35 +229,35 @@ namespace Landmark.Domain.MainModule.Entities
     				{
     					// When the previous correction was null, a typed zero-like value is
     					// recorded instead of null.
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int32>>(_rbelmetroCorrection);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int32>>(_rbelmetroCorrection);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("RbelmetroCorrection", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("RbelmetroCorrection", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						// For a nullable int property this branch records 0. That makes a null
     						// original look the same as a real original of 0.
     						ChangeTracker.RecordOriginalValue("RbelmetroCorrection", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("RbelmetroCorrection", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("RbelmetroCorrection", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("RbelmetroCorrection", decimal.Zero);
     					}
@@ -291,33 +291,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_copyInfo);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_copyInfo);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("CopyInfo", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("CopyInfo", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("CopyInfo", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("CopyInfo", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("CopyInfo", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("CopyInfo", decimal.Zero);
     					}
@@ -348,35 +348,35 @@ namespace Landmark.Domain.MainModule.Entities
     				else
     				{
     					// A null previous user id falls through to the typed placeholder lookup.
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int64>>(_recordByUserId);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int64>>(_recordByUserId);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("RecordByUserId", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("RecordByUserId", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("RecordByUserId", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						// For a nullable long property this records 0L, so a null original
     						// user id is kept as a zero of type Int64.
     						ChangeTracker.RecordOriginalValue("RecordByUserId", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("RecordByUserId", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("RecordByUserId", decimal.Zero);
     					}
@@ -407,33 +407,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField26);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField26);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField26", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField26", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField26", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField26", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField26", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField26", decimal.Zero);
     					}
@@ -464,33 +464,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField27);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField27);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField27", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField27", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField27", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField27", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField27", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField27", decimal.Zero);
     					}
@@ -521,33 +521,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField28);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField28);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField28", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField28", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField28", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField28", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField28", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField28", decimal.Zero);
     					}
@@ -576,33 +576,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField29);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField29);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField29", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField29", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField29", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField29", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField29", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField29", decimal.Zero);
     					}
@@ -632,33 +632,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField30);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField30);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField30", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField30", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField30", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField30", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField30", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField30", decimal.Zero);
     					}
@@ -688,33 +688,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField31);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField31);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField31", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField31", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField31", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField31", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField31", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField31", decimal.Zero);
     					}
@@ -743,33 +743,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField32);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField32);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField32", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField32", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField32", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField32", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField32", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField32", decimal.Zero);
     					}
@@ -799,33 +799,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField33);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField33);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField33", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField33", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField33", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField33", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField33", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField33", decimal.Zero);
     					}
@@ -854,33 +854,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField34);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField34);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField34", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField34", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField34", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField34", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField34", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField34", decimal.Zero);
     					}
@@ -909,33 +909,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField35);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField35);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField35", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField35", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField35", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField35", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField35", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField35", decimal.Zero);
     					}
@@ -964,33 +964,33 @@ namespace Landmark.Domain.MainModule.Entities
     				}
     				else
     				{
-    					Type tType = TypeExtensions.GetDeclaredType<System.String>(_textField36);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.String>(_textField36);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("TextField36", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("TextField36", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("TextField36", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("TextField36", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("TextField36", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("TextField36", decimal.Zero);
     					}
@@ -1020,35 +1020,35 @@ namespace Landmark.Domain.MainModule.Entities
     				else
     				{
     					// A null previous status goes to the typed placeholder lookup.
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int32>>(_indexStatus);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int32>>(_indexStatus);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("IndexStatus", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("IndexStatus", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						// For a nullable int property, a null original status is recorded as
     						// 0. It then matches a real status of 0.
     						ChangeTracker.RecordOriginalValue("IndexStatus", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						ChangeTracker.RecordOriginalValue("IndexStatus", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("IndexStatus", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("IndexStatus", decimal.Zero);
     					}
@@ -1079,35 +1079,35 @@ namespace Landmark.Domain.MainModule.Entities
     				else
     				{
     					// A null previous parent id goes to the typed placeholder lookup.
-    					Type tType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int64>>(_parentDocId);
-    					if (tType == TypeExtensions.GetNullableDate())
+    					Type declaredType = TypeExtensions.GetDeclaredType<System.Nullable<System.Int64>>(_parentDocId);
+    					if (declaredType == TypeExtensions.GetNullableDate())
     					{
     						ChangeTracker.RecordOriginalValue("ParentDocId", DateTime.MinValue);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableBool())
+    					if (declaredType == TypeExtensions.GetNullableBool())
     					{
     						ChangeTracker.RecordOriginalValue("ParentDocId", false);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt())
+    					if (declaredType == TypeExtensions.GetNullableInt())
     					{
     						ChangeTracker.RecordOriginalValue("ParentDocId", 0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableLong())
+    					if (declaredType == TypeExtensions.GetNullableLong())
     					{
     						// For a nullable long property, a null original parent id is recorded
     						// as 0L. In the tracker it cannot be told apart from a parent id of 0.
     						ChangeTracker.RecordOriginalValue("ParentDocId", 0L);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableInt16())
+    					if (declaredType == TypeExtensions.GetNullableInt16())
     					{
     						ChangeTracker.RecordOriginalValue("ParentDocId", (short)0);
     					}
     					else
-    					if (tType == TypeExtensions.GetNullableDecimal())
+    					if (declaredType == TypeExtensions.GetNullableDecimal())
     					{
     						ChangeTracker.RecordOriginalValue("ParentDocId", decimal.Zero);
     					}

@@ -41,18 +41,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField38.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField38.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField38", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField38", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField38", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField38", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField38", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField38", 0m);
 					}
 					// Assign before OnPropertyChanged so a view that re-reads the property on
@@ -88,18 +88,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField39.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField39.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField39", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField39", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField39", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField39", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField39", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField39", 0m);
 					}
 					_textField39 = value;
@@ -129,18 +129,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField40.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField40.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField40", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField40", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField40", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField40", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField40", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField40", 0m);
 					}
 					_textField40 = value;
@@ -170,18 +170,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField41.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField41.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField41", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField41", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField41", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField41", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField41", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField41", 0m);
 					}
 					_textField41 = value;
@@ -211,18 +211,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField42.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField42.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField42", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField42", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField42", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField42", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField42", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField42", 0m);
 					}
 					_textField42 = value;
@@ -252,18 +252,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField43.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField43.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField43", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField43", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField43", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField43", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField43", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField43", 0m);
 					}
 					_textField43 = value;
@@ -293,18 +293,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField44.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField44.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField44", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField44", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField44", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField44", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField44", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField44", 0m);
 					}
 					_textField44 = value;
@@ -334,18 +334,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField45.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField45.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField45", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField45", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField45", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField45", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField45", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField45", 0m);
 					}
 					_textField45 = value;
@@ -375,18 +375,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField46.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField46.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField46", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField46", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField46", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField46", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField46", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField46", 0m);
 					}
 					_textField46 = value;
@@ -416,18 +416,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField47.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField47.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField47", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField47", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField47", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField47", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField47", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField47", 0m);
 					}
 					_textField47 = value;
@@ -457,18 +457,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField48.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField48.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField48", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField48", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField48", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField48", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField48", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField48", 0m);
 					}
 					_textField48 = value;
@@ -498,18 +498,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField49.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField49.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField49", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField49", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField49", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField49", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField49", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField49", 0m);
 					}
 					_textField49 = value;
@@ -539,18 +539,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField50.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField50.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField50", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField50", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField50", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField50", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField50", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField50", 0m);
 					}
 					_textField50 = value;
@@ -580,18 +580,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField51.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField51.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField51", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField51", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField51", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField51", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField51", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField51", 0m);
 					}
 					_textField51 = value;
@@ -621,18 +621,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField52.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField52.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField52", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField52", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField52", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField52", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField52", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField52", 0m);
 					}
 					_textField52 = value;
@@ -662,18 +662,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField53.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField53.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField53", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField53", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField53", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField53", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField53", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField53", 0m);
 					}
 					_textField53 = value;
@@ -703,18 +703,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField54.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField54.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField54", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField54", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField54", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField54", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField54", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField54", 0m);
 					}
 					_textField54 = value;
@@ -744,18 +744,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField55.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField55.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField55", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField55", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField55", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField55", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField55", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField55", 0m);
 					}
 					_textField55 = value;
@@ -785,18 +785,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField56.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField56.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField56", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField56", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField56", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField56", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField56", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField56", 0m);
 					}
 					_textField56 = value;
@@ -825,18 +825,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField57.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField57.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField57", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField57", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField57", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField57", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField57", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField57", 0m);
 					}
 					_textField57 = value;
@@ -866,18 +866,18 @@ namespace Landmark.Domain.MainModule.Entities {
 					}
 					else
 					{
-						var det = _textField58.GetDeclaredType();
-						if (det == TypeExtensions.GetNullableDate())
+						var declaredType = _textField58.GetDeclaredType();
+						if (declaredType == TypeExtensions.GetNullableDate())
 							ChangeTracker.RecordOriginalValue("TextField58", new DateTime());
-						else if (det == TypeExtensions.GetNullableBool())
+						else if (declaredType == TypeExtensions.GetNullableBool())
 							ChangeTracker.RecordOriginalValue("TextField58", false);
-						else if (det == TypeExtensions.GetNullableInt())
+						else if (declaredType == TypeExtensions.GetNullableInt())
 							ChangeTracker.RecordOriginalValue("TextField58", 0);
-						else if (det == TypeExtensions.GetNullableLong())
+						else if (declaredType == TypeExtensions.GetNullableLong())
 							ChangeTracker.RecordOriginalValue("TextField58", 0l);
-						else if (det == TypeExtensions.GetNullableInt16())
+						else if (declaredType == TypeExtensions.GetNullableInt16())
 							ChangeTracker.RecordOriginalValue("TextField58", (short)0);
-						else if (det == TypeExtensions.GetNullableDecimal())
+						else if (declaredType == TypeExtensions.GetNullableDecimal())
 							ChangeTracker.RecordOriginalValue("TextField58", 0m);
 					}
 					_textField58 = value;
