@@ -40,16 +40,16 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
         else{
           // This is reached only when the old value is null. A null original is not recorded as
           // null. A zero-like value for the matching nullable type is recorded instead.
-          Type declaringType = _dateField2.GetDeclaredType();
+          Type declaredType = _dateField2.GetDeclaredType();
           // Only the first matching type records anything. For example, going from null to a date
           // records DateTime.MinValue if the declared type matches the nullable date type. If it
           // matches none of the six types, no original value is recorded for this change.
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField2", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField2", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField2", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField2", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField2", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField2", 0M);
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField2", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField2", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField2", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField2", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField2", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField2", 0M);
         }
         // The field is written only after publishing and tracking, because both read the old value
         // from it.
@@ -75,13 +75,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField3", _dateField3);
           }
         else{
-          Type declaringType = _dateField3.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField3", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField3", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField3", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField3", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField3", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField3", 0M);
+          Type declaredType = _dateField3.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField3", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField3", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField3", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField3", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField3", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField3", 0M);
         }
         _dateField3 = value;
         OnPropertyChanged("DateField3");
@@ -103,13 +103,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField4", _dateField4);
           }
         else{
-          Type declaringType = _dateField4.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField4", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField4", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField4", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField4", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField4", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField4", 0M);
+          Type declaredType = _dateField4.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField4", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField4", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField4", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField4", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField4", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField4", 0M);
         }
         _dateField4 = value;
         OnPropertyChanged("DateField4");
@@ -131,13 +131,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField5", _dateField5);
           }
         else{
-          Type declaringType = _dateField5.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField5", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField5", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField5", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField5", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField5", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField5", 0M);
+          Type declaredType = _dateField5.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField5", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField5", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField5", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField5", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField5", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField5", 0M);
         }
         _dateField5 = value;
         OnPropertyChanged("DateField5");
@@ -159,13 +159,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField6", _dateField6);
           }
         else{
-          Type declaringType = _dateField6.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField6", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField6", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField6", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField6", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField6", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField6", 0M);
+          Type declaredType = _dateField6.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField6", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField6", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField6", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField6", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField6", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField6", 0M);
         }
         _dateField6 = value;
         OnPropertyChanged("DateField6");
@@ -187,13 +187,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField7", _dateField7);
           }
         else{
-          Type declaringType = _dateField7.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField7", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField7", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField7", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField7", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField7", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField7", 0M);
+          Type declaredType = _dateField7.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField7", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField7", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField7", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField7", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField7", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField7", 0M);
         }
         _dateField7 = value;
         OnPropertyChanged("DateField7");
@@ -215,13 +215,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField8", _dateField8);
           }
         else{
-          Type declaringType = _dateField8.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField8", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField8", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField8", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField8", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField8", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField8", 0M);
+          Type declaredType = _dateField8.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField8", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField8", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField8", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField8", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField8", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField8", 0M);
         }
         _dateField8 = value;
         OnPropertyChanged("DateField8");
@@ -243,13 +243,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField9", _dateField9);
           }
         else{
-          Type declaringType = _dateField9.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField9", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField9", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField9", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField9", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField9", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField9", 0M);
+          Type declaredType = _dateField9.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField9", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField9", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField9", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField9", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField9", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField9", 0M);
         }
         _dateField9 = value;
         OnPropertyChanged("DateField9");
@@ -271,13 +271,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("DateField10", _dateField10);
           }
         else{
-          Type declaringType = _dateField10.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField10", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField10", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField10", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField10", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField10", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField10", 0M);
+          Type declaredType = _dateField10.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("DateField10", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("DateField10", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("DateField10", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("DateField10", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("DateField10", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("DateField10", 0M);
         }
         _dateField10 = value;
         OnPropertyChanged("DateField10");
@@ -305,13 +305,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
           // For a flag with a null original, the recorded value comes from this chain. False is
           // recorded only if the declared type matches the nullable bool type. With no match,
           // nothing is recorded.
-          Type declaringType = _bitField1.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField1", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField1", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField1", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField1", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField1", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField1", 0M);
+          Type declaredType = _bitField1.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField1", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField1", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField1", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField1", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField1", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField1", 0M);
         }
         _bitField1 = value;
         OnPropertyChanged("BitField1");
@@ -333,13 +333,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField2", _bitField2);
           }
         else{
-          Type declaringType = _bitField2.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField2", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField2", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField2", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField2", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField2", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField2", 0M);
+          Type declaredType = _bitField2.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField2", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField2", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField2", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField2", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField2", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField2", 0M);
         }
         _bitField2 = value;
         OnPropertyChanged("BitField2");
@@ -361,13 +361,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField3", _bitField3);
           }
         else{
-          Type declaringType = _bitField3.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField3", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField3", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField3", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField3", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField3", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField3", 0M);
+          Type declaredType = _bitField3.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField3", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField3", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField3", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField3", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField3", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField3", 0M);
         }
         _bitField3 = value;
         OnPropertyChanged("BitField3");
@@ -389,13 +389,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField4", _bitField4);
           }
         else{
-          Type declaringType = _bitField4.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField4", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField4", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField4", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField4", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField4", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField4", 0M);
+          Type declaredType = _bitField4.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField4", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField4", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField4", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField4", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField4", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField4", 0M);
         }
         _bitField4 = value;
         OnPropertyChanged("BitField4");
@@ -417,13 +417,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField5", _bitField5);
           }
         else{
-          Type declaringType = _bitField5.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField5", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField5", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField5", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField5", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField5", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField5", 0M);
+          Type declaredType = _bitField5.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField5", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField5", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField5", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField5", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField5", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField5", 0M);
         }
         _bitField5 = value;
         OnPropertyChanged("BitField5");
@@ -445,13 +445,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField6", _bitField6);
           }
         else{
-          Type declaringType = _bitField6.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField6", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField6", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField6", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField6", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField6", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField6", 0M);
+          Type declaredType = _bitField6.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField6", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField6", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField6", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField6", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField6", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField6", 0M);
         }
         _bitField6 = value;
         OnPropertyChanged("BitField6");
@@ -473,13 +473,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField7", _bitField7);
           }
         else{
-          Type declaringType = _bitField7.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField7", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField7", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField7", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField7", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField7", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField7", 0M);
+          Type declaredType = _bitField7.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField7", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField7", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField7", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField7", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField7", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField7", 0M);
         }
         _bitField7 = value;
         OnPropertyChanged("BitField7");
@@ -501,13 +501,13 @@ public partial class DocumentGA: Publisher, IObjectWithChangeTracker, INotifyPro
             ChangeTracker.RecordOriginalValue("BitField8", _bitField8);
           }
         else{
-          Type declaringType = _bitField8.GetDeclaredType();
-          if(declaringType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField8", DateTime.MinValue);
-          else if(declaringType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField8", false);
-          else if(declaringType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField8", 0);
-          else if(declaringType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField8", 0L);
-          else if(declaringType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField8", (short)0);
-          else if(declaringType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField8", 0M);
+          Type declaredType = _bitField8.GetDeclaredType();
+          if(declaredType == TypeExtensions.GetNullableDate())            ChangeTracker.RecordOriginalValue("BitField8", DateTime.MinValue);
+          else if(declaredType == TypeExtensions.GetNullableBool())            ChangeTracker.RecordOriginalValue("BitField8", false);
+          else if(declaredType == TypeExtensions.GetNullableInt())            ChangeTracker.RecordOriginalValue("BitField8", 0);
+          else if(declaredType == TypeExtensions.GetNullableLong())            ChangeTracker.RecordOriginalValue("BitField8", 0L);
+          else if(declaredType == TypeExtensions.GetNullableInt16())            ChangeTracker.RecordOriginalValue("BitField8", (short)0);
+          else if(declaredType == TypeExtensions.GetNullableDecimal())            ChangeTracker.RecordOriginalValue("BitField8", 0M);
         }
         _bitField8 = value;
         OnPropertyChanged("BitField8");

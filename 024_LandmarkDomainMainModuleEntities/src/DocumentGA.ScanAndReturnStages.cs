@@ -42,30 +42,30 @@ namespace Landmark.Domain.MainModule.Entities
 		{
 			// Runs only when the old value is null. The tracker is then given a non-null default
 			// picked by declared type, so a cleared long? is stored as 0L, not null.
-			var nullableType = TypeExtensions.GetDeclaredType(_backPostBatchId);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_backPostBatchId);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("BackPostBatchId", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("BackPostBatchId", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("BackPostBatchId", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				// This is the branch a long? property reaches: a first assignment from null
 				// records 0L as the original value.
 				ChangeTracker.RecordOriginalValue("BackPostBatchId", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("BackPostBatchId", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				// If the declared type matches none of the listed nullable types, no original
 				// value is recorded for this change at all.
@@ -105,28 +105,28 @@ namespace Landmark.Domain.MainModule.Entities
 		{
 			// For DateTime? properties a null old value is recorded as DateTime.MinValue, so the
 			// tracker cannot tell "was unset" apart from a genuine MinValue date.
-			var nullableType = TypeExtensions.GetDeclaredType(_scanDate);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_scanDate);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDate", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDate", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDate", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDate", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDate", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDate", Decimal.Zero);
 			}
@@ -157,28 +157,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_scanByUserId);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_scanByUserId);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ScanByUserId", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ScanByUserId", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ScanByUserId", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ScanByUserId", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ScanByUserId", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ScanByUserId", Decimal.Zero);
 			}
@@ -209,28 +209,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_imageQCDate);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_imageQCDate);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDate", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDate", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDate", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDate", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDate", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDate", Decimal.Zero);
 			}
@@ -260,28 +260,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_imageQCByUserId);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_imageQCByUserId);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCByUserId", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCByUserId", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCByUserId", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCByUserId", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCByUserId", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCByUserId", Decimal.Zero);
 			}
@@ -311,28 +311,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_returnDate);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_returnDate);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDate", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDate", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDate", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDate", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDate", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDate", Decimal.Zero);
 			}
@@ -362,28 +362,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_returnByUserId);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_returnByUserId);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnByUserId", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnByUserId", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnByUserId", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnByUserId", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnByUserId", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnByUserId", Decimal.Zero);
 			}
@@ -416,28 +416,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_scanLocation);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_scanLocation);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ScanLocation", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ScanLocation", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ScanLocation", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ScanLocation", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ScanLocation", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ScanLocation", Decimal.Zero);
 			}
@@ -468,28 +468,28 @@ namespace Landmark.Domain.MainModule.Entities
 		{
 			// For int? properties a null old value is recorded as 0, so an original duration of
 			// zero and an unset duration look the same to the tracker.
-			var nullableType = TypeExtensions.GetDeclaredType(_scanDuration);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_scanDuration);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDuration", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDuration", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDuration", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDuration", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDuration", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ScanDuration", Decimal.Zero);
 			}
@@ -520,28 +520,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_prepLocation);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_prepLocation);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("PrepLocation", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("PrepLocation", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("PrepLocation", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("PrepLocation", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("PrepLocation", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("PrepLocation", Decimal.Zero);
 			}
@@ -571,28 +571,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_prepDuration);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_prepDuration);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("PrepDuration", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("PrepDuration", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("PrepDuration", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("PrepDuration", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("PrepDuration", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("PrepDuration", Decimal.Zero);
 			}
@@ -622,28 +622,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_imageQCLocation);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_imageQCLocation);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCLocation", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCLocation", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCLocation", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCLocation", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCLocation", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCLocation", Decimal.Zero);
 			}
@@ -673,28 +673,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_imageQCDuration);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_imageQCDuration);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDuration", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDuration", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDuration", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDuration", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDuration", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ImageQCDuration", Decimal.Zero);
 			}
@@ -724,28 +724,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_cashierLocation);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_cashierLocation);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("CashierLocation", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("CashierLocation", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("CashierLocation", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("CashierLocation", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("CashierLocation", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("CashierLocation", Decimal.Zero);
 			}
@@ -775,28 +775,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_cashierDuration);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_cashierDuration);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("CashierDuration", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("CashierDuration", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("CashierDuration", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("CashierDuration", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("CashierDuration", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("CashierDuration", Decimal.Zero);
 			}
@@ -826,28 +826,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_returnLocation);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_returnLocation);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnLocation", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnLocation", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnLocation", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnLocation", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnLocation", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnLocation", Decimal.Zero);
 			}
@@ -877,28 +877,28 @@ namespace Landmark.Domain.MainModule.Entities
 		}
 		else
 		{
-			var nullableType = TypeExtensions.GetDeclaredType(_returnDuration);
-			if (nullableType == TypeExtensions.GetNullableDate())
+			var declaredType = TypeExtensions.GetDeclaredType(_returnDuration);
+			if (declaredType == TypeExtensions.GetNullableDate())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDuration", DateTime.MinValue);
 			}
-			else if (nullableType == TypeExtensions.GetNullableBool())
+			else if (declaredType == TypeExtensions.GetNullableBool())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDuration", false);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt())
+			else if (declaredType == TypeExtensions.GetNullableInt())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDuration", 0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableLong())
+			else if (declaredType == TypeExtensions.GetNullableLong())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDuration", 0L);
 			}
-			else if (nullableType == TypeExtensions.GetNullableInt16())
+			else if (declaredType == TypeExtensions.GetNullableInt16())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDuration", (short)0);
 			}
-			else if (nullableType == TypeExtensions.GetNullableDecimal())
+			else if (declaredType == TypeExtensions.GetNullableDecimal())
 			{
 				ChangeTracker.RecordOriginalValue("ReturnDuration", Decimal.Zero);
 			}

@@ -30,13 +30,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerName);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerName", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerName", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerName", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerName", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerName", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerName", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerName);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerName", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerName", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerName", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerName", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerName", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerName", 0.0M); }
                     }
                     // Written only after the original value is recorded; reversing these steps
                     // would lose the value being replaced.
@@ -66,13 +66,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_jurisdiction);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("Jurisdiction", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("Jurisdiction", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("Jurisdiction", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("Jurisdiction", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("Jurisdiction", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("Jurisdiction", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_jurisdiction);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("Jurisdiction", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("Jurisdiction", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("Jurisdiction", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("Jurisdiction", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("Jurisdiction", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("Jurisdiction", 0.0M); }
                     }
                     _jurisdiction = value;
                     OnPropertyChanged("Jurisdiction");
@@ -98,13 +98,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_levyCode);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("LevyCode", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("LevyCode", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("LevyCode", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("LevyCode", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("LevyCode", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("LevyCode", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_levyCode);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("LevyCode", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("LevyCode", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("LevyCode", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("LevyCode", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("LevyCode", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("LevyCode", 0.0M); }
                     }
                     _levyCode = value;
                     OnPropertyChanged("LevyCode");
@@ -130,13 +130,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_shortPlatNumber);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_shortPlatNumber);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("ShortPlatNumber", 0.0M); }
                     }
                     _shortPlatNumber = value;
                     OnPropertyChanged("ShortPlatNumber");
@@ -161,13 +161,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_rightOfWay);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("RightOfWay", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("RightOfWay", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("RightOfWay", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("RightOfWay", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("RightOfWay", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("RightOfWay", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_rightOfWay);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("RightOfWay", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("RightOfWay", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("RightOfWay", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("RightOfWay", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("RightOfWay", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("RightOfWay", 0.0M); }
                     }
                     _rightOfWay = value;
                     OnPropertyChanged("RightOfWay");
@@ -192,13 +192,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_easement);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("Easement", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("Easement", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("Easement", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("Easement", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("Easement", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("Easement", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_easement);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("Easement", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("Easement", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("Easement", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("Easement", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("Easement", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("Easement", 0.0M); }
                     }
                     _easement = value;
                     OnPropertyChanged("Easement");
@@ -223,13 +223,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_legalTitle);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("LegalTitle", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("LegalTitle", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("LegalTitle", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("LegalTitle", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("LegalTitle", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("LegalTitle", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_legalTitle);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("LegalTitle", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("LegalTitle", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("LegalTitle", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("LegalTitle", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("LegalTitle", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("LegalTitle", 0.0M); }
                     }
                     _legalTitle = value;
                     OnPropertyChanged("LegalTitle");
@@ -264,13 +264,13 @@ namespace Landmark.Domain.MainModule.Entities
                         // the declared type is recorded in place of null, for example false if it
                         // matches the nullable bool type, and nothing is recorded if no listed
                         // type matches.
-                        var declaringType = TypeExtensions.GetDeclaredType(_registeredLand);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("RegisteredLand", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("RegisteredLand", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("RegisteredLand", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("RegisteredLand", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("RegisteredLand", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("RegisteredLand", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_registeredLand);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("RegisteredLand", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("RegisteredLand", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("RegisteredLand", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("RegisteredLand", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("RegisteredLand", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("RegisteredLand", 0.0M); }
                     }
                     // Assigned only after the original value is recorded; assigning first would
                     // record the new value as the original.
@@ -298,13 +298,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerAddress1);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerAddress1);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerAddress1", 0.0M); }
                     }
                     _ownerAddress1 = value;
                     OnPropertyChanged("OwnerAddress1");
@@ -329,13 +329,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerAddress2);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerAddress2);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerAddress2", 0.0M); }
                     }
                     _ownerAddress2 = value;
                     OnPropertyChanged("OwnerAddress2");
@@ -361,13 +361,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerStreetNumber);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerStreetNumber);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetNumber", 0.0M); }
                     }
                     _ownerStreetNumber = value;
                     OnPropertyChanged("OwnerStreetNumber");
@@ -392,13 +392,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerStreetName);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerStreetName);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetName", 0.0M); }
                     }
                     _ownerStreetName = value;
                     OnPropertyChanged("OwnerStreetName");
@@ -423,13 +423,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerStreetSuffix);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerStreetSuffix);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetSuffix", 0.0M); }
                     }
                     _ownerStreetSuffix = value;
                     OnPropertyChanged("OwnerStreetSuffix");
@@ -454,13 +454,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerStreetDirection);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerStreetDirection);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerStreetDirection", 0.0M); }
                     }
                     _ownerStreetDirection = value;
                     OnPropertyChanged("OwnerStreetDirection");
@@ -486,13 +486,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerCity);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerCity", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerCity", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerCity", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerCity", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerCity", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerCity", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerCity);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerCity", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerCity", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerCity", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerCity", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerCity", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerCity", 0.0M); }
                     }
                     _ownerCity = value;
                     OnPropertyChanged("OwnerCity");
@@ -517,13 +517,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerState);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerState", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerState", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerState", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerState", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerState", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerState", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerState);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerState", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerState", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerState", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerState", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerState", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerState", 0.0M); }
                     }
                     _ownerState = value;
                     OnPropertyChanged("OwnerState");
@@ -549,13 +549,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_ownerZip);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerZip", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerZip", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerZip", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerZip", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerZip", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerZip", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_ownerZip);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("OwnerZip", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("OwnerZip", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("OwnerZip", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("OwnerZip", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("OwnerZip", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("OwnerZip", 0.0M); }
                     }
                     _ownerZip = value;
                     OnPropertyChanged("OwnerZip");
@@ -580,13 +580,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_textField1);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("TextField1", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("TextField1", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("TextField1", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("TextField1", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("TextField1", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("TextField1", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_textField1);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("TextField1", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("TextField1", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("TextField1", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("TextField1", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("TextField1", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("TextField1", 0.0M); }
                     }
                     _textField1 = value;
                     OnPropertyChanged("TextField1");
@@ -611,13 +611,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_textField2);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("TextField2", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("TextField2", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("TextField2", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("TextField2", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("TextField2", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("TextField2", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_textField2);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("TextField2", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("TextField2", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("TextField2", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("TextField2", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("TextField2", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("TextField2", 0.0M); }
                     }
                     _textField2 = value;
                     OnPropertyChanged("TextField2");
@@ -642,13 +642,13 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = TypeExtensions.GetDeclaredType(_textField3);
-                        if (declaringType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("TextField3", DateTime.MinValue); }
-                        else if (declaringType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("TextField3", false); }
-                        else if (declaringType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("TextField3", 0); }
-                        else if (declaringType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("TextField3", 0L); }
-                        else if (declaringType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("TextField3", (Int16)0); }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("TextField3", 0.0M); }
+                        var declaredType = TypeExtensions.GetDeclaredType(_textField3);
+                        if (declaredType == TypeExtensions.GetNullableDate()) { ChangeTracker.RecordOriginalValue("TextField3", DateTime.MinValue); }
+                        else if (declaredType == TypeExtensions.GetNullableBool()) { ChangeTracker.RecordOriginalValue("TextField3", false); }
+                        else if (declaredType == TypeExtensions.GetNullableInt()) { ChangeTracker.RecordOriginalValue("TextField3", 0); }
+                        else if (declaredType == TypeExtensions.GetNullableLong()) { ChangeTracker.RecordOriginalValue("TextField3", 0L); }
+                        else if (declaredType == TypeExtensions.GetNullableInt16()) { ChangeTracker.RecordOriginalValue("TextField3", (Int16)0); }
+                        else if (declaredType == TypeExtensions.GetNullableDecimal()) { ChangeTracker.RecordOriginalValue("TextField3", 0.0M); }
                     }
                     _textField3 = value;
                     OnPropertyChanged("TextField3");

@@ -41,28 +41,28 @@ namespace Landmark.Domain.MainModule.Entities
             		}
             		else
             		{
-            			var declaringType = _partialValueIndicator.GetDeclaredType<string>();
-            			if (declaringType == TypeExtensions.GetNullableDate())
+            			var declaredType = _partialValueIndicator.GetDeclaredType<string>();
+            			if (declaredType == TypeExtensions.GetNullableDate())
             			{
             				ChangeTracker.RecordOriginalValue("PartialValueIndicator", DateTime.MinValue);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableBool())
+            			else if (declaredType == TypeExtensions.GetNullableBool())
             			{
             				ChangeTracker.RecordOriginalValue("PartialValueIndicator", false);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt())
+            			else if (declaredType == TypeExtensions.GetNullableInt())
             			{
             				ChangeTracker.RecordOriginalValue("PartialValueIndicator", 0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableLong())
+            			else if (declaredType == TypeExtensions.GetNullableLong())
             			{
             				ChangeTracker.RecordOriginalValue("PartialValueIndicator", 0L);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt16())
+            			else if (declaredType == TypeExtensions.GetNullableInt16())
             			{
             				ChangeTracker.RecordOriginalValue("PartialValueIndicator", (short)0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableDecimal())
+            			else if (declaredType == TypeExtensions.GetNullableDecimal())
             			{
             				ChangeTracker.RecordOriginalValue("PartialValueIndicator", Decimal.Zero);
             			}
@@ -103,28 +103,28 @@ namespace Landmark.Domain.MainModule.Entities
             		}
             		else
             		{
-            			var declaringType = _valueChangeReason.GetDeclaredType<string>();
-            			if (declaringType == TypeExtensions.GetNullableDate())
+            			var declaredType = _valueChangeReason.GetDeclaredType<string>();
+            			if (declaredType == TypeExtensions.GetNullableDate())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeReason", DateTime.MinValue);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableBool())
+            			else if (declaredType == TypeExtensions.GetNullableBool())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeReason", false);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt())
+            			else if (declaredType == TypeExtensions.GetNullableInt())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeReason", 0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableLong())
+            			else if (declaredType == TypeExtensions.GetNullableLong())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeReason", 0L);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt16())
+            			else if (declaredType == TypeExtensions.GetNullableInt16())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeReason", (short)0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableDecimal())
+            			else if (declaredType == TypeExtensions.GetNullableDecimal())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeReason", Decimal.Zero);
             			}
@@ -160,28 +160,28 @@ namespace Landmark.Domain.MainModule.Entities
             		}
             		else
             		{
-            			var declaringType = _valueChangeNumber.GetDeclaredType<string>();
-            			if (declaringType == TypeExtensions.GetNullableDate())
+            			var declaredType = _valueChangeNumber.GetDeclaredType<string>();
+            			if (declaredType == TypeExtensions.GetNullableDate())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeNumber", DateTime.MinValue);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableBool())
+            			else if (declaredType == TypeExtensions.GetNullableBool())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeNumber", false);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt())
+            			else if (declaredType == TypeExtensions.GetNullableInt())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeNumber", 0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableLong())
+            			else if (declaredType == TypeExtensions.GetNullableLong())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeNumber", 0L);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt16())
+            			else if (declaredType == TypeExtensions.GetNullableInt16())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeNumber", (short)0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableDecimal())
+            			else if (declaredType == TypeExtensions.GetNullableDecimal())
             			{
             				ChangeTracker.RecordOriginalValue("ValueChangeNumber", Decimal.Zero);
             			}
@@ -217,28 +217,28 @@ namespace Landmark.Domain.MainModule.Entities
             		}
             		else
             		{
-            			var declaringType = _additionNumber.GetDeclaredType<string>();
-            			if (declaringType == TypeExtensions.GetNullableDate())
+            			var declaredType = _additionNumber.GetDeclaredType<string>();
+            			if (declaredType == TypeExtensions.GetNullableDate())
             			{
             				ChangeTracker.RecordOriginalValue("AdditionNumber", DateTime.MinValue);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableBool())
+            			else if (declaredType == TypeExtensions.GetNullableBool())
             			{
             				ChangeTracker.RecordOriginalValue("AdditionNumber", false);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt())
+            			else if (declaredType == TypeExtensions.GetNullableInt())
             			{
             				ChangeTracker.RecordOriginalValue("AdditionNumber", 0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableLong())
+            			else if (declaredType == TypeExtensions.GetNullableLong())
             			{
             				ChangeTracker.RecordOriginalValue("AdditionNumber", 0L);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt16())
+            			else if (declaredType == TypeExtensions.GetNullableInt16())
             			{
             				ChangeTracker.RecordOriginalValue("AdditionNumber", (short)0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableDecimal())
+            			else if (declaredType == TypeExtensions.GetNullableDecimal())
             			{
             				ChangeTracker.RecordOriginalValue("AdditionNumber", Decimal.Zero);
             			}
@@ -272,28 +272,28 @@ namespace Landmark.Domain.MainModule.Entities
             		}
             		else
             		{
-            			var declaringType = _homeSteadTY.GetDeclaredType<string>();
-            			if (declaringType == TypeExtensions.GetNullableDate())
+            			var declaredType = _homeSteadTY.GetDeclaredType<string>();
+            			if (declaredType == TypeExtensions.GetNullableDate())
             			{
             				ChangeTracker.RecordOriginalValue("HomeSteadTY", DateTime.MinValue);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableBool())
+            			else if (declaredType == TypeExtensions.GetNullableBool())
             			{
             				ChangeTracker.RecordOriginalValue("HomeSteadTY", false);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt())
+            			else if (declaredType == TypeExtensions.GetNullableInt())
             			{
             				ChangeTracker.RecordOriginalValue("HomeSteadTY", 0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableLong())
+            			else if (declaredType == TypeExtensions.GetNullableLong())
             			{
             				ChangeTracker.RecordOriginalValue("HomeSteadTY", 0L);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableInt16())
+            			else if (declaredType == TypeExtensions.GetNullableInt16())
             			{
             				ChangeTracker.RecordOriginalValue("HomeSteadTY", (short)0);
             			}
-            			else if (declaringType == TypeExtensions.GetNullableDecimal())
+            			else if (declaredType == TypeExtensions.GetNullableDecimal())
             			{
             				ChangeTracker.RecordOriginalValue("HomeSteadTY", Decimal.Zero);
             			}
@@ -326,28 +326,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _homeSteadCD.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _homeSteadCD.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadCD", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadCD", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadCD", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadCD", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadCD", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadCD", Decimal.Zero);
                         }
@@ -382,28 +382,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _homeSteadPCT.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _homeSteadPCT.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadPCT", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadPCT", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadPCT", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadPCT", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadPCT", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadPCT", Decimal.Zero);
                         }
@@ -437,28 +437,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _homeSteadValue.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _homeSteadValue.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadValue", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadValue", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadValue", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadValue", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadValue", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("HomeSteadValue", Decimal.Zero);
                         }
@@ -492,28 +492,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _over1AcreInd.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _over1AcreInd.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("Over1AcreInd", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("Over1AcreInd", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("Over1AcreInd", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("Over1AcreInd", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("Over1AcreInd", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("Over1AcreInd", Decimal.Zero);
                         }
@@ -548,28 +548,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _overrideAmount.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _overrideAmount.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("OverrideAmount", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("OverrideAmount", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("OverrideAmount", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("OverrideAmount", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("OverrideAmount", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("OverrideAmount", Decimal.Zero);
                         }
@@ -602,28 +602,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _lotStatus.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _lotStatus.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("LotStatus", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("LotStatus", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("LotStatus", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("LotStatus", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("LotStatus", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("LotStatus", Decimal.Zero);
                         }
@@ -656,28 +656,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _propertyType.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _propertyType.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("PropertyType", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("PropertyType", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("PropertyType", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("PropertyType", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("PropertyType", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("PropertyType", Decimal.Zero);
                         }
@@ -711,28 +711,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField6.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField6.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField6", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField6", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField6", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField6", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField6", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField6", Decimal.Zero);
                         }
@@ -762,28 +762,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField7.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField7.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField7", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField7", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField7", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField7", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField7", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField7", Decimal.Zero);
                         }
@@ -811,28 +811,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField8.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField8.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField8", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField8", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField8", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField8", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField8", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField8", Decimal.Zero);
                         }
@@ -859,28 +859,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField9.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField9.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField9", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField9", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField9", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField9", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField9", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField9", Decimal.Zero);
                         }
@@ -907,28 +907,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField10.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField10.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField10", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField10", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField10", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField10", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField10", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField10", Decimal.Zero);
                         }
@@ -955,28 +955,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField11.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField11.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField11", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField11", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField11", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField11", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField11", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField11", Decimal.Zero);
                         }
@@ -1003,28 +1003,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField12.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField12.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField12", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField12", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField12", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField12", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField12", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField12", Decimal.Zero);
                         }
@@ -1051,28 +1051,28 @@ namespace Landmark.Domain.MainModule.Entities
                     }
                     else
                     {
-                        var declaringType = _textField13.GetDeclaredType<string>();
-                        if (declaringType == TypeExtensions.GetNullableDate())
+                        var declaredType = _textField13.GetDeclaredType<string>();
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             ChangeTracker.RecordOriginalValue("TextField13", DateTime.MinValue);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             ChangeTracker.RecordOriginalValue("TextField13", false);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             ChangeTracker.RecordOriginalValue("TextField13", 0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             ChangeTracker.RecordOriginalValue("TextField13", 0L);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             ChangeTracker.RecordOriginalValue("TextField13", (short)0);
                         }
-                        else if (declaringType == TypeExtensions.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             ChangeTracker.RecordOriginalValue("TextField13", Decimal.Zero);
                         }
