@@ -92,8 +92,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 		}
 
 		/// <summary>
@@ -123,11 +122,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static JurisdictionDTO LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionDTO>(xml);
-			var response = tempinstance;
-
-
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionDTO>(xml);
 		}
 
 		/// <summary>
@@ -138,9 +133,7 @@ namespace Landmark.Domain.MainModule.Entities
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionDTO>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionDTO>(xml);
 		}
 	}
 
@@ -193,8 +186,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 
 		}
 
@@ -220,19 +212,14 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static JurisdictionDTOs LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionDTOs>(xml);
-			var response = tempinstance;
-
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionDTOs>(xml);
 		}
 
 		public static JurisdictionDTOs LoadXMLFromFile(string file)
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionDTOs>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionDTOs>(xml);
 		}
 
 	}
@@ -308,8 +295,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 		}
 
 		/// <summary>
@@ -336,20 +322,14 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static JurisdictionRateDTO LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionRateDTO>(xml);
-			var response = tempinstance;
-
-
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionRateDTO>(xml);
 		}
 
 		public static JurisdictionRateDTO LoadXMLFromFile(string file)
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionRateDTO>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionRateDTO>(xml);
 		}
 	}
 
@@ -400,8 +380,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 
 		}
 
@@ -427,19 +406,14 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static JurisdictionRateDTOs LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionRateDTOs>(xml);
-			var response = tempinstance;
-
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionRateDTOs>(xml);
 		}
 
 		public static JurisdictionRateDTOs LoadXMLFromFile(string file)
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<JurisdictionRateDTOs>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<JurisdictionRateDTOs>(xml);
 		}
 
 	}
@@ -517,8 +491,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 		}
 
 		/// <summary>
@@ -545,20 +518,14 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static LogInfoDTO LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<LogInfoDTO>(xml);
-			var response = tempinstance;
-
-
-			return response;
+			return Serializer.DeserializeResponse<LogInfoDTO>(xml);
 		}
 
 		public static LogInfoDTO LoadXMLFromFile(string file)
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<LogInfoDTO>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<LogInfoDTO>(xml);
 		}
 	}
 
@@ -609,8 +576,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 
 		}
 
@@ -636,19 +602,14 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static LogInfoDTOs LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<LogInfoDTOs>(xml);
-			var response = tempinstance;
-
-			return response;
+			return Serializer.DeserializeResponse<LogInfoDTOs>(xml);
 		}
 
 		public static LogInfoDTOs LoadXMLFromFile(string file)
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<LogInfoDTOs>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<LogInfoDTOs>(xml);
 		}
 
 	}
