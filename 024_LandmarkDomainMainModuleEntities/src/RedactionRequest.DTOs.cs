@@ -73,21 +73,21 @@ namespace Landmark.Domain.MainModule.Entities
             
 			// These fields duplicate RedactionRequestDocumentDTO.GetDTOFromDomainEntity. Keep the
 			// two in step when a document field is added.
-			RedactionRequestDocumentDTO dtoRedactionRequestDocuments;
-			foreach (RedactionRequestDocument reco in item.RedactionRequestDocuments)
+			RedactionRequestDocumentDTO documentDto;
+			foreach (RedactionRequestDocument document in item.RedactionRequestDocuments)
             {
-                dtoRedactionRequestDocuments = new RedactionRequestDocumentDTO();
-                dtoRedactionRequestDocuments.Id = reco.Id;
-                dtoRedactionRequestDocuments.RedactionRequestId = reco.RedactionRequestId;
-                dtoRedactionRequestDocuments.DocumentId = reco.DocumentId;
-                dtoRedactionRequestDocuments.CreateByUserId = reco.CreateByUserId;
-                dtoRedactionRequestDocuments.CreateDate = reco.CreateDate;
-                dtoRedactionRequestDocuments.ModifyByUserId = reco.ModifyByUserId;
-                dtoRedactionRequestDocuments.ModifyDate = reco.ModifyDate;
-                dtoRedactionRequestDocuments.FileName = reco.FileName;
+                documentDto = new RedactionRequestDocumentDTO();
+                documentDto.Id = document.Id;
+                documentDto.RedactionRequestId = document.RedactionRequestId;
+                documentDto.DocumentId = document.DocumentId;
+                documentDto.CreateByUserId = document.CreateByUserId;
+                documentDto.CreateDate = document.CreateDate;
+                documentDto.ModifyByUserId = document.ModifyByUserId;
+                documentDto.ModifyDate = document.ModifyDate;
+                documentDto.FileName = document.FileName;
 			    // Each child keeps its own RedactionRequestId as stored. The value is not reset to
 			    // the parent Id, so a mismatch carries through unchanged.
-			    dto.RedactionRequestDocuments.Add(dtoRedactionRequestDocuments);
+			    dto.RedactionRequestDocuments.Add(documentDto);
 			}
 			
 
@@ -100,39 +100,39 @@ namespace Landmark.Domain.MainModule.Entities
         /// </summary>
         public static RedactionRequest GetDomainEntityFromDTO(RedactionRequestDTO item)
         {
-            RedactionRequest recitem = new RedactionRequest();
-            recitem.Id = item.Id;
-            recitem.Name = item.Name;
-            recitem.Email = item.Email;
-            recitem.Notes = item.Notes;
-            recitem.QueueId = item.QueueId;
-            recitem.CreateByUserId = item.CreateByUserId;
-            recitem.CreateDate = item.CreateDate;
-            recitem.ModifyByUserId = item.ModifyByUserId;
-            recitem.ModifyDate = item.ModifyDate;
-            recitem.AcceptedDate = item.AcceptedDate;
-            recitem.RejectedDate = item.RejectedDate;
-            recitem.DocumentId = item.DocumentId;
+            RedactionRequest entity = new RedactionRequest();
+            entity.Id = item.Id;
+            entity.Name = item.Name;
+            entity.Email = item.Email;
+            entity.Notes = item.Notes;
+            entity.QueueId = item.QueueId;
+            entity.CreateByUserId = item.CreateByUserId;
+            entity.CreateDate = item.CreateDate;
+            entity.ModifyByUserId = item.ModifyByUserId;
+            entity.ModifyDate = item.ModifyDate;
+            entity.AcceptedDate = item.AcceptedDate;
+            entity.RejectedDate = item.RejectedDate;
+            entity.DocumentId = item.DocumentId;
 		    
-			RedactionRequestDocument recitemRedactionRequestDocuments;
+			RedactionRequestDocument document;
 			// A DTO loaded from XML with no document elements still has the empty list from the
 			// constructor. A null list set by a caller would throw here.
-			foreach (RedactionRequestDocumentDTO reco in item.RedactionRequestDocuments)
+			foreach (RedactionRequestDocumentDTO documentDto in item.RedactionRequestDocuments)
             {
-                recitemRedactionRequestDocuments = new RedactionRequestDocument();
-                recitemRedactionRequestDocuments.Id = reco.Id;
-                recitemRedactionRequestDocuments.RedactionRequestId = reco.RedactionRequestId;
-                recitemRedactionRequestDocuments.DocumentId = reco.DocumentId;
-                recitemRedactionRequestDocuments.CreateByUserId = reco.CreateByUserId;
-                recitemRedactionRequestDocuments.CreateDate = reco.CreateDate;
-                recitemRedactionRequestDocuments.ModifyByUserId = reco.ModifyByUserId;
-                recitemRedactionRequestDocuments.ModifyDate = reco.ModifyDate;
-                recitemRedactionRequestDocuments.FileName = reco.FileName;
-			    recitem.RedactionRequestDocuments.Add(recitemRedactionRequestDocuments);
+                document = new RedactionRequestDocument();
+                document.Id = documentDto.Id;
+                document.RedactionRequestId = documentDto.RedactionRequestId;
+                document.DocumentId = documentDto.DocumentId;
+                document.CreateByUserId = documentDto.CreateByUserId;
+                document.CreateDate = documentDto.CreateDate;
+                document.ModifyByUserId = documentDto.ModifyByUserId;
+                document.ModifyDate = documentDto.ModifyDate;
+                document.FileName = documentDto.FileName;
+			    entity.RedactionRequestDocuments.Add(document);
 			}
 			
 
-            return recitem;
+            return entity;
         }
 		
 		public string ToXML()
