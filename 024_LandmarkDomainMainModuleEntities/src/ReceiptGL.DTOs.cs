@@ -270,15 +270,15 @@ namespace Landmark.Domain.MainModule.Entities
         {
             // This reads the dtos argument, not this instance's Items. A null dtos or a null Items
             // throws. Output order follows the input order.
-            System.Collections.Generic.List<ReceiptGL> cn = new System.Collections.Generic.List<ReceiptGL>();
+            System.Collections.Generic.List<ReceiptGL> entities = new System.Collections.Generic.List<ReceiptGL>();
 
             ReceiptGL item = null;
             foreach (var dto in dtos.Items)
             {
                 item = ReceiptGLDTO.GetDomainEntityFromDTO(dto);
-                cn.Add(item);
+                entities.Add(item);
             }
-            return cn;
+            return entities;
         }
 		
 		/// <summary>

@@ -161,15 +161,15 @@ namespace Landmark.Domain.MainModule.Entities
         {
             // This depends only on the argument passed in. Each DTO is converted independently,
             // and the output order follows the input order.
-            System.Collections.Generic.List<ReceiptOrder> cn = new System.Collections.Generic.List<ReceiptOrder>();
+            System.Collections.Generic.List<ReceiptOrder> entities = new System.Collections.Generic.List<ReceiptOrder>();
 
             ReceiptOrder item = null;
             foreach (var dto in dtos.Items)
             {
                 item = ReceiptOrderDTO.GetDomainEntityFromDTO(dto);
-                cn.Add(item);
+                entities.Add(item);
             }
-            return cn;
+            return entities;
         }
 		
 		/// <summary>
