@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.Serialization;
-using NullSafeTrim = Landmark.Domain.MainModule.Entities.StringExtensions;
-using GetDeclaredType = Landmark.Domain.MainModule.Entities.TypeExtensions;
 namespace Landmark.Domain.MainModule.Entities
 {
     [DataContract(IsReference = true)]
@@ -48,27 +46,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._documentId == null && typeof(long?) != typeof(string))
                     {
                         Type declaredType = this._documentId.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocumentId", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocumentId", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocumentId", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocumentId", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocumentId", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocumentId", 0M);
                         }
@@ -103,27 +101,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._legal == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Legal", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Legal", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Legal", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Legal", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Legal", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Legal", 0M);
                         }
@@ -151,27 +149,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._caseNumber == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("CaseNumber", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("CaseNumber", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("CaseNumber", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("CaseNumber", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("CaseNumber", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("CaseNumber", 0M);
                         }
@@ -199,27 +197,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._parcelId == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("ParcelId", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("ParcelId", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("ParcelId", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("ParcelId", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("ParcelId", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("ParcelId", 0M);
                         }
@@ -281,27 +279,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._modifyByUserId == null && typeof(long?) != typeof(string))
                     {
                         Type declaredType = this._modifyByUserId.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyByUserId", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyByUserId", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyByUserId", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyByUserId", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyByUserId", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyByUserId", 0M);
                         }
@@ -329,27 +327,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._modifyDate == null && typeof(Nullable<System.DateTime>) != typeof(string))
                     {
                         Type declaredType = this._modifyDate.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyDate", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyDate", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyDate", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyDate", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyDate", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("ModifyDate", 0M);
                         }
@@ -377,27 +375,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._docLegal == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocLegal", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocLegal", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocLegal", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocLegal", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocLegal", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("DocLegal", 0M);
                         }
@@ -425,27 +423,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._description == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Description", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Description", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Description", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Description", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Description", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Description", 0M);
                         }
@@ -473,27 +471,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._comment == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Comment", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Comment", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Comment", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Comment", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Comment", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Comment", 0M);
                         }
@@ -521,27 +519,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._section == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Section", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Section", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Section", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Section", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Section", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Section", 0M);
                         }
@@ -569,27 +567,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._township == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Township", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Township", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Township", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Township", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Township", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Township", 0M);
                         }
@@ -617,27 +615,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._range == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Range", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Range", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Range", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Range", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Range", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Range", 0M);
                         }
@@ -665,27 +663,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._addressLine1 == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine1", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine1", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine1", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine1", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine1", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine1", 0M);
                         }
@@ -713,27 +711,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._addressLine2 == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine2", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine2", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine2", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine2", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine2", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("AddressLine2", 0M);
                         }
@@ -761,27 +759,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._streetNumber == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetNumber", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetNumber", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetNumber", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetNumber", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetNumber", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetNumber", 0M);
                         }
@@ -809,27 +807,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._streetName == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetName", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetName", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetName", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetName", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetName", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetName", 0M);
                         }
@@ -857,27 +855,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._streetSuffix == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetSuffix", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetSuffix", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetSuffix", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetSuffix", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetSuffix", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetSuffix", 0M);
                         }
@@ -905,27 +903,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._streetDirection == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetDirection", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetDirection", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetDirection", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetDirection", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetDirection", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("StreetDirection", 0M);
                         }
@@ -953,27 +951,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._city == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("City", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("City", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("City", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("City", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("City", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("City", 0M);
                         }
@@ -1001,27 +999,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._state == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("State", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("State", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("State", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("State", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("State", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("State", 0M);
                         }
@@ -1049,27 +1047,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._zip == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Zip", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Zip", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Zip", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Zip", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Zip", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Zip", 0M);
                         }
@@ -1097,27 +1095,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._platBook == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatBook", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatBook", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatBook", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatBook", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatBook", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatBook", 0M);
                         }
@@ -1145,27 +1143,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._platPage == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatPage", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatPage", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatPage", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatPage", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatPage", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("PlatPage", 0M);
                         }
@@ -1193,27 +1191,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._folioNumber == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioNumber", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioNumber", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioNumber", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioNumber", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioNumber", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioNumber", 0M);
                         }
@@ -1241,27 +1239,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._folioType == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioType", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioType", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioType", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioType", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioType", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("FolioType", 0M);
                         }
@@ -1289,27 +1287,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._lot == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Lot", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Lot", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Lot", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Lot", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Lot", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Lot", 0M);
                         }
@@ -1337,27 +1335,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._block == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Block", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Block", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Block", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Block", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Block", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Block", 0M);
                         }
@@ -1385,27 +1383,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._unit == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Unit", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Unit", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Unit", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Unit", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Unit", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Unit", 0M);
                         }
@@ -1433,27 +1431,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._building == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Building", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Building", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Building", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Building", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Building", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Building", 0M);
                         }
@@ -1481,27 +1479,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._subdivision == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Subdivision", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Subdivision", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Subdivision", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Subdivision", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Subdivision", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Subdivision", 0M);
                         }
@@ -1529,27 +1527,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._period == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Period", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Period", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Period", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Period", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Period", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Period", 0M);
                         }
@@ -1577,27 +1575,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._week == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Week", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Week", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Week", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Week", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Week", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Week", 0M);
                         }
@@ -1625,27 +1623,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._apt == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Apt", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Apt", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Apt", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Apt", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Apt", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Apt", 0M);
                         }
@@ -1673,27 +1671,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._tract == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Tract", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Tract", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Tract", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Tract", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Tract", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Tract", 0M);
                         }
@@ -1721,27 +1719,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._phase == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Phase", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Phase", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Phase", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Phase", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Phase", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Phase", 0M);
                         }
@@ -1769,27 +1767,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._landLot == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("LandLot", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("LandLot", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("LandLot", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("LandLot", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("LandLot", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("LandLot", 0M);
                         }
@@ -1817,27 +1815,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._district == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("District", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("District", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("District", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("District", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("District", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("District", 0M);
                         }
@@ -1865,27 +1863,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._propertySection == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("PropertySection", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("PropertySection", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("PropertySection", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("PropertySection", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("PropertySection", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("PropertySection", 0M);
                         }
@@ -1913,27 +1911,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._condo == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("Condo", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("Condo", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("Condo", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("Condo", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("Condo", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("Condo", 0M);
                         }
@@ -1961,27 +1959,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._sUBID == null && typeof(string) != typeof(string))
                     {
                         Type declaredType = value.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("SUBID", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("SUBID", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("SUBID", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("SUBID", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("SUBID", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("SUBID", 0M);
                         }
@@ -2009,27 +2007,27 @@ namespace Landmark.Domain.MainModule.Entities
                     if (this._gADocumentId == null && typeof(long?) != typeof(string))
                     {
                         Type declaredType = this._gADocumentId.GetDeclaredType();
-                        if (declaredType == GetDeclaredType.GetNullableDate())
+                        if (declaredType == TypeExtensions.GetNullableDate())
                         {
                             this.ChangeTracker.RecordOriginalValue("GADocumentId", DateTime.MinValue);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableBool())
+                        else if (declaredType == TypeExtensions.GetNullableBool())
                         {
                             this.ChangeTracker.RecordOriginalValue("GADocumentId", false);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt())
+                        else if (declaredType == TypeExtensions.GetNullableInt())
                         {
                             this.ChangeTracker.RecordOriginalValue("GADocumentId", 0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableLong())
+                        else if (declaredType == TypeExtensions.GetNullableLong())
                         {
                             this.ChangeTracker.RecordOriginalValue("GADocumentId", 0L);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableInt16())
+                        else if (declaredType == TypeExtensions.GetNullableInt16())
                         {
                             this.ChangeTracker.RecordOriginalValue("GADocumentId", (short)0);
                         }
-                        else if (declaredType == GetDeclaredType.GetNullableDecimal())
+                        else if (declaredType == TypeExtensions.GetNullableDecimal())
                         {
                             this.ChangeTracker.RecordOriginalValue("GADocumentId", 0M);
                         }
