@@ -28,18 +28,18 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
     {
       StringBuilder mainQuery = new StringBuilder();
       StringBuilder searchSQLs = new StringBuilder();
-      StringBuilder groupQueryByReturnGroups = new StringBuilder();
+      StringBuilder orderByMain = new StringBuilder();
       StringBuilder joinGroupsToDocs = new StringBuilder();
       string compressedName = DocumentName.CompressName(searchFilter.FullName);
       bool showLocationInSearch = GetSetting<bool>("ShowLocationInSearch");
-      bool searchTableBookType = GetSetting<bool>("SearchByDocumentBookType");
-      bool allowSearchTableCommaOrNo = GetSetting<bool>("NameSearchWithOrWithoutComma");
+      bool searchByDocumentBookType = GetSetting<bool>("SearchByDocumentBookType");
+      bool searchWithOrWithoutComma = GetSetting<bool>("NameSearchWithOrWithoutComma");
       bool searchSubdivisionAsEquals = GetSetting<bool>("SearchSubdivisionAsEquals");
-      bool qanssearch = GetSetting<bool>("SearchDocumentNameFullText");
+      bool documentNameFullText = GetSetting<bool>("SearchDocumentNameFullText");
       var showIndexGroups = GetSetting<bool>("ShowIndexGrouping");
       bool returnIndexGroups = GetSetting<bool>("ShowIndexGrouping");
-      bool showRowCount = GetSetting<bool>("SearchClerkFileNumberAlphaCharacters");
-      bool field38RemoveSpecialCharacters = GetSetting<bool>("ParcelSearchRemoveSpecialCharacters");
+      bool searchClerkFileNumberAlpha = GetSetting<bool>("SearchClerkFileNumberAlphaCharacters");
+      bool parcelRemoveSpecialCharacters = GetSetting<bool>("ParcelSearchRemoveSpecialCharacters");
       bool caseNumberRemoveSpecialCharacters = GetSetting<bool>("CaseNumberSearchRemoveSpecialCharacters");
       string confidentialText = GetSetting<string>("DocumentFieldConfidentialText");
 
@@ -55,17 +55,17 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
       string lastName = searchFilter.LastName.Replace("'", "''");
       nickname = null;
 
-      string druidi = !string.IsNullOrWhiteSpace(firstName) ? firstName : lastName;
+      string nameForNicknames = !string.IsNullOrWhiteSpace(firstName) ? firstName : lastName;
       if (searchFilter.WebPerformingSearch)
       {
-        nickname = $" DECLARE @t TABLE(Name varchar(255))\r\n                INSERT INTO @t SELECT * FROM ((SELECT nickname FROM nickname WITH (NOLOCK) WHERE NAME = '{druidi}')\r\n                UNION (SELECT NAME FROM nickname WITH (NOLOCK) WHERE nickname = '{druidi}')\r\n                UNION (SELECT '{druidi}')) AS a";
+        nickname = $" DECLARE @t TABLE(Name varchar(255))\r\n                INSERT INTO @t SELECT * FROM ((SELECT nickname FROM nickname WITH (NOLOCK) WHERE NAME = '{nameForNicknames}')\r\n                UNION (SELECT NAME FROM nickname WITH (NOLOCK) WHERE nickname = '{nameForNicknames}')\r\n                UNION (SELECT '{nameForNicknames}')) AS a";
         searchSQLs.AppendLine(nickname);
       }
 
       if (!searchFilter.NameMatching)
       {
         searchSQLs.AppendLine($" DECLARE @DOCUMENT TABLE (DocumentID bigint,SearchName varchar(max) ");
-        if (showRowCount && searchFilter.SearchType != SearchTypeEnum.CaseNumber && (searchFilter.SearchType != SearchTypeEnum.ParcelID))
+        if (searchClerkFileNumberAlpha && searchFilter.SearchType != SearchTypeEnum.CaseNumber && (searchFilter.SearchType != SearchTypeEnum.ParcelID))
           searchSQLs.AppendLine(" ,Book int ");
         else
           searchSQLs.AppendLine(" ,Book varchar(100) ");
@@ -86,7 +86,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         if (searchFilter.ShowLocation)
           mainQuery.AppendLine($" ,o.Location ");
         mainQuery.AppendLine($" ,Security ");
-        if (showRowCount)
+        if (searchClerkFileNumberAlpha)
           mainQuery.AppendLine($" ,***ORDERBY*** as rownumber "); else
           mainQuery.AppendLine($" ,ROW_NUMBER() OVER ( ORDER BY ***ORDERBY***) as rownumber ");
         if (SearchFilter.SearchTalnofenTables && searchFilter.SearchType == SearchTypeEnum.Name)
@@ -102,7 +102,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
           mainQuery.AppendLine($" left join documentname thetable2 with(nolock) on thetable2.documentid = d.id and thetable2.nametype = 1");
         }
 
-        if (searchFilter.SearchType == SearchTypeEnum.ParcelID && field38RemoveSpecialCharacters)
+        if (searchFilter.SearchType == SearchTypeEnum.ParcelID && parcelRemoveSpecialCharacters)
           mainQuery.AppendLine($" CROSS APPLY(SELECT DISTINCT ParcelID [ParcelID], Confidential FROM DocumentLegal dl WITH (NOLOCK) WHERE dl.DocumentId = d.Id AND ISNULL(dl.ParcelID, '') <> '' ) thetable ");
         else if (searchFilter.SearchType == SearchTypeEnum.CaseNumber && caseNumberRemoveSpecialCharacters)
           mainQuery.AppendLine($" CROSS APPLY(SELECT DISTINCT CaseNumber [CaseNumber], Confidential FROM DocumentLegal dl WITH (NOLOCK) WHERE dl.DocumentId = d.Id AND ISNULL(dl.CaseNumber, '') <> '' ) thetable ");
@@ -151,12 +151,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
           break;
         case SearchTypeEnum.Name:
           {
-            NameSearchSearch(searchFilter, mainQuery, groupQueryByReturnGroups, compressedName, allowSearchTableCommaOrNo, qanssearch, showRowCount, firstName, lastName, confidentialText, searchTableBookType);
+            NameSearchSearch(searchFilter, mainQuery, orderByMain, compressedName, searchWithOrWithoutComma, documentNameFullText, searchClerkFileNumberAlpha, firstName, lastName, confidentialText, searchByDocumentBookType);
           }
           break;
         case SearchTypeEnum.WebMarriageSearch:
           {
-            MarriageSearch(searchFilter, mainQuery, groupQueryByReturnGroups, compressedName, showRowCount, confidentialText);
+            MarriageSearch(searchFilter, mainQuery, orderByMain, compressedName, searchClerkFileNumberAlpha, confidentialText);
           }
           break;
         case SearchTypeEnum.LDSearch:
@@ -166,62 +166,62 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
           break;
         case SearchTypeEnum.LDS: //Legal Search
           {
-            LegalSearch(searchFilter, mainQuery, groupQueryByReturnGroups, showRowCount, confidentialText);
+            LegalSearch(searchFilter, mainQuery, orderByMain, searchClerkFileNumberAlpha, confidentialText);
           }
           break;
         case SearchTypeEnum.DocLegalSearch:
           {
-            DocLegalSearchSearch(searchFilter, mainQuery, groupQueryByReturnGroups, searchSubdivisionAsEquals, showRowCount, accessor, confidentialText);
+            DocLegalSearchSearch(searchFilter, mainQuery, orderByMain, searchSubdivisionAsEquals, searchClerkFileNumberAlpha, accessor, confidentialText);
           }
           break;
         case SearchTypeEnum.CaseNumber:
           {
-            CaseNumberSearch(searchFilter, mainQuery, groupQueryByReturnGroups, showRowCount, caseNumberRemoveSpecialCharacters, confidentialText);
+            CaseNumberSearch(searchFilter, mainQuery, orderByMain, searchClerkFileNumberAlpha, caseNumberRemoveSpecialCharacters, confidentialText);
           }
           break;
         case SearchTypeEnum.Abstract:
           {
-            AbstractSearch(searchFilter, mainQuery, groupQueryByReturnGroups, showRowCount, confidentialText);
+            AbstractSearch(searchFilter, mainQuery, orderByMain, searchClerkFileNumberAlpha, confidentialText);
           }
           break;
         case SearchTypeEnum.ParcelID:
           {
-            ParcelIDSearch(searchFilter, mainQuery, groupQueryByReturnGroups, showRowCount, field38RemoveSpecialCharacters, confidentialText);
+            ParcelIDSearch(searchFilter, mainQuery, orderByMain, searchClerkFileNumberAlpha, parcelRemoveSpecialCharacters, confidentialText);
           }
           break;
         case SearchTypeEnum.MortgageAmount:
           {
-            ConsiderationSearch(searchFilter, mainQuery, groupQueryByReturnGroups, showRowCount, confidentialText);
+            ConsiderationSearch(searchFilter, mainQuery, orderByMain, searchClerkFileNumberAlpha, confidentialText);
           }
           break;
         case SearchTypeEnum.DocumentType:
           {
-            DocTypeSearchSearch(mainQuery, groupQueryByReturnGroups, showRowCount);
+            DocTypeSearchSearch(mainQuery, orderByMain, searchClerkFileNumberAlpha);
           }
           break;
         case SearchTypeEnum.DateRange:
           {
-            DateRangeSearchSearch(searchFilter, mainQuery, groupQueryByReturnGroups, showRowCount);
+            DateRangeSearchSearch(searchFilter, mainQuery, orderByMain, searchClerkFileNumberAlpha);
           }
           break;
         case SearchTypeEnum.InstrumentNumber:
           {
-            InstrumentSearch(searchFilter, mainQuery, groupQueryByReturnGroups, searchTableBookType, showRowCount);
+            InstrumentSearch(searchFilter, mainQuery, orderByMain, searchByDocumentBookType, searchClerkFileNumberAlpha);
           }
           break;
         case SearchTypeEnum.InstrumentExact:
           {
-            InstrumentExactSearch(searchFilter, mainQuery, searchTableBookType);
+            InstrumentExactSearch(searchFilter, mainQuery, searchByDocumentBookType);
           }
           break;
         case SearchTypeEnum.BookPage:
           {
-            BookPageSearch(searchFilter, mainQuery, groupQueryByReturnGroups, searchTableBookType, showRowCount);
+            BookPageSearch(searchFilter, mainQuery, orderByMain, searchByDocumentBookType, searchClerkFileNumberAlpha);
           }
           break;
       } //end switch
 
-      if (showRowCount)
+      if (searchClerkFileNumberAlpha)
         mainQuery.Replace("***ORDERBY***", "ROW_NUMBER() OVER (ORDER BY d.id)");
       else
         mainQuery.Replace("***ORDERBY***", "d.id");
@@ -296,37 +296,36 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
         mainQuery.AppendLine($" dt.[Code] as DocumentType, dt.Description as DocumentTypeDesc, dt.Id as DocTypeId, ");
 
-        string and = !string.IsNullOrWhiteSpace(confidentialText) && searchFilter.WebPerformingSearch ? $" when dn.Confidential = 1 then '{confidentialText.Replace("'", "''")}' " : "";
+        string confidentialNameCase = !string.IsNullOrWhiteSpace(confidentialText) && searchFilter.WebPerformingSearch ? $" when dn.Confidential = 1 then '{confidentialText.Replace("'", "''")}' " : "";
 
-        bool donotsqlsearchname = searchFilter.NameMatching;
         if (searchFilter.SelectedNames?.Count > 0 && SearchFilter.SearchTalnofenTables)
         {
           mainQuery.AppendLine($" (case when d.security in (3,4) then 'SEALED' when d.security = 2 then 'EXPUNGED' when d.security = 5 then 'VOID' else thetable.FullName end) as SearchName");
         }
-        else if (((searchFilter.SearchType == SearchTypeEnum.Name) || (searchFilter.SearchType == SearchTypeEnum.DocSearch) || searchFilter.SearchType == SearchTypeEnum.WebMarriageSearch) && (!donotsqlsearchname))
+        else if (((searchFilter.SearchType == SearchTypeEnum.Name) || (searchFilter.SearchType == SearchTypeEnum.DocSearch) || searchFilter.SearchType == SearchTypeEnum.WebMarriageSearch) && (!searchFilter.NameMatching))
         {
           mainQuery.AppendLine($" (REPLACE(STUFF((SELECT '~~' + FullName AS [text()] FROM ");
-          mainQuery.AppendLine($" (SELECT DISTINCT (case {and.Replace("dn.", "dn1.")} when d.security in (3,4) then 'SEALED' when d.security = 2 then 'EXPUNGED' when d.security = 5 then 'VOID' else FullName end) as FullName FROM DocumentName dn1  with (nolock) ");
+          mainQuery.AppendLine($" (SELECT DISTINCT (case {confidentialNameCase.Replace("dn.", "dn1.")} when d.security in (3,4) then 'SEALED' when d.security = 2 then 'EXPUNGED' when d.security = 5 then 'VOID' else FullName end) as FullName FROM DocumentName dn1  with (nolock) ");
           mainQuery.AppendLine($" WHERE dn1.DocumentId = d.id AND ( ");
           if (searchFilter.SelectedNames?.Count > 0)
             mainQuery.AppendLine($" d.id in ({ string.Join(",", searchFilter.SelectedNames)}) ");
           else
-            mainQuery.AppendLine(BuildNameSearchLikeClause(searchFilter, compressedName, firstName, lastName, "dn1", confidentialText, qanssearch, allowSearchTableCommaOrNo));
+            mainQuery.AppendLine(BuildNameSearchLikeClause(searchFilter, compressedName, firstName, lastName, "dn1", confidentialText, documentNameFullText, searchWithOrWithoutComma));
           mainQuery.AppendLine($" AND DeletedAfterVerify = 0)) x FOR XML PATH ('')),1,1,''),'&amp;','&')) as SearchName");
         }
         else
         {
           mainQuery.AppendLine("NULL as SearchName");
         }
-        string addgrpby = "";
+        string groupFilter = "";
 
         if (searchFilter.SearchType == SearchTypeEnum.Name)
         {
-          addgrpby = $" in (select isnull(dn1.groupnumber, 1) FROM DocumentName dn1 with (nolock) where dn1.DocumentId = d.id AND ({BuildNameSearchLikeClause(searchFilter, compressedName, firstName, lastName, "dn1", confidentialText, qanssearch, allowSearchTableCommaOrNo)} OR dn1.compressedName LIKE ('{compressedName}%')) AND dn1.DeletedAfterVerify = 0) ";
+          groupFilter = $" in (select isnull(dn1.groupnumber, 1) FROM DocumentName dn1 with (nolock) where dn1.DocumentId = d.id AND ({BuildNameSearchLikeClause(searchFilter, compressedName, firstName, lastName, "dn1", confidentialText, documentNameFullText, searchWithOrWithoutComma)} OR dn1.compressedName LIKE ('{compressedName}%')) AND dn1.DeletedAfterVerify = 0) ";
         }
         else if (searchFilter.SearchType == SearchTypeEnum.LDS)
         {
-          addgrpby = $" in (select isnull(dl1.groupnumber, 1) FROM documentlegal dl1 with (nolock) where dl1.DocumentId = d.id {BuildLegalSearch(searchFilter, "dl1")}) ";
+          groupFilter = $" in (select isnull(dl1.groupnumber, 1) FROM documentlegal dl1 with (nolock) where dl1.DocumentId = d.id {BuildLegalSearch(searchFilter, "dl1")}) ";
         }
 
 
@@ -350,16 +349,16 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             mainQuery.AppendLine($"d.NumericField{num},");
         }
 
-        SearchResultWrapName(mainQuery, "DirectName", 0, returnIndexGroups, showIndexGroups, addgrpby, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, and, false);
-        SearchResultWrapName(mainQuery, "ReverseName", 1, returnIndexGroups, showIndexGroups, addgrpby, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, and, true);
-        SearchResultWrapLegal(mainQuery, searchFilter, "Legal", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, "DocLegal", true, searchFilter.ShowLegalCommentinSeparateColumn ? " AND dl1.subid = '1' " : "");
-        SearchResultWrapLegal(mainQuery, searchFilter, "PlainLegal", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, " ISNULL(Legal,'') ", true);
+        SearchResultWrapName(mainQuery, "DirectName", 0, returnIndexGroups, showIndexGroups, groupFilter, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, confidentialNameCase, false);
+        SearchResultWrapName(mainQuery, "ReverseName", 1, returnIndexGroups, showIndexGroups, groupFilter, searchFilter.IncludeDeletedNames, searchFilter.NameMatching, confidentialNameCase, true);
+        SearchResultWrapLegal(mainQuery, searchFilter, "Legal", returnIndexGroups, showIndexGroups, groupFilter, confidentialText, "DocLegal", true, searchFilter.ShowLegalCommentinSeparateColumn ? " AND dl1.subid = '1' " : "");
+        SearchResultWrapLegal(mainQuery, searchFilter, "PlainLegal", returnIndexGroups, showIndexGroups, groupFilter, confidentialText, " ISNULL(Legal,'') ", true);
 
         string[] columns =  { "CaseNumber", "ParcelID", "Lot", "Block", "Unit", "Subdivision", "LandLot", "PropertySection", "SUBID", "City", "Section", "Township", "Range", "Comment", "Building" };
         foreach (var col in columns)
-          SearchResultWrapLegal(mainQuery, searchFilter, col, returnIndexGroups, showIndexGroups, addgrpby, confidentialText, null, true);
+          SearchResultWrapLegal(mainQuery, searchFilter, col, returnIndexGroups, showIndexGroups, groupFilter, confidentialText, null, true);
 
-        SearchResultWrapLegal(mainQuery, searchFilter, "Quarter", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, @"CASE
+        SearchResultWrapLegal(mainQuery, searchFilter, "Quarter", returnIndexGroups, showIndexGroups, groupFilter, confidentialText, @"CASE
                         WHEN NENE = 1 AND NWNE = 1 AND SENE = 1 AND SWNE = 1 AND NENW = 1 AND NWNW = 1 AND SENW = 1 AND SWNW = 1 THEN 'N'
 						WHEN NESE = 1 AND NWSE = 1 AND SESE = 1 AND SWSE = 1 AND NESW = 1 AND NWSW = 1 AND SESW = 1 AND SWSW = 1 THEN 'S'
 						WHEN NENE = 1 AND NWNE = 1 AND SENE = 1 AND SWNE = 1 AND NESE = 1 AND NWSE = 1 AND SESE = 1 AND SWSE = 1 THEN 'E'
@@ -396,10 +395,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
           mainQuery.AppendLine(",d.Confidential ");
 
         if (GetSetting<bool>("ShowDocLinksInSummaryViewLegalDescription"))
-          SearchResultWrapReference(mainQuery, searchFilter, "SearchDocLink", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, "displaytext", true);
+          SearchResultWrapReference(mainQuery, searchFilter, "SearchDocLink", returnIndexGroups, showIndexGroups, groupFilter, confidentialText, "displaytext", true);
 
         if (GetSetting<bool>("ShowDocLinksInSearchSummary"))
-          SearchResultWrapReference(mainQuery, searchFilter, "ShowDocLinksInSearchSummary", returnIndexGroups, showIndexGroups, addgrpby, confidentialText, "displaytext", true);
+          SearchResultWrapReference(mainQuery, searchFilter, "ShowDocLinksInSearchSummary", returnIndexGroups, showIndexGroups, groupFilter, confidentialText, "displaytext", true);
 
         mainQuery.AppendLine($", " + (searchFilter.UseFilingDateForSearch ? "CONVERT(BIT,1)" : "CONVERT(BIT,0)") + " as UseFilingDateForSearch FROM Document d   with (nolock) ");
         if (SearchFilter.SearchTalnofenTables && searchFilter.SearchType == SearchTypeEnum.Name)
@@ -415,19 +414,19 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
       }
 
       if (!searchFilter.NameMatching)
-        mainQuery.Append(Environment.NewLine + groupQueryByReturnGroups.ToString());
+        mainQuery.Append(Environment.NewLine + orderByMain.ToString());
 
       if (searchFilter.NameMatching)
       {
-        string cc = mainQuery.ToString().Replace("DOCSELECTREPLACE", @"declare @c int select @c = count(1)  FROM DocumentName thetable WITH (NOLOCK) JOIN Document d WITH (NOLOCK) ON thetable.DocumentId = d.Id JOIN DocumentType dt WITH (NOLOCK) ON dt.Id = d.DocumentTypeId");
-        string idsagg = mainQuery.ToString().Replace("DOCSELECTREPLACE", @" stuff((select '|||' + cast(documentid as varchar(100)) from (select fullname, documentid " +
+        string nameCountSql = mainQuery.ToString().Replace("DOCSELECTREPLACE", @"declare @c int select @c = count(1)  FROM DocumentName thetable WITH (NOLOCK) JOIN Document d WITH (NOLOCK) ON thetable.DocumentId = d.Id JOIN DocumentType dt WITH (NOLOCK) ON dt.Id = d.DocumentTypeId");
+        string documentIdsSql = mainQuery.ToString().Replace("DOCSELECTREPLACE", @" stuff((select '|||' + cast(documentid as varchar(100)) from (select fullname, documentid " +
                                                                      @" FROM DocumentName thetable WITH (NOLOCK) JOIN Document d WITH (NOLOCK) ON thetable.DocumentId = d.Id JOIN DocumentType dt WITH (NOLOCK) ON dt.Id = d.DocumentTypeId ") +
                                                                     " ) as cc where cc.fullname = thetable.fullname ";
-        idsagg += " for xml path(''), type).value('.', 'varchar(max)'), 1, 3, '') as Ids";
-        string ccsql = mainQuery.ToString().Replace("DOCSELECTREPLACE", $@"select TOP {searchFilter.MaxResultsPlusOne - 1} FullName, @c as [Over], 0 as [Count], cast((case when @c >= 
-                        {searchFilter.MaxResultsPlusOne} then 1 else 0 end) as bit) as IsOver, {idsagg} {" FROM DocumentName thetable WITH (NOLOCK) JOIN Document d WITH (NOLOCK) ON thetable.DocumentId = d.Id JOIN DocumentType dt WITH (NOLOCK) ON dt.Id = d.DocumentTypeId"}");
-        ccsql += " GROUP BY FullName ORDER BY thetable.FullName ";
-        mainQuery = new StringBuilder(cc + ccsql);
+        documentIdsSql += " for xml path(''), type).value('.', 'varchar(max)'), 1, 3, '') as Ids";
+        string nameMatchSql = mainQuery.ToString().Replace("DOCSELECTREPLACE", $@"select TOP {searchFilter.MaxResultsPlusOne - 1} FullName, @c as [Over], 0 as [Count], cast((case when @c >= 
+                        {searchFilter.MaxResultsPlusOne} then 1 else 0 end) as bit) as IsOver, {documentIdsSql} {" FROM DocumentName thetable WITH (NOLOCK) JOIN Document d WITH (NOLOCK) ON thetable.DocumentId = d.Id JOIN DocumentType dt WITH (NOLOCK) ON dt.Id = d.DocumentTypeId"}");
+        nameMatchSql += " GROUP BY FullName ORDER BY thetable.FullName ";
+        mainQuery = new StringBuilder(nameCountSql + nameMatchSql);
       }
 
       sql = searchSQLs.ToString() + mainQuery.ToString();
