@@ -281,9 +281,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             firstname = searchFilter.FirstName;
             lastName = searchFilter.LastName;
 
-            firstname = searchFilter.FirstName;
-            lastName = searchFilter.LastName;
-
             string firstNameLastName = !string.IsNullOrWhiteSpace(firstname) ? firstname : lastName;
             string soundex = DocumentName.SoundEx(lastName);
 

@@ -84,12 +84,12 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 						SQL.AppendLine(" AND thetable.Subdivision = '" + searchFilter.Subdivision.Replace("'", "''") + "'");
 				}
 			}
-			var parans = new List<string> { "NENE", "NWNE", "SENE", "SWNE", "NENW", "NWNW", "SENW", "SWNW", "NESE", "NWSE", "SESE", "SWSE", "NESW", "NWSW", "SESW", "SWSW" }
+			var quarterConditions = new List<string> { "NENE", "NWNE", "SENE", "SWNE", "NENW", "NWNW", "SENW", "SWNW", "NESE", "NWSE", "SESE", "SWSE", "NESW", "NWSW", "SESW", "SWSW" }
 			.Where(x => (bool)searchaccess[x])
 			.Select(x => "thetable." + x + "=1");
 
-			if (parans.Any())
-				SQL.AppendLine(" AND (" + string.Join(searchFilter.ExactQuarterSearch ? " AND " : " OR ", parans) + ") ");
+			if (quarterConditions.Any())
+				SQL.AppendLine(" AND (" + string.Join(searchFilter.ExactQuarterSearch ? " AND " : " OR ", quarterConditions) + ") ");
 
 			SQL.Append(") ");
 

@@ -60,8 +60,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
         {
             if (!string.IsNullOrWhiteSpace(searchFilter.DocSearch))
             {
-                var ctext = string.Join(" AND ", searchFilter.DocSearch.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => "\"*" + x.Trim().Replace("'", "''") + "*\""));
-                search.Add("(contains(thetable.fullname, '" + ctext + "') OR contains(thetable2.fullname, '" + ctext + "') OR contains(d.*, '" + ctext + "'))");
+                var containsTerms = string.Join(" AND ", searchFilter.DocSearch.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => "\"*" + x.Trim().Replace("'", "''") + "*\""));
+                search.Add("(contains(thetable.fullname, '" + containsTerms + "') OR contains(thetable2.fullname, '" + containsTerms + "') OR contains(d.*, '" + containsTerms + "'))");
             }
             if (!string.IsNullOrWhiteSpace(searchFilter.DocSearchName))
                 search.Add("(contains(thetable.fullname, '\"*" + searchFilter.DocSearchName.Replace("'", "''") + "*\"'))");
@@ -87,10 +87,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
             if (!string.IsNullOrWhiteSpace(searchFilter.DocSearch))
             {
-                var ctext = string.Join(" AND ", searchFilter.DocSearch.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => "\"*" +
+                var containsTerms = string.Join(" AND ", searchFilter.DocSearch.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries).Select(x => "\"*" +
                     x.Trim().Replace("'", "''") + "*\""));
-                search.Add("(contains(thetable.fullname, '" + ctext + "') OR contains(thetable2.fullname, '" + ctext +
-                           "') OR contains(d.*, '" + ctext + "'))");
+                search.Add("(contains(thetable.fullname, '" + containsTerms + "') OR contains(thetable2.fullname, '" + containsTerms +
+                           "') OR contains(d.*, '" + containsTerms + "'))");
             }
             if (!string.IsNullOrWhiteSpace(searchFilter.DocSearchName))
                 search.Add("(contains(thetable.fullname, '\"*" + searchFilter.DocSearchName.Replace("'", "''") + "*\"'))");

@@ -29,9 +29,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
 			sqlCount = GetSearchSQLCount(searchFilter, HideCount, nickname, sqlCount);
 
-			var tmSQLResults = new DateTime();
-			tmSQLResults = DateTime.Now;
-			var span = tmSQLResults.Subtract(dtStart);
+			var span = DateTime.Now.Subtract(dtStart);
 			Console.WriteLine(span.ToString());
 			searchFilter.TotalSQLSearchTimeMilliseconds = span.TotalMilliseconds;
 			searchFilter.TotalSQLSearchTimeSeconds = span.TotalSeconds;
@@ -62,10 +60,10 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 				if (numberPerPage > searchFilter.TotalRecordsReturnedForPaging) numberPerPage = (int)(searchFilter.TotalRecordsReturnedForPaging);
 
 				// Subtract one from the index because we store it from the screen as 1 but need 0 to do the work.
-				int MyIndex = searchFilter.PageIndex;
-				MyIndex = MyIndex - 1;
+				int pageIndex = searchFilter.PageIndex;
+				pageIndex = pageIndex - 1;
 				// Calculate the index into the records we received that correlate to the current page the screen is on.
-				int recordIndex = searchFilter.PageCount * MyIndex;
+				int recordIndex = searchFilter.PageCount * pageIndex;
 				// Check the index. If it is more than the total of records, something is broken. Return NULL.
 				if (recordIndex > searchFilter.TotalRecordsReturnedForPaging) return null;
 				else
