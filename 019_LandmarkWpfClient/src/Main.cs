@@ -651,14 +651,14 @@ namespace Landmark.Wpf.Client
                 var dates = Instance().OrderService.GetDaysNotClosedOutCheck(Main.Instance().ServiceAgentActiveConnection.UserID);
                 if (dates.Any())
                 {
-                    var x = new StringBuilder("You have not closed out for the following accounting days:");
+                    var message = new StringBuilder("You have not closed out for the following accounting days:");
                     foreach (var d in dates)
                     {
                         // Dates use the short date pattern of the current culture. A row without a
                         // date prints "invalid date" and is not skipped.
-                        x.Append(" " + (d.CloseoutDate.HasValue ? d.CloseoutDate.Value.ToString("d") : "invalid date"));
+                        message.Append(" " + (d.CloseoutDate.HasValue ? d.CloseoutDate.Value.ToString("d") : "invalid date"));
                     }
-                    new MessageBoxService().Show(x.ToString(), "Accounting Days Not Closed Out", null);
+                    new MessageBoxService().Show(message.ToString(), "Accounting Days Not Closed Out", null);
                 }
             }
         }
@@ -861,28 +861,28 @@ namespace Landmark.Wpf.Client
                 try
                 {
                     var landmarkMinWinVersion = connectionResult.MinWinVersion.NullSafeTrim();
-                    var minVSArr = landmarkMinWinVersion.Split('.');
-                    if (minVSArr.Length == 4)
+                    var minVersionParts = landmarkMinWinVersion.Split('.');
+                    if (minVersionParts.Length == 4)
                     {
-                        var xArr = currWorkStation.LandmarkVersion.NullSafeTrim().Split('.');
-                        if (xArr.Length == 4)
+                        var clientVersionParts = currWorkStation.LandmarkVersion.NullSafeTrim().Split('.');
+                        if (clientVersionParts.Length == 4)
                         {
-                            int landmarkInt = 0;
-                            int csharpInt = 0;
+                            int minVersionPart = 0;
+                            int clientVersionPart = 0;
                             for (int i = 0; i < 4; i++)
                             {
-                                landmarkInt = 0;
-                                csharpInt = 0;
-                                int.TryParse(minVSArr[i], out landmarkInt);
-                                int.TryParse(xArr[i], out csharpInt);
+                                minVersionPart = 0;
+                                clientVersionPart = 0;
+                                int.TryParse(minVersionParts[i], out minVersionPart);
+                                int.TryParse(clientVersionParts[i], out clientVersionPart);
                                 // A lower part marks the login as failed but does not stop the
                                 // loop. Only a higher part ends the comparison.
-                                if (csharpInt < landmarkInt)
+                                if (clientVersionPart < minVersionPart)
                                 {
                                     connectionResult.LoginAttempResult = false;
                                     connectionResult.LoginFailureReason = "Minimum Required Version is " + landmarkMinWinVersion;
                                 }
-                                if (csharpInt > landmarkInt)
+                                if (clientVersionPart > minVersionPart)
                                 {
                                     break;
                                 }
@@ -894,8 +894,8 @@ namespace Landmark.Wpf.Client
 
                 // Windows XP is refused unless the "oscheck" app setting equals today's day of the
                 // month. For example, "17" lets XP log on only on the 17th.
-                var xpallowed = System.Configuration.ConfigurationManager.AppSettings["oscheck"] ?? "";
-                if ((currWorkStation.OSVersion.NullSafeTrim().ToLower().IndexOf("windows xp") > -1) && (xpallowed.NullSafeTrim() != DateTime.Now.Day.ToString()))
+                var xpAllowedDay = System.Configuration.ConfigurationManager.AppSettings["oscheck"] ?? "";
+                if ((currWorkStation.OSVersion.NullSafeTrim().ToLower().IndexOf("windows xp") > -1) && (xpAllowedDay.NullSafeTrim() != DateTime.Now.Day.ToString()))
                 {
                     connectionResult.LoginAttempResult = false;
                     connectionResult.LoginFailureReason = currWorkStation.OSVersion + " is not supported";
@@ -1038,9 +1038,9 @@ namespace Landmark.Wpf.Client
 
                     if (foundit == false)
                     {
-                        var istrs = OSVersionInfo.InstalledPrinters();
-                        foreach (var istr in istrs)
-                            if (istr == printer)
+                        var installedPrinters = OSVersionInfo.InstalledPrinters();
+                        foreach (var installedPrinter in installedPrinters)
+                            if (installedPrinter == printer)
                             {
                                 foundit = true;
                                 LogInfo("GetPrinterName: " + type.ToString() + " printer=" + printer + " Installed Printer Found");
@@ -1289,7 +1289,7 @@ namespace Landmark.Wpf.Client
         /// </summary>
         public static void ShowBaseDashboardQuery()
         {
-            var t = $@"
+            var query = $@"
 
 --This is a basic starter Dashboard Query
 --You can copy and paste from the sections below into your existing dashboard query to update the counts
@@ -1439,7 +1439,7 @@ WHERE      q.CompleteDate IS NULL
  )
 ";
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName()) + ".txt";
-            File.WriteAllText(file, t);
+            File.WriteAllText(file, query);
             System.Diagnostics.Process.Start(file);
         }
 
@@ -1449,10 +1449,10 @@ WHERE      q.CompleteDate IS NULL
         /// </summary>
         public static void HandleExternalCreditCard(string url)
         {
-            var wv = new WebBrowserWindow();
-            wv.Owner = MainWindow.GetInstance();
-            wv.Browser.Address = url;
-            wv.ShowDialog();
+            var browserWindow = new WebBrowserWindow();
+            browserWindow.Owner = MainWindow.GetInstance();
+            browserWindow.Browser.Address = url;
+            browserWindow.ShowDialog();
         }
 
         /// <summary>
@@ -1503,14 +1503,14 @@ WHERE      q.CompleteDate IS NULL
                 {
                     entity.DataReloaded = true;
                     var user = Main.GetUserByID(entity.Receipt.CashierByUserId.GetValueOrDefault());
-                    var whos = "";
+                    var modifiedBy = "";
                     if (user != null) 
-                        whos = user.UserName + " (" + user.FirstName + " " + user.LastName + ")";
-                    whos += " \non " + (entity.Receipt.CashierDate ?? DateTime.Now).ToString("MM/dd/yyyy hh:mm:ss tt");
-                    Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("Receipt was modified by: " + whos + ", reloading Order");
+                        modifiedBy = user.UserName + " (" + user.FirstName + " " + user.LastName + ")";
+                    modifiedBy += " \non " + (entity.Receipt.CashierDate ?? DateTime.Now).ToString("MM/dd/yyyy hh:mm:ss tt");
+                    Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("Receipt was modified by: " + modifiedBy + ", reloading Order");
                     Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("Orig Receipt = " + ReceiptDTO.GetDTOFromDomainEntity(beforeSaveReceipt).ToXML());
                     Landmark.Domain.MainModule.Entities.TraceLogging.LogInfo("Current DB Receipt = " + ReceiptDTO.GetDTOFromDomainEntity(entity.Receipt).ToXML());
-                    _messageBoxService.Show("Receipt was modified by: " + whos + ", reloading Order", "Receipt Modified By Someone Else", null);
+                    _messageBoxService.Show("Receipt was modified by: " + modifiedBy + ", reloading Order", "Receipt Modified By Someone Else", null);
                 }
                 else
                 {
@@ -1526,10 +1526,10 @@ WHERE      q.CompleteDate IS NULL
                             //if p/y is not the same then try to reload
                             if ((df.DocLegalCrossRefLookup != Guid.Empty) && (df.DocumentLegalId.GetValueOrDefault() == 0))
                             {
-                                var dt = doc.DocumentLegals.FirstOrDefault(t => df.MatchLegal(t));
-                                if (dt != null)
+                                var legal = doc.DocumentLegals.FirstOrDefault(t => df.MatchLegal(t));
+                                if (legal != null)
                                 {
-                                    df.DocumentLegalId = dt.Id;
+                                    df.DocumentLegalId = legal.Id;
                                     forcereload = true;
                                 }
                             }
@@ -1600,10 +1600,10 @@ WHERE      q.CompleteDate IS NULL
 
                                 entity.Receipt = Instance().OrderService.GetReceiptForOrder(entity.Order == null ? 0 : entity.Order.Id, true);
 
-                                var pya = TypeAccessor.Create(typeof(Landmark.Wpf.Client.Models.Payments.PaymentInformation));
-                                var rpa = TypeAccessor.Create(typeof(Landmark.Domain.MainModule.Entities.ReceiptPayment));
+                                var paymentInfoAccessor = TypeAccessor.Create(typeof(Landmark.Wpf.Client.Models.Payments.PaymentInformation));
+                                var receiptPaymentAccessor = TypeAccessor.Create(typeof(Landmark.Domain.MainModule.Entities.ReceiptPayment));
 
-                                var x = typeof(Landmark.Wpf.Client.Models.Payments.PaymentInformation).GetProperties();
+                                var paymentInfoProperties = typeof(Landmark.Wpf.Client.Models.Payments.PaymentInformation).GetProperties();
 
                                 // Restores the captured details by copying every
                                 // PaymentInformation property onto the reloaded payment with the
@@ -1613,9 +1613,9 @@ WHERE      q.CompleteDate IS NULL
                                 {
                                     if (receiptPayments.ContainsKey(rp.Id))
                                     {
-                                        var pi = receiptPayments[rp.Id];
-                                        foreach (var pcol in x)
-                                            rpa[rp, pcol.Name] = pya[pi, pcol.Name];
+                                        var paymentInfo = receiptPayments[rp.Id];
+                                        foreach (var paymentProperty in paymentInfoProperties)
+                                            receiptPaymentAccessor[rp, paymentProperty.Name] = paymentInfoAccessor[paymentInfo, paymentProperty.Name];
                                     }
                                 }
 
@@ -1779,8 +1779,8 @@ WHERE      q.CompleteDate IS NULL
         public static string GetDocumentData(Document doc)
         {
             var sb = new StringBuilder();
-            var x1 = "{0, -50} {1, -100}" + Environment.NewLine;
-            var x2 = x1 + Environment.NewLine;
+            var valueLineFormat = "{0, -50} {1, -100}" + Environment.NewLine;
+            var lastValueLineFormat = valueLineFormat + Environment.NewLine;
 
             sb.AppendLine("Document Information:" + Environment.NewLine);
 
@@ -1795,8 +1795,8 @@ WHERE      q.CompleteDate IS NULL
                     dl.TemplateDocType = GetDocumentTypeByID(dl.TemplateId.GetValueOrDefault());
                 }
             }
-            var x3 = doc.GetData(false, null, true, ",", "", -1, true, false, false, false, null, null, null, false);
-            foreach (var kvp in x3)
+            var documentData = doc.GetData(false, null, true, ",", "", -1, true, false, false, false, null, null, null, false);
+            foreach (var kvp in documentData)
             {
                 if (kvp.Key == "SEP")
                 {
@@ -1807,7 +1807,7 @@ WHERE      q.CompleteDate IS NULL
                     var lbl = kvp.Key;
                     for (int i = 0; i < kvp.Value.Count; i++)
                     {
-                        sb.AppendFormat(((kvp.Value.Count > 1) && (i < kvp.Value.Count - 1)) ? x1 : x2, lbl, kvp.Value[i]);
+                        sb.AppendFormat(((kvp.Value.Count > 1) && (i < kvp.Value.Count - 1)) ? valueLineFormat : lastValueLineFormat, lbl, kvp.Value[i]);
                         lbl = " ";
                     }
                 }
@@ -2468,34 +2468,34 @@ WHERE      q.CompleteDate IS NULL
         public static string InputBox(string title, string message, string defaultValue = "", ContentControl owner = null)
         {
             _inputResult = "";
-            var x = new DialogParameters();
-            x.Content = message;
-            x.Header = title;
-            x.DefaultPromptResultValue = defaultValue;
-            x.Closed = OnPromptClosed;
+            var promptParameters = new DialogParameters();
+            promptParameters.Content = message;
+            promptParameters.Header = title;
+            promptParameters.DefaultPromptResultValue = defaultValue;
+            promptParameters.Closed = OnPromptClosed;
             if (owner == null)
-                x.Owner = System.Windows.Application.Current.MainWindow;
+                promptParameters.Owner = System.Windows.Application.Current.MainWindow;
             else
-                x.Owner = owner;
-            x.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
-            RadWindow.Prompt(x);
+                promptParameters.Owner = owner;
+            promptParameters.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
+            RadWindow.Prompt(promptParameters);
             return _inputResult;
         }
 
         public static double InputBoxAsDouble(string title, string message, string defaultValue = "", ContentControl owner = null)
         {
             _inputResult = "";
-            var x = new DialogParameters();
-            x.Content = message;
-            x.Header = title;
-            x.DefaultPromptResultValue = defaultValue;
-            x.Closed = OnPromptClosed;
+            var promptParameters = new DialogParameters();
+            promptParameters.Content = message;
+            promptParameters.Header = title;
+            promptParameters.DefaultPromptResultValue = defaultValue;
+            promptParameters.Closed = OnPromptClosed;
             if (owner == null)
-                x.Owner = System.Windows.Application.Current.MainWindow;
+                promptParameters.Owner = System.Windows.Application.Current.MainWindow;
             else
-                x.Owner = owner;
-            x.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
-            RadWindow.Prompt(x);
+                promptParameters.Owner = owner;
+            promptParameters.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
+            RadWindow.Prompt(promptParameters);
             double temp = 0;
             // Unparseable or cancelled input returns 0.
             double.TryParse(_inputResult, out temp);
@@ -2505,17 +2505,17 @@ WHERE      q.CompleteDate IS NULL
         public static long InputBoxAsLong(string title, string message, string defaultValue = "", ContentControl owner = null)
         {
             _inputResult = "";
-            var x = new DialogParameters();
-            x.Content = message;
-            x.Header = title;
-            x.DefaultPromptResultValue = defaultValue;
-            x.Closed = OnPromptClosed;
+            var promptParameters = new DialogParameters();
+            promptParameters.Content = message;
+            promptParameters.Header = title;
+            promptParameters.DefaultPromptResultValue = defaultValue;
+            promptParameters.Closed = OnPromptClosed;
             if (owner == null)
-                x.Owner = System.Windows.Application.Current.MainWindow;
+                promptParameters.Owner = System.Windows.Application.Current.MainWindow;
             else
-                x.Owner = owner;
-            x.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
-            RadWindow.Prompt(x);
+                promptParameters.Owner = owner;
+            promptParameters.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
+            RadWindow.Prompt(promptParameters);
             long temp = 0;
             long.TryParse(_inputResult, out temp);
             return temp;
@@ -2524,17 +2524,17 @@ WHERE      q.CompleteDate IS NULL
         public static int InputBoxAsInt(string title, string message, string defaultValue = "", ContentControl owner = null)
         {
             _inputResult = "";
-            var x = new DialogParameters();
-            x.Content = message;
-            x.Header = title;
-            x.DefaultPromptResultValue = defaultValue;
-            x.Closed = OnPromptClosed;
+            var promptParameters = new DialogParameters();
+            promptParameters.Content = message;
+            promptParameters.Header = title;
+            promptParameters.DefaultPromptResultValue = defaultValue;
+            promptParameters.Closed = OnPromptClosed;
             if (owner == null)
-                x.Owner = System.Windows.Application.Current.MainWindow;
+                promptParameters.Owner = System.Windows.Application.Current.MainWindow;
             else
-                x.Owner = owner;
-            x.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
-            RadWindow.Prompt(x);
+                promptParameters.Owner = owner;
+            promptParameters.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
+            RadWindow.Prompt(promptParameters);
             int temp = 0;
             int.TryParse(_inputResult, out temp);
             return temp;
@@ -2548,17 +2548,17 @@ WHERE      q.CompleteDate IS NULL
         public static int InputBoxAsInt(string title, string message, out bool zeroEntered, string defaultValue = "", ContentControl owner = null)
         {
             _inputResult = "";
-            var x = new DialogParameters();
-            x.Content = message;
-            x.Header = title;
-            x.DefaultPromptResultValue = defaultValue;
-            x.Closed = OnPromptClosed;
+            var promptParameters = new DialogParameters();
+            promptParameters.Content = message;
+            promptParameters.Header = title;
+            promptParameters.DefaultPromptResultValue = defaultValue;
+            promptParameters.Closed = OnPromptClosed;
             if (owner == null)
-                x.Owner = System.Windows.Application.Current.MainWindow;
+                promptParameters.Owner = System.Windows.Application.Current.MainWindow;
             else
-                x.Owner = owner;
-            x.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
-            RadWindow.Prompt(x);
+                promptParameters.Owner = owner;
+            promptParameters.Theme = new Telerik.Windows.Controls.Expression_DarkTheme();
+            RadWindow.Prompt(promptParameters);
             int temp = 0;
             int.TryParse(_inputResult, out temp);
             zeroEntered = false;
@@ -2682,13 +2682,13 @@ WHERE      q.CompleteDate IS NULL
             Fee waExciseFee = FeeCalculation.Fees.FirstOrDefault(t => t.ProgramControl.NullSafeTrimToLower() == Main.Instance().GetSettingValue.MultiParcelExciseFeePC.NullSafeTrimToLower());
             var feelist = LookupRetriever.GetLookups("ExciseTaxFee");
             // A null document date counts as DateTime.MinValue, so it matches the earliest entry.
-            var feelu = feelist.OrderBy(t => t.DateValue.GetValueOrDefault()).FirstOrDefault(x => x.DateValue.GetValueOrDefault().Date >= documentDate.GetValueOrDefault().Date);
-            if (feelu != null && feelu.Id > 0)
+            var exciseFeeEntry = feelist.OrderBy(t => t.DateValue.GetValueOrDefault()).FirstOrDefault(x => x.DateValue.GetValueOrDefault().Date >= documentDate.GetValueOrDefault().Date);
+            if (exciseFeeEntry != null && exciseFeeEntry.Id > 0)
             {
-                var feeToUse = FeeCalculation.Fees.FirstOrDefault(t => t.Code.NullSafeTrimToLower() == feelu.ListValue.NullSafeTrimToLower());
+                var feeToUse = FeeCalculation.Fees.FirstOrDefault(t => t.Code.NullSafeTrimToLower() == exciseFeeEntry.ListValue.NullSafeTrimToLower());
                 if (feeToUse == null || feeToUse.Id == 0)
                 {
-                    _messageBoxService.Show("Invalid Fee Config: LookupList points to a Fee Code (" + feelu.ListValue + ") that does not exists. LookupList ID = " + feelu.Id, "Invalid Fee Config", null);
+                    _messageBoxService.Show("Invalid Fee Config: LookupList points to a Fee Code (" + exciseFeeEntry.ListValue + ") that does not exists. LookupList ID = " + exciseFeeEntry.Id, "Invalid Fee Config", null);
                 }
                 else
                 {
