@@ -2627,10 +2627,7 @@ WHERE      q.CompleteDate IS NULL
         {
             get
             {
-                var xChronicle = false;
-                if (ChronicleMode == true)
-                    xChronicle = true;
-                return xChronicle;
+                return ChronicleMode;
             }
         }
 
