@@ -647,12 +647,12 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                                 // defaults.
                                 if (sourcePropInfo.PropertyType == typeof(Nullable<bool>) || sourcePropInfo.PropertyType == typeof(string))
                                 {
-                                    var sourceval = sourcePropInfo.GetValue(_legalLookup);
-                                    var originalPropertyInfopropvalue = prop.GetValue(l);
+                                    var sourceValue = sourcePropInfo.GetValue(_legalLookup);
+                                    var targetValue = prop.GetValue(l);
                                     if (sourcePropInfo.PropertyType == typeof(Nullable<bool>))
                                     {
                                         //always copy values over for the checkboxes. seems like lots are null
-                                        prop.SetValue(l, sourceval);
+                                        prop.SetValue(l, sourceValue);
                                     }
                                     else
                                     {
@@ -660,13 +660,13 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                                         // from a non-blank source. The SUBID of "1" set above
                                         // therefore survives even when the lookup has its own
                                         // SUBID.
-                                        string str = Convert.ToString(originalPropertyInfopropvalue);
-                                        string str2 = Convert.ToString(sourceval);
-                                        if (string.IsNullOrWhiteSpace(str) && (!string.IsNullOrWhiteSpace(str2)))
+                                        string targetText = Convert.ToString(targetValue);
+                                        string sourceText = Convert.ToString(sourceValue);
+                                        if (string.IsNullOrWhiteSpace(targetText) && (!string.IsNullOrWhiteSpace(sourceText)))
                                         {
                                             // copy over the source value to the doc legal
 
-                                            prop.SetValue(l, str2);
+                                            prop.SetValue(l, sourceText);
                                         }
                                     }
                                 }
@@ -747,22 +747,22 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                         {
                             if (sourcePropInfo.PropertyType == typeof(Nullable<bool>) || sourcePropInfo.PropertyType == typeof(string))
                             {
-                                var sourceval = sourcePropInfo.GetValue(_legalLookup);
-                                var originalPropertyInfopropvalue = prop.GetValue(doclegal);
+                                var sourceValue = sourcePropInfo.GetValue(_legalLookup);
+                                var targetValue = prop.GetValue(doclegal);
                                 if (sourcePropInfo.PropertyType == typeof(Nullable<bool>))
                                 {
                                     //always copy values over for the checkboxes. seems like lots are null
-                                    prop.SetValue(doclegal, sourceval);
+                                    prop.SetValue(doclegal, sourceValue);
                                 }
                                 else
                                 {
-                                    string str = Convert.ToString(originalPropertyInfopropvalue);
-                                    string str2 = Convert.ToString(sourceval);
-                                    if (string.IsNullOrWhiteSpace(str) && (!string.IsNullOrWhiteSpace(str2)))
+                                    string targetText = Convert.ToString(targetValue);
+                                    string sourceText = Convert.ToString(sourceValue);
+                                    if (string.IsNullOrWhiteSpace(targetText) && (!string.IsNullOrWhiteSpace(sourceText)))
                                     {
                                         // copy over the source value to the doc legal
 
-                                        prop.SetValue(doclegal, str2);
+                                        prop.SetValue(doclegal, sourceText);
                                     }
                                 }
                             }

@@ -66,10 +66,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             {
                 if (ig.GroupNumber == CurrentDirectName.GroupNumber || ig.AllGroup) continue;
 
-                var dnTest = Doc.DirectNames.FirstOrDefault(t => t.GroupNumber == ig.GroupNumber &&
+                var existingName = Doc.DirectNames.FirstOrDefault(t => t.GroupNumber == ig.GroupNumber &&
                                                                  t.FullName.CompareValue() ==
                                                                  CurrentDirectName.FullName.CompareValue());
-                if (dnTest == null || dnTest.GroupNumber != ig.GroupNumber)
+                if (existingName == null || existingName.GroupNumber != ig.GroupNumber)
                 {
                     var dn = Doc.AddDirectName(ProcessAbbreviationsOnInput(CurrentDirectName.FullName), ig);
                 }
@@ -90,10 +90,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             {
                 if (ig.GroupNumber == CurrentReverseName.GroupNumber || ig.AllGroup) continue;
 
-                var dnTest = Doc.ReverseNames.FirstOrDefault(t => t.GroupNumber == ig.GroupNumber &&
+                var existingName = Doc.ReverseNames.FirstOrDefault(t => t.GroupNumber == ig.GroupNumber &&
                                                                  t.FullName.CompareValue() ==
                                                                  CurrentReverseName.FullName.CompareValue());
-                if (dnTest == null || dnTest.GroupNumber != ig.GroupNumber)
+                if (existingName == null || existingName.GroupNumber != ig.GroupNumber)
                 {
                     var rn = Doc.AddReverseName(ProcessAbbreviationsOnInput(CurrentReverseName.FullName), ig);
                 }
@@ -246,15 +246,15 @@ namespace Landmark.Wpf.Client.ViewModels.Index
         /// </summary>
         private void CheckDirectNameDuplicates(string nameToCheck)
         {
-            var gn = 1;
-            if (SelectedGroup != null && !SelectedGroup.AllGroup) gn = SelectedGroup.GroupNumber;
+            var groupNumber = 1;
+            if (SelectedGroup != null && !SelectedGroup.AllGroup) groupNumber = SelectedGroup.GroupNumber;
             // A list with fewer than two names cannot hold a duplicate, so the scan is skipped.
             if (Doc.DirectNames != null && Doc.DirectNames.Count > 1)
             {
                 var nameCount = 0;
                 foreach (var name in Doc.DirectNames.Where(t=> !t.DeletedAfterVerify))
                 {
-                    if (name.GroupNumber == 0 || name.GroupNumber == gn)
+                    if (name.GroupNumber == 0 || name.GroupNumber == groupNumber)
                     {
                         if (name.FullName == nameToCheck)
                         {

@@ -249,9 +249,9 @@ public partial class ViewModelIndexFields : ViewModelBase, IDataErrorInfo
                                         // while it is still zero.
                                         if (Doc.Consideration5 == 0)
                                         {
-                                            var ivalidDefCons5 = 0.00m;
-                                            if (decimal.TryParse(defCons5, out ivalidDefCons5))
-                                                Doc.Consideration5 = ivalidDefCons5;
+                                            var defaultConsideration5 = 0.00m;
+                                            if (decimal.TryParse(defCons5, out defaultConsideration5))
+                                                Doc.Consideration5 = defaultConsideration5;
                                         }
                                     }
                                 }

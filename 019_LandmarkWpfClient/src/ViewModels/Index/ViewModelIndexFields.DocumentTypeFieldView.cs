@@ -136,7 +136,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
 
             var appraiserUrl = Main.Instance().GetSettingValue.ParcelPropertyAppraiserUrl;
             var collectorUrl = Main.Instance().GetSettingValue.ParcelTaxCollectorUrl;
-            var dtyp = AllDocFields.Where(x => x.DocumentTypeId == documentTypeID).OrderBy(t => t.DisplayOrder).ToList();
+            var docTypeFields = AllDocFields.Where(x => x.DocumentTypeId == documentTypeID).OrderBy(t => t.DisplayOrder).ToList();
             if (Doc != null)
             {
                 // In verify mode, BitField1 is hidden unless the setting allows it. Only the last
@@ -145,13 +145,13 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     bool found = false;
                     DocumentTypeField remove = new DocumentTypeField();
-                    foreach (DocumentTypeField f in dtyp.Where(x => x.FieldName.Equals("BitField1")))
+                    foreach (DocumentTypeField f in docTypeFields.Where(x => x.FieldName.Equals("BitField1")))
                     {
                         found = true;
                         remove = f;
                     }
                     if (found)
-                        dtyp.Remove(remove);
+                        docTypeFields.Remove(remove);
                 }
                 // With no legals yet, adds one blank legal per ungrouped DocumentLegal field.
                 // Setting that property to "" rather than null is what marks which field the legal
@@ -161,7 +161,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     Doc.Legals.Clear();
                     // Each field is wrapped in its own try block, so a property that fails to set
                     // skips only that field.
-                    foreach (var fld in dtyp.Where(x => x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup.GetValueOrDefault(0) == 0))
+                    foreach (var fld in docTypeFields.Where(x => x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup.GetValueOrDefault(0) == 0))
                     {
                         try
                         {
@@ -184,7 +184,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     // With existing legals, a blank legal is added only for fields that no current
                     // legal already has a non-null value for. This way reloading does not
                     // duplicate rows.
-                    foreach (var fld in dtyp.Where(x => x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup.GetValueOrDefault(0) == 0))
+                    foreach (var fld in docTypeFields.Where(x => x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup.GetValueOrDefault(0) == 0))
                     {
                         try
                         {
@@ -216,7 +216,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 // are written, and legal fields are left out because they live on the legal
                 // entries. A name that does not match a property is skipped silently.
                 var accessor = ObjectAccessor.Create(Doc);
-                foreach (var fld in dtyp.Where(f => !string.IsNullOrWhiteSpace(f.ComboList) && !string.IsNullOrWhiteSpace(f.DefaultValue) && !f.FieldName.StartsWith("DocumentLegal.")))
+                foreach (var fld in docTypeFields.Where(f => !string.IsNullOrWhiteSpace(f.ComboList) && !string.IsNullOrWhiteSpace(f.DefaultValue) && !f.FieldName.StartsWith("DocumentLegal.")))
                 {
                     try
                     {
@@ -231,23 +231,23 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 // Grouped legal fields (LegalGroup 1) are shown together as one block, in display
                 // order.
                 _groupLegalFields = new List<GroupLegalEntry>();
-                foreach (var fld in dtyp.Where(x => (x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup == 1)).OrderBy(y=>y.DisplayOrder))
+                foreach (var fld in docTypeFields.Where(x => (x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup == 1)).OrderBy(y=>y.DisplayOrder))
                 {
                     var di = CreateGroupLegalEntry(fld);
                     _groupLegalFields.Add(di);
                 }
                 RaisePropertyChanged(() => GroupLegalFields);
-                if (dtyp.Count(x => (x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup == 1)) > 0)
+                if (docTypeFields.Count(x => (x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup == 1)) > 0)
                 {
                     // Adds one placeholder "DocumentLegal.Group" row at the display position of
                     // the first grouped field. The UI uses it to place the whole block.
-                    var legalorder = dtyp.FirstOrDefault(x => (x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup == 1)).DisplayOrder;
-                    dtyp.Add(new DocumentTypeField { FieldName = "DocumentLegal.Group", DisplayOrder = legalorder, LegalGroup = 1 });
+                    var legalorder = docTypeFields.FirstOrDefault(x => (x.FieldName.StartsWith("DocumentLegal.") && x.LegalGroup == 1)).DisplayOrder;
+                    docTypeFields.Add(new DocumentTypeField { FieldName = "DocumentLegal.Group", DisplayOrder = legalorder, LegalGroup = 1 });
                 }
                 // Parcel lookup links are set up only when a parcel id field is shown, either
                 // ungrouped or grouped. A link is visible only on legals that already have a
                 // ParcelId.
-                if (dtyp.Any(x => string.Equals(x.FieldName, "documentlegal.parcelid", StringComparison.CurrentCultureIgnoreCase))
+                if (docTypeFields.Any(x => string.Equals(x.FieldName, "documentlegal.parcelid", StringComparison.CurrentCultureIgnoreCase))
                     || _groupLegalFields?.Any(x => string.Equals(x.FieldName, "parcelid", StringComparison.CurrentCultureIgnoreCase)) == true)
                 {
                     foreach (var legals in Doc.Legals)
@@ -277,15 +277,15 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             // These grouped fields are taken out of the main list because they appear in the group
             // block instead. The Id > 0 check leaves out the synthetic Group row, whose Id is
             // unset.
-            var removeField = dtyp.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == "documentlegal.casenumber");
+            var removeField = docTypeFields.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == "documentlegal.casenumber");
             if (removeField != null && removeField.Id > 0)
-                dtyp.Remove(removeField);
-            removeField = dtyp.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == "documentlegal.legal");
+                docTypeFields.Remove(removeField);
+            removeField = docTypeFields.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == "documentlegal.legal");
             if (removeField != null && removeField.Id > 0)
-                dtyp.Remove(removeField);
-            removeField = dtyp.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == "documentlegal.parcelid");
+                docTypeFields.Remove(removeField);
+            removeField = docTypeFields.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == "documentlegal.parcelid");
             if (removeField != null && removeField.Id > 0)
-                dtyp.Remove(removeField);
+                docTypeFields.Remove(removeField);
 
             var fieldsToRemove = GetLegalFieldsToRemove();
             if (fieldsToRemove != null)
@@ -293,9 +293,9 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 {
                     // The comparison is by lower-cased name, so the case in the removal list does
                     // not matter.
-                    removeField = dtyp.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == removeField1.NullSafeTrimToLower());
+                    removeField = docTypeFields.FirstOrDefault(x => x.LegalGroup == 1 && x.FieldName.ToLower() == removeField1.NullSafeTrimToLower());
                     if (removeField != null && removeField.Id > 0)
-                        dtyp.Remove(removeField);
+                        docTypeFields.Remove(removeField);
                 }
 
             ShowTown = showTown;
@@ -306,12 +306,12 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             if (Doc?.Confidential != null)
             {
                 var confidential = new HashSet<string>(Doc.Confidential.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
-                foreach (var field in dtyp.Where(x => confidential.Contains(x.FieldName)))
+                foreach (var field in docTypeFields.Where(x => confidential.Contains(x.FieldName)))
                     field.Confidential = true;
             }
             // Sorted again so the added Group row lands in place. If it ties with another row on
             // DisplayOrder, their original order is kept.
-            var result = dtyp.OrderBy(y => y.DisplayOrder).ToList();
+            var result = docTypeFields.OrderBy(y => y.DisplayOrder).ToList();
             return result;
         }
         /// <summary>

@@ -95,8 +95,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
 
                 // The document type code is trimmed and upper-cased, so "pa..." and " PA..." both
                 // count as passport application types.
-                var dt = _documentTypes.Where(x => x.Id == Doc.DocumentTypeID).FirstOrDefault();
-                if (dt == null || !dt.Code.NullSafeTrim().ToUpper().StartsWith("PA"))
+                var docType = _documentTypes.Where(x => x.Id == Doc.DocumentTypeID).FirstOrDefault();
+                if (docType == null || !docType.Code.NullSafeTrim().ToUpper().StartsWith("PA"))
                     return false;
 
                 if (OrderVM.SelectedOrderType.Id != (int)OrderTransactionType.Passport)

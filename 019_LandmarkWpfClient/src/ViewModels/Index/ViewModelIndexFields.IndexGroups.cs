@@ -150,8 +150,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                         // current filter.
                         if (SelectedGroup != null && !SelectedGroup.AllGroup && SelectedGroup.GroupNumber > 0)
                         {
-                            var fd = grid.Columns["GroupNumber"];
-                            var descriptor = fd.ColumnFilterDescriptor;
+                            var groupColumn = grid.Columns["GroupNumber"];
+                            var descriptor = groupColumn.ColumnFilterDescriptor;
                             // Operator and value are set with notifications suspended, so the grid
                             // filters once rather than once per property.
                             descriptor.SuspendNotifications();
@@ -224,11 +224,11 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             }
             if (missing.Count > 0)
             {
-                var mlist = string.Join(",", missing.ToArray());
-                if (adr.Show("Do you want to add a missing group?\n" + mlist, "Add Missing Group", GenericMessageBoxButton.YesNo) == GenericMessageBoxResult.Yes)
+                var missingList = string.Join(",", missing.ToArray());
+                if (adr.Show("Do you want to add a missing group?\n" + missingList, "Add Missing Group", GenericMessageBoxButton.YesNo) == GenericMessageBoxResult.Yes)
                 {
                     // An empty answer cancels without adding any group.
-                    string missingGroup = Main.InputBox("Add Missing Group", "Enter missing group number:\n" + mlist, "");
+                    string missingGroup = Main.InputBox("Add Missing Group", "Enter missing group number:\n" + missingList, "");
                     if (missingGroup.IsEmpty())
                         return;
                     int num;
@@ -237,7 +237,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     int.TryParse(missingGroup, out num);
                     if (!missing.Contains(num))
                     {
-                        adr.Show($"{num} is not one of the missing groups:\n{mlist}", "Invalid Group Number");
+                        adr.Show($"{num} is not one of the missing groups:\n{missingList}", "Invalid Group Number");
                         return;
                     }
                     insert = true;
@@ -245,10 +245,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                     // A missing number always lies below the highest existing group, so some group
                     // follows it. The loop counts how many entries, in number order, come before
                     // that group, and the new group is inserted there.
-                    var tonext = Groups.FirstOrDefault(t => t.GroupNumber > newGroupNumber);
+                    var nextGroup = Groups.FirstOrDefault(t => t.GroupNumber > newGroupNumber);
                     foreach (var item in Groups.OrderBy(x => x.GroupNumber))
                     {
-                        if (item.GroupNumber == tonext.GroupNumber)
+                        if (item.GroupNumber == nextGroup.GroupNumber)
                         {
                             break;
                         }

@@ -35,8 +35,8 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             {
                 // Leading and trailing spaces are counted together, and all of the padding goes on
                 // the end of the result, not back where it came from.
-                var numPs = name.Length - name.Trim().Length;
-                paddingToApply = paddingToApply.PadRight(numPs, ' ');
+                var paddingLength = name.Length - name.Trim().Length;
+                paddingToApply = paddingToApply.PadRight(paddingLength, ' ');
             }
 
             // Returns the name unchanged only when TrimNamesBetweenComas is off and the name has a

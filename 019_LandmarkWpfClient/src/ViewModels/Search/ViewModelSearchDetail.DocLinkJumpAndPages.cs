@@ -82,8 +82,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         // changed.
                         if (!Main.DoesHavePermission("ACCESSBOOK_" + hiddenBook.Code.NullSafeTrim()))
                         {
-                            var mbs = new MessageBoxService();
-                            mbs.Show("This link is to a document that belongs to book type (" + hiddenBook.Description + ") that is hidden and you do not have access.", "No Access");
+                            var messageBox = new MessageBoxService();
+                            messageBox.Show("This link is to a document that belongs to book type (" + hiddenBook.Description + ") that is hidden and you do not have access.", "No Access");
                             return;
                         }
                     }

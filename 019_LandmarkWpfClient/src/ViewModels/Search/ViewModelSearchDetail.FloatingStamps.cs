@@ -441,20 +441,20 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
                                 orientation = (int)gearImage.Orientation;
 
-                                var stampC = "";
+                                var stampCode = "";
                                 if (gearMark.UserData != null)
                                 {
                                     var stampTagSplit = ((gearMark).UserData).ToString().NullSafeTrim().Split(new[] { '|' });
                                     if (stampTagSplit != null && stampTagSplit.Length >= 2)
                                     {
                                         //[0] is image spec 'floatingStamp'
-                                        stampC = stampTagSplit[1];
-                                        stampCustomCode = stampC;
+                                        stampCode = stampTagSplit[1];
+                                        stampCustomCode = stampCode;
                                     }
                                 }
 
                                 Order orderInfo = GetOrderForStamp(doc.OrderId);
-                                EndorsementStamp estamp = Main.Instance().OrderService.GetClerkStamp(orderInfo, doc, currentpage, stampType, null, null, true, stampC);
+                                EndorsementStamp estamp = Main.Instance().OrderService.GetClerkStamp(orderInfo, doc, currentpage, stampType, null, null, true, stampCode);
                                 var settingsBase = estamp.CreateStampSettings((SaveFormat)(currentpage.SaveFormat ?? 0), Main.Instance().GetSettingValue, true, stampXLoc, stampYLoc, stampHeight, stampWidth, orientation, true);
                                 StampImage stampImage = AnnotateStamp.GetStampImage(currentpage.TempImageBytes, settingsBase);
 
