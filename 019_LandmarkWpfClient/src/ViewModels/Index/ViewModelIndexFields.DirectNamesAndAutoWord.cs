@@ -71,7 +71,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                                                                  CurrentDirectName.FullName.CompareValue());
                 if (existingName == null || existingName.GroupNumber != ig.GroupNumber)
                 {
-                    var dn = Doc.AddDirectName(ProcessAbbreviationsOnInput(CurrentDirectName.FullName), ig);
+                    Doc.AddDirectName(ProcessAbbreviationsOnInput(CurrentDirectName.FullName), ig);
                 }
             }
 
@@ -95,7 +95,7 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                                                                  CurrentReverseName.FullName.CompareValue());
                 if (existingName == null || existingName.GroupNumber != ig.GroupNumber)
                 {
-                    var rn = Doc.AddReverseName(ProcessAbbreviationsOnInput(CurrentReverseName.FullName), ig);
+                    Doc.AddReverseName(ProcessAbbreviationsOnInput(CurrentReverseName.FullName), ig);
                 }
             }
 

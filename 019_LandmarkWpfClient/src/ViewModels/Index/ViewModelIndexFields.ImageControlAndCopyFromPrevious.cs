@@ -140,10 +140,9 @@ namespace Landmark.Wpf.Client.ViewModels.Index
             {
                 // A date of birth passes only when present, after 1 Jan 1800 and not later than
                 // now; a birth time later today fails.
-                var dt1 = Doc.PassportDOB.HasValue && (Doc.PassportDOB.Value > new DateTime(1800, 01, 01) &&
+                var dateOfBirthValid = Doc.PassportDOB.HasValue && (Doc.PassportDOB.Value > new DateTime(1800, 01, 01) &&
                                                      Doc.PassportDOB.Value <= DateTime.Now);
-                var dt2 = true;
-                return dt1 && dt2;
+                return dateOfBirthValid;
 
             }
             return true;
