@@ -170,10 +170,10 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                 nameTypes.Add(1);
             }
 
-            // Category 4 documents carry their names in text fields rather than DocumentNames. One
+            // Marriage (category 4) documents carry their names in text fields rather than DocumentNames. One
             // direct name and one reverse name are built from those fields in last, first middle
             // order.
-            if (doc.Category == 4)
+            if (doc.Category == (int)DocCategory.Marriage)
             {
                 var useCommaSetting = Main.Instance().GetSettingValue.GetCommaInNames();
 
