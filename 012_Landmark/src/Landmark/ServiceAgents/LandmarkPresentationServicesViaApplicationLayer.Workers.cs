@@ -31,13 +31,13 @@ namespace Landmark.ServiceAgents
             // current connection key, hands that connection to the service, then forwards the
             // call. _connection must be set before any call, or reading ConnectionKey throws a
             // NullReferenceException before anything is resolved.
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
             // InitConnection has to run first so the service works against the caller's
             // connection. Moving the forwarded call above it would run it without that connection
             // being handed over.
-            return _.ProcessDailyFinanceExport(queries, closeoutDate, location);
+            return service.ProcessDailyFinanceExport(queries, closeoutDate, location);
         }
 
         /// <summary>
@@ -46,34 +46,34 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public LogInfo GetLogInfoForFinanceExport(DateTime closeoutDate, string location)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetLogInfoForFinanceExport(closeoutDate, location);
+            return service.GetLogInfoForFinanceExport(closeoutDate, location);
         }
 
         public LogInfo GetLogInfoForFinanceExport(Query query)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetLogInfoForFinanceExport(query);
+            return service.GetLogInfoForFinanceExport(query);
         }
 
         public string ProcessScheduledExportToProvider(Query query)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.ProcessScheduledExportToProvider(query);
+            return service.ProcessScheduledExportToProvider(query);
         }
 
         public List<CustomExportResult> RunCustomExport(Query query)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.RunCustomExport(query);
+            return service.RunCustomExport(query);
         }
 
         #endregion Exports
@@ -86,38 +86,38 @@ namespace Landmark.ServiceAgents
         {
             // Every worker entry point resolves its own service reference and initialises it with
             // the current connection. Nothing resolved here is reused across calls.
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
             // The return type is void, so a caller learns of a failure only through an exception
             // raised by the worker service.
-            _.DoWork();
+            service.DoWork();
         }
 
         public void DoDocInfoWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            _.DoDocInfoWork();
+            service.DoDocInfoWork();
         }
 
         public void DoBelmeTroWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            _.DoBelmeTroWork();
+            service.DoBelmeTroWork();
         }
 
         public void FraudAlertUnsubscribe(string email)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
             // The email is passed on as given. Empty or null values are left for the worker
             // service to handle.
-            _.FraudAlertUnsubscribe(email);
+            service.FraudAlertUnsubscribe(email);
         }
 
         #endregion WorkerService
@@ -126,10 +126,10 @@ namespace Landmark.ServiceAgents
 
         public List<Schedule> GetScheduleItemsForScheduler()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<ISchedulerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<ISchedulerService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetScheduleItemsForScheduler();
+            return service.GetScheduleItemsForScheduler();
         }
 
         /// <summary>
@@ -138,10 +138,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public Schedule GetScheduleItemForScheduler(long scheduleId)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<ISchedulerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<ISchedulerService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetScheduleItemForScheduler(scheduleId);
+            return service.GetScheduleItemForScheduler(scheduleId);
         }
 
         #endregion SchedulerService
@@ -154,10 +154,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public bool DoSendWork(RedactionRepositorySetting settings, bool transferForm)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoSendWork(settings, transferForm);
+            return service.DoSendWork(settings, transferForm);
         }
 
         /// <summary>
@@ -166,50 +166,50 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public bool DoSendWorkTest(RedactionRepositorySetting settings, bool transferForm)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoSendWorkTest(settings, transferForm);
+            return service.DoSendWorkTest(settings, transferForm);
         }
 
         public bool DoReceiveWorkTest(RedactionRepositorySetting settings, bool transferForm)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoReceiveWorkTest(settings, transferForm);
+            return service.DoReceiveWorkTest(settings, transferForm);
         }
 
         public bool DoReceiveWork(RedactionRepositorySetting settings, bool transferForm)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoReceiveWork(settings, transferForm);
+            return service.DoReceiveWork(settings, transferForm);
         }
 
         public RedactionRepositorySetting GetRedactionSettings()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetRedactionSettings();
+            return service.GetRedactionSettings();
         }
 
         public bool DoSkipWork(RedactionRepositorySetting settings)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoSkipWork(settings);
+            return service.DoSkipWork(settings);
         }
 
         public bool DoSendTruthDataWork(RedactionRepositorySetting settings)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoSendTruthDataWork(settings);
+            return service.DoSendTruthDataWork(settings);
         }
 
         #endregion RedactionService
@@ -218,10 +218,10 @@ namespace Landmark.ServiceAgents
 
         public string TestService()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.TestService();
+            return service.TestService();
         }
 
         /// <summary>
@@ -230,18 +230,18 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public bool Submit_PRIA_Package(string priaPackage, string agentKey, string agentPassword, bool doNotWait, int clerkTransactionNumber, bool digitalSigned, int transacionStatus, string errors)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.Submit_PRIA_Package(priaPackage, agentKey, agentPassword, doNotWait, clerkTransactionNumber, digitalSigned, transacionStatus, errors);
+            return service.Submit_PRIA_Package(priaPackage, agentKey, agentPassword, doNotWait, clerkTransactionNumber, digitalSigned, transacionStatus, errors);
         }
 
         public string SubmitPackage(string agentKey, string agentPassword, string priaPackage)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.SubmitPackage(agentKey, agentPassword, priaPackage);
+            return service.SubmitPackage(agentKey, agentPassword, priaPackage);
         }
 
         /// <summary>
@@ -250,10 +250,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public string SubmitPackage_1_2(string priaPackage, string agentKey, string agentPassword, bool doNotWait, int clerkTransactionNumber, bool digitalSigned, int transactionStatus, string errors)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.SubmitPackage_1_2(priaPackage, agentKey, agentPassword, doNotWait, clerkTransactionNumber, digitalSigned, transactionStatus, errors);
+            return service.SubmitPackage_1_2(priaPackage, agentKey, agentPassword, doNotWait, clerkTransactionNumber, digitalSigned, transactionStatus, errors);
         }
 
         /// <summary>
@@ -263,26 +263,26 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public string SubmitPackage_2_4(string agentKey, string agentPassword, string priaPackage)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.SubmitPackage_2_4(agentKey, agentPassword, priaPackage);
+            return service.SubmitPackage_2_4(agentKey, agentPassword, priaPackage);
         }
 
         public string Retrieve_PRIA_Package(int recordingId)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.Retrieve_PRIA_Package(recordingId);
+            return service.Retrieve_PRIA_Package(recordingId);
         }
 
         public string RetrievePackage(string crossref)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.RetrievePackage(crossref);
+            return service.RetrievePackage(crossref);
         }
 
         /// <summary>
@@ -291,42 +291,42 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public string GetRecordingStatus(int recordingId)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetRecordingStatus(recordingId);
+            return service.GetRecordingStatus(recordingId);
         }
 
         public string GetRecordingStatus(string crossref)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetRecordingStatus(crossref);
+            return service.GetRecordingStatus(crossref);
         }
 
         public List<Setting> GetSettings()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetSettings();
+            return service.GetSettings();
         }
 
         public BelmeTroServiceResult DoServiceWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoServiceWork();
+            return service.DoServiceWork();
         }
 
         public bool DoFilingProviderWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoFilingProviderWork();
+            return service.DoFilingProviderWork();
         }
 
         /// <summary>
@@ -335,10 +335,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public ReceiptPostParams AddAndSaveOrderReceipt(IBelmeTroOrder belmetro, bool save)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.AddAndSaveOrderReceipt(belmetro, save);
+            return service.AddAndSaveOrderReceipt(belmetro, save);
         }
 
         /// <summary>
@@ -347,42 +347,42 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public string GetRecordingStatusWithBlackoutCheck(string crossref)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetRecordingStatusWithBlackoutCheck(crossref);
+            return service.GetRecordingStatusWithBlackoutCheck(crossref);
         }
 
         public bool DoXmlFileLoadWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoXmlFileLoadWork();
+            return service.DoXmlFileLoadWork();
         }
 
         public BelmeTro GetNextBelmeTroTestCall()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetNextBelmeTroTestCall();
+            return service.GetNextBelmeTroTestCall();
         }
 
         public PT61Validation GetPT61Status(string number, BelmeTro belmetro)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetPT61Status(number, belmetro);
+            return service.GetPT61Status(number, belmetro);
         }
 
         public GSCCCAReturn AcceptPackage(string crossref)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.AcceptPackage(crossref);
+            return service.AcceptPackage(crossref);
         }
 
         /// <summary>
@@ -391,34 +391,34 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public GSCCCAReturn RejectPackage(string crossref)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.RejectPackage(crossref);
+            return service.RejectPackage(crossref);
         }
 
         public GSCCCAReturn RejectPackage(string crossref, string reason)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.RejectPackage(crossref, reason);
+            return service.RejectPackage(crossref, reason);
         }
 
         public string GetGSCCCAXML(GSCCCALog log)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetGSCCCAXML(log);
+            return service.GetGSCCCAXML(log);
         }
 
         public List<GSCCCALog> GetGSCCCAResults(GSCCCASearchFilter filter)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetGSCCCAResults(filter);
+            return service.GetGSCCCAResults(filter);
         }
 
         /// <summary>
@@ -427,26 +427,26 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public bool IsPackageInPendingState(string crossrefnum, bool checkLog)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.IsPackageInPendingState(crossrefnum, checkLog);
+            return service.IsPackageInPendingState(crossrefnum, checkLog);
         }
 
         public string ValidateBelmeTroParticipants(BelmeTro item, Order order)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.ValidateBelmeTroParticipants(item, order);
+            return service.ValidateBelmeTroParticipants(item, order);
         }
 
         public BelmeTro GetBelmeTroFromCrossRefNum(string crossref)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetBelmeTroFromCrossRefNum(crossref);
+            return service.GetBelmeTroFromCrossRefNum(crossref);
         }
 
         #endregion belmeTroService
@@ -459,18 +459,18 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public AssessorRepositorySetting GetAssessorSettings()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.GetAssessorSettings();
+            return service.GetAssessorSettings();
         }
 
         public bool DoAssessorWork(AssessorRepositorySetting settings)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoAssessorWork(settings);
+            return service.DoAssessorWork(settings);
         }
 
         /// <summary>
@@ -479,10 +479,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public ParcelLookupResponse DoParcelLookup(ParcelLookupRequest request)
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoParcelLookup(request);
+            return service.DoParcelLookup(request);
         }
 
         #endregion AssessorService
@@ -495,10 +495,10 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public void DoDocumentInfoWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            _.DoDocumentInfoWork();
+            service.DoDocumentInfoWork();
         }
 
         /// <summary>
@@ -507,50 +507,50 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public bool DoMiscDocumentPurgeWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoMiscDocumentPurgeWork();
+            return service.DoMiscDocumentPurgeWork();
         }
 
         public bool DoPendingMarriageAppPurgeWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoPendingMarriageAppPurgeWork();
+            return service.DoPendingMarriageAppPurgeWork();
         }
 
         public bool DoSuspendedOrderPurgeWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoSuspendedOrderPurgeWork();
+            return service.DoSuspendedOrderPurgeWork();
         }
 
         public bool DoUpdateVerifyWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoUpdateVerifyWork();
+            return service.DoUpdateVerifyWork();
         }
 
         public bool DoUpdateRedactThruWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoUpdateRedactThruWork();
+            return service.DoUpdateRedactThruWork();
         }
 
         public bool DoScheduledTaskWork()
         {
-            var _ = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)_).InitConnection(_connection);
+            var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
+            ((IInitLandmarkConnection)service).InitConnection(_connection);
 
-            return _.DoScheduledTaskWork();
+            return service.DoScheduledTaskWork();
         }
 
         #endregion DocumentInfoService
