@@ -52,11 +52,11 @@ namespace Landmark.ServiceAgents
             try
             {
                 var client = GetMainModuleService(_connection);
-                var landmarkLandmarkConnection = client.Logon(connection, _connection.SecurityToken, _connection.UserName);
+                var loggedOnConnection = client.Logon(connection, _connection.SecurityToken, _connection.UserName);
 
-                if (landmarkLandmarkConnection == null)
+                if (loggedOnConnection == null)
                     return null;
-                return landmarkLandmarkConnection;
+                return loggedOnConnection;
             }
             catch (Exception ex)
             {
@@ -146,11 +146,11 @@ namespace Landmark.ServiceAgents
             try
             {
                 var client = GetMainModuleService(_connection);
-                var landmarkUserGetUserAttempt = client.GetUserByLoginAndPassword(login, passWord, _connection.SecurityToken, _connection.UserName);
+                var userAttempt = client.GetUserByLoginAndPassword(login, passWord, _connection.SecurityToken, _connection.UserName);
 
-                if (landmarkUserGetUserAttempt == null)
+                if (userAttempt == null)
                     return null;
-                return landmarkUserGetUserAttempt;
+                return userAttempt;
             }
             catch (Exception ex)
             {
@@ -207,11 +207,11 @@ namespace Landmark.ServiceAgents
             try
             {
                 var client = GetMainModuleService(_connection);
-                var landmarkList = client.GetAllUsers(_connection.SecurityToken, _connection.UserName);
+                var users = client.GetAllUsers(_connection.SecurityToken, _connection.UserName);
 
-                if (landmarkList == null)
+                if (users == null)
                     return null;
-                return landmarkList;
+                return users;
             }
             catch (Exception ex)
             {
@@ -357,11 +357,11 @@ namespace Landmark.ServiceAgents
             try
             {
                 var client = GetMainModuleService(_connection);
-                var getAuditsByTableNameAndIds = client.GetAuditsByTableNameAndIds(tables, _connection.SecurityToken, _connection.UserName);
+                var audits = client.GetAuditsByTableNameAndIds(tables, _connection.SecurityToken, _connection.UserName);
 
-                if (getAuditsByTableNameAndIds == null)
+                if (audits == null)
                     return null;
-                return getAuditsByTableNameAndIds;
+                return audits;
             }
             catch (Exception ex)
             {
