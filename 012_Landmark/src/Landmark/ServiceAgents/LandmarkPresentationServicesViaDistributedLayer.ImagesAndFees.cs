@@ -439,9 +439,8 @@ namespace Landmark.ServiceAgents
                 var service = GetMainModuleService(_connection);
                 var result = service.GetSingleDocumentImagePage(doc, imageSequence, docuemntImageTypeAsInt, location, userId, webuserId, noWaterMark, pageSet.ToList(),
                 _connection.SecurityToken, _connection.UserName);
-                // The conditional returns result in both branches, so a null page from the service
-                // reaches the caller as null.
-                return result == null ? null : result;
+                // A null page from the service reaches the caller as null.
+                return result;
             }
             catch (Exception ex)
             {
@@ -486,9 +485,8 @@ namespace Landmark.ServiceAgents
                 // attempt.
                 var result = service.GetDocumentAsPDF(doc, documentImageTypeAsInt, location, userId, webuserId,
                     noWaterMark, pageSet.ToList(), _connection.SecurityToken, _connection.UserName);
-                // The conditional returns result either way, so callers get null when the service
-                // returns null.
-                return result == null ? null : result;
+                // Callers get null when the service returns null.
+                return result;
             }
             catch (Exception ex)
             {
@@ -509,7 +507,7 @@ namespace Landmark.ServiceAgents
                 // This call takes no page set, so the whole document is requested.
                 var result = service.GetDocumentAsTif(doc, documentImageTypeAsInt, location, userId, webuserId,
                     noWaterMark, _connection.SecurityToken, _connection.UserName);
-                return result == null ? null : result;
+                return result;
             }
             catch (Exception ex)
             {
@@ -531,7 +529,7 @@ namespace Landmark.ServiceAgents
                 // side.
                 var result = service.GetPageAsPDF(doc, PageNumber, documentImageTypeAsInt, location, userId, webuserId,
                     _connection.SecurityToken, _connection.UserName);
-                return result == null ? null : result;
+                return result;
             }
             catch (Exception ex)
             {
@@ -552,7 +550,7 @@ namespace Landmark.ServiceAgents
                 // A null pageSet throws inside the try and is retried before it is wrapped.
                 var result = service.GetPageAsTif(doc, PageNumber, documentImageTypeAsInt, location, userId, webuserId,
                     noWaterMark, pageSet.ToList(), _connection.SecurityToken, _connection.UserName);
-                return result == null ? null : result;
+                return result;
             }
             catch (Exception ex)
             {
@@ -574,7 +572,7 @@ namespace Landmark.ServiceAgents
                 // in ToList on each attempt.
                 var result = service.GetPageAsPNG(doc, PageNumber, documentImageTypeAsInt, location, userId, webuserId, reduceToDpi, TiffMaxSize, TiffScaleBy, print, noWaterMark, imageSettings, pageSet.ToList(),
                 _connection.SecurityToken, _connection.UserName);
-                return result == null ? null : result;
+                return result;
             }
             catch (Exception ex)
             {

@@ -162,7 +162,7 @@ namespace Landmark.ServiceAgents
                     var documentList = mainModuleService.GetDocumentIDs(searchFilter, _connection.SecurityToken, _connection.UserName);
                     // Null and non-null results are returned the same way. Callers must handle a
                     // null list themselves.
-                    return documentList == null ? null : documentList;
+                    return documentList;
                 }
                 catch (Exception ex)
                 {
@@ -182,7 +182,7 @@ namespace Landmark.ServiceAgents
                 {
                     var mainModuleService = GetMainModuleService(_connection);
                     var taxes = mainModuleService.GetAllTaxDistricts(_connection.SecurityToken, _connection.UserName);
-                    return taxes == null ? null : taxes;
+                    return taxes;
                 }
                 catch (Exception ex)
                 {
@@ -202,7 +202,7 @@ namespace Landmark.ServiceAgents
                 {
                     var mainModuleService = GetMainModuleService(_connection);
                     var streets = mainModuleService.LookupStreets(street, _connection.SecurityToken, _connection.UserName);
-                    return streets == null ? null : streets;
+                    return streets;
                 }
                 catch (Exception ex)
                 {
@@ -251,7 +251,7 @@ namespace Landmark.ServiceAgents
                     // ArgumentNullException is thrown inside the try, so it is retried like a
                     // service failure and rethrown after the fourth try.
                     var documentList = mainModuleService.GetSearchDocumentsForOrderHistory(ids.ToList(), _connection.SecurityToken, _connection.UserName);
-                    return documentList == null ? null : documentList;
+                    return documentList;
                 }
                 catch (Exception ex)
                 {
@@ -274,7 +274,7 @@ namespace Landmark.ServiceAgents
                     // returned value rather than assume their own searchFilter was changed in
                     // place.
                     var result = mainModuleService.SetExcludedDocTypesOnFilter(searchFilter, _connection.SecurityToken, _connection.UserName);
-                    return result == null ? null : result;
+                    return result;
                 }
                 catch (Exception ex)
                 {
@@ -320,7 +320,7 @@ namespace Landmark.ServiceAgents
                 {
                     var mainModuleService = GetMainModuleService(_connection);
                     var results = mainModuleService.GetTorrenResults(filter, _connection.SecurityToken, _connection.UserName);
-                    return results == null ? null : results;
+                    return results;
                 }
                 catch (Exception ex)
                 {
