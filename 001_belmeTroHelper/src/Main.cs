@@ -56,8 +56,7 @@ namespace belmeTroHelper
             {
                 if (_settingRetriever == null)
                 {
-                    List<Setting> settings = Main<Setting>.GetAll();
-                    _settingRetriever = new Setting.Retriever(settings);
+                    _settingRetriever = new Setting.Retriever(Main<Setting>.GetAll());
                 }
 
                 return _settingRetriever;
@@ -193,43 +192,39 @@ namespace belmeTroHelper
         /// </summary>
         public static void InitFeeCalculationClass(bool reload = false)
         {
-            if (((FeeCalculation.Fees == null || FeeCalculation.Fees.Count == 0) || reload) == true)
+            if ((FeeCalculation.Fees == null || FeeCalculation.Fees.Count == 0) || reload)
             {
-                List<Fee> fees = Instance().FeeService.GetAllFees();
-                FeeCalculation.Fees = fees;
+                FeeCalculation.Fees = Instance().FeeService.GetAllFees();
             }
 
-            if (((FeeCalculation.DocTypeFees == null || FeeCalculation.DocTypeFees.Count == 0) || reload) == true)
+            if ((FeeCalculation.DocTypeFees == null || FeeCalculation.DocTypeFees.Count == 0) || reload)
             {
-                List<DocumentTypeFee> docTypeItems = Main<DocumentTypeFee>.GetAll();
-                FeeCalculation.DocTypeFees = docTypeItems;
+                FeeCalculation.DocTypeFees = Main<DocumentTypeFee>.GetAll();
             }
 
-            if (((FeeCalculation.PaymentTypes == null || FeeCalculation.PaymentTypes.Count == 0) || reload) == true)
+            if ((FeeCalculation.PaymentTypes == null || FeeCalculation.PaymentTypes.Count == 0) || reload)
             {
-                List<PaymentType> paymentTypes = Main<PaymentType>.GetAll();
-                FeeCalculation.PaymentTypes = paymentTypes;
+                FeeCalculation.PaymentTypes = Main<PaymentType>.GetAll();
             }
 
-            if (((FeeCalculation.Settings == null || FeeCalculation.Settings.Count == 0) || reload) == true)
+            if ((FeeCalculation.Settings == null || FeeCalculation.Settings.Count == 0) || reload)
             {
                 // This keeps its own copy of the settings, separate from the GetSettingValue
                 // cache, so clearing one leaves the other as it was.
-                List<Setting> settings = Main<Setting>.GetAll();
-                FeeCalculation.Settings = settings;
+                FeeCalculation.Settings = Main<Setting>.GetAll();
             }
 
-            if (((FeeCalculation.Rates == null || FeeCalculation.Rates.Count == 0) || reload) == true)
+            if ((FeeCalculation.Rates == null || FeeCalculation.Rates.Count == 0) || reload)
             {
                 FeeCalculation.Rates = Main<Rate>.GetAll();
             }
 
-            if (((FeeCalculation.Jurisdictions == null || FeeCalculation.Jurisdictions.Count == 0) || reload) == true)
+            if ((FeeCalculation.Jurisdictions == null || FeeCalculation.Jurisdictions.Count == 0) || reload)
             {
                 FeeCalculation.Jurisdictions = Main<Jurisdiction>.GetAll();
             }
 
-            if (((FeeCalculation.JurisdictionRates == null || FeeCalculation.JurisdictionRates.Count == 0) || reload) == true)
+            if ((FeeCalculation.JurisdictionRates == null || FeeCalculation.JurisdictionRates.Count == 0) || reload)
             {
                 FeeCalculation.JurisdictionRates = Main<JurisdictionRate>.GetAll();
             }
