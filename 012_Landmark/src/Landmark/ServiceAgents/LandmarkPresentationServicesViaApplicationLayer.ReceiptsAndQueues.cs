@@ -26,7 +26,7 @@ namespace Landmark.ServiceAgents
             // own registered IOrderService. If _connection is null this line throws before any
             // service is reached.
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
 
             // This is forwarded unchanged. Any ACH validation or failure handling belongs to the
             // order service.
@@ -43,7 +43,7 @@ namespace Landmark.ServiceAgents
             // Same keyed resolve as the other members. The this. prefix here and the bare
             // _connection elsewhere refer to the same field.
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
 
             orderService.ProcessDocQFromIndexService(doc);
         }
@@ -55,7 +55,7 @@ namespace Landmark.ServiceAgents
         public void ProcessDocsForQ(IEnumerable<Document> docs)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
 
             orderService.ProcessDocsForQ(docs);
         }
@@ -66,7 +66,7 @@ namespace Landmark.ServiceAgents
         public List<RecentOrder> GetRecentOrders()
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetRecentOrders();
         }
 
@@ -74,7 +74,7 @@ namespace Landmark.ServiceAgents
         public void CaseOpened(long Id)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.CaseOpened(Id);
         }
 
@@ -85,7 +85,7 @@ namespace Landmark.ServiceAgents
         public Document SaveDocumentImage(Document doc, byte[][] bas)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.SaveDocumentImage(doc, bas);
         }
 
@@ -98,27 +98,27 @@ namespace Landmark.ServiceAgents
             Receipt receipt, ReceiptPayment payment, bool floating)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetClerkStamp(order, doc, docimg, type, receipt, payment, floating);
         }
 
         public EndorsementStamp GetMailBackStamp(Order order)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetMailBackStamp(order);
         }
         public Document GetDocumentById(long Id)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetDocumentById(Id);
         }
 
         public IndexDocLinkField ValidateDocLink(IndexDocLinkField docLink)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.ValidateDocLink(docLink);
         }
 
@@ -129,7 +129,7 @@ namespace Landmark.ServiceAgents
         public List<IndexDocLinkField> ValidateDocLinks(IndexDocLinkField docLink)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.ValidateDocLinks(docLink);
         }
 
@@ -140,7 +140,7 @@ namespace Landmark.ServiceAgents
         public DateTime? GetBelmeTroSubmitDate(long id)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetBelmeTroSubmitDate(id);
         }
 
@@ -151,7 +151,7 @@ namespace Landmark.ServiceAgents
         public IEnumerable<string> GetDocLinkReference(string startsWith)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetDocLinkReference(startsWith);
         }
 
@@ -166,14 +166,14 @@ namespace Landmark.ServiceAgents
         public ReceiptPostParams AddDeferredFeesToOrder(ReceiptPostParams entity)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.AddDeferredFeesToOrder(entity);
         }
 
         public Receipt GetReceiptForOrder(Order order)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetReceiptForOrder(order);
         }
 
@@ -184,21 +184,21 @@ namespace Landmark.ServiceAgents
         public Receipt GetReceiptForOrder(long order, bool transaction)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetReceiptForOrder(order, transaction);
         }
 
         public Receipt SaveReceipt(Receipt receipt)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.SaveReceipt(receipt);
         }
 
         public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseID(long closeoutID)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetReceiptPaymentsByCloseID(closeoutID);
         }
         /// <summary>
@@ -208,21 +208,21 @@ namespace Landmark.ServiceAgents
         public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseIDs(IEnumerable<long> closeoutIDs)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetReceiptPaymentsByCloseIDs(closeoutIDs);
         }
 
         public List<Closeout> GetDaysNotClosedOutCheck(long userID)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetDaysNotClosedOutCheck(userID);
         }
 
         public IEnumerable<Closeout> GetCloseoutsForDay(DateTime date)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetCloseoutsForDay(date);
         }
 
@@ -233,7 +233,7 @@ namespace Landmark.ServiceAgents
         public long GetCloseOutId(long cashierId, DateTime date)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.GetCloseOutId(cashierId, date);
         }
 
@@ -244,21 +244,21 @@ namespace Landmark.ServiceAgents
         public void SetSystemPaymentsForCloseout(Closeout closeout)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             orderService.SetSystemPaymentsForCloseout(closeout);
         }
 
         public void SetSystemPaymentsForCloseoutWithPayments(Closeout closeout, IEnumerable<ReceiptPayment> payments)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             orderService.SetSystemPaymentsForCloseoutWithPayments(closeout, payments);
         }
 
         public void SaveCloseout(Closeout closeout)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             orderService.SaveCloseout(closeout);
         }
 
@@ -269,7 +269,7 @@ namespace Landmark.ServiceAgents
         public void SetCloseoutReconciled(Closeout closeout, bool reconciled, bool isSupervisor)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             orderService.SetCloseoutReconciled(closeout, reconciled, isSupervisor);
         }
 
@@ -280,7 +280,7 @@ namespace Landmark.ServiceAgents
         public ReceiptPostParams SaveOrderReceipt(ReceiptPostParams entity)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             return orderService.SaveOrderReceipt(entity);
         }
 
@@ -291,14 +291,14 @@ namespace Landmark.ServiceAgents
         public void CheckToUpdateWebUserSubscriptionMonths(ReceiptPostParams entity)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             orderService.CheckToUpdateWebUserSubscriptionMonths(entity);
         }
 
         public void CheckToUpdateWebUserSubSubscriptionMonths(ReceiptPostParams entity)
         {
             IOrderService orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(_connection);
+            orderService.InitConnection(_connection);
             orderService.CheckToUpdateWebUserSubSubscriptionMonths(entity);
         }
 
@@ -313,28 +313,28 @@ namespace Landmark.ServiceAgents
         public Document StampDocumentImage(Order order, Document doc, int imageSequence)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.StampDocumentImage(order, doc, imageSequence);
         }
 
         public Order StampAllDocumentImages(Order order)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.StampAllDocumentImages(order);
         }
 
         public Document RemoveStamp(Order order, Document doc, int imageSequence)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.RemoveStamp(order, doc, imageSequence);
         }
 
         public Order StampDocumentImagesAsNecessary(Order order)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.StampDocumentImagesAsNecessary(order);
         }
 
@@ -345,7 +345,7 @@ namespace Landmark.ServiceAgents
         public Order StampAndSaveDocumentImagesAsNecessary(Order order)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.StampAndSaveDocumentImagesAsNecessary(order);
         }
 
@@ -357,7 +357,7 @@ namespace Landmark.ServiceAgents
         public void UnLockOrder(Order order)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.UnLockOrder(order);
         }
 
@@ -368,21 +368,21 @@ namespace Landmark.ServiceAgents
         public Order GetNextOrderInQueue()
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetNextOrderInQueue();
         }
         
         public Order GetNextOrderInQueueByAgent(long agentId)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetNextOrderInQueueByAgent(agentId);
         }
 
         public void ClearOrderCache()
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.ClearOrderCache();
         }
 
@@ -397,49 +397,49 @@ namespace Landmark.ServiceAgents
         public Queue GetNextDocumentInQueue(int queueType, string documentLocation, bool belmeTroOnly, string bookNumber)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetNextDocumentInQueue(queueType, documentLocation, belmeTroOnly, bookNumber);
         }
 
         public Queue GetDocumentInQueueByCFN(int queueType, string cfn)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetDocumentInQueueByCFN(queueType, cfn);
         }
 
         public Queue GetDocumentInQueueByIndexUser(int queueType, long indexUser)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetDocumentInQueueByIndexUser(queueType, indexUser);
         }
 
         public Queue GetDocumentByQueueId(long Id)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetDocumentByQueueId(Id);
         }
 
         public Queue GetNextProcessOrder(int type)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetNextProcessOrder(type);
         }
 
         public Queue GetNextProcessOrderByAgent(int type, long agentId)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetNextProcessOrderByAgent(type, agentId);
         }
 
         public Queue GetNextProcessOrderByGovtFilter(int type, int agentFilterType)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetNextProcessOrderByGovtFilter(type, agentFilterType);
         }
 
@@ -450,7 +450,7 @@ namespace Landmark.ServiceAgents
         public void UnLockAllQueuesForUser()
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.UnLockAllQueuesForUser();
         }
 
@@ -461,21 +461,21 @@ namespace Landmark.ServiceAgents
         public void UnLockQueue(Queue queue)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.UnLockQueue(queue);
         }
 
         public void LockQueue(Queue queue)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.LockQueue(queue);
         }
 
         public void ProcessQueue(Queue queue)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             orderService.ProcessQueue(queue);
         }
 
@@ -486,7 +486,7 @@ namespace Landmark.ServiceAgents
         public Document ProcessVoidedOrUnVoidedDocument(Document doc)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.ProcessVoidedOrUnVoidedDocument(doc);
         }
 
@@ -501,7 +501,7 @@ namespace Landmark.ServiceAgents
         public IEnumerable<string> GetIndexFields(Document doc)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetIndexFields(doc);
         }
 
@@ -509,7 +509,7 @@ namespace Landmark.ServiceAgents
         public IEnumerable<string> GetVerifyFields(Document doc)
         {
             var orderService = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(this._connection.ConnectionKey);
-            ((IInitLandmarkConnection)orderService).InitConnection(this._connection);
+            orderService.InitConnection(this._connection);
             return orderService.GetVerifyFields(doc);
         }
 

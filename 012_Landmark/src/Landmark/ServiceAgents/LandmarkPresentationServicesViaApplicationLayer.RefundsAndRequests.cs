@@ -50,28 +50,28 @@ namespace Landmark.ServiceAgents
             // configured for that connection. Caching the resolved service in a field would pin
             // every later call to whichever connection was current the first time.
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetCloseoutSum(filter);
         }
 
         public List<long> GetRecentSuspendedOrderIdsForCurrentUser()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetRecentSuspendedOrderIdsForCurrentUser();
         }
 
         public Closeout GetFullCloseout(long id)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetFullCloseout(id);
         }
 
         public Closeout SaveFullCloseout(Closeout item)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.SaveFullCloseout(item);
         }
 
@@ -82,7 +82,7 @@ namespace Landmark.ServiceAgents
         public long GetCloseIdForSum(CloseoutFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetCloseIdForSum(filter);
         }
         #endregion
@@ -91,14 +91,14 @@ namespace Landmark.ServiceAgents
         public Torren GetFullTorren(long id)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetFullTorren(id);
         }
 
         public Torren SaveFullTorren(Torren torren)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.SaveFullTorren(torren);
         }
 
@@ -114,7 +114,7 @@ namespace Landmark.ServiceAgents
         public void SyncReplicatedDocumentImages(Document doc)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.SyncReplicatedDocumentImages(doc);
         }
 
@@ -125,14 +125,14 @@ namespace Landmark.ServiceAgents
         public List<ParcelJurisdiction> GetParcelJurisdictions(ParcelJurisdictionFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetParcelJurisdictions(filter);
         }
 
         public List<ParcelTaxDistrict> GetParcelTaxDistricts(string parcelId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetParcelTaxDistricts(parcelId);
         }
 
@@ -144,28 +144,28 @@ namespace Landmark.ServiceAgents
         public List<Refund> GetRefundsPendingExport()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetRefundsPendingExport();
         }
 
         public List<Refund> GetRefundsPendingCheckNumber()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetRefundsPendingCheckNumber();
         }
 
         public List<Refund> GetCustomSearchRefunds(RefundSearchFilter searchFilter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetCustomSearchRefunds(searchFilter);
         }
 
         public List<RefundApprovalLevel> GetRefundApprovalLevels()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetRefundApprovalLevels();
         }
         #endregion
@@ -174,14 +174,14 @@ namespace Landmark.ServiceAgents
         public bool DoesLegalLookupIdHaveLegalsAssociated(long documentLegalLookupId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.DoesLegalLookupIdHaveLegalsAssociated(documentLegalLookupId);
         }
 
         public List<DocumentLegalLookup> GetLegalLookups(DocumentLegalSearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetLegalLookups(filter);
         }
         #endregion
@@ -189,7 +189,7 @@ namespace Landmark.ServiceAgents
         public void SendbelmeTroEmails(Order order)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.SendbelmeTroEmails(order);
         }
 
@@ -200,7 +200,7 @@ namespace Landmark.ServiceAgents
         public void SaveImageToFileOrBlobWithoutCommitting(DocumentImageSaveProps props, DocumentImage docImage, bool skipDBSave)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.SaveImageToFileOrBlobWithoutCommitting(props, docImage, skipDBSave);
         }
 
@@ -212,14 +212,14 @@ namespace Landmark.ServiceAgents
         public bool ImageExist(long documentId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.ImageExist(documentId);
         }
 
         public bool ImageExist(DocumentImage docImage)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.ImageExist(docImage);
         }
 
@@ -230,7 +230,7 @@ namespace Landmark.ServiceAgents
         public SplitJoinDocParams SplitorJoinDoc(SplitJoinDocParams parms)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.SplitorJoinDoc(parms);
         }
 
@@ -242,7 +242,7 @@ namespace Landmark.ServiceAgents
         public long AddExportPaymentOrder(List<ExportContent> exportContent, long agentId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.AddExportPaymentOrder(exportContent, agentId);
         }
 
@@ -250,7 +250,7 @@ namespace Landmark.ServiceAgents
         public void SaveRedactionRequest(Document doc, string name, string email, string notes, List<RedactionRequestDocumentItem> files)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.SaveRedactionRequest(doc, name, email, notes, files);
         }
 
@@ -261,7 +261,7 @@ namespace Landmark.ServiceAgents
         public IEnumerable<Order> GetOrders(List<long> ids)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetOrders(ids);
         }
 
@@ -272,14 +272,14 @@ namespace Landmark.ServiceAgents
         public IEnumerable<Order> GetOverDueDeferredOrdersForAgent(long agentId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetOverDueDeferredOrdersForAgent(agentId);
         }
 
         public IEnumerable<Order> GetSuspendedOrdersForAgent(long agentId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetSuspendedOrdersForAgent(agentId);
         }
 
@@ -290,28 +290,28 @@ namespace Landmark.ServiceAgents
         public void MoveDocumentsToOrder(List<long> documentIds, long orderId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.MoveDocumentsToOrder(documentIds, orderId);
         }
 
         public DocumentLegalLookup SaveLegalLookup(DocumentLegalLookup legal)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.SaveLegalLookup(legal);
         }
 
         public bool CheckToProcessAccountingLinks()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.CheckToProcessAccountingLinks();
         }
 
         public long GetDocumentIdByCFN(string cfn)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetDocumentIdByCFN(cfn);
         }
 
@@ -322,7 +322,7 @@ namespace Landmark.ServiceAgents
         public void CompleteFTPSubscrition(Queue queue, string rejectComment)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.CompleteFTPSubscrition(queue, rejectComment);
         }
 
@@ -334,28 +334,28 @@ namespace Landmark.ServiceAgents
         public List<Queue> GetFTPSubscriptions(long agentId, DateTime @from, DateTime to)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetFTPSubscriptions(agentId, from, to);
         }
 
         public Queue GetFTPSubscriptionByOrderId(long agentId, long orderId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetFTPSubscriptionByOrderId(agentId, orderId);
         }
 
         public void SaveFTPSubscription(long agentId, string name, string email, string type, string dataimages, byte[] file, string extension)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.SaveFTPSubscription(agentId, name, email, type, dataimages, file, extension);
         }
 
         public void CompleteServiceRequest(Queue queue, string rejectComment)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.CompleteServiceRequest(queue, rejectComment);
         }
 
@@ -365,7 +365,7 @@ namespace Landmark.ServiceAgents
         public List<Queue> GetServiceRequests(long agentId, DateTime @from, DateTime to)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetServiceRequests(agentId, from, to);
         }
 
@@ -376,7 +376,7 @@ namespace Landmark.ServiceAgents
         public List<Queue> GetServiceRequestByOrderId(long agentId, long orderId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetServiceRequestByOrderId(agentId, orderId);
         }
 
@@ -387,7 +387,7 @@ namespace Landmark.ServiceAgents
         public void SaveServiceRequest(long agentId, string name, string email, List<byte[]> files, List<string> extensions)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.SaveServiceRequest(agentId, name, email, files, extensions);
         }
 
@@ -395,7 +395,7 @@ namespace Landmark.ServiceAgents
         public Order UpdateWebPostageFee(Order order)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.UpdateWebPostageFee(order);
         }
         /// <summary>
@@ -404,7 +404,7 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public Int64 GetQueueOwnerID(long orderId){
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetQueueOwnerID(orderId);
         }
 
@@ -416,19 +416,19 @@ namespace Landmark.ServiceAgents
         public EndorsementStamp GetClerkStamp(Order order, Document doc, DocumentImage docimg, EndorsementStampType type, Receipt receipt, ReceiptPayment payment, bool floating, string floatingStampendorsementCode)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetClerkStamp(order, doc, docimg, type, receipt, payment, floating, floatingStampendorsementCode);
         }
         public Order ByIdWithDocsAndbelmeTroParticipants(long id)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.ByIdWithDocsAndbelmeTroParticipants(id);
         }
         public void UpdateLocations(long orderId,string location)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.UpdateLocations(orderId,location);
         }
         /// <summary>
@@ -437,19 +437,19 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public string GetCreditCardPaymentURL(string returnUrl, string cancelUrl, decimal amount, string email, long orderid){
          var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
         return service.GetCreditCardPaymentURL(returnUrl, cancelUrl, amount,email, orderid);
         }
 public ReceiptPostParams ProcessCreditCardStage(ReceiptPostParams entity)
 		{
 			var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 			return service.ProcessCreditCardStage(entity);
 		}
 public Order GetNewOrder()
 		{
 			var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 			return service.GetNewOrder();
 		}
 /// <summary>
@@ -458,13 +458,13 @@ public Order GetNewOrder()
 public Order GetOrder(Int64 orderId, Boolean transaction)
 		{
 			var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 			return service.GetOrder(orderId, transaction);
 		}
 public Order SaveOrder(Order order)
 		{
 			var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 			return service.SaveOrder(order);
 		}
 /// <summary>
@@ -474,17 +474,17 @@ public Order SaveOrder(Order order)
 public Order PostOrder(Order order)
 		{
 			var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 			return service.PostOrder(order);
 		}
 public DocumentType GetDocumentTypeByID(Int64 id){
 	var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 		return service.GetDocumentTypeByID(id);
 	}
 public List<DocumentTypeField> GetDocumentTypeFields(Int64 documentTypeId){
 	var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 		return service.GetDocumentTypeFields(documentTypeId);
 	}
 }

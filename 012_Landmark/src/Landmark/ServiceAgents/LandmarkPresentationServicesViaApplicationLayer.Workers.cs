@@ -32,7 +32,7 @@ namespace Landmark.ServiceAgents
             // call. _connection must be set before any call, or reading ConnectionKey throws a
             // NullReferenceException before anything is resolved.
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             // InitConnection has to run first so the service works against the caller's
             // connection. Moving the forwarded call above it would run it without that connection
@@ -47,7 +47,7 @@ namespace Landmark.ServiceAgents
         public LogInfo GetLogInfoForFinanceExport(DateTime closeoutDate, string location)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetLogInfoForFinanceExport(closeoutDate, location);
         }
@@ -55,7 +55,7 @@ namespace Landmark.ServiceAgents
         public LogInfo GetLogInfoForFinanceExport(Query query)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetLogInfoForFinanceExport(query);
         }
@@ -63,7 +63,7 @@ namespace Landmark.ServiceAgents
         public string ProcessScheduledExportToProvider(Query query)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.ProcessScheduledExportToProvider(query);
         }
@@ -71,7 +71,7 @@ namespace Landmark.ServiceAgents
         public List<CustomExportResult> RunCustomExport(Query query)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IExportService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.RunCustomExport(query);
         }
@@ -87,7 +87,7 @@ namespace Landmark.ServiceAgents
             // Every worker entry point resolves its own service reference and initialises it with
             // the current connection. Nothing resolved here is reused across calls.
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             // The return type is void, so a caller learns of a failure only through an exception
             // raised by the worker service.
@@ -97,7 +97,7 @@ namespace Landmark.ServiceAgents
         public void DoDocInfoWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             service.DoDocInfoWork();
         }
@@ -105,7 +105,7 @@ namespace Landmark.ServiceAgents
         public void DoBelmeTroWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             service.DoBelmeTroWork();
         }
@@ -113,7 +113,7 @@ namespace Landmark.ServiceAgents
         public void FraudAlertUnsubscribe(string email)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IWorkerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             // The email is passed on as given. Empty or null values are left for the worker
             // service to handle.
@@ -127,7 +127,7 @@ namespace Landmark.ServiceAgents
         public List<Schedule> GetScheduleItemsForScheduler()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISchedulerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetScheduleItemsForScheduler();
         }
@@ -139,7 +139,7 @@ namespace Landmark.ServiceAgents
         public Schedule GetScheduleItemForScheduler(long scheduleId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISchedulerService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetScheduleItemForScheduler(scheduleId);
         }
@@ -155,7 +155,7 @@ namespace Landmark.ServiceAgents
         public bool DoSendWork(RedactionRepositorySetting settings, bool transferForm)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoSendWork(settings, transferForm);
         }
@@ -167,7 +167,7 @@ namespace Landmark.ServiceAgents
         public bool DoSendWorkTest(RedactionRepositorySetting settings, bool transferForm)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoSendWorkTest(settings, transferForm);
         }
@@ -175,7 +175,7 @@ namespace Landmark.ServiceAgents
         public bool DoReceiveWorkTest(RedactionRepositorySetting settings, bool transferForm)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoReceiveWorkTest(settings, transferForm);
         }
@@ -183,7 +183,7 @@ namespace Landmark.ServiceAgents
         public bool DoReceiveWork(RedactionRepositorySetting settings, bool transferForm)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoReceiveWork(settings, transferForm);
         }
@@ -191,7 +191,7 @@ namespace Landmark.ServiceAgents
         public RedactionRepositorySetting GetRedactionSettings()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetRedactionSettings();
         }
@@ -199,7 +199,7 @@ namespace Landmark.ServiceAgents
         public bool DoSkipWork(RedactionRepositorySetting settings)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoSkipWork(settings);
         }
@@ -207,7 +207,7 @@ namespace Landmark.ServiceAgents
         public bool DoSendTruthDataWork(RedactionRepositorySetting settings)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IRedactionService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoSendTruthDataWork(settings);
         }
@@ -219,7 +219,7 @@ namespace Landmark.ServiceAgents
         public string TestService()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.TestService();
         }
@@ -231,7 +231,7 @@ namespace Landmark.ServiceAgents
         public bool Submit_PRIA_Package(string priaPackage, string agentKey, string agentPassword, bool doNotWait, int clerkTransactionNumber, bool digitalSigned, int transacionStatus, string errors)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.Submit_PRIA_Package(priaPackage, agentKey, agentPassword, doNotWait, clerkTransactionNumber, digitalSigned, transacionStatus, errors);
         }
@@ -239,7 +239,7 @@ namespace Landmark.ServiceAgents
         public string SubmitPackage(string agentKey, string agentPassword, string priaPackage)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.SubmitPackage(agentKey, agentPassword, priaPackage);
         }
@@ -251,7 +251,7 @@ namespace Landmark.ServiceAgents
         public string SubmitPackage_1_2(string priaPackage, string agentKey, string agentPassword, bool doNotWait, int clerkTransactionNumber, bool digitalSigned, int transactionStatus, string errors)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.SubmitPackage_1_2(priaPackage, agentKey, agentPassword, doNotWait, clerkTransactionNumber, digitalSigned, transactionStatus, errors);
         }
@@ -264,7 +264,7 @@ namespace Landmark.ServiceAgents
         public string SubmitPackage_2_4(string agentKey, string agentPassword, string priaPackage)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.SubmitPackage_2_4(agentKey, agentPassword, priaPackage);
         }
@@ -272,7 +272,7 @@ namespace Landmark.ServiceAgents
         public string Retrieve_PRIA_Package(int recordingId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.Retrieve_PRIA_Package(recordingId);
         }
@@ -280,7 +280,7 @@ namespace Landmark.ServiceAgents
         public string RetrievePackage(string crossref)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.RetrievePackage(crossref);
         }
@@ -292,7 +292,7 @@ namespace Landmark.ServiceAgents
         public string GetRecordingStatus(int recordingId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetRecordingStatus(recordingId);
         }
@@ -300,7 +300,7 @@ namespace Landmark.ServiceAgents
         public string GetRecordingStatus(string crossref)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetRecordingStatus(crossref);
         }
@@ -308,7 +308,7 @@ namespace Landmark.ServiceAgents
         public List<Setting> GetSettings()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetSettings();
         }
@@ -316,7 +316,7 @@ namespace Landmark.ServiceAgents
         public BelmeTroServiceResult DoServiceWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoServiceWork();
         }
@@ -324,7 +324,7 @@ namespace Landmark.ServiceAgents
         public bool DoFilingProviderWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoFilingProviderWork();
         }
@@ -336,7 +336,7 @@ namespace Landmark.ServiceAgents
         public ReceiptPostParams AddAndSaveOrderReceipt(IBelmeTroOrder belmetro, bool save)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.AddAndSaveOrderReceipt(belmetro, save);
         }
@@ -348,7 +348,7 @@ namespace Landmark.ServiceAgents
         public string GetRecordingStatusWithBlackoutCheck(string crossref)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetRecordingStatusWithBlackoutCheck(crossref);
         }
@@ -356,7 +356,7 @@ namespace Landmark.ServiceAgents
         public bool DoXmlFileLoadWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoXmlFileLoadWork();
         }
@@ -364,7 +364,7 @@ namespace Landmark.ServiceAgents
         public BelmeTro GetNextBelmeTroTestCall()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetNextBelmeTroTestCall();
         }
@@ -372,7 +372,7 @@ namespace Landmark.ServiceAgents
         public PT61Validation GetPT61Status(string number, BelmeTro belmetro)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetPT61Status(number, belmetro);
         }
@@ -380,7 +380,7 @@ namespace Landmark.ServiceAgents
         public GSCCCAReturn AcceptPackage(string crossref)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.AcceptPackage(crossref);
         }
@@ -392,7 +392,7 @@ namespace Landmark.ServiceAgents
         public GSCCCAReturn RejectPackage(string crossref)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.RejectPackage(crossref);
         }
@@ -400,7 +400,7 @@ namespace Landmark.ServiceAgents
         public GSCCCAReturn RejectPackage(string crossref, string reason)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.RejectPackage(crossref, reason);
         }
@@ -408,7 +408,7 @@ namespace Landmark.ServiceAgents
         public string GetGSCCCAXML(GSCCCALog log)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetGSCCCAXML(log);
         }
@@ -416,7 +416,7 @@ namespace Landmark.ServiceAgents
         public List<GSCCCALog> GetGSCCCAResults(GSCCCASearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetGSCCCAResults(filter);
         }
@@ -428,7 +428,7 @@ namespace Landmark.ServiceAgents
         public bool IsPackageInPendingState(string crossrefnum, bool checkLog)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.IsPackageInPendingState(crossrefnum, checkLog);
         }
@@ -436,7 +436,7 @@ namespace Landmark.ServiceAgents
         public string ValidateBelmeTroParticipants(BelmeTro item, Order order)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.ValidateBelmeTroParticipants(item, order);
         }
@@ -444,7 +444,7 @@ namespace Landmark.ServiceAgents
         public BelmeTro GetBelmeTroFromCrossRefNum(string crossref)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetBelmeTroFromCrossRefNum(crossref);
         }
@@ -454,13 +454,13 @@ namespace Landmark.ServiceAgents
         #region AssessorService
 
         /// <summary>
-        /// The assessor calls resolve IAssessorService under the same connection key. That service
-        /// must also implement IInitLandmarkConnection for the cast below to succeed.
+        /// The assessor calls resolve IAssessorService under the same connection key. That contract
+        /// extends IInitLandmarkConnection, so the service is handed the connection directly.
         /// </summary>
         public AssessorRepositorySetting GetAssessorSettings()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetAssessorSettings();
         }
@@ -468,7 +468,7 @@ namespace Landmark.ServiceAgents
         public bool DoAssessorWork(AssessorRepositorySetting settings)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoAssessorWork(settings);
         }
@@ -480,7 +480,7 @@ namespace Landmark.ServiceAgents
         public ParcelLookupResponse DoParcelLookup(ParcelLookupRequest request)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAssessorService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoParcelLookup(request);
         }
@@ -496,7 +496,7 @@ namespace Landmark.ServiceAgents
         public void DoDocumentInfoWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             service.DoDocumentInfoWork();
         }
@@ -508,7 +508,7 @@ namespace Landmark.ServiceAgents
         public bool DoMiscDocumentPurgeWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoMiscDocumentPurgeWork();
         }
@@ -516,7 +516,7 @@ namespace Landmark.ServiceAgents
         public bool DoPendingMarriageAppPurgeWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoPendingMarriageAppPurgeWork();
         }
@@ -524,7 +524,7 @@ namespace Landmark.ServiceAgents
         public bool DoSuspendedOrderPurgeWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoSuspendedOrderPurgeWork();
         }
@@ -532,7 +532,7 @@ namespace Landmark.ServiceAgents
         public bool DoUpdateVerifyWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoUpdateVerifyWork();
         }
@@ -540,7 +540,7 @@ namespace Landmark.ServiceAgents
         public bool DoUpdateRedactThruWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoUpdateRedactThruWork();
         }
@@ -548,7 +548,7 @@ namespace Landmark.ServiceAgents
         public bool DoScheduledTaskWork()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IDocumentInfoService>(_connection.ConnectionKey, false);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.DoScheduledTaskWork();
         }

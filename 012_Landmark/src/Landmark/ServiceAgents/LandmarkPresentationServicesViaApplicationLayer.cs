@@ -85,7 +85,7 @@ namespace Landmark.ServiceAgents
             // connection this facade was built with. A key with no named registration makes Unity
             // throw on Resolve, and a null _connection fails before Resolve is reached.
             var queryService = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)queryService).InitConnection(_connection);
+            queryService.InitConnection(_connection);
 
             // The "as" cast yields null unless the resolved object is a QueryManagementservice
             // itself, so this call needs the registration under this connection key to map to that
@@ -101,7 +101,7 @@ namespace Landmark.ServiceAgents
             // that order, because forwarding before binding leaves the service without this
             // facade's connection.
             IAbbreviationApplicationService client = IoCFactory.Instance.CurrentContainer.Resolve<IAbbreviationApplicationService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
 
             return client.GetAllAbreviations();
         }
@@ -109,7 +109,7 @@ namespace Landmark.ServiceAgents
         public void ChangeAbbreviation(Abbreviation abbreviation)
         {
             IAbbreviationApplicationService client = IoCFactory.Instance.CurrentContainer.Resolve<IAbbreviationApplicationService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
 
             client.ChangeAbbreviation(abbreviation);
         }
@@ -117,56 +117,56 @@ namespace Landmark.ServiceAgents
         public List<Role> GetAllRoles()
         {
             IRoleManagementService client = IoCFactory.Instance.CurrentContainer.Resolve<IRoleManagementService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetAllRoles();
         }
 
         public void ChangeRole(Role entity)
         {
             IRoleManagementService client = IoCFactory.Instance.CurrentContainer.Resolve<IRoleManagementService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.ChangeRole(entity);
         }
 
         public void AddRole(Role entity)
         {
             IRoleManagementService client = IoCFactory.Instance.CurrentContainer.Resolve<IRoleManagementService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.AddRole(entity);
         }
 
         public void DeleteRole(Role entity)
         {
             IRoleManagementService client = IoCFactory.Instance.CurrentContainer.Resolve<IRoleManagementService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.DeleteRole(entity);
         }
 
         public List<Query> GetAllQueries()
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetAllQueries();
         }
 
         public void ChangeQuery(Query entity)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.ChangeQuery(entity);
         }
 
         public void AddQuery(Query entity)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.AddQuery(entity);
         }
 
         public void DeleteQuery(Query entity)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.DeleteQuery(entity);
         }
 
@@ -178,7 +178,7 @@ namespace Landmark.ServiceAgents
         public byte[] GetReportDataTable(Query entity, Order order)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetReportDataTable(entity, order);
         }
 
@@ -188,41 +188,41 @@ namespace Landmark.ServiceAgents
         public byte[] GetReportDataTableByKey(string key, Order order)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetReportDataTableByKey(key, order);
         }
 
         public byte[] GetReportDataTable(Query entity)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetReportDataTable(entity);
         }
 
         public byte[] GetReportDataTableByKey(string key)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetReportDataTableByKey(key);
         }
 
         public byte[] GetReportFile(Query entity)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetReportFile(entity);
         }
 
         public void ImportReport(ReportDTO dto)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.ImportReport(dto);
         }
         public List<LookupListComboItem> GetComboListItems(string query)
         {
             IQueryManagementservice client = IoCFactory.Instance.CurrentContainer.Resolve<IQueryManagementservice>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetComboListItems(query);
         }
         /// <summary>
@@ -232,7 +232,7 @@ namespace Landmark.ServiceAgents
         public bool HasWebUserPurchasedDocument(long webUserIdOfAnyMemberInTheAccount, long documentId)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.HasWebUserPurchasedDocument(webUserIdOfAnyMemberInTheAccount, documentId);
         }
         /// <summary>
@@ -242,13 +242,13 @@ namespace Landmark.ServiceAgents
         public bool ShouldShowWatermarkOnImage(long docId, long userId,long webuserId)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.ShouldShowWatermarkOnImage(docId, userId, webuserId);
         }
         public Book GetBookForDocumentID(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetBookForDocumentID(id);
         }
         /// <summary>
@@ -259,7 +259,7 @@ namespace Landmark.ServiceAgents
         public IEnumerable<Queue> GetAllQueueItems(QueueItemType type)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetAllQueueItems(type);
         }
         /// <summary>
@@ -268,7 +268,7 @@ namespace Landmark.ServiceAgents
         public IEnumerable<PaperQueue> GetPaperQueueItems(PaperQueueType type)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetPaperQueueItems(type);
         }
         /// <summary>
@@ -278,38 +278,38 @@ namespace Landmark.ServiceAgents
         public Queue ChangeQueueItemHold(Queue item, long loggedInUser)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.ChangeQueueItemHold(item, loggedInUser);
         }
 
         public List<BinItem> GetOrdersInBins(PaperQueueType queue)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetOrdersInBins(queue);
         }
         public Metrics GetMetrics(FilterMetrics filter)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetMetrics(filter);
         }
         public List<UserMetric> GetUserMetrics(UserMetricFilter filter) 
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetUserMetrics(filter);
         }
         public List<BinMetric> GetBinMetrics(BinFilter filter)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetBinMetrics(filter);
         }
         public void SetOrderDurationLocation(Order order, string location, bool save, ProcessQueue? queue)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             // The queue is passed by name and may be null, since ProcessQueue? is nullable. The
             // save flag is forwarded as given, so whether anything is stored is decided by the
             // order service.
@@ -318,7 +318,7 @@ namespace Landmark.ServiceAgents
         public QueueItemType IsQueueOpen(long orderId)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.IsQueueOpen(orderId);
         }
         /// <summary>
@@ -328,7 +328,7 @@ namespace Landmark.ServiceAgents
         public void PerformPurgeForOrdersById(List<long> ids)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
              client.PerformPurgeForOrdersById(ids);
         }
         /// <summary>
@@ -338,38 +338,38 @@ namespace Landmark.ServiceAgents
         public void PerformPurgeForOrderById(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.PerformPurgeForOrderById(id);
         }
         public void PerformPurgeForOrder(Order o)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.PerformPurgeForOrder(o);
         }
         public Document RestampDocument(Document doc)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.RestampDocument(doc);
         }
         
         public List<Override> GetOverridesForOrderId(long orderId)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetOverridesForOrderId(orderId);
         }
         public bool IsOrderPendingCompletion(Order order, QueueItemType type)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
              return client.IsOrderPendingCompletion(order, type);
         }
         public void PutOrderInQIfNeeded(Order order, QueueItemType type)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             client.PutOrderInQIfNeeded(order,type);
         }
         /// <summary>
@@ -379,13 +379,13 @@ namespace Landmark.ServiceAgents
         public decimal GetCreditCardFeeFromVendorAPI(string creditCardNumber, decimal amount)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetCreditCardFeeFromVendorAPI(creditCardNumber, amount);
         }
         public bool VendorSupportsTokensForPayments()
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.VendorSupportsTokensForPayments();
         }
         /// <summary>
@@ -395,7 +395,7 @@ namespace Landmark.ServiceAgents
         public string VoidPaymentWithVendor(ReceiptPayment payment)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.VoidPaymentWithVendor(payment);
         }
         /// <summary>
@@ -405,7 +405,7 @@ namespace Landmark.ServiceAgents
         public void GetTokenFromProvider(ReceiptPayment payment, Receipt receipt, Order order)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
              client.GetTokenFromProvider(payment, receipt, order);
         }
         /// <summary>
@@ -415,7 +415,7 @@ namespace Landmark.ServiceAgents
         public void PayProviderWithToken(ReceiptPayment payment, Receipt receipt, Order order)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
              client.PayProviderWithToken(payment, receipt, order);
         }
         /// <summary>
@@ -425,13 +425,13 @@ namespace Landmark.ServiceAgents
         public List<ColumnInfo> GetColumnInfo(string tableList)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetColumnInfo(tableList);
         }
         public List<ZipCode> GetZipCodes(string zipcode)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetZipCodes(zipcode);
         }
         /// <summary>
@@ -440,25 +440,25 @@ namespace Landmark.ServiceAgents
         /// </summary>
         public DocumentGA GetDocumentByGADocumentId(long gaDocumentId) {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetDocumentByGADocumentId(gaDocumentId);
         }
         public DocumentGA GetDocumentGAById(long Id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetDocumentGAById(Id);
         }
         public Order GetOrderForWebImagesById(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetOrderForWebImagesById(id);
         }
         public Order GetWebUserOrderById(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetWebUserOrderById(id);
         }
          /// <summary>
@@ -468,25 +468,25 @@ namespace Landmark.ServiceAgents
          public Order GetOrderById_ReceiptIndex(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetOrderById_ReceiptIndex(id);
         }
         public  Order GetOrderById_OneTimeDownload(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetOrderById_OneTimeDownload(id);
         }
         public  Order GetOrderById_EscrowEmailUSPS(long id)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetOrderById_EscrowEmailUSPS(id);
         }
         public List<KioskOrderResult> GetKioskOrders(KioskOrderFilter filter)
         {
             IOrderService client = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)client).InitConnection(_connection);
+            client.InitConnection(_connection);
             return client.GetKioskOrders(filter);
         }
     }
