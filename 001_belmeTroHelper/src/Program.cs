@@ -15,18 +15,18 @@ namespace belmeTroHelper
 
             if (args != null && args.Count() > 0)
             {
-                long countyfipsId = 0;
+                long parsedOrderId = 0;
                 // If parsing fails, the value stays 0 and the check below skips the run, so
                 // non-numeric, zero or negative input only logs START and END.
-                long.TryParse(args[0], out countyfipsId);
+                long.TryParse(args[0], out parsedOrderId);
 
-                if (countyfipsId > 0)
+                if (parsedOrderId > 0)
                 {
                     // The argument is the order id; it stays empty in the END line when no merge
                     // ran.
-                    orderId = countyfipsId.ToString();
+                    orderId = parsedOrderId.ToString();
                     TraceLogging.LogInfo("belmeTroHelper: Process  orderid=" + orderId);
-                    belmeTroHelper.Main.Instance().BelmeTroService.ProcessDorvovelMergeDocs(countyfipsId);
+                    belmeTroHelper.Main.Instance().BelmeTroService.ProcessDorvovelMergeDocs(parsedOrderId);
                 }
             }
 
