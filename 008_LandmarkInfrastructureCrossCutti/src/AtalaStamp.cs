@@ -34,11 +34,11 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             switch (saveFormat)
             {
                 case 0:
-                    return (TiffCompression)2;
+                    return TiffCompression.Group3FaxEncoding;
                 default:
                     break;
             }
-            return (TiffCompression)6;
+            return TiffCompression.Lzw;
         }
         public byte[] Stamp(byte[] image, SortedList<string, string> settings)
         {
@@ -107,7 +107,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             // SaveFormat, unlike the getters below, is looked up by its exact key with no prefix
             // stripping. When the key is absent, the default compression set below is kept.
             var aSettingPair = settings.FirstOrDefault(x => x.Key == "SaveFormat");
-            TiffCompression newSaveForm = (TiffCompression)2;
+            TiffCompression newSaveForm = TiffCompression.Group3FaxEncoding;
             if (!aSettingPair.Equals(default(KeyValuePair<string, string>)))
             {
                 int saveFormat = 0;
@@ -385,7 +385,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
 
 
             var aSettingPair = settings.FirstOrDefault(x => x.Key == "SaveFormat");
-            TiffCompression newSaveForm = (TiffCompression)2;
+            TiffCompression newSaveForm = TiffCompression.Group3FaxEncoding;
             if (!aSettingPair.Equals(default(KeyValuePair<string, string>)))
             {
                 int saveFormat = 0;
@@ -471,7 +471,7 @@ namespace Landmark.Infrastructure.CrossCutting.Annotate
             AtalaImage img = AtalaImage.FromByteArray(image);
             // Get the save format from the images settings and make sure that we have a valid one that we can work with
             var aSettingPair = settings.FirstOrDefault(x => x.Key == "SaveFormat");
-            TiffCompression newSaveForm = (TiffCompression)2;
+            TiffCompression newSaveForm = TiffCompression.Group3FaxEncoding;
             if (!aSettingPair.Equals(default(KeyValuePair<string, string>)))
             {
                 int saveFormat = 0;
