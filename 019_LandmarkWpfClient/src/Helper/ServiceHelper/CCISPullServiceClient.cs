@@ -1,4 +1,4 @@
-using Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1;
+using Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 

@@ -1,4 +1,4 @@
-using Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1;
+using Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference;
 using Landmark.Wpf.Client.Helper.ServiceHelper.ShowCase.CCIS.Model;
 using System.CodeDom.Compiler;
 using System.Diagnostics;

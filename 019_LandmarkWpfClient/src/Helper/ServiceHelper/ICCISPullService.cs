@@ -2,7 +2,7 @@ namespace Landmark.Wpf.Client.Helper.ServiceHelper
 {
     using System.ServiceModel;
     using System.Threading.Tasks;
-    using GeneratedNamespace1;
+    using CcisServiceReference;
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -1,4 +1,4 @@
-namespace Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1
+namespace Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference
 {
     using System.Runtime.Serialization;
 

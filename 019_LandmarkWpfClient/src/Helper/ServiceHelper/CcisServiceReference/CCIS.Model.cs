@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Xml;
 
-namespace Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1
+namespace Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference
 {
 	[GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
 	[DebuggerStepThrough]

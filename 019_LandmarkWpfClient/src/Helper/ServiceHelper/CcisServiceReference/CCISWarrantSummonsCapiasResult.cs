@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1 {
+namespace Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference {
     
     
     /// <remarks/>

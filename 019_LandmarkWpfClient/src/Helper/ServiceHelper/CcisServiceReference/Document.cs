@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 
-namespace Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1
+namespace Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference
 {
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
     [DataContract(Name = "FLCountyCode", Namespace = "http://schemas.datacontract.org/2004/07/")]

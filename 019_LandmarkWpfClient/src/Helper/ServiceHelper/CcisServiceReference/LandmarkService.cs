@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1 {
+namespace Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

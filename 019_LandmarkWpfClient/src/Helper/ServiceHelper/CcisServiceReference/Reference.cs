@@ -1,4 +1,4 @@
-namespace Landmark.Wpf.Client.Helper.ServiceHelper.GeneratedNamespace1 {
+namespace Landmark.Wpf.Client.Helper.ServiceHelper.CcisServiceReference {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="CCISCharge", Namespace="http://schemas.datacontract.org/2004/07/")]
