@@ -30,35 +30,35 @@ namespace Landmark.Wpf.Client.ImageViewer
             // UserData is read as "type|code:file". The part after the colon becomes the image
             // file name, and the part before a pipe becomes the stamp type. For example,
             // "note|X1:a.png" gives type "note", code "X1" and file "a.png".
-            object obj2 = igARTMark.UserData;
-            string str = "";
-            if (obj2 != null)
+            object userData = igARTMark.UserData;
+            string stampType = "";
+            if (userData != null)
             {
-                str = obj2.ToString();
+                stampType = userData.ToString();
             }
-            var ImageFile = "";
-            if(str.Contains(":"))
+            var imageFile = "";
+            if(stampType.Contains(":"))
             {
                 // Only the second piece is kept. Text after a second colon or a second pipe is
                 // dropped.
-                ImageFile = str.Split(':')[1];
-                str = str.Split(':')[0];
+                imageFile = stampType.Split(':')[1];
+                stampType = stampType.Split(':')[0];
             }
             string customTypeCode = null;
-            if (str.Contains("|"))
+            if (stampType.Contains("|"))
             {
-                var data = str.Split('|');
-                str = data[0];
+                var data = stampType.Split('|');
+                stampType = data[0];
                 customTypeCode = data[1];
             }
             // Marks with no type, or with a type ending in "_pt", are never stored, and neither is
             // any mark StoreAnnotation rejects. In those cases the method returns null.
-            if (!str.IsEmpty() && !str.ToLower().EndsWith("_pt"))
+            if (!stampType.IsEmpty() && !stampType.ToLower().EndsWith("_pt"))
             {
-                if (StoreAnnotation(str))
+                if (StoreAnnotation(stampType))
                 {
                     result = new AnnotationStamp();
-                    result.Type = str;
+                    result.Type = stampType;
                     result.Left = igARTMark.Bounds.Left;
                     result.Top = igARTMark.Bounds.Top;
                     result.Width = igARTMark.Bounds.Width;
@@ -90,21 +90,21 @@ namespace Landmark.Wpf.Client.ImageViewer
 
                     // The "signaturepad" check is case-sensitive, but the "paste" check is not. In
                     // both cases the image is copied only when its attribute key is present.
-                    if (str == "signaturepad")
+                    if (stampType == "signaturepad")
                     {
                         if(igARTMark.UserDataAttributes.ContainsKey("SignatureImage"))
                         {
                             result.Image = igARTMark.UserDataAttributes["SignatureImage"];
                         }
                     }
-                    if (string.Equals(str, "paste", StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(stampType, "paste", StringComparison.CurrentCultureIgnoreCase))
                     {
                         if (igARTMark.UserDataAttributes.ContainsKey("PasteImage"))
                         {
                             result.Image = igARTMark.UserDataAttributes["PasteImage"];
                         }
                     }
-                    result.ImageFile = ImageFile;
+                    result.ImageFile = imageFile;
                 }
             }
             return result;

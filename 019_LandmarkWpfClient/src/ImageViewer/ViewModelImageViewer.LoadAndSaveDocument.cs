@@ -435,12 +435,12 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             get
             {
-                int pc = 0;
+                int pageCount = 0;
                 if (_igWordDocument != null && _igWordDocument.Pages != null)
-                    pc = PageCount;
+                    pageCount = PageCount;
                 // Shows a one-based position, e.g. "3 of 10" when _pageNumber is 2. With nothing
                 // loaded, _pageNumber is -1, so it shows "0 of 0".
-                return (_pageNumber + 1).ToString() + " of " + pc.ToString();
+                return (_pageNumber + 1).ToString() + " of " + pageCount.ToString();
             }
         }
 

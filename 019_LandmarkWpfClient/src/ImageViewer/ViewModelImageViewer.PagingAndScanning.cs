@@ -560,15 +560,15 @@ namespace Landmark.Wpf.Client.ImageViewer
                             if (brightness != null && brightness.ContainerType == ImGearContainerType.Range)
                             {
                                 ImGearCapRange range = (ImGearCapRange)(brightness);
-                                double d1 = (double)(range.MinValue);
-                                double d2 = (double)(range.MaxValue);
-                                double sign = (d1 < 0 && d2 < 0) ? -1 : 1;
+                                double rangeMin = (double)(range.MinValue);
+                                double rangeMax = (double)(range.MaxValue);
+                                double sign = (rangeMin < 0 && rangeMax < 0) ? -1 : 1;
                                 // Brightness is −10..10 and the driver range is mapped onto it by
                                 // total span over 20, so a driver range of −1000..1000 gives a
                                 // scale of 100 and a setting of 3 becomes 300. When both ends are
                                 // negative the scale is negated.
-                                double scale = (Math.Abs(d1) + Math.Abs(d2)) / 20 * sign;
-                                (brightness as ImGearCapRange).CurrentValue = Math.Round(_currentBrightness * scale, 1);
+                                double scale = (Math.Abs(rangeMin) + Math.Abs(rangeMax)) / 20 * sign;
+                                range.CurrentValue = Math.Round(_currentBrightness * scale, 1);
                                 IMGearTWAIN.SetCapability(brightness, ImGearMessages.Set);
                             }
                         }

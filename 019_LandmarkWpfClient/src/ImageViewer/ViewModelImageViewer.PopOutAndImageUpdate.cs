@@ -76,10 +76,10 @@ namespace Landmark.Wpf.Client.ImageViewer
                 return;
             // Zoom is reset to 1:1 and unfixed before the fit mode is set to Width, so fitting
             // starts from a neutral zoom.
-            double a = 1;
+            double oneToOneZoom = 1;
             ImGearZoomInfo info = _page.GetZoomInfo(GetImageHandle());
-            info.Vertical.Value = a;
-            info.Horizontal.Value = a;
+            info.Vertical.Value = oneToOneZoom;
+            info.Horizontal.Value = oneToOneZoom;
             info.Vertical.Fixed = info.Horizontal.Fixed = false;
             _page.UpdateZoomFrom(info);
             _page.Layout.FitMode = ImGearFitModes.Width;

@@ -139,28 +139,28 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             // Same rules as the single-page deskew, but with no threshold prompts or permission
             // checks, and nothing is published.
-            for (int pageCount = 0; pageCount < doc.Pages.Count; pageCount++)
+            for (int pageIndex = 0; pageIndex < doc.Pages.Count; pageIndex++)
             {
                 //if tif : rotate the whole tiff.
                 if (SelectedSaveFormat == Landmark.Domain.MainModule.Entities.SaveFormat.Tiff)
                 {
                     //Deskew by rotating the full size image
-                    ImGearRasterProcessing.Deskew((ImGearRasterPage)doc.Pages[pageCount], 0, ImGearRotationModes.EXPAND, null);
+                    ImGearRasterProcessing.Deskew((ImGearRasterPage)doc.Pages[pageIndex], 0, ImGearRotationModes.EXPAND, null);
                 }
                 else
                 {
-                    ImGearPage rotatePage = doc.Pages[pageCount].Clone();
+                    ImGearPage rotatePage = doc.Pages[pageIndex].Clone();
                     ImGearReductionOptions reductionOptions = new ImGearReductionOptions();
 
                     // As above, the bit depth of the first page decides whether each clone is
                     // reduced before measuring.
-                    if (!(doc.Pages[pageCount].Document.Pages[0].DIB.BitDepth == 1))
+                    if (!(doc.Pages[pageIndex].Document.Pages[0].DIB.BitDepth == 1))
                     {
                         ImGearRasterProcessing.Reduce((ImGearRasterPage)rotatePage, new ImGearColorSpace(ImGearColorSpaceIDs.I), new int[] { 1 }, ImGearReductionMethods.MONO_THRESHOLD, reductionOptions);
                     }
 
                     double angle = ImGearRasterProcessing.FindSkewAngle((ImGearRasterPage)rotatePage);
-                    ImGearProcessing.Rotate(doc.Pages[pageCount], angle, ImGearRotationModes.EXPAND, null);
+                    ImGearProcessing.Rotate(doc.Pages[pageIndex], angle, ImGearRotationModes.EXPAND, null);
                 }
             }
         }
@@ -940,18 +940,18 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             // Blocked when the user lacks ViewImages and the override is refused. Because of
             // short-circuiting, the override prompt appears only when the right is missing.
-            bool show = !Main.DoesHavePermission(RightConstants.ViewImages) &&
+            bool blockedByViewImages = !Main.DoesHavePermission(RightConstants.ViewImages) &&
                     !ViewModelOverride.GetOverride(CurrentDocument.DocSecurityRight,
                         RightConstants.ViewImages.ToString());
 
             // Also blocked when the document has a non-blank security right that the user lacks
             // and is not overridden. A null document counts as having no security right here.
-            bool show2 = (!(CurrentDocument?.DocSecurityRight ?? "").Trim().IsEmpty() &&
+            bool blockedByDocSecurity = (!(CurrentDocument?.DocSecurityRight ?? "").Trim().IsEmpty() &&
                           (!Main.DoesHavePermission(CurrentDocument?.DocSecurityRight ?? "") &&
                            !ViewModelOverride.GetOverride(CurrentDocument?.DocSecurityRight ?? "",
                                                           CurrentDocument?.DocSecurityRight ?? "")));
 
-            if (show || show2) return;
+            if (blockedByViewImages || blockedByDocSecurity) return;
             ImageType = ViewerImageType.original;
         }
         /// <summary>

@@ -530,11 +530,11 @@ namespace Landmark.Wpf.Client.ImageViewer
                 // "300 , 120" becomes "300,120".
                 if (_signatureStamp.NullSafeTrim().IsEmpty())
                 {
-                    string ss = Main.Instance().GetSettingValue.GetSignatureStampSize();
-                    if (!ss.Contains(','))
+                    string stampSize = Main.Instance().GetSettingValue.GetSignatureStampSize();
+                    if (!stampSize.Contains(','))
                         _signatureStamp = string.Empty;
                     else
-                        _signatureStamp = ss.Replace(" ", "");
+                        _signatureStamp = stampSize.Replace(" ", "");
                 }
 
                 return _signatureStamp;
