@@ -366,32 +366,32 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                             doc.IndexingState = Document.IndexingStateEnum.Verifying;
                             doc.Index3EmptyLegalRule = Main.Instance().GetSettingValue.EmptyLegalRule;
                             _diffs = doc.GetIndexing3ComparisonFields();
-                            User u1 = Main.GetUserByID(doc.Indexing1ByUserId.GetValueOrDefault());
-                            User u3 = Main.GetUserByID(doc.Indexing2ByUserId.GetValueOrDefault());
-                            string type = "";
+                            User indexer1User = Main.GetUserByID(doc.Indexing1ByUserId.GetValueOrDefault());
+                            User indexer2User = Main.GetUserByID(doc.Indexing2ByUserId.GetValueOrDefault());
+                            string indexerHeader = "";
                             // A user id that does not resolve to a user is shown as unknown with
                             // the raw id. For example, id 42 gives "Indexer 1 = (unknown - 42)".
-                            if (u1 == null || u1.Id == 0)
+                            if (indexer1User == null || indexer1User.Id == 0)
                             {
-                                type = string.Format("Indexer 1 = (unknown - {0})\n", doc.Indexing1ByUserId.GetValueOrDefault());
+                                indexerHeader = string.Format("Indexer 1 = (unknown - {0})\n", doc.Indexing1ByUserId.GetValueOrDefault());
                             }
                             else
                             {
-                                // type is still empty at this point, so this line only holds
+                                // indexerHeader is still empty at this point, so this line only holds
                                 // "Indexer 1 = " plus the full name.
-                                type = "Indexer 1 = " + type + u1.FullName + "\n";
+                                indexerHeader = "Indexer 1 = " + indexerHeader + indexer1User.FullName + "\n";
                             }
-                            if (u3 == null || u3.Id == 0)
+                            if (indexer2User == null || indexer2User.Id == 0)
                             {
-                                type = type + string.Format( "Indexer 2 = (unknown - {0})\n", doc.Indexing2ByUserId.GetValueOrDefault());
+                                indexerHeader = indexerHeader + string.Format( "Indexer 2 = (unknown - {0})\n", doc.Indexing2ByUserId.GetValueOrDefault());
                             }
                             else
                             {
-                                type = type + "Indexer 2 = " + u3.FullName + "\n\n";
+                                indexerHeader = indexerHeader + "Indexer 2 = " + indexer2User.FullName + "\n\n";
                             }
                             // The indexer header is put before the field differences. When indexer
                             // 2 is known, a blank line separates the two parts.
-                            _diffs = type + _diffs;
+                            _diffs = indexerHeader + _diffs;
                             DispatcherInvoke(() =>
                                  {
                                      ToggleDiffsVisible = true;

@@ -182,27 +182,27 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             try
             {
                 var saveImageType = this.ImageViewerView.ImageType;
-                Document d = null;
+                Document sourceDoc = null;
                 if (doc.Source() != null)
                 {
-                    d = doc.Source();
+                    sourceDoc = doc.Source();
                 }
                 else
                 {
-                    d = doc;
+                    sourceDoc = doc;
                 }
 
                 if (((this.ImageViewerView.ImageType == ViewerImageType.normal ||
-                     this.ImageViewerView.ImageType == ViewerImageType.transferform) && d.DocumentImages.Any(di => di.HasAnnotations)) || reloadForAnnotations)
+                     this.ImageViewerView.ImageType == ViewerImageType.transferform) && sourceDoc.DocumentImages.Any(di => di.HasAnnotations)) || reloadForAnnotations)
                 {
-                    DocumentImage dii = null;
+                    DocumentImage pageImage = null;
                     if (pageNumber > -1)
                     {
-                        dii = d.DocumentImages.FirstOrDefault(t =>
+                        pageImage = sourceDoc.DocumentImages.FirstOrDefault(t =>
                             t.ImageType == ViewerImageType.normal.ToString() && t.ImageSequence.GetValueOrDefault() == pageNumber);
                     }                    
-                    if (reloadForAnnotations && Main.Instance().GetSettingValue.StoreAllAnnotations && d.OriginalImages.Count > 0 &&
-                        (dii == null || (dii.HasAnnotations && d.HasOriginalImage(dii.ImageSequence.GetValueOrDefault()))))
+                    if (reloadForAnnotations && Main.Instance().GetSettingValue.StoreAllAnnotations && sourceDoc.OriginalImages.Count > 0 &&
+                        (pageImage == null || (pageImage.HasAnnotations && sourceDoc.HasOriginalImage(pageImage.ImageSequence.GetValueOrDefault()))))
                     {
                         saveImageType = this.ImageViewerView.ImageType == ViewerImageType.normal
                             ? ViewerImageType.original
@@ -211,10 +211,10 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                                 : this.ImageViewerView.ImageType;
                         if (saveImageType == ViewerImageType.original)
                         {
-                            foreach (var dii2 in d.NormalImages)
+                            foreach (var normalImage in sourceDoc.NormalImages)
                             {
-                                var og = d.OriginalImages.FirstOrDefault(x => x.ImageSequence == dii2.ImageSequence);
-                                dii2.OriginalImageHash = og?.Hash;
+                                var originalImage = sourceDoc.OriginalImages.FirstOrDefault(x => x.ImageSequence == normalImage.ImageSequence);
+                                normalImage.OriginalImageHash = originalImage?.Hash;
                             }
                         }
                     }
@@ -224,7 +224,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                 if (reloadForAnnotations &&
                     (saveImageType == ViewerImageType.original || saveImageType == ViewerImageType.normal) &&
-                    d.OriginalPureImages.Count > 0)
+                    sourceDoc.OriginalPureImages.Count > 0)
                 {
                     if (doc.DocumentImages.Any(t =>
                         t.ImageType == ViewerImageType.originalpure.ToString() && t.ImageSequence.GetValueOrDefault() == pageNumber))
@@ -232,31 +232,31 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         specificPages = this.ImageViewerView.GetDocumentPages();
                         if (specificPages == null)
                         {
-                            specificPages = Main.Instance().OrderService.GetDocumentImagePages(d,
+                            specificPages = Main.Instance().OrderService.GetDocumentImagePages(sourceDoc,
                                 (int)saveImageType, ImageRequestLocation.Web, 0, 0, "",null);
                         }
                         else
                         {
-                            byte[] bt = null;
-                            if (d.DocumentImages.Any(t =>
+                            byte[] pureImagePage = null;
+                            if (sourceDoc.DocumentImages.Any(t =>
                                 t.ImageSequence.GetValueOrDefault() == pageNumber && t.ImageType == ViewerImageType.originalpure.ToString()))
                             {
-                                bt = Main.Instance().OrderService.GetSingleDocumentImagePage(d,
+                                pureImagePage = Main.Instance().OrderService.GetSingleDocumentImagePage(sourceDoc,
                                     ImageViewerView.PageNumber() + 1, (int)DocumentImageType.originalpure,
                                     ImageRequestLocation.Web, 0, 0, "",null);
-                                var dii2 = d.OriginalPureImages.FirstOrDefault(t =>
+                                var pureImage = sourceDoc.OriginalPureImages.FirstOrDefault(t =>
                                     t.ImageSequence.GetValueOrDefault() == ImageViewerView.PageNumber() + 1);
-                                if (dii2 != null && dii2.ImageSequence.GetValueOrDefault() == ImageViewerView.PageNumber() + 1)
+                                if (pureImage != null && pureImage.ImageSequence.GetValueOrDefault() == ImageViewerView.PageNumber() + 1)
                                 {
-                                    if (dii2.ImageRetrievalError) bt = null;
+                                    if (pureImage.ImageRetrievalError) pureImagePage = null;
                                 }
                             }
 
-                            if (bt != null)
-                                specificPages[(int)ImageViewerView.PageNumber()] = bt;
+                            if (pureImagePage != null)
+                                specificPages[ImageViewerView.PageNumber()] = pureImagePage;
                             else
-                                specificPages[(int)ImageViewerView.PageNumber()] = Main.Instance().OrderService
-                                    .GetSingleDocumentImagePage(d, ImageViewerView.PageNumber() + 1,
+                                specificPages[ImageViewerView.PageNumber()] = Main.Instance().OrderService
+                                    .GetSingleDocumentImagePage(sourceDoc, ImageViewerView.PageNumber() + 1,
                                         (int)saveImageType, ImageRequestLocation.Web, 0, 0, "",null);
                         }
                     }
@@ -267,7 +267,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     docImages = this.ImageViewerView.GetDocumentPages();
                     if (!reloadForAnnotations || docImages == null)
                     {
-                        docImages = Main.Instance().OrderService.GetDocumentImagePages(d,
+                        docImages = Main.Instance().OrderService.GetDocumentImagePages(sourceDoc,
                             (int)saveImageType, ImageRequestLocation.Web, 0, 0, "",null);
                     }
                 }
@@ -276,7 +276,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                     docImages = specificPages;
                 }
 
-                d.UpdateDocumentImageBytes(docImages, this.ImageViewerView.ImageType.ToString());
+                sourceDoc.UpdateDocumentImageBytes(docImages, this.ImageViewerView.ImageType.ToString());
 
                 this.ImageViewerView.DocRecorded = doc.IsRecorded();
                 doc.RedactionRequest = this.RedactionRequest;
@@ -288,7 +288,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 this.ImageViewerView.LoadDocument(docImages, doc.ImagesSaveFormat);
                 this.ImageViewerView.ScrollToTop();
                 this.SetFloatingStampsForPostedDocument();
-                CurrentImage = d.DocumentImages.Where(x =>
+                CurrentImage = sourceDoc.DocumentImages.Where(x =>
                         x.ImageSequence == 1 && string.Equals(x.ImageType, this.ImageViewerView.ImageType.ToString(), StringComparison.OrdinalIgnoreCase))
                     .FirstOrDefault();
                 SetCurrentPageSecurities();

@@ -194,11 +194,11 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
         private void GoBackToManageQueuesScreenCommand_Execute() //Order Queue Management
         {
-            var per1 = Main.DoesHavePermission("Process_QueueManagement", Main.Instance().CurrentLoggedInUserID());
-            var per2 = ViewModelOverride.GetOverride("Queue Management", "Process_QueueManagement", 0);
+            var hasQueueManagementRight = Main.DoesHavePermission("Process_QueueManagement", Main.Instance().CurrentLoggedInUserID());
+            var queueManagementOverridden = ViewModelOverride.GetOverride("Queue Management", "Process_QueueManagement", 0);
 
             // Either the permission or an override is enough to open queue management.
-            if (!per1 && !per2) return;
+            if (!hasQueueManagementRight && !queueManagementOverridden) return;
 
             if (MyIndexFieldView != null)
             {

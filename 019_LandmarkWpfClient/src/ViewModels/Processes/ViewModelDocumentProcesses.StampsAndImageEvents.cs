@@ -373,21 +373,21 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 				{
 					// For a single page, both the normal and the original-normal image bytes are
 					// loaded before restoring that page.
-					var result = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == Document.ImageTypeName(DocumentImageType.Normal)).FirstOrDefault();
-					if (result != null )
+					var normalImage = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == Document.ImageTypeName(DocumentImageType.Normal)).FirstOrDefault();
+					if (normalImage != null )
 					{
-						if (result.TempImageBytes == null)
+						if (normalImage.TempImageBytes == null)
 						{
-							result.TempImageBytes = Main.Instance().OrderService.GetImage(result);
+							normalImage.TempImageBytes = Main.Instance().OrderService.GetImage(normalImage);
 						}
 					}
 
-					var result2 = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == Document.ImageTypeName(DocumentImageType.OriginalNormal)).FirstOrDefault();
-					if (result2 != null)
+					var originalNormalImage = document.DocumentImages.Where(x => x.ImageSequence == e.ImageSequence && x.ImageType == Document.ImageTypeName(DocumentImageType.OriginalNormal)).FirstOrDefault();
+					if (originalNormalImage != null)
 					{
-						if (result2.TempImageBytes == null)
+						if (originalNormalImage.TempImageBytes == null)
 						{
-							result2.TempImageBytes = Main.Instance().OrderService.GetImage(result2);
+							originalNormalImage.TempImageBytes = Main.Instance().OrderService.GetImage(originalNormalImage);
 						}
 					}
 					TraceLogging.LogInfo("RestoreOriginalImage - Process", null, document, null);
