@@ -273,13 +273,13 @@ namespace Landmark.Wpf.Client.ViewModels
 
                 foreach (var docType in docTypeList)
                 {
-                    var dt = DocTypeSelected.FirstOrDefault
+                    var matchingType = DocTypeSelected.FirstOrDefault
                     (
                         t =>
                             t.Code.NullSafeTrimToLower() == docType.NullSafeTrimToLower()
                     );
 
-                    if (dt != null && dt.Code.NullSafeTrimToLower() == docType.NullSafeTrimToLower())
+                    if (matchingType != null && matchingType.Code.NullSafeTrimToLower() == docType.NullSafeTrimToLower())
                     {
                         // All entries with the matching code are checked, not just the first, in
                         // case a code appears more than once.

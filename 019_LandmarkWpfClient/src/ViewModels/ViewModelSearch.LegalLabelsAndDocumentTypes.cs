@@ -888,7 +888,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     // DocumentTypeIds is a comma list of ids compared as text against
                     // item.Id.ToString(). An entry with spaces, such as "3, 4", will not match 4.
                     // Every box is cleared first, so only the group's ids end up checked.
-                    string[] ia = _selectedDocumentGroup.DocumentTypeIds.Split(',');
+                    string[] groupTypeIds = _selectedDocumentGroup.DocumentTypeIds.Split(',');
                     foreach (var item in DocTypeSelected)
                     {
                         item.IsChecked = false;
@@ -896,28 +896,28 @@ namespace Landmark.Wpf.Client.ViewModels
 
                     foreach (var item in DocTypeSelected)
                     {
-                        foreach (var ic in ia)
+                        foreach (var groupTypeId in groupTypeIds)
                         {
-                            if (item.Id.ToString() == ic)
+                            if (item.Id.ToString() == groupTypeId)
                                 item.IsChecked = true;
                         }
                     }
 
                     // This builds the summary from checked codes in DocTypeSelected order, for
                     // example "D, MTG". A null group leaves SelectedDocTypes unchanged.
-                    string st = "";
+                    string selectedCodes = "";
                     foreach (var item in DocTypeSelected)
                     {
                         if (item.IsChecked)
                         {
-                            if (st != "") st += ", ";
-                            st += item.Code;
+                            if (selectedCodes != "") selectedCodes += ", ";
+                            selectedCodes += item.Code;
                         }
                     }
                     // "ALL" means no type is checked. ResetVisible and ResetVisibleM compare
                     // against this exact text.
-                    if (st == "") st = "ALL";
-                    SelectedDocTypes = st;
+                    if (selectedCodes == "") selectedCodes = "ALL";
+                    SelectedDocTypes = selectedCodes;
                 }
                 RaisePropertyChanged(() => SelectedDocumentGroup);
                 RaisePropertyChanged(() => DocTypeSelected);

@@ -102,13 +102,13 @@ namespace Landmark.Wpf.Client.ViewModels
             ExactQuarterSearch = Main.Instance().GetSettingValue.DefaultDocLegalExactQuarterSearch;
             SingleExactCFN = Main.Instance().GetSettingValue.DefaultCFNSearchToExact;
 
-            // d is only replaced by the preference date outside design mode; in the designer
+            // beginSearchDate is only replaced by the preference date outside design mode; in the designer
             // _oldestDate and _startDate are both the construction time.
-            var d = DateTime.Now;
+            var beginSearchDate = DateTime.Now;
 
             if (!NavigationController.IsInDesignMode)
             {
-                var sd = "";
+                var beginSearchDateText = "";
                 foreach (var s in Main.Instance().GetSettingValue.Prefs)
                 {
                     // Preference keys are matched after trimming and lowercasing, so "
@@ -116,7 +116,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     // Only the first match is used.
                     if ((s.SettingKey ?? "").Trim().ToLower() == "beginsearchdate")
                     {
-                        sd = s.SettingValue;
+                        beginSearchDateText = s.SettingValue;
                         break;
                     }
                 }
@@ -155,14 +155,14 @@ namespace Landmark.Wpf.Client.ViewModels
                     }
                 }
 
-                // sd stays empty when no "beginsearchdate" preference exists, and an unparsable or
+                // beginSearchDateText stays empty when no "beginsearchdate" preference exists, and an unparsable or
                 // empty value falls back to the current time, so the search range then starts
                 // today.
-                if (!DateTime.TryParse(sd, out d)) d = DateTime.Now;
+                if (!DateTime.TryParse(beginSearchDateText, out beginSearchDate)) beginSearchDate = DateTime.Now;
             }
 
-            _oldestDate = d;
-            _startDate = d;
+            _oldestDate = beginSearchDate;
+            _startDate = beginSearchDate;
             _endDate = DateTime.Now;
 
             IsBusy = false;
@@ -447,9 +447,8 @@ public ICommand UpdateLabelsCommand { get { return new DelegateCommand(() => Upd
         {
             get
             {
-                long i = PageIndex;
-                var os = i * _filter.MaxResults;
-                return os;
+                long pageIndex = PageIndex;
+                return pageIndex * _filter.MaxResults;
             }
         }
         public bool IsAddingNewItem { get; set; }
