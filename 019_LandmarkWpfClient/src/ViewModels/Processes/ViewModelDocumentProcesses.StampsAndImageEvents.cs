@@ -24,7 +24,6 @@ using Landmark.Domain.MainModule;
 using Newtonsoft.Json;
 using System.Drawing;
 using System.Windows.Threading;
-using Landmark.Wpf.Client.Views.Index;
 using Landmark.Infrastructure.CrossCutting;
 using Landmark.Wpf.Client.Services;
 using System.Windows.Controls;
