@@ -119,15 +119,13 @@ namespace Landmark.Wpf.Client
         public static PrintParm LoadXML(string xml)
         {
 
-            PrintParm rv = Serializer.DeserializeResponse<PrintParm>(xml, "");
-            return rv;
+            return Serializer.DeserializeResponse<PrintParm>(xml, "");
         }
 
         public static PrintParm LoadXMLFromFile(string file)
         {
             string xml = System.IO.File.ReadAllText(file);
-            PrintParm rv = Serializer.DeserializeResponse<PrintParm>(xml, "");
-            return rv;
+            return Serializer.DeserializeResponse<PrintParm>(xml, "");
         }
 
     }
