@@ -218,9 +218,9 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             SaveCurrentItem(this.CurrentItem);
             // The copy has its IDs cleared so it saves as a new record; "Copy" is appended to the
             // field name, e.g. "Lot" becomes "LotCopy".
-            var xx = (DocumentTypeField) CurrentItem.Item.CopyWithoutIDs();
-            xx.FieldName = xx.FieldName + "Copy";
-            LegalFieldAdminRow nr = CreateNewRow(xx);
+            var copy = CurrentItem.Item.CopyWithoutIDs();
+            copy.FieldName = copy.FieldName + "Copy";
+            LegalFieldAdminRow nr = CreateNewRow(copy);
             
             // The new row is added and made current before saving, because SaveCurrentItem acts on
             // CurrentItem.

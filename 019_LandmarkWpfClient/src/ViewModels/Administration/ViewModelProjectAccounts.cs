@@ -43,9 +43,9 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         {
             if (CurrentItem == null) return;
             SaveCurrentItem(this.CurrentItem);
-            var xx = (ProjectAccount) CurrentItem.Item.CopyWithoutIDs();
-            xx.AccountName = xx.AccountName + "Copy";
-            ProjectAccountAdminRow nr = CreateNewRow(xx);
+            var copy = CurrentItem.Item.CopyWithoutIDs();
+            copy.AccountName = copy.AccountName + "Copy";
+            ProjectAccountAdminRow nr = CreateNewRow(copy);
             
             this.AdministrationRows.Add(nr);
             this.CurrentItem = nr;

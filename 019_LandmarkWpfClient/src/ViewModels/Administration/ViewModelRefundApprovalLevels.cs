@@ -89,10 +89,10 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
         {
             if (CurrentItem == null) return;
             SaveCurrentItem(this.CurrentItem);
-            var xx = (RefundApprovalLevel)CurrentItem.Item.CopyWithoutIDs();
-            xx.Code = xx.Code + "Copy";
-            xx.Description = xx.Description + "Copy";
-            RefundApprovalLevelAdminRow nr = CreateNewRow(xx);
+            var copy = CurrentItem.Item.CopyWithoutIDs();
+            copy.Code = copy.Code + "Copy";
+            copy.Description = copy.Description + "Copy";
+            RefundApprovalLevelAdminRow nr = CreateNewRow(copy);
             
             this.AdministrationRows.Add(nr);
             this.CurrentItem = nr;

@@ -91,15 +91,15 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                 return;
 
             //  Clone the current item
-            Role cwi = CurrentItem.Item.CopyWithoutIDs();
+            Role copy = CurrentItem.Item.CopyWithoutIDs();
 
             // The suffix is appended with no separator, so a role named "Admin" becomes
             // "AdminCopy"; duplicating the copy again gives "AdminCopyCopy".
-            cwi.RoleName += "Copy";
-            cwi.RoleDescription += "Copy";
+            copy.RoleName += "Copy";
+            copy.RoleDescription += "Copy";
 
             //  Create a new row for the cloned item
-            RoleAdminRow newRow = CreateNewRow(cwi);
+            RoleAdminRow newRow = CreateNewRow(copy);
 
             //  Add the new row
             AdministrationRows.Add(newRow);
