@@ -433,11 +433,11 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                                 Roles.Add(t);
                                 // The break adds each right at most once for each role the user
                                 // holds, even when several link rows match.
-                                foreach (var trt in _baseRights)
+                                foreach (var right in _baseRights)
                                 {
-                                    foreach (var tr in _baseRoleRight.Where(q => q.RoleId == t.Id && trt.Id == q.RightId))
+                                    foreach (var tr in _baseRoleRight.Where(q => q.RoleId == t.Id && right.Id == q.RightId))
                                     {
-                                        Rights.Add(trt);
+                                        Rights.Add(right);
                                         break;
                                     }
                                 }
@@ -536,11 +536,11 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                                 Users.Add(t);
                             }
                         }
-                        foreach (var trt in _baseRights)
+                        foreach (var right in _baseRights)
                         {
-                            foreach (var tr in _baseRoleRight.Where(q => q.RoleId == _selectedRole.Id && trt.Id == q.RightId))
+                            foreach (var tr in _baseRoleRight.Where(q => q.RoleId == _selectedRole.Id && right.Id == q.RightId))
                             {
-                                Rights.Add(trt);
+                                Rights.Add(right);
                                 break;
                             }
                         }
@@ -587,13 +587,13 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
                             foreach (var tr in _baseRoleRight.Where(q => q.RoleId == t.Id && _selectedRight.Id == q.RightId))
                             {
                                 Roles.Add(t);
-                                foreach (var trt in _baseUsers)
+                                foreach (var user in _baseUsers)
                                 {
                                     // A user is added once for each matching role, so a user
                                     // holding two roles that grant this right appears twice.
-                                    foreach (var ur in _baseUserRole.Where(q => q.RoleId == t.Id && q.UserId == trt.Id))
+                                    foreach (var ur in _baseUserRole.Where(q => q.RoleId == t.Id && q.UserId == user.Id))
                                     {
-                                        Users.Add(trt);
+                                        Users.Add(user);
                                         break;
                                     }
                                 }
