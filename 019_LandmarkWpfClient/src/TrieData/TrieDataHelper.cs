@@ -376,7 +376,7 @@ namespace Landmark.Wpf.Client.TrieData
 		public static bool RequiresRedaction(Document doc)
 		{
 			// If it's already flagged as redacted then it does not need redaction
-			if (doc.MainProps().IsRedacted == true)
+			if (doc.MainProps().IsRedacted)
 			{
 				return false;
 			}
@@ -436,7 +436,7 @@ namespace Landmark.Wpf.Client.TrieData
 		public static bool RequiresVerification(Document doc)
 		{
 			// If it is already verified then it does not need verification
-			if (doc.MainProps().IsVerified() == true)
+			if (doc.MainProps().IsVerified())
 			{
 				return false;
 			}

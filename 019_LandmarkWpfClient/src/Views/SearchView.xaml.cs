@@ -253,7 +253,7 @@ namespace Landmark.Wpf.Client.Views
         {
             try
             {
-                if (Client.Main.InChronicleMode == true)
+                if (Client.Main.InChronicleMode)
                 {
                     // Index 13 is the position of the Chronicle tab among the tab items.
                     tabControl.SelectedIndex = 13;
@@ -313,7 +313,7 @@ namespace Landmark.Wpf.Client.Views
         {
             // The handler is attached at most once; the flag stays false until the grid's scroll
             // viewer exists, so a later call after a search can still attach it.
-            if (_scrollhandlerSet == true) return;
+            if (_scrollhandlerSet) return;
             // The scroll viewer is looked up in the visual tree, so it may be missing before the
             // grid has been templated.
             GridViewScrollViewer t = System.Linq.Enumerable.FirstOrDefault(SearchGrid.ChildrenOfType<GridViewScrollViewer>());
@@ -501,7 +501,7 @@ namespace Landmark.Wpf.Client.Views
 
             // Turning thumbnails on loads them at once for the rows already visible, without
             // waiting for a scroll.
-            if (Landmark.Wpf.Client.Properties.Settings.Default.ShowThumbnails == true)
+            if (Landmark.Wpf.Client.Properties.Settings.Default.ShowThumbnails)
                 LoadThumbnails();
         }
     }

@@ -110,7 +110,7 @@ namespace Landmark.Wpf.Client.Views.Main
 
             if(chartMap != null)
             {
-                if (diffMap == true)
+                if (diffMap)
                 {
                     RadChart1.SeriesMappings.Clear();
                     foreach (SeriesMapping sm in chartMap)
