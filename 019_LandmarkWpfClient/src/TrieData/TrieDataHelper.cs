@@ -64,14 +64,14 @@ namespace Landmark.Wpf.Client.TrieData
 						File.Delete(tempFile);
 					}
 
-					string url2 = "";
-					url2 = result.FileName;
+					string downloadUrl = "";
+					downloadUrl = result.FileName;
 
-					url2 = "https://test.clerkecertify.com/DownloadCertifiedCourtImage/GetECertORImage?UniqueReferenceCode=UNIQUE-REFERENCE-CODE";
+					downloadUrl = "https://test.clerkecertify.com/DownloadCertifiedCourtImage/GetECertORImage?UniqueReferenceCode=UNIQUE-REFERENCE-CODE";
 
 					using (WebClient client = new WebClient())
 					{
-						client.DownloadFile(url2, tempFile);
+						client.DownloadFile(downloadUrl, tempFile);
 					}
 
 					System.Diagnostics.Process.Start(tempFile);
