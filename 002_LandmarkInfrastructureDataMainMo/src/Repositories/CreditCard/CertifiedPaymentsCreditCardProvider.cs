@@ -78,21 +78,21 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                     URL_Fee = ccproviderSetting.URL_Fee.NullSafeTrim();
                     // A trailing slash is added so relative paths such as "clients/accessToken"
                     // are appended to the base address instead of replacing its last segment.
-                    if (!URL_Fee.EndsWith("/") == true)
+                    if (!URL_Fee.EndsWith("/"))
                     {
                         URL_Fee += "/";
                     }
 
                     //Api to process payment
                     URL_Payment = ccproviderSetting.URL_Payment.NullSafeTrim();
-                    if (!URL_Payment.EndsWith("/") == true)
+                    if (!URL_Payment.EndsWith("/"))
                     {
                         URL_Payment += "/";
                     }
 
                     //Api to obtain authorization token 
                     URL_Token = ccproviderSetting.URL_Token.NullSafeTrim();
-                    if (!URL_Token.EndsWith("/") == true)
+                    if (!URL_Token.EndsWith("/"))
                     {
                         URL_Token += "/";
                     }
@@ -391,7 +391,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
 
                 // A non-success HTTP status adds no error here; the empty reference number is
                 // caught in the finally block instead.
-                if (response.IsSuccessStatusCode == true)
+                if (response.IsSuccessStatusCode)
                 {
                     //The final response we got back, in string format
                     string resultJsonStr = response.Content.ReadAsStringAsync().Result;
@@ -573,7 +573,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                     // from the JSON by NullValueHandling.Ignore.
                     model.Card = card;
                     CertifiedPaymentsCreditCardProviderClasses.ECheck eCheck = null;
-                    if (tAdditionalInfo.isEcheck == true)
+                    if (tAdditionalInfo.isEcheck)
                     {
                         eCheck = new CertifiedPaymentsCreditCardProviderClasses.ECheck();
                         eCheck.AccountNumber = payment.CreditInfo.AccountNumber.NullSafeTrim();
