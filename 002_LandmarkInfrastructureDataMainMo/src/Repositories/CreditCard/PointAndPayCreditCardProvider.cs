@@ -457,7 +457,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 InsertDataNode(doc, dataStruct, "ChargeExpirationMMYY", payment.CreditInfo.ExpirationMonth + payment.CreditInfo.ExpirationYear.Right(2));
             }
 
-            if (additionalInfo.isEcheck == true)
+            if (additionalInfo.isEcheck)
             {
                 InsertDataNode(doc, dataStruct, "Action", "PaymentEcheck");
                 InsertDataNode(doc, dataStruct, "CheckAccountNumber", payment.CreditInfo.AccountNumber.NullSafeTrim().Replace("-", "").Replace(".", "").Trim());
@@ -800,7 +800,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 InsertDataNode(doc, dataStruct, "ChargeExpirationMMYY", payment.CreditInfo.ExpirationMonth + payment.CreditInfo.ExpirationYear.Right(2));
             }
 
-            if (additionalInfo.isEcheck == true)
+            if (additionalInfo.isEcheck)
             {
                 InsertDataNode(doc, dataStruct, "Action", "CreatePaymentTokenEcheck");
                 InsertDataNode(doc, dataStruct, "CheckAccountNumber", payment.CreditInfo.AccountNumber.NullSafeTrim().Replace("-", "").Replace(".", "").Trim());
