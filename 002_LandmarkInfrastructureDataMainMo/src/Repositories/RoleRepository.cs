@@ -134,13 +134,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     (string.Format(CultureInfo.InvariantCulture,"Invalid Store Context", GetType().Name));
             }
             
-            var rigths = mainDbContext.Roles.Include(x => x.RoleRights).Include(x => x.UserRoles);
+            var query = mainDbContext.Roles.Include(x => x.RoleRights).Include(x => x.UserRoles);
             
-            if (rigths != null)
+            if (query != null)
             {
                 // ToList runs the query once, so the roles returned are exactly the ones tracked
                 // below. When nothing matches, the result is an empty list, not null.
-                roles = rigths.Where(filter).ToList();
+                roles = query.Where(filter).ToList();
                 foreach (var item in roles)
                 {
                     item.StartTracking();

@@ -118,13 +118,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             
             if (mainDbContext != null)
             {
-                var rigths = mainDbContext.RoleRights.Include(x => x.Role).Include(x => x.Right);
+                var query = mainDbContext.RoleRights.Include(x => x.Role).Include(x => x.Right);
                
-                if (rigths != null)
+                if (query != null)
                 {
                     // Materialised once, so the tracked links and the returned links are the same
                     // instances; no match gives an empty list.
-                    roleRights = rigths.Where(filter).ToList();
+                    roleRights = query.Where(filter).ToList();
                     foreach (var item in roleRights)
                     {
                         item.StartTracking();
