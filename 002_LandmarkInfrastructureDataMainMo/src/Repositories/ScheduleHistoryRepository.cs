@@ -115,13 +115,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             
             if (mainDbContext != null)
             {
-                var schedules = mainDbContext.ScheduleHistories.Include(x => x.Schedule);
+                var query = mainDbContext.ScheduleHistories.Include(x => x.Schedule);
 
-                if (schedules != null)
+                if (query != null)
                 {
                     // One query, materialised into a list, so the tracked rows are the returned
                     // rows. An empty match gives an empty list.
-                    scheduleHistorys = schedules.Where(filter).ToList();
+                    scheduleHistorys = query.Where(filter).ToList();
                     foreach (var item in scheduleHistorys)
                     {
                         item.StartTracking();

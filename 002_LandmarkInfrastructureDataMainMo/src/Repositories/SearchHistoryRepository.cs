@@ -112,13 +112,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             
             if (mainDbContext != null)
             {
-                var searchs = mainDbContext.SearchHistories.Include(x => x.User);
+                var query = mainDbContext.SearchHistories.Include(x => x.User);
                 
-                if (searchs != null)
+                if (query != null)
                 {
                     // Materialised once, so the returned entries are the ones tracked here; no
                     // match gives an empty list.
-                    searchHistorys = searchs.Where(filter).ToList();
+                    searchHistorys = query.Where(filter).ToList();
                     foreach (var item in searchHistorys)
                     {
                         item.StartTracking();
