@@ -155,24 +155,24 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 		{
 			// Users whose MasterAccountId equals masterId; users with no master account are
 			// excluded by the HasValue test.
-			var linQ = GetFilteredElements(t => t.MasterAccountId.HasValue && t.MasterAccountId.Value == masterId).ToList();
-			if (linQ != null)
+			var subAccounts = GetFilteredElements(t => t.MasterAccountId.HasValue && t.MasterAccountId.Value == masterId).ToList();
+			if (subAccounts != null)
 			{
-				linQ.ToList().ForEach(x => x.StartTracking());
+				subAccounts.ToList().ForEach(x => x.StartTracking());
 			}
-			return linQ;
+			return subAccounts;
 		}
 
 		public List<WebUser> GetBySearchText(string text)
 		{
 			// Matches the text anywhere in last name, first name or e-mail and returns at most
 			// 1000 users, in no defined order.
-			var linQ = GetFilteredElements(t => t.LastName.Contains(text) || t.FirstName.Contains(text) || t.Email.Contains(text)).Take(1000).ToList();
-			if (linQ != null)
+			var users = GetFilteredElements(t => t.LastName.Contains(text) || t.FirstName.Contains(text) || t.Email.Contains(text)).Take(1000).ToList();
+			if (users != null)
 			{
-				linQ.ToList().ForEach(x => x.StartTracking());
+				users.ToList().ForEach(x => x.StartTracking());
 			}
-			return linQ;
+			return users;
 		}
 	}
 }
