@@ -54,9 +54,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.Assessor
         {
             try
             {
-                var lhsAssName = System.Reflection.Assembly.GetExecutingAssembly().ToString();
-                var AssessorProvider = System.Activator.CreateInstance(lhsAssName, "Landmark.Infrastructure.Data.MainModule.Repositories.Assessor."+provider + "AssessorRepository").Unwrap();
-                return (IAssessorProviderRepository)AssessorProvider;
+                var assemblyName = System.Reflection.Assembly.GetExecutingAssembly().ToString();
+                var assessorProvider = System.Activator.CreateInstance(assemblyName, "Landmark.Infrastructure.Data.MainModule.Repositories.Assessor."+provider + "AssessorRepository").Unwrap();
+                return (IAssessorProviderRepository)assessorProvider;
             }
             catch (Exception ex)
             {
