@@ -155,13 +155,13 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
             string terminalIdFileName = applicationDirectory + "TerminalID.txt";
             if(System.IO.File.Exists(terminalIdFileName))
             {
-                string termline = File.ReadAllText(terminalIdFileName).NullSafeTrim();
-                if (!termline.NullSafeTrim().Contains(","))
+                string terminalLine = File.ReadAllText(terminalIdFileName).NullSafeTrim();
+                if (!terminalLine.NullSafeTrim().Contains(","))
                 {
                     TraceLogging.LogInfo(string.Format("CITEPAY - Missing comma in TerminalID.txt file"));
                     throw new Exception("Missing comma in TerminalID.txt file");
                 }
-                string[] parts = termline.Split(',');
+                string[] parts = terminalLine.Split(',');
                 string terms = parts[0].NullSafeTrim();
                 int tVal = 0;
                 int.TryParse(terms, out tVal);
@@ -264,25 +264,25 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 var client = new RestClient(_endpoint) { Timeout = _timeout };
                 var request = new RestRequest("sale", Method.POST) { RequestFormat = DataFormat.Json };
                 request.AddBody(new { amount = paysubmit.PayAmount, terminalId = _terminalId, acceptorId = _acceptorId, orderId = paysubmit.Description, transactionReferenceId = paysubmit.RefId, applicationName = "Landmark", paymentOperator = paysubmit.PaymentOperator});
-                var r = client.Post<SaleResponse>(request);
+                var saleResponse = client.Post<SaleResponse>(request);
                 sw.Stop();
                 // The raw response is written only when a POS folder sits beside the assembly.
                 // Failures there never reach the payment.
-                LogResponse(r, sw.ElapsedMilliseconds); 
+                LogResponse(saleResponse, sw.ElapsedMilliseconds); 
                 // An error flag in the citepayConfig response header fails the payment before the
                 // sale body is looked at, whatever the sale result.
-                var configValue = r.Headers.FirstOrDefault(x => string.Equals("citepayConfig", x.Name, StringComparison.CurrentCultureIgnoreCase));
+                var configValue = saleResponse.Headers.FirstOrDefault(x => string.Equals("citepayConfig", x.Name, StringComparison.CurrentCultureIgnoreCase));
                 if (configValue != null && configValue.Value != null)
                 {
-                    var an = global::RestSharp.SimpleJson.DeserializeObject<CitePayConfig>(configValue.Value.ToString(), new PocoJsonSerializerStrategy());
-                    if (an.error) return Error(retVal, an.errorMessage);
+                    var citePayConfig = global::RestSharp.SimpleJson.DeserializeObject<CitePayConfig>(configValue.Value.ToString(), new PocoJsonSerializerStrategy());
+                    if (citePayConfig.error) return Error(retVal, citePayConfig.errorMessage);
                 }
 
                 // A non-OK HTTP status fails here only when the body does not also report
                 // approval. An OK status always moves on to the checks below. The message joins
                 // body, status and transport errors so that any of them shows up.
-                if (r.StatusCode != HttpStatusCode.OK && r.Data?.isApproved != true) return Error(retVal, r.Data?.errorMessage + System.Environment.NewLine + r.StatusDescription + System.Environment.NewLine + r.ErrorMessage + System.Environment.NewLine + r.Content);
-                var response = r.Data;
+                if (saleResponse.StatusCode != HttpStatusCode.OK && saleResponse.Data?.isApproved != true) return Error(retVal, saleResponse.Data?.errorMessage + System.Environment.NewLine + saleResponse.StatusDescription + System.Environment.NewLine + saleResponse.ErrorMessage + System.Environment.NewLine + saleResponse.Content);
+                var response = saleResponse.Data;
                 if (response == null) return Error(retVal, "No response");
                 // A sale counts as approved only when isApproved is true, error is false and
                 // statusCode equals "approved" in any case. Without an errorMessage, the text
