@@ -129,9 +129,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
 
             if (!termid.IsEmpty() && _setting != null && _setting.EMVMAP != null && _setting.EMVMAP.Count > 0)
             {
-                var d = _setting.EMVMAP.FirstOrDefault(t => t.ListValue.NullSafeTrimToLower() == termid.NullSafeTrimToLower());
-                if (d != null && d.Id != 0 && !d.Description.IsEmpty())
-                    return d.Description.NullSafeTrim();
+                var emvMapping = _setting.EMVMAP.FirstOrDefault(t => t.ListValue.NullSafeTrimToLower() == termid.NullSafeTrimToLower());
+                if (emvMapping != null && emvMapping.Id != 0 && !emvMapping.Description.IsEmpty())
+                    return emvMapping.Description.NullSafeTrim();
             }
 
             return itemKey;
