@@ -121,7 +121,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 // The signed string is the properties except token, ordinal-sorted by name, joined
                 // as name=value with '&'. For example:
                 // amount=12.50&note=7&office=records&payonly=yes&pos=true&return_url=…
-                var stringtotoken =
+                var stringToSign =
                     string.Join("&",
                         postdata.GetType().GetProperties()
                         .OrderBy(x=>x.Name)
@@ -131,7 +131,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
 
                 // SHA-crypt ("$5$") uses the setting password as salt. Only the last '$' segment,
                 // the hash, is sent as the token.
-                var fullHash = CryptUtils.Crypt(stringtotoken, "$5$" + _setting.Password + "$");
+                var fullHash = CryptUtils.Crypt(stringToSign, "$5$" + _setting.Password + "$");
                 var arrOfsToken = fullHash.Split('$');
                 postdata.token = arrOfsToken[arrOfsToken.Length - 1];
 
