@@ -411,8 +411,6 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
             out string status,
             out string paymentReceiptConfirmation)
         {
-            string testLogTmp = "";
-
             sbErrors.Clear();
             feeAmount = 0.00M;
             status = string.Empty;
