@@ -117,8 +117,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
         {
             // Descendants returns matches in document order, so the first match is the element
             // that appears earliest in the template.
-            var masterDecendant = xDocument.Descendants(entry).Select(anyElement => anyElement);
-            return masterDecendant;
+            return xDocument.Descendants(entry).Select(anyElement => anyElement);
         }
 
         /// <summary>
