@@ -87,7 +87,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.FinanceExport
                         }
                     }
 
-                    var exportObject = (object)null;
+                    object exportObject = null;
                     
                     switch (export)
                     {
@@ -194,7 +194,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.FinanceExport
         private List<PELVITIX.AR.RootElementRecordsB1> GetDistinctRecordsARB1(DataTable dt)
         {
             var records = new List<PELVITIX.AR.RootElementRecordsB1>();
-            var distinctTest = new HashSet<string>();
+            var seenB1Keys = new HashSet<string>();
             foreach(var row in dt.AsEnumerable())
             {
                 var record = new PELVITIX.AR.RootElementRecordsB1();
@@ -204,9 +204,9 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.FinanceExport
 
                 // consecutive checks exactly identical to the first apparently in a single payment
                 // will not generate a new outer record (B1)
-                if (!distinctTest.Contains(result))
+                if (!seenB1Keys.Contains(result))
                 {
-                    distinctTest.Add(result);
+                    seenB1Keys.Add(result);
                     records.Add(record);
                 }
             }
