@@ -73,8 +73,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             var rolledBack = false;
             try
             {
-                var query = ById(id);
-                return query;
+                return ById(id);
             }
             catch (Exception)
             {

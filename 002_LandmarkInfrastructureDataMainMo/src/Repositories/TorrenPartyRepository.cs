@@ -68,8 +68,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             bool rolledBack = false;
             try
             {
-                TorrenParty entity = ById(id);
-                return entity;
+                return ById(id);
             }
             catch (Exception)
             {

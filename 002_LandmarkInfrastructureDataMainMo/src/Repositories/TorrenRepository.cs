@@ -71,8 +71,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             bool rolledBack = false;
             try
             {
-                Torren entity = ById(id);
-                return entity;
+                return ById(id);
             }
             catch (Exception)
             {

@@ -64,8 +64,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
             bool rolledBack = false;
             try
             {
-                UserPreference entity = ById(id);
-                return entity;
+                return ById(id);
             }
             catch (Exception)
             {
