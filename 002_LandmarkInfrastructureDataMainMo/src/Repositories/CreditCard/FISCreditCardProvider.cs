@@ -169,8 +169,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
         /// </summary>
         private string ProcessCreditCardECheck(ReceiptPayment payment, AdditionalInfo additionalInfo)
         {
-            var tServiceReference = new Landmark.Infrastructure.Data.MainModule.FisPayDirect.ApiServiceClient(_setting.EndPoint);
-            var client = tServiceReference;
+            var client = new Landmark.Infrastructure.Data.MainModule.FisPayDirect.ApiServiceClient(_setting.EndPoint);
 
             // Parentheses, dashes and spaces are stripped from the account and routing numbers. A
             // null number throws and is caught by ProcessTransaction.
@@ -205,7 +204,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 return null;
             }
 
-            return ProcessPayment(payment, additionalInfo, tServiceReference, tokenizeResult.TokenId);
+            return ProcessPayment(payment, additionalInfo, client, tokenizeResult.TokenId);
         }
 
         /// <summary>
