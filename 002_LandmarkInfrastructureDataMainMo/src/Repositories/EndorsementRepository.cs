@@ -117,7 +117,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
 
                         // Tracking is started on each related document type as well, so changes
                         // made through the endorsement's collection are picked up too.
-                        foreach (var item2 in item.DocumentTypes) item2.StartTracking();
+                        foreach (var documentType in item.DocumentTypes) documentType.StartTracking();
 
                     }
                 }
@@ -156,7 +156,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                     foreach (var item in result)
                     {
                         item.StartTracking();
-                        foreach (var item2 in item.DocumentTypes) item2.StartTracking();
+                        foreach (var documentType in item.DocumentTypes) documentType.StartTracking();
                     }
                 }
                 return result;
