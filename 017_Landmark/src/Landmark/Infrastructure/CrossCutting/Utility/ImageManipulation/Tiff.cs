@@ -26,7 +26,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             using (MemoryStream streamTIFF = new MemoryStream(ba))
             {
                 BitmapDecoder decoder = BitmapDecoder.Create(streamTIFF, BitmapCreateOptions.None, BitmapCacheOption.Default);
-                return (double)(decoder.Frames.Count == 0 ? 0.0d : decoder.Frames[0].DpiX);
+                return decoder.Frames.Count == 0 ? 0.0d : decoder.Frames[0].DpiX;
             }
         }
 
@@ -185,7 +185,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                     {
                         // saveFormat 0 selects CCITT Group 4 (bilevel only); any other value
                         // selects LZW.
-                        ep.Param[0] = new EncoderParameter(new Encoder(Encoder.Compression.Guid), (long)(saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
+                        ep.Param[0] = new EncoderParameter(new Encoder(Encoder.Compression.Guid), (saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
 
                         using (MemoryStream ms4 = new MemoryStream())
                         {
@@ -349,7 +349,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             jpgEncoderParameters = new EncoderParameters(1);
             // The parameter set is reused for every page; the TIFF encoder is found by exact MIME
             // match and may be null if none exists.
-            jpgEncoderParameters.Param[0] = new EncoderParameter(Encoder.Compression, (long)(saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
+            jpgEncoderParameters.Param[0] = new EncoderParameter(Encoder.Compression, (saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
             ImageCodecInfo tifEncoderInfo = null;
             foreach (var codec in ImageCodecInfo.GetImageEncoders())
             {
@@ -414,7 +414,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                 // The first Save must carry MultiFrame so later SaveAdd calls append pages to the
                 // same file.
                 myEncoderParameters.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)System.Drawing.Imaging.EncoderValue.MultiFrame);
-                myEncoderParameters.Param[1] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)(saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
+                myEncoderParameters.Param[1] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
 
                 var tempFilename = Path.GetTempFileName();
                 // Pages go through temp files, so each Bitmap reads from a file that stays open
@@ -536,7 +536,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                     if (string.Compare(encoder.MimeType, "image/tiff", true) == 0)
                     {
                         EncoderParameters encoderParams = new EncoderParameters(2);
-                        encoderParams.Param[1] = new EncoderParameter(new Encoder(Encoder.Compression.Guid), (long)(saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
+                        encoderParams.Param[1] = new EncoderParameter(new Encoder(Encoder.Compression.Guid), (saveFormat == 0 ? (long)EncoderValue.CompressionCCITT4 : (long)EncoderValue.CompressionLZW));
 
                         Bitmap page;
                         for (int i = 1; i <= pages.Count; i++)
@@ -801,11 +801,11 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                     System.Console.WriteLine("");
 
                     iPixelPosition = (i * nStrideMultiplier);
-                    iEndPixelPosition = (int)(iPixelPosition + bmpdata.Width - 1);
+                    iEndPixelPosition = iPixelPosition + bmpdata.Width - 1;
 
                     for (int j = iPixelPosition; j <= iEndPixelPosition; j++)
                     {
-                        iByteToTest = (int)(j / 8);
+                        iByteToTest = j / 8;
                         iTestMask = 1 << 7 - (j % 8);
                         bytCurrentByte = *(pbytBitPointer + iByteToTest);
 
@@ -828,7 +828,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             }
             finally
             {
-                if (bBitmapIsLocked == true)
+                if (bBitmapIsLocked)
                 {
                     try
                     {
@@ -963,7 +963,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             {
                 // Byte offset of the first source pixel; the bit position within that byte is kept
                 // separately.
-                iStartOfSourceScan = (int)(oldX / 8);
+                iStartOfSourceScan = oldX / 8;
             }
             else
             {
@@ -1007,7 +1007,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                 int currentPixelOld = iStartOfSourceScan + 1;
                 // Mask of the line's first source pixel's bit within that byte; the value 0
                 // triggers loading a fresh byte with mask 128.
-                iOldX_WidthBitDiff = (int)(0x80 >> (oldX & 7));
+                iOldX_WidthBitDiff = 0x80 >> (oldX & 7);
                 iStartOfSourceScan += bmSrcData.Stride;
 
                 int currentPixelBuffer = oldFrameLineBuffer;
