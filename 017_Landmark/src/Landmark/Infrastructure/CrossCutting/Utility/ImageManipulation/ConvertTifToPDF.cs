@@ -34,11 +34,11 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
         /// </summary>
         public static byte[] ConvertPageUsingABCPDF(byte[] tiffImage, string watermarkText = "", decimal allowPrintingWithRecordHeight = 0M, decimal AllowPrintingPlotScaling = 0M)
         {
-            byte[][] result1 = new byte[1][];
-            result1[0] = tiffImage;
+            byte[][] pages = new byte[1][];
+            pages[0] = tiffImage;
             // Wraps the single page as a one-element array so it shares the multi-page sizing and
             // watermark path.
-            return ConvertUsingABCPDF(result1, watermarkText, allowPrintingWithRecordHeight, AllowPrintingPlotScaling);
+            return ConvertUsingABCPDF(pages, watermarkText, allowPrintingWithRecordHeight, AllowPrintingPlotScaling);
         }
 
         /// <summary>
@@ -133,9 +133,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                                 // With this flag fixed false, oversize pages always keep their own
                                 // measured size as the media box.
                                 bool _allowPrintingPlotScaling = false;
-                                if (_allowPrintingPlotScaling == true)
+                                if (_allowPrintingPlotScaling)
                                 {
-                                    if (_isLandscape == true)
+                                    if (_isLandscape)
                                     {
                                         double _pageHeight = doc.Rect.Height * 2592d / doc.Rect.Width;
                                         doc.MediaBox.String = string.Format("0 0 {0} {1}", doc.Rect.Width, _pageHeight);
@@ -149,7 +149,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                                 else
                                 {
                                     _isLandscape = true;
-                                    if (_isLandscape == true)
+                                    if (_isLandscape)
                                     {
                                         doc.MediaBox.String = string.Format("0 0 {0} {1}", doc.Rect.Width, doc.Rect.Height);
                                     }
@@ -365,16 +365,16 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
                 // Expects "height x width" in inches, for example "11x8.5", giving 792 by 612
                 // points.
                 forceMaxPageSize = forceMaxPageSize.Trim().Replace(" ", string.Empty).ToLower();
-                int indexx = forceMaxPageSize.IndexOf("x");
-                if (indexx != -1 && img.VRes > 0 && img.HRes > 0)
+                int separatorIndex = forceMaxPageSize.IndexOf("x");
+                if (separatorIndex != -1 && img.VRes > 0 && img.HRes > 0)
                 {
                     double _maxNewHeight = 0;
-                    double.TryParse(forceMaxPageSize.Substring(0, indexx), out _maxNewHeight);
+                    double.TryParse(forceMaxPageSize.Substring(0, separatorIndex), out _maxNewHeight);
                     if (_maxNewHeight > 0)
                     {
                         newMaxHeightPoints = _maxNewHeight * CPointsPerInch;
                     }
-                    double.TryParse(forceMaxPageSize.Substring(indexx + 1), out _maxNewHeight);
+                    double.TryParse(forceMaxPageSize.Substring(separatorIndex + 1), out _maxNewHeight);
                     if (_maxNewHeight > 0)
                     {
                         newMaxWidthPoints = _maxNewHeight * CPointsPerInch;
