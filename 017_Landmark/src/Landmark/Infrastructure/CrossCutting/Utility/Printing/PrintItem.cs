@@ -758,20 +758,20 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
 
         private float DrawBarcodeAnnotationBlockLines(PrintPageEventArgs e, float yLocation, StringFormat bFormat, System.Drawing.Brush brush, BarcodeStampBlock block, int xLocation, Font font)
         {
-            // font1 sizes LineHeight as points and only sets the spacing. The lines themselves are
+            // spacingFont sizes LineHeight as points and only sets the spacing. The lines themselves are
             // drawn in the block's font.
-            using (Font font1 = new Font(font.FontFamily, block.LineHeight, font.Style))
+            using (Font spacingFont = new Font(font.FontFamily, block.LineHeight, font.Style))
             {
                 // RemoveEmptyEntries means blank lines take no space.
                 foreach (string line in block.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     SizeF size = e.Graphics.MeasureString(line, font);
-                    // 80% of the height difference goes above each line, and the full font1 height
+                    // 80% of the height difference goes above each line, and the full spacingFont height
                     // goes after it. For example, heights 6 and 15 give y + 7.2, then + 15.
-                    int extra = font1.Height - font.Height;
+                    int extra = spacingFont.Height - font.Height;
                     yLocation += extra * 0.8f;
-                    e.Graphics.DrawString(line, font, brush, new RectangleF(xLocation, yLocation, size.Width, font1.Height), bFormat);
-                    yLocation += font1.Height;
+                    e.Graphics.DrawString(line, font, brush, new RectangleF(xLocation, yLocation, size.Width, spacingFont.Height), bFormat);
+                    yLocation += spacingFont.Height;
                 }
             }
         
