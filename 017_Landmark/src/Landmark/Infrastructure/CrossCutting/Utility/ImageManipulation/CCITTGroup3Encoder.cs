@@ -47,9 +47,9 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.ImageManipulation
             // Width and Height are still zero here because they are only set by the stream
             // overload, so the initial capacity is zero and the MemoryStream grows as needed.
             MemoryStream ms = new MemoryStream(Width * Height / 2);
-            int i = EncodeBitmap(source, ms);
+            int byteCount = EncodeBitmap(source, ms);
             encodedBytes = ms.ToArray();
-            return i;
+            return byteCount;
         }
 
         /// <summary>
