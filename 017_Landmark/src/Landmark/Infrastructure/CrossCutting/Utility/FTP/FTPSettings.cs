@@ -49,7 +49,7 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.FTP
                 , SSHHostKey = sshKey
                 , Secure = secure
                 , Passive = passive
-                , FtpSecureType = string.IsNullOrEmpty(ftpSecureType) == true ? "None" : ftpSecureType
+                , FtpSecureType = string.IsNullOrEmpty(ftpSecureType) ? "None" : ftpSecureType
                 , FtpCertificate = ftpCertificate
                 , PortNumber = portNumber
                 , DisableTransferResume = disableTransferResume
