@@ -197,12 +197,12 @@ namespace PrintDoc
                     App.LogInfo("ViewModelImageViewer.LoadDocument Before Load 1");
                     doc = ImageGear.Formats.ImGearFileFormats.LoadDocument(ms);
                     
-                    // The check against 0x90014 applies only when not scanning or importing, and
+                    // The check against TIF_JPG applies only when not scanning or importing, and
                     // it turns off the black-and-white request for that format.
                     if (!_scanningOrImporting)
                     {
                         // Outside scanning or importing, images deeper than 1 bit keep their depth.
-                        if (((int)GetSaveFormat(doc) == 0x90014) && formatIsBlackAndWhite)
+                        if ((GetSaveFormat(doc) == ImGearSavingFormats.TIF_JPG) && formatIsBlackAndWhite)
                         {
                             formatIsBlackAndWhite = false;
                         }
