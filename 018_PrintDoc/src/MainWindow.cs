@@ -241,7 +241,7 @@ namespace PrintDoc
         /// </summary>
         void UpdateImage(ImGearDocument doc)
         {
-            ImageGear.Core.ImGearPage P = null;
+            ImageGear.Core.ImGearPage page = null;
             if (_igWordDocument == null)
             {
                 _igWordDocument = doc;
@@ -258,9 +258,9 @@ namespace PrintDoc
                 // Uses do/while, so doc must hold at least one page, otherwise Pages[0] throws.
                 do
                 {
-                    P = doc.Pages[0];
-                    doc.Pages.Remove(P);
-                    _igWordDocument.Pages.Add(P);
+                    page = doc.Pages[0];
+                    doc.Pages.Remove(page);
+                    _igWordDocument.Pages.Add(page);
                     _artPages.Add(new ImGearARTPage());
                 } while (doc.Pages.Count > 0);
             }
@@ -800,7 +800,7 @@ namespace PrintDoc
                 XpsDocumentWriter writer = PrintQueue.CreateXpsDocumentWriter(printQueueLocal);
                 // The collator is only used when printing through the dialog path; the other paths
                 // create their own writers.
-                SerializerWriterCollator SC = writer.CreateVisualsCollator(dialog.PrintTicket, dialog.PrintTicket);
+                SerializerWriterCollator collator = writer.CreateVisualsCollator(dialog.PrintTicket, dialog.PrintTicket);
 
                 // get pages to print
                 int printStartPage, printEndPage;
@@ -841,7 +841,7 @@ namespace PrintDoc
                 try
                 {
                     var pt = dialog.PrintTicket;
-                    var bla = pt.PageOrientation;
+                    var orientation = pt.PageOrientation;
                 }
                 catch (Exception ex)
                 {
@@ -896,7 +896,7 @@ namespace PrintDoc
                 }
                 else
                 {
-                    PrintDocumentUsingDialog(printStartPage, printEndPage, dynMargin, pageDisplay, renderSettings, isCertifyCopy, dialog, SC, printQueueLocal);
+                    PrintDocumentUsingDialog(printStartPage, printEndPage, dynMargin, pageDisplay, renderSettings, isCertifyCopy, dialog, collator, printQueueLocal);
                 }
             }
             App.LogInfo("PrintDocument - End");
@@ -1100,11 +1100,11 @@ namespace PrintDoc
                 _currentAssemblyDirectoryName += "\\";
 
             string[] files = _parms.PageFiles.Split(';');
-            int iInex = 0;
+            int jobNumber = 0;
             foreach (var sFile in files)
             {
-                iInex++;
-                this.lblMessage.Content = String.Format("Print Manager - Job #{0} of {1}...", iInex, files.Count());
+                jobNumber++;
+                this.lblMessage.Content = String.Format("Print Manager - Job #{0} of {1}...", jobNumber, files.Count());
                 MainWindow.DoEvents();
                 // Each job file is handed to a new copy of this program; waiting at most 30
                 // seconds keeps the jobs in order but lets a stuck job be passed over.
