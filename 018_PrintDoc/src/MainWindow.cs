@@ -924,8 +924,7 @@ namespace PrintDoc
         {
             try
             {
-                string sComputerName = Environment.MachineName;
-                return sComputerName;
+                return Environment.MachineName;
             }
             catch (Exception ex)
             {
@@ -1045,9 +1044,7 @@ namespace PrintDoc
             }
 
             // A name other than letter or legal would give a 0 by 0 size.
-            var mediaSize = new System.Printing.PageMediaSize(pageMediaSizeName, width, height);
-
-            return mediaSize;
+            return new System.Printing.PageMediaSize(pageMediaSizeName, width, height);
         }
 
         public static List<string> InstalledPrinters()
