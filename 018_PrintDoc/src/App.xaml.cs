@@ -211,8 +211,8 @@ namespace PrintDoc
             {
                 long workingSetMemory = System.Environment.WorkingSet;
                 // Integer division truncates, e.g. 157,286,400 bytes / 1024 / 1024 = 150 MB.
-                long tmp = workingSetMemory / 1024 / 1024;
-                return tmp.ToString() + "MB";
+                long megabytes = workingSetMemory / 1024 / 1024;
+                return megabytes.ToString() + "MB";
             }
             catch { return ""; }
         }
