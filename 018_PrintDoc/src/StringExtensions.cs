@@ -217,8 +217,8 @@ namespace PrintDoc
             if (string.IsNullOrWhiteSpace(value)) return string.Empty;
 
             var ret = value;
-            var ret1 = string.Empty;
-            var ret2 = string.Empty;
+            var allLinks = string.Empty;
+            var uniqueLinks = string.Empty;
 
             // Input is "~~"-separated groups of "|||"-separated items; a single leading "~" is
             // dropped.
@@ -282,15 +282,15 @@ namespace PrintDoc
                 if (GetUnique.EndsWith("_PLUS_")) GetUnique = GetUnique.Replace("_PLUS_", @"");
                 else if (GetUnique.EndsWith("_PLUS_" + Environment.NewLine)) GetUnique = GetUnique.Replace("_PLUS_" + Environment.NewLine, @"");
 
-                ret2 = GetUnique;
+                uniqueLinks = GetUnique;
             }
 
-            // Computed even when max > 0, although in that case ret2 is returned instead.
-            ret1 = ret.Replace("~~", "\r\n").Replace("|||", ", ");
+            // Computed even when max > 0, although in that case uniqueLinks is returned instead.
+            allLinks = ret.Replace("~~", "\r\n").Replace("|||", ", ");
 
             return max > 0
-                ? ret2
-                : ret1;
+                ? uniqueLinks
+                : allLinks;
         }
 
         public static string[] SplitUniqueFuzzy(this string input)
