@@ -439,8 +439,8 @@ namespace PayGuardian
                     hostname, methodName, jsonData, true);
                 // Reading .Result blocks the calling thread until the HTTP call finishes. Failures
                 // surface as an AggregateException, which the general catch below handles.
-                string jasonRes = result.Result.ToString();
-                ShowPageResponse showPageResponse = (ShowPageResponse)JsonConvert.DeserializeObject(jasonRes,
+                string responseJson = result.Result.ToString();
+                ShowPageResponse showPageResponse = (ShowPageResponse)JsonConvert.DeserializeObject(responseJson,
                     typeof(ShowPageResponse));
                  // If the reply has no transactionResponseDTO, paymentResponse is null, and the
                  // NullReferenceException this causes is reported as code "2".
