@@ -115,8 +115,7 @@ namespace Landmark.Wpf.Client.ViewModel
         {
             try
             {
-                var record = Main<WebUser>.Change(WebUser);
-                return record;
+                return Main<WebUser>.Change(WebUser);
             }
             catch (Exception ex)
             {
@@ -126,7 +125,7 @@ namespace Landmark.Wpf.Client.ViewModel
                 {
                     // A record just made by Add is removed entirely rather than left holding a
                     // clashing email.
-                    if (WebUser.NewlyAdded == true)
+                    if (WebUser.NewlyAdded)
                     {
                         adr.Show("Email address is already in use: removing duplicate.", "Duplicate Email");
                         Main<WebUser>.Delete(WebUser);
@@ -142,8 +141,7 @@ namespace Landmark.Wpf.Client.ViewModel
                         WebUser.Email = "new WebUser " + WebUser.Id.ToString();
                         WebUser.Active = false;
                         // If this second save also fails, the exception goes to the caller.
-                        var record = Main<WebUser>.Change(WebUser);
-                        return record;
+                        return Main<WebUser>.Change(WebUser);
                     }
                 }
                 else
