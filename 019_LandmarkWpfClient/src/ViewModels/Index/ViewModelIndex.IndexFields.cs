@@ -252,15 +252,15 @@ namespace Landmark.Wpf.Client.ViewModels.Index
         {
             if (IndexView != null)
             {
-                var grf = (from x in (from x in IndexView.IndexFieldPresenter.ItemContainerGenerator.Items select x as DocumentTypeField)
+                var groupField = (from x in (from x in IndexView.IndexFieldPresenter.ItemContainerGenerator.Items select x as DocumentTypeField)
                            where x?.FieldName == "DocumentLegal.Group"
                            select x).FirstOrDefault();
-                if (grf != null)
+                if (groupField != null)
                 {
-                    var f = IndexView.IndexFieldPresenter.ItemContainerGenerator.ContainerFromItem(grf) as System.Windows.Controls.ContentPresenter;
-                    var txt = UIHelper.FindVisualChildByName<RadGridView>(f, "LegalGrid");
-                    if (txt != null)
-                        UIHelper.SetTimeout(50, () => txt.Focus());
+                    var presenter = IndexView.IndexFieldPresenter.ItemContainerGenerator.ContainerFromItem(groupField) as System.Windows.Controls.ContentPresenter;
+                    var legalGrid = UIHelper.FindVisualChildByName<RadGridView>(presenter, "LegalGrid");
+                    if (legalGrid != null)
+                        UIHelper.SetTimeout(50, () => legalGrid.Focus());
                 }
             }
         }
