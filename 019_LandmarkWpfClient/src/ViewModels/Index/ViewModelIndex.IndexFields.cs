@@ -523,21 +523,21 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                             // The search starts at the last direct name and steps back past names
                             // that are blank or only commas, and past the entry that holds the
                             // name being typed.
-                            var ng = Doc.DirectNames.ElementAt(Doc.DirectNames.Count - 1);
-                            while ((ng.FullName.Replace(",", "").Trim().Length == 0 || name == "," + ng.FullName || ng.FullName.Substring(1) == name) && !(bc < 0)) ng = Doc.DirectNames.ElementAt(--bc - 1);
-                            if (ng.FullName.Length > 0)
+                            var previousNameField = Doc.DirectNames.ElementAt(Doc.DirectNames.Count - 1);
+                            while ((previousNameField.FullName.Replace(",", "").Trim().Length == 0 || name == "," + previousNameField.FullName || previousNameField.FullName.Substring(1) == name) && !(bc < 0)) previousNameField = Doc.DirectNames.ElementAt(--bc - 1);
+                            if (previousNameField.FullName.Length > 0)
                             {
                                 var prvName = string.Empty;
                                 if (Main.Instance().GetSettingValue.GetCommaInNames())
                                 {
-                                    prvName = ng.FullName.Split(',')[0];
+                                    prvName = previousNameField.FullName.Split(',')[0];
                                 }
                                 else
                                 {
-                                    var indexOf = ng.FullName.IndexOf(" ");
+                                    var indexOf = previousNameField.FullName.IndexOf(" ");
                                     if (indexOf > -1)
                                     {
-                                        prvName = ng.FullName.Substring(0, indexOf);
+                                        prvName = previousNameField.FullName.Substring(0, indexOf);
                                     }
                                 }
                                 name = prvName + name;
@@ -578,21 +578,21 @@ namespace Landmark.Wpf.Client.ViewModels.Index
                         if (Doc.ReverseNames.Count > 0)
                         {
                             var bc = Doc.ReverseNames.Count;
-                            var ng = Doc.ReverseNames.ElementAt(Doc.ReverseNames.Count - 1);
-                            while ((ng.FullName.Replace(",", "").Trim().Length == 0 || name == "," + ng.FullName || ng.FullName.Substring(1) == name) && !(bc < 0)) ng = Doc.ReverseNames.ElementAt(--bc - 1);
-                            if (ng.FullName.Length > 0)
+                            var previousNameField = Doc.ReverseNames.ElementAt(Doc.ReverseNames.Count - 1);
+                            while ((previousNameField.FullName.Replace(",", "").Trim().Length == 0 || name == "," + previousNameField.FullName || previousNameField.FullName.Substring(1) == name) && !(bc < 0)) previousNameField = Doc.ReverseNames.ElementAt(--bc - 1);
+                            if (previousNameField.FullName.Length > 0)
                             {
                                 var prvName = string.Empty;
                                 if (Main.Instance().GetSettingValue.GetCommaInNames())
                                 {
-                                    prvName = ng.FullName.Split(',')[0];
+                                    prvName = previousNameField.FullName.Split(',')[0];
                                 }
                                 else
                                 {
-                                    var indexOf = ng.FullName.IndexOf(" ");
+                                    var indexOf = previousNameField.FullName.IndexOf(" ");
                                     if (indexOf > -1)
                                     {
-                                        prvName = ng.FullName.Substring(0, indexOf);
+                                        prvName = previousNameField.FullName.Substring(0, indexOf);
                                     }
                                 }
                                 name = prvName + name;
