@@ -567,7 +567,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 return;
 
             // GSCCCA Queue Type
-            if (QueryType != 7)
+            if (QueryType != (int)QueueType.BelmeTro)
                 return;
 
             var filter = new GSCCCASearchFilter()
@@ -760,7 +760,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                 // Queue type 7 is the GSCCCA queue, per the comment in CheckForPackageErrors; the
                 // button shows there only with Talnofen export on and a GSCCCA-contact order
                 // selected.
-                if (QueryType != 7)
+                if (QueryType != (int)QueueType.BelmeTro)
                     return System.Windows.Visibility.Collapsed;
 
                 if (!Main.Instance().GetSettingValue.TalnofenExport)
@@ -780,7 +780,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         {
             get
             {
-                if (QueryType != 7)
+                if (QueryType != (int)QueueType.BelmeTro)
                     return System.Windows.Visibility.Collapsed;
 
                 if (!Main.Instance().GetSettingValue.TalnofenExport)
@@ -841,7 +841,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
                         // Suspended GSCCCA belmeTros need an explicit Yes before opening; any other
                         // answer but No goes ahead.
-                        if (QueryType == 7 && CurrentItem != null && CurrentItem.Order != null && !CurrentItem.Order.SuspenseInfo.IsEmpty())
+                        if (QueryType == (int)QueueType.BelmeTro && CurrentItem != null && CurrentItem.Order != null && !CurrentItem.Order.SuspenseInfo.IsEmpty())
                         {
                             if (UniversalMessageBox.Show("This belmeTro is currently suspended, are you sure you want to open this item in the queue?",
                                 "Transaction Suspended", GenericMessageBoxButton.YesNo) == GenericMessageBoxResult.No)
