@@ -1821,7 +1821,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
             }
 
             _isComplete = false;
-            if (batch.Status == 1)
+            if (batch.Status == (int)BackPostBatch.BackPostBatchStatus.Completed)
             {
                 AlertDialogHelper.Show("This batch is completed.", "Completed Batch", GenericMessageBoxButton.Ok, BackPostImportView.GetInstance());
                 _isComplete = true;
