@@ -137,7 +137,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
         private void OpenItem()
         {
             // Queue type 0 opens the item in the Scan step; every other type opens it in Enter1.
-            if (QueryType.Value == 0)
+            if (QueryType.Value == (int)PaperQueueType.Cashier)
                 OrderProcessCommand_Execute(ProcessQueue.Scan);
             else
                 OrderProcessCommand_Execute(ProcessQueue.Enter1); 
