@@ -129,7 +129,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
                     // The legal groups are loaded once, filtered by category and sorted by
                     // description. Later changes to the document types are not picked up.
-                    foreach(DocumentType d in Main.DocumentTypes.Where(t => t.Category == 6).OrderBy(t => t.Description))
+                    foreach(DocumentType d in Main.DocumentTypes.Where(t => t.Category == (int)DocTypeCategory.Legal).OrderBy(t => t.Description))
                     {
                         _legalGroups.Add(d);
                     }
