@@ -85,7 +85,7 @@ namespace Landmark.Wpf.Client.ViewModels
                 {
                     totalDrops += cashDrop.TotalCash.GetValueOrDefault();
                 }
-                if (totalDrops == (decimal)0)
+                if (totalDrops == 0)
                     return "";
 
                 return totalDrops.ToString("c");
@@ -122,7 +122,7 @@ namespace Landmark.Wpf.Client.ViewModels
             {
                 // A zero denomination total keeps TotalCash and RespondTime as they were and is
                 // not sent to Change.
-                if (SelectedCashDrop.TotalDenominations > (decimal)0)
+                if (SelectedCashDrop.TotalDenominations > 0)
                 {
                     // Only set the first time, so a later edit keeps the first completion time.
                     if (SelectedCashDrop.RespondTime.GetValueOrDefault() == DateTime.MinValue)
