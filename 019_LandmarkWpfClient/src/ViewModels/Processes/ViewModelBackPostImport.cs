@@ -186,7 +186,7 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
 
         public Visibility CompleteVisibility
         {
-            get { return this._isComplete == true ? Visibility.Visible : Visibility.Collapsed; }
+            get { return this._isComplete ? Visibility.Visible : Visibility.Collapsed; }
         }
 
         public Visibility MoveItemVisibility
@@ -1432,11 +1432,11 @@ namespace Landmark.Wpf.Client.ViewModels.Processes
                         }
                         break;
                     case BackPostImportSaveOptionType.User:
-                        if (AlertDialogHelper.Show("Do you want to save this Batch?" + (_userChangesDetected == true ? "\r\n\r\nChanges were found that need to be saved." : ""), "Confirm Save Batch", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No)
+                        if (AlertDialogHelper.Show("Do you want to save this Batch?" + (_userChangesDetected ? "\r\n\r\nChanges were found that need to be saved." : ""), "Confirm Save Batch", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No)
                         {
-                            if (_userChangesDetected == true)
+                            if (_userChangesDetected)
                             {
-                                if (AlertDialogHelper.Show((_userChangesDetected == true ? "Confirmation Needed!\r\n\r\nChanges were found that need to be saved." : "") + "\r\n\r\nDo you want to save this batch?", "Confirm Save Batch!", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No)
+                                if (AlertDialogHelper.Show((_userChangesDetected ? "Confirmation Needed!\r\n\r\nChanges were found that need to be saved." : "") + "\r\n\r\nDo you want to save this batch?", "Confirm Save Batch!", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No)
                                 {
                                     Main.LogInfo("BackpostBatch Save: Skipping Save Call (User) BackPostBatchID = " + this.BackPostBatchID.ToString());
                                     return;
