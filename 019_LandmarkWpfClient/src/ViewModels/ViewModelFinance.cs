@@ -159,7 +159,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     || FinanceExportQueries.Count() <= 0
                     || this.Closeouts == null
                     || this.Closeouts.Count <= 0
-                    || this.Closeouts.Where(x => x.TotalRow == false).All(x => x.SupervisorReconciled.GetValueOrDefault() == true) == false)
+                    || this.Closeouts.Where(x => x.TotalRow == false).All(x => x.SupervisorReconciled.GetValueOrDefault()) == false)
                     return Visibility.Collapsed;
 
                 return Visibility.Visible;
@@ -181,7 +181,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     && FinanceExportQueries.Count() > 0
                     && this.Closeouts != null
                     && this.Closeouts.Count > 0
-                    && this.Closeouts.Where(x => x.TotalRow == false).All(x => x.SupervisorReconciled.GetValueOrDefault() == true));
+                    && this.Closeouts.Where(x => x.TotalRow == false).All(x => x.SupervisorReconciled.GetValueOrDefault()));
             }
         }
 

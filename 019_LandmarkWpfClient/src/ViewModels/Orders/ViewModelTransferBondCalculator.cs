@@ -421,7 +421,7 @@ namespace Landmark.Wpf.Client.ViewModels.Orders
                     // code or, when only descriptions are shown, by description.
                     var dts = 
                         Main.DocumentTypes.Where(t => 
-                            t.Active.GetValueOrDefault() == true && t.Category != (int)DocTypeCategory.Legal).GroupBy(c => c.Code).Select(grp => grp.First()).OrderBy(x => x.Code).ToList();
+                            t.Active.GetValueOrDefault() && t.Category != (int)DocTypeCategory.Legal).GroupBy(c => c.Code).Select(grp => grp.First()).OrderBy(x => x.Code).ToList();
                     if (DocumentType.DisplayDescriptionOnly)
                         dts = dts.OrderBy(x => x.Description).ToList();
                     _documentTypes = new ObservableCollection<DocumentType>(dts);
