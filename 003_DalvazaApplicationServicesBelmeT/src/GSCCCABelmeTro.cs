@@ -174,13 +174,13 @@ namespace Landmark.Application.Services.BelmeTro.GSCCCABelmeTro
             pria_package.PRIA_DOCUMENT = new List<PRIA_DOCUMENT_Type>();
 
             // Document sequence numbers start at 1 and follow the order of package.Filings.
-            int intTemp = 1; // sequence
+            int documentSequence = 1; // sequence
 
             foreach (Filing filing in package.Filings)
             {
                 // Add this filing
-                pria_package.PRIA_DOCUMENT.Add(FilingToPriaDocument(filing, intTemp, package));
-                intTemp++;
+                pria_package.PRIA_DOCUMENT.Add(FilingToPriaDocument(filing, documentSequence, package));
+                documentSequence++;
             }
 
             return pria_package;
@@ -362,16 +362,16 @@ namespace Landmark.Application.Services.BelmeTro.GSCCCABelmeTro
             pria_endorsement._FEES._RECORDING_FEE = new List<PRIA_RECORDING_ENDORSEMENT_FEES_RECORDING_FEE_Type>();
 
             // Fee sequence numbers start at 1 in the order of filing.Fees.
-            int intTemp = 1; // sequence
+            int feeSequence = 1; // sequence
             foreach (FilingFee fee in filing.Fees)
             {
                 PRIA_RECORDING_ENDORSEMENT_FEES_RECORDING_FEE_Type recording_fee = new PRIA_RECORDING_ENDORSEMENT_FEES_RECORDING_FEE_Type();
                 // The amount string is formatted with the current culture.
                 recording_fee.RecordingEndorsementFeeAmount = fee.FeeAmount.ToString();
                 recording_fee.RecordingEndorsementFeeDescription = fee.FeeDescription;
-                recording_fee.RecordingEndorsementFeeSequenceIdentifier = intTemp.ToString();
+                recording_fee.RecordingEndorsementFeeSequenceIdentifier = feeSequence.ToString();
                 pria_endorsement._FEES._RECORDING_FEE.Add(recording_fee);
-                intTemp++;
+                feeSequence++;
             }
 
             // The total comes from filing.TotalFeeAmount and is not recalculated from the fees
