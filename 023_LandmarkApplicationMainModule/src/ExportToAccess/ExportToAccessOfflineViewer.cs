@@ -109,12 +109,12 @@ namespace ExportToAccess
         {
             try
             {
-                string LocalizedNullSafeValue = "";
+                string datePlaceholders = "";
                 // One extra "?" for each date that is present. With all three dates present there
                 // are 13 + 3 = 16 placeholders.
-                if (item.RecordDate != null) LocalizedNullSafeValue += ",?";
-                if (item.VerifyDate != null) LocalizedNullSafeValue += ",?";
-                if (item.ModifyDate != null) LocalizedNullSafeValue += ",?";
+                if (item.RecordDate != null) datePlaceholders += ",?";
+                if (item.VerifyDate != null) datePlaceholders += ",?";
+                if (item.ModifyDate != null) datePlaceholders += ",?";
 
                 StringBuilder sql = new StringBuilder();
 
@@ -157,7 +157,7 @@ namespace ExportToAccess
                 // placeholders cover 12 columns plus CompressName. The placeholder count, the
                 // column list and the order of the AddWithValue calls below must stay in step.
                 sql.AppendLine(" ?,?,?,?,?,?,?,?,?,?,?,?,? ");
-                sql.AppendLine(LocalizedNullSafeValue);
+                sql.AppendLine(datePlaceholders);
                 sql.AppendLine(") ");
 
                 OleDbCommand insertCommand = new OleDbCommand();
