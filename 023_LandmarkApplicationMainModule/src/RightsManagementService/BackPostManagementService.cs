@@ -149,7 +149,7 @@ namespace Landmark.Application.MainModule.RightsManagementService
                     bridge.UpdateStatusMessage("Saving Batch...");
                 }
                 var itemCount = items.Count();
-                var itumCounter = 0;
+                var itemCounter = 0;
 
                 //get props used later to save image
                 var props = new DocumentImageSaveProps(Setting.Prefs);
@@ -159,10 +159,10 @@ namespace Landmark.Application.MainModule.RightsManagementService
 
                 foreach (var item in items)
                 {
-                    itumCounter++;
+                    itemCounter++;
                     if (bridge != null)
                     {
-                        bridge.UpdateStatusMessage(string.Format("Checking {0} of {1}...", itumCounter, itemCount));
+                        bridge.UpdateStatusMessage(string.Format("Checking {0} of {1}...", itemCounter, itemCount));
                     }
                     // An image with neither a path nor bytes in memory is loaded through the order
                     // service first, so the save below has its contents.
@@ -182,14 +182,14 @@ namespace Landmark.Application.MainModule.RightsManagementService
                 TraceLogging.LogInfo("BackPostBatchService.Save - After Image Check");
 
                 long lastItemsDocumentId = 0;
-                itumCounter = 0;
+                itemCounter = 0;
 
                 foreach (var item in items)
                 {
-                    itumCounter++;
+                    itemCounter++;
                     if (bridge != null)
                     {
-                        bridge.UpdateStatusMessage(string.Format("Saving {0} of {1}...", itumCounter, itemCount));
+                        bridge.UpdateStatusMessage(string.Format("Saving {0} of {1}...", itemCounter, itemCount));
                     }
                     // A new document is created when the item has none. One is also created when
                     // the item still points at the same saved document as the previous item, so
@@ -328,7 +328,7 @@ namespace Landmark.Application.MainModule.RightsManagementService
                 bridge.UpdateStatusMessage("Saving Batch...");
             }
             var itemCount = items.Count();
-            var itumCounter = 0;
+            var itemCounter = 0;
 
             //get props used later to save image
             var props = new DocumentImageSaveProps(Setting.Prefs);
@@ -336,14 +336,14 @@ namespace Landmark.Application.MainModule.RightsManagementService
             TraceLogging.LogInfo("BackPostBatchService.Save2 - Start BackPostBatchID = " + backPostId + " Item Count = " + items?.Count());
 
             long lastItemsDocumentId = 0;
-            itumCounter = 0;
+            itemCounter = 0;
 
             foreach (var item in items)
             {
-                itumCounter++;
+                itemCounter++;
                 if (bridge != null)
                 {
-                    bridge.UpdateStatusMessage(string.Format("Saving {0} of {1}...", itumCounter, itemCount));
+                    bridge.UpdateStatusMessage(string.Format("Saving {0} of {1}...", itemCounter, itemCount));
                 }
                 if (item.Document == null || (lastItemsDocumentId == item.DocumentId && lastItemsDocumentId > 0))
                 {
