@@ -613,16 +613,16 @@ namespace Landmark.Application.MainModule.RightsManagementService
                 throw new Exception("Invalid User set on Connection Object");
             }
 
-            var prefrence = univeralUser.UserPreferences.FirstOrDefault(x => key?.Trim().Equals(x.SettingKey?.Trim(), StringComparison.CurrentCultureIgnoreCase) ?? false);
+            var preference = univeralUser.UserPreferences.FirstOrDefault(x => key?.Trim().Equals(x.SettingKey?.Trim(), StringComparison.CurrentCultureIgnoreCase) ?? false);
 
-            if (prefrence != null)
+            if (preference != null)
             {
-                prefrence.SettingValue = value;
-                prefrence.Category = category;
+                preference.SettingValue = value;
+                preference.Category = category;
             }
             else
             {
-                var prefrence1 = new Domain.MainModule.Entities.UserPreference
+                var newPreference = new Domain.MainModule.Entities.UserPreference
                 {
                     UserId = univeralUser.Id,
                     SettingKey = key,
@@ -630,7 +630,7 @@ namespace Landmark.Application.MainModule.RightsManagementService
                     Category = category
                 };
 
-                univeralUser.UserPreferences.Add(prefrence1);
+                univeralUser.UserPreferences.Add(newPreference);
             }
 
             _userRepository.Modify(univeralUser);
