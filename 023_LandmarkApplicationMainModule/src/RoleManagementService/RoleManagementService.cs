@@ -40,8 +40,7 @@ namespace Landmark.Application.MainModule.RoleManagementService
         /// <returns>List of all Roles</returns>
         public List<Role> GetAllRoles()
         {
-            var Roles = _RoleRepository.GetAll().ToList();
-            return Roles;
+            return _RoleRepository.GetAll().ToList();
         }
 
         /// <summary>
