@@ -1210,8 +1210,6 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
         /// <param name="name"></param>
         private string ProcessNameCommas(string name)
         {
-            string tempName = name;
-
             // With no settings retriever, the name is returned with its commas untouched.
             if (this.SettingRetriever != null)
             {
@@ -1222,9 +1220,9 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
 
                 // When commas are kept and trimming is on, "SMITH , JOHN" becomes "SMITH,JOHN".
                 // When commas are kept without trimming, the name is unchanged.
-                if (LBXReadCommaNames == true) //true means DO keep comma as client expects
+                if (LBXReadCommaNames) //true means DO keep comma as client expects
                 {
-                    if (LBXTrimNamesBetweenComas == true)
+                    if (LBXTrimNamesBetweenComas)
                     {
                         name = name.Replace(", ", ",").Replace(" ,", ",");
                     }
