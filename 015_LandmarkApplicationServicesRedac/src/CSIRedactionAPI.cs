@@ -774,16 +774,16 @@ namespace Landmark.Application.Services.Redaction.CSIRedaction
                         // copy all matching nullable bool and string properties from the lookup to the legal
                         foreach (var prop in docLegal.GetType().GetProperties())
                         {
-                            var loginProperty = docLookupProperties.FirstOrDefault(z => z.Name == prop.Name);
-                            if (loginProperty != null && 
-                                (loginProperty.PropertyType == typeof(bool?) 
-                                || loginProperty.PropertyType == typeof(string)))
+                            var lookupProperty = docLookupProperties.FirstOrDefault(z => z.Name == prop.Name);
+                            if (lookupProperty != null && 
+                                (lookupProperty.PropertyType == typeof(bool?) 
+                                || lookupProperty.PropertyType == typeof(string)))
                             {
-                                var obje = loginProperty.GetValue(docLookup);
-                                if (loginProperty.PropertyType == typeof(bool?))
-                                    prop.SetValue(docLegal, obje);
+                                var lookupValue = lookupProperty.GetValue(docLookup);
+                                if (lookupProperty.PropertyType == typeof(bool?))
+                                    prop.SetValue(docLegal, lookupValue);
                                 else
-                                    prop.SetValue(docLegal, Convert.ToString(obje));
+                                    prop.SetValue(docLegal, Convert.ToString(lookupValue));
                             }
                         }
 
