@@ -867,7 +867,7 @@ namespace Landmark.Application.MainModule.WorkerService.Redaction
             // A new Retriever is built from current settings on each call, so
             // AutoIndexingSetDocLegal is read live rather than from the cached static Retriever.
             Retriever settingRetriever = new Retriever(this._settingsRepository.GetAll().ToList());
-            if (settingRetriever.GetAutoIndexingSetDocLegal() == true)
+            if (settingRetriever.GetAutoIndexingSetDocLegal())
             {
                 //get the doc type and the legalformula
                 DocumentType dt = null;
