@@ -221,22 +221,21 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro.OnCore
             bool result = false;
 
             XmlElement retMessage = null;
-            bool mContinue = false;
 
             if (PriaPackage == null)
             {
                 Errors = "XMLPriaPackage is missing in OnCore_Submit_PRIA_Package()";
-                return mContinue;
+                return false;
             }
             if (AgentKey == null | String.Compare(AgentKey, "", false) == 0)
             {
                 Errors = "AgentKey is missing in OnCore_Submit_PRIA_Package()";
-                return mContinue;
+                return false;
             }
             if (AgentPassword == null | String.Compare(AgentPassword, "", false) == 0)
             {
                 Errors = "AgentPassword is missing in OnCore_Submit_PRIA_Package()";
-                return mContinue;
+                return false;
             }
 
             try
@@ -312,8 +311,6 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro.OnCore
             bool result = false;
 
             XmlElement retMessage = null;
-
-            bool mContinue = false;
 
             try
             {
