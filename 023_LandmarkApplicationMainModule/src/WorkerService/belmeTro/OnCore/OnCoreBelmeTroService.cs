@@ -435,9 +435,9 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro.OnCore
                                     }
                                 }
                                 var doc  = new XmlDocument();
-                                var rt = doc.CreateElement("ERRORS");
-                                doc.AppendChild(rt);
-                                rt.InnerText =  errors;
+                                var errorsElement = doc.CreateElement("ERRORS");
+                                doc.AppendChild(errorsElement);
+                                errorsElement.InnerText =  errors;
                                 Errors = doc.ChildNodes.Item(0).OuterXml;
                             }
                             else
