@@ -350,7 +350,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
 
                         int ctr = 0;
                         // grantors
-                        List<DocumentName> oDocNames = oDoc.DocumentNames.Where(t => t.NameType == 0).ToList();
+                        List<DocumentName> oDocNames = oDoc.DocumentNames.Where(t => t.NameType == (int)NameTypes.DIRECT).ToList();
 
                         // The array is sized to the filtered count, so ctr never goes past its
                         // end. An empty list still produces an empty array.
@@ -384,7 +384,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
 
                         ctr = 0;
 
-                        List<DocumentName> oDocNamesGrantee = oDoc.DocumentNames.Where(t => t.NameType == 1).ToList();
+                        List<DocumentName> oDocNamesGrantee = oDoc.DocumentNames.Where(t => t.NameType == (int)NameTypes.REVERSE).ToList();
 
                         oPDoc.GRANTEE = new FENRIZA.BelmeTro.PriaClasses.PRIA_RESPONSE_v2_4_2_STD.PRIA_GRANTEE_Type[oDocNamesGrantee.Count()];
 
