@@ -1782,7 +1782,7 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
             // The type 0 content is what gets billed and what images come from. Types 1 and 2 are
             // fetched separately below, and the shared filter is reset to 0 before the type 0 file
             // is saved.
-            expFil.ExportDocumentType = 0;
+            expFil.ExportDocumentType = (int)ExportDocumentTypeEnum.DDA;
             var ddaFile = exps.GetExportContent(expFil);
             long myOrderId = 0;
             if (expFil.AgentId > 0)
@@ -1812,9 +1812,9 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
                 if (!expFil.DDAFileOnly) 
                 {
                     // get the sale and mortgage content as well
-                    expFil.ExportDocumentType = 1;
+                    expFil.ExportDocumentType = (int)ExportDocumentTypeEnum.PDA;
                     ddaFileSale = exps.GetExportContent(expFil);
-                    expFil.ExportDocumentType = 2;
+                    expFil.ExportDocumentType = (int)ExportDocumentTypeEnum.LDA;
                     ddaFileMort = exps.GetExportContent(expFil);
                 }
 
@@ -1824,13 +1824,13 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo
                 }
                 else
                 {
-                    expFil.ExportDocumentType = 0;
+                    expFil.ExportDocumentType = (int)ExportDocumentTypeEnum.DDA;
                     SaveExportFile(expFil, exps, ddaFile);
                     if (!expFil.DDAFileOnly) //process this only if the test if false
                     {
-                        expFil.ExportDocumentType = 1;
+                        expFil.ExportDocumentType = (int)ExportDocumentTypeEnum.PDA;
                         SaveExportFile(expFil, exps, ddaFileSale);
-                        expFil.ExportDocumentType = 2;
+                        expFil.ExportDocumentType = (int)ExportDocumentTypeEnum.LDA;
                         SaveExportFile(expFil, exps, ddaFileMort);
                     }
                 }
