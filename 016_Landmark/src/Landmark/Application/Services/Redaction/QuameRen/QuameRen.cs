@@ -204,15 +204,13 @@ namespace Landmark.Application.Services.Redaction.QuameRen
         private string EncodeTo64(string toEncode)
         {
             byte[] toEncodeAsBytes = Encoding.ASCII.GetBytes(toEncode);
-            string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
 
         }
 
         private byte[] ConvertToByteArray(string s)
         {
-            byte[] byteConvertedEnc = Encoding.ASCII.GetBytes(s);
-            return byteConvertedEnc;
+            return Encoding.ASCII.GetBytes(s);
 
         }
 
