@@ -148,8 +148,7 @@ namespace Landmark.Application.MainModule.WorkerService.DocumentInfo {
         /// The whole PDF is held in memory before the stream is returned.
         /// </summary>
         public Stream GetReportStream(Query query, byte[] ba, byte[] badt, string userid, User usr, string countyLogo) {
-            MemoryStream ms = new MemoryStream(GetReportDocument(query, ba, badt, userid, usr, countyLogo));
-            return ms;
+            return new MemoryStream(GetReportDocument(query, ba, badt, userid, usr, countyLogo));
         }
         public byte[] GetReportBytes(Query query, byte[] ba, byte[] badt, string userid, User usr, string countyLogo) {
             return GetReportDocument(query, ba, badt, userid, usr, countyLogo);
