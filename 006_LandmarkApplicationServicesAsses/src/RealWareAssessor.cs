@@ -157,9 +157,9 @@ namespace Landmark.Application.Services.Assessor.RealWareAssessor
             {
                 error = JsonConvert.DeserializeObject<ValidationError>(content);
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                result.ErrorDescription = ex1.ToString();
+                result.ErrorDescription = ex.ToString();
                 result.HasError = true;
             }
 
