@@ -35,7 +35,7 @@ namespace Landmark.Domain.MainModule.Entities
                 // throw.
                 if (_id != value)
                 {
-                    this.PublishChanged("Id", (object)this._id, (object)value);
+                    this.PublishChanged("Id", this._id, value);
                     // Id is the key. It may change only while tracking is off or the entity is
                     // Added; otherwise this throws. Entities coming from deserialization have
                     // tracking turned on, so their Id is fixed unless their state is Added.
@@ -66,7 +66,7 @@ namespace Landmark.Domain.MainModule.Entities
                 // An unchanged key skips both the original-value record and the navigation check.
                 if (_agentId != value)
                 {
-                    this.PublishChanged("AgentId", (object)this._agentId, (object)value);
+                    this.PublishChanged("AgentId", this._agentId, value);
                     ChangeTracker.RecordOriginalValue("AgentId", _agentId);
                     if (!IsDeserializing)
                     {
@@ -108,7 +108,7 @@ namespace Landmark.Domain.MainModule.Entities
                 // nothing.
                 if (_agentName != value)
                 {
-                    this.PublishChanged("AgentName", (object)this._agentName, (object)value);
+                    this.PublishChanged("AgentName", this._agentName, value);
                     // For string properties this condition always holds. The current value, null
                     // included, is recorded as the original before the new one is stored. The same
                     // pattern repeats in each string setter below.
@@ -166,7 +166,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_address1 != value)
                 {
-                    this.PublishChanged("Address1", (object)this._address1, (object)value);
+                    this.PublishChanged("Address1", this._address1, value);
                     if (_address1 != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Address1", _address1);
@@ -221,7 +221,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_address2 != value)
                 {
-                    this.PublishChanged("Address2", (object)this._address2, (object)value);
+                    this.PublishChanged("Address2", this._address2, value);
                     if (_address2 != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Address2", _address2);
@@ -276,7 +276,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_city != value)
                 {
-                    this.PublishChanged("City", (object)this._city, (object)value);
+                    this.PublishChanged("City", this._city, value);
                     if (_city != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("City", _city);
@@ -331,7 +331,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_state != value)
                 {
-                    this.PublishChanged("State", (object)this._state, (object)value);
+                    this.PublishChanged("State", this._state, value);
                     if (_state != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("State", _state);
@@ -386,7 +386,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_zip != value)
                 {
-                    this.PublishChanged("Zip", (object)this._zip, (object)value);
+                    this.PublishChanged("Zip", this._zip, value);
                     if (_zip != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Zip", _zip);
@@ -441,7 +441,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_willCall != value)
                 {
-                    this.PublishChanged("WillCall", (object)this._willCall, (object)value);
+                    this.PublishChanged("WillCall", this._willCall, value);
                     if (_willCall != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("WillCall", _willCall);
@@ -496,7 +496,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_attentionTo != value)
                 {
-                    this.PublishChanged("AttentionTo", (object)this._attentionTo, (object)value);
+                    this.PublishChanged("AttentionTo", this._attentionTo, value);
                     if (_attentionTo != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("AttentionTo", _attentionTo);
@@ -551,7 +551,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_phone != value)
                 {
-                    this.PublishChanged("Phone", (object)this._phone, (object)value);
+                    this.PublishChanged("Phone", this._phone, value);
                     if (_phone != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Phone", _phone);
@@ -606,7 +606,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_fax != value)
                 {
-                    this.PublishChanged("Fax", (object)this._fax, (object)value);
+                    this.PublishChanged("Fax", this._fax, value);
                     if (_fax != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Fax", _fax);
@@ -661,7 +661,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_email != value)
                 {
-                    this.PublishChanged("Email", (object)this._email, (object)value);
+                    this.PublishChanged("Email", this._email, value);
                     if (_email != default(string) || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Email", _email);
@@ -716,7 +716,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_active != value)
                 {
-                    this.PublishChanged("Active", (object)this._active, (object)value);
+                    this.PublishChanged("Active", this._active, value);
                     // A non-null current value is recorded as is. When it is null, a placeholder
                     // chosen by the declared type is recorded instead (DateTime.MinValue, false,
                     // or a zero of the matching width). If no type in the list matches, nothing is
@@ -775,7 +775,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_createByUserId != value)
                 {
-                    this.PublishChanged("CreateByUserId", (object)this._createByUserId, (object)value);
+                    this.PublishChanged("CreateByUserId", this._createByUserId, value);
                     // The type is not nullable, so the old value is always recorded directly.
                     ChangeTracker.RecordOriginalValue("CreateByUserId", _createByUserId);
                     _createByUserId = value;
@@ -812,7 +812,7 @@ namespace Landmark.Domain.MainModule.Entities
                 // the field is still MinValue therefore always counts as a change.
                 if (_createDate != value)
                 {
-                    this.PublishChanged("CreateDate", (object)this._createDate, (object)value);
+                    this.PublishChanged("CreateDate", this._createDate, value);
                     ChangeTracker.RecordOriginalValue("CreateDate", _createDate);
                     _createDate = value;
                     OnPropertyChanged("CreateDate");
@@ -836,7 +836,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_modifyByUserId != value)
                 {
-                    this.PublishChanged("ModifyByUserId", (object)this._modifyByUserId, (object)value);
+                    this.PublishChanged("ModifyByUserId", this._modifyByUserId, value);
                     // This follows the same null rule as Active. A null user id is recorded as a
                     // typed placeholder rather than as null.
                     if (_modifyByUserId != default(Nullable<long>) || typeof(Nullable<long>) == typeof(string))
@@ -905,7 +905,7 @@ namespace Landmark.Domain.MainModule.Entities
                 // no-op, even though the getter shows a time.
                 if (_modifyDate != value)
                 {
-                    this.PublishChanged("ModifyDate", (object)this._modifyDate, (object)value);
+                    this.PublishChanged("ModifyDate", this._modifyDate, value);
                     // This follows the same null rule. Only a stored non-null date is recorded as
                     // it stands.
                     if (_modifyDate != default(Nullable<System.DateTime>) || typeof(Nullable<System.DateTime>) == typeof(string))

@@ -49,7 +49,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_dBVersion != value)
                 {
-                    PublishChanged("DBVersion", _dBVersion, (object)value);
+                    PublishChanged("DBVersion", _dBVersion, value);
                     if (_dBVersion != default(System.String) || typeof(System.String) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("DBVersion", _dBVersion);
@@ -99,7 +99,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_windowsVersion != value)
                 {
-                    PublishChanged("WindowsVersion", _windowsVersion, (object)value);
+                    PublishChanged("WindowsVersion", _windowsVersion, value);
                     if (_windowsVersion != default(System.String) || typeof(System.String) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("WindowsVersion", _windowsVersion);
@@ -149,7 +149,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_webVersion != value)
                 {
-                    PublishChanged("WebVersion", _webVersion, (object)value);
+                    PublishChanged("WebVersion", _webVersion, value);
                     if (_webVersion != default(System.String) || typeof(System.String) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("WebVersion", _webVersion);
@@ -218,7 +218,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_createByUserId != value)
                 {
-                    PublishChanged("CreateByUserId", _createByUserId, (object)value);
+                    PublishChanged("CreateByUserId", _createByUserId, value);
                     ChangeTracker.RecordOriginalValue("CreateByUserId", _createByUserId);
                     _createByUserId = value;
                     OnPropertyChanged("CreateByUserId");
@@ -256,7 +256,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_modifyByUserId != value)
                 {
-                    PublishChanged("ModifyByUserId", _modifyByUserId, (object)value);
+                    PublishChanged("ModifyByUserId", _modifyByUserId, value);
                     if (_modifyByUserId != default(System.Int64?) || typeof(System.Int64?) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("ModifyByUserId", _modifyByUserId);
@@ -306,7 +306,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_modifyDate != value)
                 {
-                    PublishChanged("ModifyDate", _modifyDate, (object)value);
+                    PublishChanged("ModifyDate", _modifyDate, value);
                     if (_modifyDate != default(System.DateTime?) || typeof(System.DateTime?) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("ModifyDate", _modifyDate);

@@ -20,7 +20,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_id != value)
                 {
-                    PublishChanged("Id", (object)_id, (object)value);
+                    PublishChanged("Id", _id, value);
                     if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != FENRIZA.Domain.Core.Entities.ObjectState.Added)
                     {
                         throw new InvalidOperationException("The property 'Id' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
@@ -40,7 +40,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_tableName != value)
                 {
-                    PublishChanged("TableName", (object)_tableName, (object)value);
+                    PublishChanged("TableName", _tableName, value);
                     if (_tableName != null || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("TableName", _tableName);
@@ -70,7 +70,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_tableId != value)
                 {
-                    PublishChanged("TableId", (object)_tableId, (object)value);
+                    PublishChanged("TableId", _tableId, value);
                     if (_tableId != null || typeof(Nullable<long>) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("TableId", _tableId);
@@ -100,7 +100,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_fieldName != value)
                 {
-                    PublishChanged("FieldName", (object)_fieldName, (object)value);
+                    PublishChanged("FieldName", _fieldName, value);
                     if (_fieldName != null || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("FieldName", _fieldName);
@@ -130,7 +130,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_action != value)
                 {
-                    PublishChanged("Action", (object)_action, (object)value);
+                    PublishChanged("Action", _action, value);
                     if (_action != null || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("Action", _action);
@@ -160,7 +160,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_oldValue != value)
                 {
-                    PublishChanged("OldValue", (object)_oldValue, (object)value);
+                    PublishChanged("OldValue", _oldValue, value);
                     if (_oldValue != null || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("OldValue", _oldValue);
@@ -190,7 +190,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_newValue != value)
                 {
-                    PublishChanged("NewValue", (object)_newValue, (object)value);
+                    PublishChanged("NewValue", _newValue, value);
                     if (_newValue != null || typeof(string) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("NewValue", _newValue);
@@ -220,7 +220,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_createByUserId != value)
                 {
-                    PublishChanged("CreateByUserId", (object)_createByUserId, (object)value);
+                    PublishChanged("CreateByUserId", _createByUserId, value);
                     ChangeTracker.RecordOriginalValue("CreateByUserId", _createByUserId);
                     _createByUserId = value;
                     OnPropertyChanged("CreateByUserId");
@@ -244,7 +244,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_createDate != value)
                 {
-                    PublishChanged("CreateDate", (object)_createDate, (object)value);
+                    PublishChanged("CreateDate", _createDate, value);
                     ChangeTracker.RecordOriginalValue("CreateDate", _createDate);
                     _createDate = value;
                     OnPropertyChanged("CreateDate");
@@ -261,7 +261,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_modifyByUserId != value)
                 {
-                    PublishChanged("ModifyByUserId", (object)_modifyByUserId, (object)value);
+                    PublishChanged("ModifyByUserId", _modifyByUserId, value);
                     if (_modifyByUserId != null || typeof(Nullable<long>) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("ModifyByUserId", _modifyByUserId);
@@ -298,7 +298,7 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 if (_modifyDate != value)
                 {
-                    PublishChanged("ModifyDate", (object)_modifyDate, (object)value);
+                    PublishChanged("ModifyDate", _modifyDate, value);
                     if (_modifyDate != null || typeof(Nullable<System.DateTime>) == typeof(string))
                     {
                         ChangeTracker.RecordOriginalValue("ModifyDate", _modifyDate);
