@@ -240,9 +240,9 @@ namespace Landmark.Domain.MainModule.Entities
         /// </summary>
         public int MyId()
         {
-            var rr = (this as IPublisher);
-            if (rr.Id > 0)
-                return (int)rr.Id;
+            var publisher = (this as IPublisher);
+            if (publisher.Id > 0)
+                return (int)publisher.Id;
             if (_mytempid == 0)
             {
                 _myid += 1;
@@ -252,9 +252,9 @@ namespace Landmark.Domain.MainModule.Entities
         }
         public bool IsTransient()
         {
-            var rr = (this as IPublisher);
+            var publisher = (this as IPublisher);
             // Id 0 marks a record that has no stored id yet.
-            return rr.Id == 0;
+            return publisher.Id == 0;
         }
         public bool Dirty
         {
