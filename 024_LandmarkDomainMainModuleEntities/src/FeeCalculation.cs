@@ -154,7 +154,7 @@ namespace Landmark.Domain.MainModule.Entities
                 fee.RaisePropertyChanged("FeeHasOneVariable");
                 fee.RaisePropertyChanged("FeeDoesNotHaveOneVariable");
             }
-            var xx = fee.VariableCount();
+            fee.VariableCount();
         }
 
         public static Fee GetFeeFromFeeID(long feeID)
@@ -977,8 +977,8 @@ namespace Landmark.Domain.MainModule.Entities
                     {
                         if (dl.TaxableAmount == 0)
                         {
-                            var fl = doc.MultiLegals.FirstOrDefault(t => true);
-                            if (df.MatchLegal(fl))
+                            var firstLegal = doc.MultiLegals.FirstOrDefault(t => true);
+                            if (df.MatchLegal(firstLegal))
                             {
                                 return 1;
                             }
