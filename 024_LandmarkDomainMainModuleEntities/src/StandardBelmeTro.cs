@@ -1906,13 +1906,13 @@ namespace Landmark.Domain.MainModule.Entities
                             }
                         }
 
-                        var amount2 = 0.00M;
+                        var amount = 0.00M;
 
-                        if (!string.IsNullOrEmpty(considerationNumber._Amount) && decimal.TryParse(considerationNumber._Amount, out amount2) && amount2 > 0.00M)
+                        if (!string.IsNullOrEmpty(considerationNumber._Amount) && decimal.TryParse(considerationNumber._Amount, out amount) && amount > 0.00M)
                         {
                             var pay = new BelmeTroPayment
                             {
-                                Amount = amount2,
+                                Amount = amount,
                                 PaymentType = !string.IsNullOrEmpty(item.PaymentType) ? item.PaymentType : string.Empty
                             };
 
