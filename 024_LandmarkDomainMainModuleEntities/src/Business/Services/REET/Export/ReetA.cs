@@ -110,25 +110,25 @@ public class REETA {
 					decimal stateTax = 0;
 					// Variable names are compared trimmed and lowercased, so stored name casing
 					// and padding do not matter. A missing disbursement leaves the tax at 0.
-					var worksheetObj = fee.DocumentFeeDisbursements.FirstOrDefault(t => t.VariableName.NullSafeTrimToLower() == "statecip1");
-					if (worksheetObj != null)
+					var disbursement = fee.DocumentFeeDisbursements.FirstOrDefault(t => t.VariableName.NullSafeTrimToLower() == "statecip1");
+					if (disbursement != null)
 					{
                         // The state amount is taken as the stored overridden amount, rounded, not
                         // computed from a rate.
-                        stateTax = RoundData(worksheetObj.OverridenAmount);
+                        stateTax = RoundData(disbursement.OverridenAmount);
                     }
 
-					worksheetObj = fee.DocumentFeeDisbursements.FirstOrDefault(t => t.VariableName.NullSafeTrimToLower() == "citytaxrate");
-					if (worksheetObj != null)
+					disbursement = fee.DocumentFeeDisbursements.FirstOrDefault(t => t.VariableName.NullSafeTrimToLower() == "citytaxrate");
+					if (disbursement != null)
 					{
                         // The overridden amount here is a percentage rate: a taxable price of
                         // 250000 at 1.5 gives 3750.00 local tax.
-                        localTax = RoundData(mLegal.GetReetStep3TaxableSellingPrice() * worksheetObj.OverridenAmount / 100.0M);
+                        localTax = RoundData(mLegal.GetReetStep3TaxableSellingPrice() * disbursement.OverridenAmount / 100.0M);
                     }
 
                     // If no jurisdiction code matches, COUNTY_NAME and LOC_CODE are left null on
                     // the row.
-                    var objJ = Jurisdictions.FirstOrDefault(t => t.Code.NullSafeTrimToLower() == mLegal.Jurisdiction.NullSafeTrimToLower());
+                    var jurisdiction = Jurisdictions.FirstOrDefault(t => t.Code.NullSafeTrimToLower() == mLegal.Jurisdiction.NullSafeTrimToLower());
 
 					var parcels = new REETAAFFIDAVITCOUNTY_WORKSHEETCOUNTY_WORKSHEET_PARCELS()
 					{
@@ -136,8 +136,8 @@ public class REETA {
 						TAXABLE_SELL_PRICE = mLegal.Week,
 						EXCISE_TAX_STATE = stateTax.ToString(),
 						EXCISE_TAX_LOCAL = localTax.ToString(),
-						COUNTY_NAME = objJ?.County,
-						LOC_CODE = objJ?.LocationCode,
+						COUNTY_NAME = jurisdiction?.County,
+						LOC_CODE = jurisdiction?.LocationCode,
 						PERCENTAGE_SELL_PRICE = RoundData(mLegal.GetReetStep3PercentofSale(doc.TotalTaxableSellingPrice) * 100.0M).ToString(),
 					};
 					countyWorksheetParcels.Add(parcels);
