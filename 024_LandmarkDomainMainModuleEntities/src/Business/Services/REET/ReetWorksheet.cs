@@ -278,7 +278,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.REET
             }
 
 
-            decimal val4 = 0;
+            decimal parsedValue = 0;
             ReetParcel reet = null;
             // With no parcel list, only the spacer and totals rows are added.
             if (Reeta.AFFIDAVIT.COUNTY_WORKSHEET.COUNTY_WORKSHEET_PARCELS != null)
@@ -289,25 +289,25 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.REET
                     reet.ParcelNumber = parcel.NUMBER;
 
 
-                    val4 = 0;
+                    parsedValue = 0;
                     // On a parse failure TryParse sets the value to 0, so a missing or bad field
                     // counts as zero.
-                    decimal.TryParse(parcel.TAXABLE_SELL_PRICE, out val4);
-                    reet.TaxableSellingPrice = val4;
+                    decimal.TryParse(parcel.TAXABLE_SELL_PRICE, out parsedValue);
+                    reet.TaxableSellingPrice = parsedValue;
 
-                    val4 = 0;
-                    decimal.TryParse(parcel.PERCENTAGE_SELL_PRICE, out val4);
+                    parsedValue = 0;
+                    decimal.TryParse(parcel.PERCENTAGE_SELL_PRICE, out parsedValue);
                     // The affidavit gives a percentage. Dividing by 100 turns "25" into 0.25.
-                    reet.PercentageofSale = val4 / 100;
+                    reet.PercentageofSale = parsedValue / 100;
 
-                    val4 = 0;
-                    decimal.TryParse(parcel.EXCISE_TAX_STATE, out val4);
-                    reet.StateReetTax = val4;
+                    parsedValue = 0;
+                    decimal.TryParse(parcel.EXCISE_TAX_STATE, out parsedValue);
+                    reet.StateReetTax = parsedValue;
 
 
-                    val4 = 0;
-                    decimal.TryParse(parcel.EXCISE_TAX_LOCAL, out val4);
-                    reet.LocalReetTax = val4;
+                    parsedValue = 0;
+                    decimal.TryParse(parcel.EXCISE_TAX_LOCAL, out parsedValue);
+                    reet.LocalReetTax = parsedValue;
 
                     // A zero price leaves LocalRate at 0 and avoids dividing by zero. For example,
                     // 1280 local tax on 100000 gives a rate of 0.0128.
@@ -325,14 +325,14 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.REET
             }
 
 
-            val4 = 0;
+            parsedValue = 0;
 
-            decimal.TryParse(Reeta.AFFIDAVIT.COUNTY_WORKSHEET.TOTAL_TAX_STATE, out val4);
-            StateReet = val4;
+            decimal.TryParse(Reeta.AFFIDAVIT.COUNTY_WORKSHEET.TOTAL_TAX_STATE, out parsedValue);
+            StateReet = parsedValue;
 
-            val4 = 0;
-            decimal.TryParse(Reeta.AFFIDAVIT.COUNTY_WORKSHEET.TOTAL_TAX_LOCAL, out val4);
-            LocalReet = val4;
+            parsedValue = 0;
+            decimal.TryParse(Reeta.AFFIDAVIT.COUNTY_WORKSHEET.TOTAL_TAX_LOCAL, out parsedValue);
+            LocalReet = parsedValue;
 
             // After the parcels come an empty spacer row, then a totals row with only the state
             // and local tax set.
