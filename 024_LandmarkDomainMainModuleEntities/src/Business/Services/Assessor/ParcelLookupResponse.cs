@@ -44,15 +44,15 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.Assessor
             get
             {
                 decimal assessedValue = 0;
-                decimal decim;
-                if (decimal.TryParse(ApprLandVal, out decim))
+                decimal parsed;
+                if (decimal.TryParse(ApprLandVal, out parsed))
                 {
-                    assessedValue += decim;
+                    assessedValue += parsed;
                 }
 
-                if (decimal.TryParse(ApprImpsVal, out decim))
+                if (decimal.TryParse(ApprImpsVal, out parsed))
                 {
-                    assessedValue += decim;
+                    assessedValue += parsed;
                 }
 
                 return assessedValue;
