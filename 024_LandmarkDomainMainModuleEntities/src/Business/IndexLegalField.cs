@@ -3048,7 +3048,7 @@ namespace Landmark.Domain.MainModule.Entities.Business
             List<string> legalPropertyNames = GetLegalProperties();
 
             var RemainingData = "";
-            var sprop = "";
+            var propertyValue = "";
 
             foreach (KeyValuePair<string, string> pair in templateToBreakup)
             {
@@ -3062,15 +3062,15 @@ namespace Landmark.Domain.MainModule.Entities.Business
                         // Resolved by reflection, so derived properties work too.
                         // "{ShortSubdivision}" reads TextField5, "{Quarter}" gives the computed
                         // quarter, and "{SalePriceF}" gives an empty string for a zero price.
-                        sprop = GetPropByName(pair.Value.Replace("{", "").Replace("}", ""));
+                        propertyValue = GetPropByName(pair.Value.Replace("{", "").Replace("}", ""));
                         // Empty value: both the placeholder and its leading literal text are left
                         // out.
-                        if (sprop.IsEmpty())
+                        if (propertyValue.IsEmpty())
                         {
                             break;
                         }
 
-                        RemainingData = RemainingData + pair.Key + sprop;
+                        RemainingData = RemainingData + pair.Key + propertyValue;
                         break;
                     }
                 }
