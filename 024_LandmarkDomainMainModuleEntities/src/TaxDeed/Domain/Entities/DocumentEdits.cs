@@ -52,7 +52,7 @@ namespace TaxDeed.Domain.Entities
             set { _edits = value; }
         }
         public void CheckPath(string appPath) {
-            string appPath1 = "";
+            string editsFilePath = "";
             if (!appPath.EndsWith("\\")) {
                 appPath = appPath + "\\";
             }
@@ -60,9 +60,9 @@ namespace TaxDeed.Domain.Entities
             // there is read and appended instead.
             if (System.IO.Directory.Exists(appPath + @"edits")) {
                 appPath += @"edits\";
-                appPath1 = appPath + @"edits.xml";
-                if (System.IO.File.Exists(appPath1)) {
-                    DocumentEdits result = LoadXMLFromFile(appPath1);
+                editsFilePath = appPath + @"edits.xml";
+                if (System.IO.File.Exists(editsFilePath)) {
+                    DocumentEdits result = LoadXMLFromFile(editsFilePath);
                     _edits = result.Edits;
                 }
                 else {
@@ -88,9 +88,9 @@ namespace TaxDeed.Domain.Entities
             else {
                 // Without an edits folder, a file named "edits" with no extension is tried in the
                 // base path.
-                appPath1 = appPath + @"edits";
-                if (System.IO.File.Exists(appPath1)) {
-                    DocumentEdits result = LoadXMLFromFile(appPath1);
+                editsFilePath = appPath + @"edits";
+                if (System.IO.File.Exists(editsFilePath)) {
+                    DocumentEdits result = LoadXMLFromFile(editsFilePath);
                     _edits = result.Edits;
                 }
             }
