@@ -253,10 +253,10 @@ namespace Landmark.Domain.MainModule.Entities
                             {
                                 try
                                 {
-                                    var sRtn = defaultValue.Trim().Substring(0, defaultValue.Trim().IndexOf('}')).Trim(new char[] { '{', '}' }).Split(',');
-                                    var mode = sRtn[0].Trim().ToLower();
-                                    var unitType = sRtn[1].Trim().ToLower();
-                                    var unitCount = int.Parse(sRtn[2].Trim());
+                                    var dateParts = defaultValue.Trim().Substring(0, defaultValue.Trim().IndexOf('}')).Trim(new char[] { '{', '}' }).Split(',');
+                                    var mode = dateParts[0].Trim().ToLower();
+                                    var unitType = dateParts[1].Trim().ToLower();
+                                    var unitCount = int.Parse(dateParts[2].Trim());
                                     dateValue = DateTime.Now;
                                     if (mode == "datesubtract") unitCount = -1 * unitCount;
                                     else if (mode != "dateadd") dateValue = null;
