@@ -148,16 +148,16 @@ namespace Landmark.Domain.MainModule.Entities
 
             if (!Format.IsEmpty())
             {
-                string f = this.Format.Replace("n", "0");
-                string g = tempSequenceNumber.ToString();
+                string padFormat = this.Format.Replace("n", "0");
+                string sequenceText = tempSequenceNumber.ToString();
 
-                if (g.Length >= this.Format.Length) { return g; }
+                if (sequenceText.Length >= this.Format.Length) { return sequenceText; }
 
                 // Left-pads with the leading characters of Format, 'n' as '0'. Format "yynnnn" and
                 // 42 give "yy0042"; other letters are copied literally.
-                g = f.Substring(0, this.Format.Length - g.Length) + g;
+                sequenceText = padFormat.Substring(0, this.Format.Length - sequenceText.Length) + sequenceText;
 
-                return g;
+                return sequenceText;
             }
 
             return tempSequenceNumber.ToString();
