@@ -95,9 +95,7 @@ namespace Landmark.Domain.MainModule.Entities
                 {
                     return "";
                 }
-                var returnme = "";
-                returnme = ParsedBookPagePortion.Split('/')[1].NullSafeTrim();
-                return returnme;
+                return ParsedBookPagePortion.Split('/')[1].NullSafeTrim();
             }
         }
 
