@@ -340,21 +340,21 @@ namespace Landmark.Domain.MainModule.Entities
                 // only one label comes back. Example: with all sixteen flags set the result is N,
                 // though S, E and W are also true. With the whole NE quarter plus NENW set, the
                 // result is NE and NENW is not shown.
-                if (N == true)
+                if (N)
                     return "N";
-                if (S == true)
+                if (S)
                     return "S";
-                if (E == true)
+                if (E)
                     return "E";
-                if (W == true)
+                if (W)
                     return "W";
-                if (NE == true)
+                if (NE)
                     return "NE";
-                if (NW == true)
+                if (NW)
                     return "NW";
-                if (SE == true)
+                if (SE)
                     return "SE";
-                if (SW == true)
+                if (SW)
                     return "SW";
 
                 // Quarter-quarter labels use the spaced form, so a value set as nene reads back as
