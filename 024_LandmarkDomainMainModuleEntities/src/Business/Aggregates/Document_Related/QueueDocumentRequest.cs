@@ -22,14 +22,14 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.Document_Relat
         {
             get
             {
-                return QueueType == 3 || QueueType == 4;
+                return QueueType == (int)QueueItemType.backpostindex || QueueType == (int)QueueItemType.backpostverify;
             }
         }
         public bool IsVerify
         {
             get
             {
-                return QueueType == 2 || QueueType == 4;
+                return QueueType == (int)QueueItemType.verify || QueueType == (int)QueueItemType.backpostverify;
             }
         }
         public bool IsIndex
@@ -38,35 +38,35 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.Document_Relat
             {
                 // Types 1 and 3 are index queues, while types 14 to 16 are checked separately as
                 // Indexing 1 to 3.
-                return QueueType == 1 || QueueType == 3;
+                return QueueType == (int)QueueItemType.index || QueueType == (int)QueueItemType.backpostindex;
             }
         }
         public bool IsRedactionRequest
         {
             get
             {
-                return QueueType == 10;
+                return QueueType == (int)QueueItemType.redactionRequest;
             }
         }
         public bool IsIndexing1Request
         {
             get
             {
-                return QueueType == 14;
+                return QueueType == (int)QueueItemType.IndexingMode1;
             }
         }
         public bool IsIndexing2Request
         {
             get
             {
-                return QueueType == 15;
+                return QueueType == (int)QueueItemType.IndexingMode2;
             }
         }
         public bool IsIndexing3Request
         {
             get
             {
-                return QueueType == 16;
+                return QueueType == (int)QueueItemType.IndexingMode3;
             }
         }
         public bool IsIndexing123Request
@@ -80,7 +80,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.Document_Relat
         {
             get
             {
-                return QueueType == 17;
+                return QueueType == (int)QueueItemType.OldVerify;
             }
         }
         public bool IsOldOrNewVerify
@@ -88,7 +88,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Aggregates.Document_Relat
             get
             {
                 // This covers the verify types 2 and 4 plus the old verify type 17.
-                return QueueType == 2 || QueueType == 4 || QueueType == 17;
+                return QueueType == (int)QueueItemType.verify || QueueType == (int)QueueItemType.backpostverify || QueueType == (int)QueueItemType.OldVerify;
             }
         }
     }
