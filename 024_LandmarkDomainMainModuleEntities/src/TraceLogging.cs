@@ -98,7 +98,7 @@ namespace Landmark.Domain.MainModule.Entities
                 return;
 
             // Log name information
-            if (nameType == 0)
+            if (nameType == (int)NameTypes.DIRECT)
             {
                 LogInfo("   ---->Direct Names");
             } else
@@ -122,12 +122,12 @@ namespace Landmark.Domain.MainModule.Entities
         public static void LogIndexNames(IndexField doc, int nameType)
         {
             if (doc == null 
-                || (doc.DirectNames == null && nameType == 0) 
-                || (doc.ReverseNames == null && nameType == 1))
+                || (doc.DirectNames == null && nameType == (int)NameTypes.DIRECT) 
+                || (doc.ReverseNames == null && nameType == (int)NameTypes.REVERSE))
                 return;
 
             // Log name information
-            if (nameType == 0)
+            if (nameType == (int)NameTypes.DIRECT)
             {
                 LogInfo("   ---->Direct Names");
                 foreach (IndexNameField name in doc.DirectNames.OrderBy(t => t.NameSequence))
