@@ -351,8 +351,7 @@ namespace Landmark.Wpf.Client.ViewModels
                             _nameMatchingActive = true;
                             var nameResults = await Task.Run(() =>
                             {
-                                var c = Main.Instance().SearchService.GetMatchingNames(_filter).OrderBy(x => x.FullName).ToList();
-                                return c;
+                                return Main.Instance().SearchService.GetMatchingNames(_filter).OrderBy(x => x.FullName).ToList();
                             });
                             if (nameResults?.Count > 0)
                             {
