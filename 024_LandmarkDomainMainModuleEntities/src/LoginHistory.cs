@@ -409,8 +409,7 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public string ToXML()
 		{
-			var output = Serializer.SerializeResponse(this, this.GetType(), false);
-			return output;
+			return Serializer.SerializeResponse(this, this.GetType(), false);
 		}
 
 		public void SaveToXML(string file)
@@ -433,20 +432,14 @@ namespace Landmark.Domain.MainModule.Entities
 
 		public static LoginHistoryDTO LoadXML(string xml)
 		{
-			var tempinstance = Serializer.DeserializeResponse<LoginHistoryDTO>(xml);
-			var response = tempinstance;
-
-
-			return response;
+			return Serializer.DeserializeResponse<LoginHistoryDTO>(xml);
 		}
 
 		public static LoginHistoryDTO LoadXMLFromFile(string file)
 		{
 			var xml = File.ReadAllText(file);
 
-			var tempinstance = Serializer.DeserializeResponse<LoginHistoryDTO>(xml);
-			var response = tempinstance;
-			return response;
+			return Serializer.DeserializeResponse<LoginHistoryDTO>(xml);
 		}
 	}
 
