@@ -30,10 +30,8 @@ namespace Landmark.ServiceAgents
 
         public List<TEntity> GetAllEntities()
         {
-            // The cast that follows throws if the registered service does not implement
-            // IInitLandmarkConnection, so every registration under this key must.
             var appService = IoCFactory.Instance.CurrentContainer.Resolve<IEntityApplicationService<TEntity>>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)appService).InitConnection(_connection);
+            appService.InitConnection(_connection);
             // InitConnection must run before any data call so the resolved service works against
             // this connection and not whatever it held before.
             return appService.GetAllEntities();
@@ -42,28 +40,28 @@ namespace Landmark.ServiceAgents
         public TEntity ChangeEntity(TEntity entity)
         {
             var appService = IoCFactory.Instance.CurrentContainer.Resolve<IEntityApplicationService<TEntity>>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)appService).InitConnection(_connection);
+            appService.InitConnection(_connection);
             return appService.ChangeEntity(entity);
         }
 
         public TEntity AddEntity(TEntity entity)
         {
             var appService = IoCFactory.Instance.CurrentContainer.Resolve<IEntityApplicationService<TEntity>>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)appService).InitConnection(_connection);
+            appService.InitConnection(_connection);
             return appService.AddEntity(entity);
         }
 
         public void DeleteEntity(TEntity entity)
         {
             var appService = IoCFactory.Instance.CurrentContainer.Resolve<IEntityApplicationService<TEntity>>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)appService).InitConnection(_connection);
+            appService.InitConnection(_connection);
             appService.DeleteEntity(entity);
         }
 
         public TEntity GetById(long Id)
         {
             var appService = IoCFactory.Instance.CurrentContainer.Resolve<IEntityApplicationService<TEntity>>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)appService).InitConnection(_connection);
+            appService.InitConnection(_connection);
             return appService.GetById(Id);
         }
 

@@ -35,63 +35,63 @@ namespace Landmark.ServiceAgents
         public byte[] GetImageAsPDF(AlphaPage alphaPage)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetImageAsPDF(alphaPage);
         }
 
         public List<AlphaPage> GetAlphaPageAdditions(string searchType, string indexType, string additions)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaPageAdditions(searchType, indexType, additions);
         }
 
         public List<AlphaPage> GetAlphaPageLands(string searchType, string indexType, string section, string town, string range)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaPageLands(searchType, indexType, section, town, range);
         }
         
         public List<AlphaPageDirectory> GetAlphaPageLandsFromAlphaPageDirectory(string searchType, string indexType, string section, string town, string range)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection) service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaPageLandsFromAlphaPageDirectory(searchType, indexType, section, town, range);
         }
 
         public List<AlphaPage> GetAlphaIndexByBook(string searchType, string indexType, string book)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaIndexByBook(searchType, indexType, book);
         }
 
         public List<string> GetAlphaIndexAdditionNames(string searchType, string indexType, string additionName)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaIndexAdditionNames(searchType, indexType, additionName);
         }
 
         public List<string> GetAlphaIndexAdditionNamesFromAlphaPageDirectory(string searchType, string indexType, string additionName)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaIndexAdditionNamesFromAlphaPageDirectory(searchType, indexType, additionName);
         }
         
         public List<AlphaPageDirectory> GetAlphaPageAdditionsFromAlphaPageDirectory(string searchType, string indexType, string additions)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAlphaPageAdditionsFromAlphaPageDirectory(searchType, indexType, additions);
         }
 
         public List<AlphaPage> GetViaFreeFormSqlStatment(string sql)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetViaFreeFormSqlStatment(sql);
         }
@@ -99,7 +99,7 @@ namespace Landmark.ServiceAgents
         public List<AlphaPageDirectory> GetAlphaPageDirectories(AlphaSearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetAlphaPageDirectories(filter);
         }
@@ -107,7 +107,7 @@ namespace Landmark.ServiceAgents
         public List<AlphaPage> GetAlphaPages(AlphaSearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IAlphaIndexService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
 
             return service.GetAlphaPages(filter);
         }
@@ -119,105 +119,105 @@ namespace Landmark.ServiceAgents
         public List<SearchResult> GetSearchResults(SearchFilter searchFilter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetSearchResults(searchFilter);
         }
 
         public List<SearchResult> GetMatchingNames(SearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetMatchingNames(filter);
         }
 
         public Document LoadDocumentDetail(SearchResult sr)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.LoadDocumentDetail(sr);
         }
         
         public long GetDocumentIdFromParcelId(string parcelId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetDocumentIdFromParcelId(parcelId);
         }
         
         public long GetDocumentIdFromClerkFileNumber(string ClerkFileNumber)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetDocumentIdFromClerkFileNumber(ClerkFileNumber);
         }
 
         public BindingList<IndexDocLinkField> LoadDocLinks(SearchResult sr)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.LoadDocLinks(sr);
         }
 
         public List<long> GetDocumentIDs(SearchFilter searchFilter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetDocumentIDs(searchFilter);
         }
 
         public List<TaxDistrict> GetAllTaxDistricts()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetAllTaxDistricts();
         }
 
         public List<Street> LookupStreets(string street)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.LookupStreets(street);
         }
 
         public Document LoadDocumentDetailForOrderHistory(SearchResult sr)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.LoadDocumentDetailForOrderHistory(sr);
         }
 
         public List<Document> GetSearchDocumentsForOrderHistory(List<long> ids)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetSearchDocumentsForOrderHistory(ids);
         }
 
         public SearchFilter SetExcludedDocTypesOnFilter(SearchFilter searchFilter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.SetExcludedDocTypesOnFilter(searchFilter);
         }
 
         public int GetCountForSearch(SearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetCountForSearch(filter);
         }
 
         public List<TorrenSearchResult> GetTorrenResults(TorrenSearchFilter filter)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             return service.GetTorrenResults(filter);
         }
 
         public void ClearSearchCache()
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<ISearchService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.ClearSearchCache();
         }
 
@@ -228,14 +228,14 @@ namespace Landmark.ServiceAgents
         public void ProcessDorvovelMergeDocs(long orderId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IBelmeTroService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.ProcessDorvovelMergeDocs(orderId);
         }
   
         public void ClearBelmeTroQueueHold(long orderId)
         {
             var service = IoCFactory.Instance.CurrentContainer.Resolve<IOrderService>(_connection.ConnectionKey);
-            ((IInitLandmarkConnection)service).InitConnection(_connection);
+            service.InitConnection(_connection);
             service.ClearBelmeTroQueueHold(orderId);
         }
         #endregion
