@@ -101,7 +101,7 @@ namespace TiffJpegCodec
                 components[i].QuantTableSelector = (byte)i;
             }
 
-            jpegHeader.SOF = new JpegCodec.FrameHeader(JpegMarker.SOF0, 0, (byte)info.BitsPerSample[0], (ushort)info.Height, (ushort)info.Width, components);
+            jpegHeader.SOF = new JpegCodec.FrameHeader(JpegMarker.SOF0, 0, (byte)info.BitsPerSample[0], (ushort)(info.StripOffsets.Length > 1 && info.RowsPerStrip > 0 ? System.Math.Min(info.RowsPerStrip, info.Height) : info.Height), (ushort)info.Width, components);
 
             leaf = info.FindLeaf(ImGearTIFTagIDs.JPEGQTABLES);
             if (leaf != null)
