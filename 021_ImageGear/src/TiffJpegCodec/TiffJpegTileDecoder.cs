@@ -147,7 +147,7 @@ namespace TiffJpegCodec
             leaf = info.FindLeaf(ImGearTIFTagIDs.JPEGRESTARTINTERVAL);
             if (leaf != null)
             {
-                int interval = ExtraChannelReader.ToInt(leaf);
+                int interval = ExtraChannelReader.ToInt(leaf.Data);
                 jpegHeader.DRI = new JpegCodec.RestartInterval(JpegMarker.DRI, 0, (ushort)interval);
             }
 
