@@ -65,7 +65,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             bool ret = false;
                      
-            if (Main.DoesHavePermission(rightName, Main.Instance().CurrentLoggedInUserID()))
+            if (Main.DoesHavePermission(rightName, Main.Instance().CurrentLoggedInUserID()) && (preventUser == 0 || preventUser != Main.Instance().CurrentLoggedInUserID()))
             {
                 ret = true;
             }
@@ -285,7 +285,7 @@ namespace Landmark.Wpf.Client.ViewModels
         {
             if (InputUser != null && RightToOverride != null)
             {
-                if (Main.DoesHavePermission(RightToOverride.RightName, InputUser.Id))
+                if (Main.DoesHavePermission(RightToOverride.RightName, InputUser.Id) && (_preventUser == 0 || _preventUser != InputUser.Id))
                 {
                     CanOverride = true;
                 }
