@@ -76,7 +76,7 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                     if (dc.ColumnName.NullSafeTrim().ToLower() == "orderid" ||
                         dc.ColumnName.NullSafeTrim().ToLower() == "transactionid")
                     {
-                        var dr = (DataRow)this.Grid.SelectedItem;
+                        var dr = ((DataRowView)this.Grid.SelectedItem).Row;
                         // At this point count equals the ordinal of the matching column, because
                         // it is only incremented for columns that do not match.
                         var orderIdObject = dr[count];
