@@ -5,10 +5,7 @@ namespace Landmark.Wpf.Client
     public interface ISimpleServiceLocator
     {
         T Get<T>();
-        /// <summary>
-        /// Unlike the other Get overloads, this returns a Type rather than an instance.
-        /// </summary>
-        Type Get(Type type);
+        object Get(Type type);
         T Get<T>(string key);
         void Inject<T>(T instance);
         /// <summary>

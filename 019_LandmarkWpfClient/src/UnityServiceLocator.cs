@@ -21,9 +21,9 @@ namespace Landmark.Wpf.Client
             return unityContainer.Resolve<T>();
         }
 
-        public System.Type Get(System.Type type)
+        public object Get(System.Type type)
         {
-            return (System.Type)unityContainer.Resolve(type);
+            return unityContainer.Resolve(type);
         }
 
         public T Get<T>(string key)
