@@ -29,7 +29,7 @@ namespace Landmark.Wpf.Client.ViewModels.Administration
             };
             ExtraDelete = (item) =>
             {
-                if (item.Id > 0) parent.UserRoles.Remove(item);
+                parent.UserRoles.Remove(item);
             };
             base.CreateColumns = (row) => CreateColumns(row);
         }
