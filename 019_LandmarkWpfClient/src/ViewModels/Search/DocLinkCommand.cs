@@ -6,14 +6,14 @@ using Landmark.Wpf.Client.ViewModel;
 namespace Landmark.Wpf.Client.ViewModels.Search
 {
     /// <summary>
-    /// Runs an action with a long argument. The ICommand parameter is ignored. CanExecuteChanged
+    /// Runs an action with a long argument, the ICommand parameter. CanExecuteChanged
     /// handlers are kept through weak references, and while automatic requery is on they are also
     /// attached to CommandManager.RequerySuggested.
     /// </summary>
     public class DocLinkCommand : ICommand
     {
         /// <summary>
-        /// This field is never assigned here, so Execute always passes 0.
+        /// Set from the ICommand parameter (0 when there is none); Execute passes it on.
         /// </summary>
         private long ID;
         private List<WeakReference> _canExecuteChangedHandlers;
@@ -125,6 +125,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
         void ICommand.Execute(object parameter)
         {
+            ID = Convert.ToInt64(parameter);
             Execute();
         }
     }
