@@ -455,11 +455,10 @@ namespace Landmark.Wpf.Client.ViewModels
         }
 
         /// <summary>
-        /// Only BookPage and Name/Chronicle are checked. Every return here only leaves this method
-        /// and does not stop a search. Any caller that wants the user's "No" or the missing name to
-        /// cancel the search has to handle that itself.
+        /// Only BookPage and Name/Chronicle are checked. Returns false when the user answers "No"
+        /// or the name is missing, so the caller does not run the search.
         /// </summary>
-        private void CheckForNullInputs(SearchTypeEnum searchType)
+        private bool CheckForNullInputs(SearchTypeEnum searchType)
         {
             switch (searchType)
             {
@@ -469,7 +468,7 @@ namespace Landmark.Wpf.Client.ViewModels
                     {
                         if (GenericMessageBox.Show("Searching only the page number will take some time, Do you want to continue?",
                                 "Confirm Search", GenericMessageBoxButton.YesNo, null) == GenericMessageBoxResult.No)
-                            return;
+                            return false;
                     }
                     break;
                 case SearchTypeEnum.Name:
@@ -479,11 +478,12 @@ namespace Landmark.Wpf.Client.ViewModels
                     if (FullName == null || FullName == string.Empty)
                     {
                         GenericMessageBox.Show("Please enter a name to search", "Missing Name", null);
-                        return;
+                        return false;
                     }
                     break;
 
             }
+            return true;
         }
 
         /// <summary>
