@@ -342,6 +342,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                         sbPartial.Append(")");
                     }
 
+                    AddNameConfidential(searchFilter, tablename, sbPartial, confidentialText);
                     return string.Format(sbPartial.ToString(), tablename);
                 }
 

@@ -58,6 +58,24 @@ namespace Landmark.Tests.Data
         }
 
         [Fact]
+        public void WebWildcardNameSearch_LeavesOutConfidentialNames_AlsoWhenNamesAreSearchedFullText()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var settings = new FakeSettingRepository(
+                    new Setting { SettingKey = "DocumentFieldConfidentialText", SettingValue = "CONFIDENTIAL" },
+                    new Setting { SettingKey = "SearchDocumentNameFullText", SettingValue = "True" },
+                    new Setting { SettingKey = "WebHideSearchCount", SettingValue = "True" });
+                var repository = new SearchRepository(settings, null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+                repository.GetSearchResults(new SearchFilter { WebPerformingSearch = true, SearchLikeType = SearchLikeTypeEnum.Wildcard, FullName = "SMITH JOHN" });
+
+                var sql = uow.Sql.Single();
+                Assert.Contains("CONTAINS(thetable.CompressedName", sql);
+                Assert.Contains(" AND isnull(thetable.Confidential, 0) <> 1 ", sql);
+            }
+        }
+
+        [Fact]
         public void LotTabSearch_SendsTheTypedLotAndBlock()
         {
             using (var uow = new SqlKeepingUnitOfWork())
