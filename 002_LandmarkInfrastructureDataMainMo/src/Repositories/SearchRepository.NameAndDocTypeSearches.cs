@@ -291,7 +291,7 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories
                             else
                             {
                                 sbPartial.AppendLine($" or ((CONTAINS({{0}}.FirstName, '\"{lastName}\"') ");
-                                sbPartial.AppendLine($" or CONTAINS({{0}}.FirstName, '\"{firstName.Replace("&", "AND")}\"') ");
+                                sbPartial.AppendLine($" or CONTAINS({{0}}.FirstName, '\"{lastName.Replace("&", "AND")}\"') ");
                                 if (searchFilter.IncludeNicknames)
                                     sbPartial.AppendLine(" or {0}.FirstName in (SELECT * FROM @t) ");
                                 sbPartial.Append(")");

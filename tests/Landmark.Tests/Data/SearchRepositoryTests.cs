@@ -76,6 +76,23 @@ namespace Landmark.Tests.Data
         }
 
         [Fact]
+        public void WebFullTextNameSearchWithAndOrAmpersand_OfALastNameOnly_SearchesFirstNamesForItsAndForm()
+        {
+            using (var uow = new SqlKeepingUnitOfWork())
+            {
+                var settings = new FakeSettingRepository(
+                    new Setting { SettingKey = "SearchDocumentNameFullText", SettingValue = "True" },
+                    new Setting { SettingKey = "WebHideSearchCount", SettingValue = "True" });
+                var repository = new SearchRepository(settings, null, uow, new TraceManager(), new FakeSearchHistoryRepository());
+                repository.GetSearchResults(new SearchFilter { WebPerformingSearch = true, SearchLikeType = SearchLikeTypeEnum.Wildcard, SearchWithAndOrAmpersand = true, FullName = "SMITH & JONES" });
+
+                var sql = uow.Sql.Single();
+                Assert.Contains("CONTAINS(thetable.FirstName, '\"SMITH AND JONES\"')", sql);
+                Assert.DoesNotContain("'\"\"'", sql);
+            }
+        }
+
+        [Fact]
         public void LotTabSearch_SendsTheTypedLotAndBlock()
         {
             using (var uow = new SqlKeepingUnitOfWork())
