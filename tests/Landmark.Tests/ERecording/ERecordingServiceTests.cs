@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Serialization;
 using FENRIZA.Domain.Core;
 using FENRIZA.Infrastructure.CrossCutting.Logging;
 using Landmark.Application.MainModule.OrderManagementService;
@@ -162,6 +166,30 @@ namespace Landmark.Tests.ERecording
             Assert.Equal("<package/>", service.GetGSCCCAXML(new GSCCCALog { Id = 1 }));
             Assert.Equal("<recorded/>", service.GetGSCCCAXML(new GSCCCALog { Id = 2 }));
             Assert.Equal("<reply/>", service.GetGSCCCAXML(new GSCCCALog { Id = 2, Get2ndXML = true }));
+        }
+
+        [Fact]
+        public void NewVisionRecordedPackage_EndorsementCarriesEachFeeOfTheDocument()
+        {
+            var order = Order.CreateNew();
+            var document = order.AddDocument();
+            document.Id = 41;
+            document.DocumentFees.Add(new DocumentFee { Description = "Recording", TotalAmount = 25m });
+            document.DocumentFees.Add(new DocumentFee { Description = "Pages", TotalAmount = 4.5m });
+            var service = With<NewVisionBelmeTroService>("settingRepository", new FakeSettingRepository());
+
+            // the fees of the recording endorsement GetRecordedPackage sends, as they are written
+            var fees = typeof(NewVisionBelmeTroService).GetMethod("GetRecordingEndorsementFeesForDocument", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(service, new object[] { document });
+            var written = new StringWriter();
+            new XmlSerializer(fees.GetType()).Serialize(written, fees);
+            var root = XDocument.Parse(written.ToString()).Root;
+
+            var lines = root.Elements().Where(e => e.Name.LocalName == "_FEE").ToList();
+            Assert.Equal(new[] { "1", "2" }, lines.Select(l => (string)l.Attribute("_SequenceIdentifier")));
+            Assert.Equal(new[] { "Recording", "Pages" }, lines.Select(l => (string)l.Attribute("_Description")));
+            Assert.Equal(new[] { "25.00", "4.50" }, lines.Select(l => (string)l.Attribute("_Amount")));
+            Assert.Equal("29.50", (string)root.Attribute("_TotalAmount"));
         }
     }
 }

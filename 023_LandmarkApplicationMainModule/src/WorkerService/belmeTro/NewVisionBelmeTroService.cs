@@ -803,6 +803,7 @@ namespace Landmark.Application.MainModule.WorkerService.belmeTro
                 index++;
             }
 
+            feeList._FEE = newVisionFees.ToArray();
             feeList._TotalAmount = totalFee.ToString("F");
 
             return feeList;

@@ -587,14 +587,15 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.pria.us")]
     public class FEES
     {
-        private FEE _FEEField;
+        private FEE[] _FEEField;
 
         /// <summary>
         /// Total amount kept as text, because the format of the amount is up to the county.
         /// </summary>
         private string _TotalAmountField;
 
-        public FEE _FEE
+        [System.Xml.Serialization.XmlElementAttribute("_FEE")]
+        public FEE[] _FEE
         {
             get
             {
@@ -607,7 +608,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
         }
 
         /// <summary>
-        /// Maps to the "_TotalAmount" attribute, which is separate from the single FEE amount.
+        /// Maps to the "_TotalAmount" attribute, which is separate from each FEE amount.
         /// </summary>
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string _TotalAmount
