@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
+using NewVision = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision;
 using Pria24 = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.pria24;
 using Xunit;
 
@@ -48,6 +49,22 @@ namespace Landmark.Tests.ERecording
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void NewVisionResponse_ReadsThePaymentReferenceAsSent()
+        {
+            const string response = "<RESPONSE_GROUP xmlns=\"http://www.pria.us\" PRIAVersionID=\"2.0\"><RESPONSE><PRIA_RESPONSE><PACKAGE>" +
+                "<PAYMENT _PaymentType=\"OnAccount\" PaymentReferenceIdentifier=\"{0}\" /></PACKAGE></PRIA_RESPONSE></RESPONSE></RESPONSE_GROUP>";
+            // the reference Package writes, a check number and a reference that is not a number
+            foreach (var reference in new[] { "0000", "104512", "CHK-88" })
+            {
+                NewVision.RESPONSE_GROUP read;
+                using (var reader = new StringReader(string.Format(response, reference)))
+                    read = (NewVision.RESPONSE_GROUP)new XmlSerializer(typeof(NewVision.RESPONSE_GROUP)).Deserialize(reader);
+
+                Assert.Equal(reference, Convert.ToString(read.RESPONSE.PRIA_RESPONSE.PACKAGE.PAYMENT.PaymentReferenceIdentifier));
             }
         }
     }

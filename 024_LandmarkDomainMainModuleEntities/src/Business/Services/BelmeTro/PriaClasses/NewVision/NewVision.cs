@@ -688,10 +688,10 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
         private string _PaymentTypeField;
 
         /// <summary>
-        /// Stored as byte, so a reference above 255, or one that is not a number, makes
-        /// deserialization throw.
+        /// Kept as text, so a reference is read as sent, leading zeros included, whatever its
+        /// length or characters.
         /// </summary>
-        private byte paymentReferenceIdentifierField;
+        private string paymentReferenceIdentifierField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string _PaymentType
@@ -711,7 +711,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
         /// exactly "PaymentReferenceIdentifier".
         /// </summary>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public byte PaymentReferenceIdentifier
+        public string PaymentReferenceIdentifier
         {
             get
             {
