@@ -38,7 +38,7 @@ namespace Landmark.Application.MainModule.OrderManagementService
                 // is withdrawn.
                 var previousSupervisorReconciledDate = closeout.SupervisorReconciledDate;
                 closeout.SupervisorReconciled = reconciled;
-                closeout.SupervisorUserId = reconciled ? closeout.CashierUserId : null;
+                closeout.SupervisorUserId = reconciled ? _connection.UserID : (long?)null;
                 closeout.SupervisorReconciledDate = reconciled ? dateTime : (DateTime?)null;
 
                 if (reconciled)
