@@ -132,10 +132,10 @@ namespace Landmark.Domain.MainModule.Entities
                            (doc.IsVerifyMode && doc.Document.DirectNamesIndex.Count() == 0);
 
                 // Same total rule as directnames, but at least one reverse name is required. The
-                // verify-mode fallback reads DirectNamesIndex.
+                // verify-mode fallback reads the stored reverse names.
                 case "reversenames":
                     return (doc.ReverseNames.Count > 0 && doc.DirectNames.Count + doc.ReverseNames.Count >= doc.NameCount) ||
-                           (doc.IsVerifyMode && doc.Document.DirectNamesIndex.Count() == 0);
+                           (doc.IsVerifyMode && doc.Document.DocumentNames.Count(n => n.NameType.GetValueOrDefault() == (int)NameTypes.REVERSE) == 0);
 
                 // Any keyed link counts. The links' contents are not inspected.
                 case "doclinks":

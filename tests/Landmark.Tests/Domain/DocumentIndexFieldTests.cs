@@ -1,5 +1,6 @@
 using System.Linq;
 using Landmark.Domain.MainModule.Entities;
+using Landmark.Domain.MainModule.Entities.Business;
 using Xunit;
 
 namespace Landmark.Tests.Domain
@@ -26,6 +27,22 @@ namespace Landmark.Tests.Domain
             field.RemoveReverseNames();
             doc.UpdateFromIndexField(field, false);
             Assert.Equal(5, doc.DocumentNames.Single().Id);
+        }
+
+        [Fact]
+        public void VerifyKeying_BlankReverseNames_PassOnlyWhenTheStoredDocumentHasNone()
+        {
+            var stored = new Document();
+            stored.DocumentNames.Add(new DocumentName { FullName = "SMITH JOHN", NameType = 0, NameSequence = 1 });
+            var keyed = new IndexField { Document = stored, IsVerifyMode = true };
+
+            // the stored document has a direct name but no reverse name, so a blank reverse entry matches it
+            Assert.True(DocumentQ.DoesFieldHaveValue(keyed, "reversenames"));
+
+            // a stored reverse name (and no direct name) must be keyed again
+            var storedReverse = new Document();
+            storedReverse.DocumentNames.Add(new DocumentName { FullName = "BANK OF TEST", NameType = 1, NameSequence = 1 });
+            Assert.False(DocumentQ.DoesFieldHaveValue(new IndexField { Document = storedReverse, IsVerifyMode = true }, "reversenames"));
         }
     }
 }
