@@ -199,7 +199,7 @@ namespace Landmark.Infrastructure.Data.MainModule.wsCSI {
         [System.ServiceModel.OperationContractAttribute(Action="https://secure.collectorsolutions.com/CSI_eCollections_Portal/ProcessingGateway/process_" +
             "CC_Credit_Vantiv_LITE", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        bool process_CC_Credit_Vantiv_LITE(string strClientKey, long dblAmountToBeCredited, string strTransactionID, int intCollectionMode, int intVoidCredit, int intCardType);
+        bool process_CC_Credit_Vantiv_LITE(string strClientKey, double dblAmountToBeCredited, string strTransactionID, int intCollectionMode, int intVoidCredit, int intCardType);
         
         [System.ServiceModel.OperationContractAttribute(Action="https://secure.collectorsolutions.com/CSI_eCollections_Portal/ProcessingGateway/recurringT" +
             "ransaction_TokenCreation_nonNet", ReplyAction="*")]

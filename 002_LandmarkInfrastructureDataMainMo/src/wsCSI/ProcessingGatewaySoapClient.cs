@@ -174,7 +174,7 @@ namespace Landmark.Infrastructure.Data.MainModule.wsCSI {
             return base.Channel.deletePaymentIDLookup(xmlPaymentIDLookUp);
         }
         
-        public bool process_CC_Credit_Vantiv_LITE(string strClientKey, long dblAmountToBeCredited, string strTransactionID, int intCollectionMode, int intVoidCredit, int intCardType) {
+        public bool process_CC_Credit_Vantiv_LITE(string strClientKey, double dblAmountToBeCredited, string strTransactionID, int intCollectionMode, int intVoidCredit, int intCardType) {
             return base.Channel.process_CC_Credit_Vantiv_LITE(strClientKey, dblAmountToBeCredited, strTransactionID, intCollectionMode, intVoidCredit, intCardType);
         }
         

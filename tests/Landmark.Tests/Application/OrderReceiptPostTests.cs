@@ -560,5 +560,21 @@ namespace Landmark.Tests.Application
                 Assert.Equal(2.50m, sale.FeeAmount);
             }
         }
+
+        // Collector Solutions credits 12.34 back to the card of transaction T1
+        [Fact]
+        public void ACollectorSolutionsCredit_SendsTheAmountWithItsCents()
+        {
+            string request = null;
+            using (var vendor = new Vendor((path, body) => { request = body; return ""; }))
+            {
+                var gateway = new Landmark.Infrastructure.Data.MainModule.wsCSI.ProcessingGatewaySoapClient(
+                    new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(vendor.Url));
+
+                Record.Exception(() => gateway.process_CC_Credit_Vantiv_LITE("key", 12.34, "T1", 1, 0, 1));
+
+                Assert.Contains("<dblAmountToBeCredited>12.34</dblAmountToBeCredited>", request);
+            }
+        }
     }
 }
