@@ -561,6 +561,44 @@ namespace Landmark.Tests.Application
             }
         }
 
+        // a 10.00 card payment at the counter by "Smith & Sons", which Point and Pay approves as its
+        // order 55; the gateway reads the request XML from the form field instream
+        [Fact]
+        public void APointAndPayCardForANameWithAnAmpersand_ReachesTheVendorWithTheNameWhole()
+        {
+            string instream = null;
+            using (var vendor = new Vendor((path, body) =>
+            {
+                instream = System.Web.HttpUtility.ParseQueryString(body)["instream"];
+                return "<root><status>0</status><ordernumber>55</ordernumber></root>";
+            }))
+            {
+                var provider = (ICreditCardProvider)Activator.CreateInstance(
+                    typeof(Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.RalnoTraCreditCardProvider).Assembly.FullName,
+                    "Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.PointAndPayCreditCardProvider").Unwrap();
+                provider.SetupSettings(VendorSettings(vendor.Url,
+                    new Setting { SettingKey = "CreditCardProviderVendorSpecific", SettingValue = "PointAndPay" },
+                    new Setting { SettingKey = "PointAndPayURL_Payment", SettingValue = vendor.Url }));
+                var payment = new ReceiptPayment
+                {
+                    PaymentAmount = 10m,
+                    CreditInfo = new Landmark.Domain.MainModule.Entities.Business.Aggregates.Payment.CreditCardInformation
+                    {
+                        Channel = "counter", FirstName = "Ann", LastName = "Smith & Sons", ZipCode = "30303",
+                        CardNumber = "4111111111111111", CVV = "123", ExpirationMonth = "5", ExpirationYear = "2027",
+                    },
+                };
+
+                provider.ProcessPayment(payment, null, null);
+
+                var request = new System.Xml.XmlDocument();
+                request.LoadXml(instream);
+                Assert.Equal("Smith & Sons", request.SelectSingleNode("//SignerLastName").InnerText);
+                Assert.Equal("SUCCESS", payment.Status);
+                Assert.Equal("55", payment.AuthorizationCode);
+            }
+        }
+
         // Collector Solutions credits 12.34 back to the card of transaction T1
         [Fact]
         public void ACollectorSolutionsCredit_SendsTheAmountWithItsCents()

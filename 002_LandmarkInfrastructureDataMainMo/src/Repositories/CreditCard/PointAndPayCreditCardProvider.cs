@@ -345,8 +345,8 @@ namespace Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard
                 reqPost.ContentType = "application/x-www-form-urlencoded";
 
                 UTF8Encoding encoding = new UTF8Encoding();
-                // The XML is sent as a single form field named "instream". It is not URL-encoded.
-                byte[] postBytes = encoding.GetBytes("instream=" + postData);
+                // The XML is sent URL-encoded, as a single form field named "instream".
+                byte[] postBytes = encoding.GetBytes("instream=" + WebUtility.UrlEncode(postData));
 
                 reqPost.ContentLength = postBytes.Length;
 
