@@ -104,9 +104,9 @@ namespace Dalvaza.ServiceAgents
             resultString += "    }\r\n";
             resultString += "    catch (Exception exp)\r\n";
             resultString += "    {\r\n";
-            // The full exception text, stack trace included, goes into the fault so the client
-            // gets it as the FaultReason.
-            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.ToString() };\r\n";
+            // Only the exception's message goes into the fault, as the client's FaultReason; its
+            // type and stack trace stay on the server.
+            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.Message };\r\n";
             resultString += "        FaultException<ServiceError> fe = new FaultException<ServiceError >(ErrLog, new FaultReason(ErrLog.ErrorMessage));\r\n";
             resultString += "        throw fe;\r\n";
             resultString += "    }\r\n";
@@ -124,7 +124,7 @@ namespace Dalvaza.ServiceAgents
             resultString += "    }\r\n";
             resultString += "    catch (Exception exp)\r\n";
             resultString += "    {\r\n";
-            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.ToString() };\r\n";
+            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.Message };\r\n";
             resultString += "        FaultException<ServiceError> fe = new FaultException<ServiceError >(ErrLog, new FaultReason(ErrLog.ErrorMessage));\r\n";
             resultString += "        throw fe;\r\n";
             resultString += "    }\r\n";
@@ -142,7 +142,7 @@ namespace Dalvaza.ServiceAgents
             resultString += "    }\r\n";
             resultString += "    catch (Exception exp)\r\n";
             resultString += "    {\r\n";
-            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.ToString() };\r\n";
+            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.Message };\r\n";
             resultString += "        FaultException<ServiceError> fe = new FaultException<ServiceError >(ErrLog, new FaultReason(ErrLog.ErrorMessage));\r\n";
             resultString += "        throw fe;\r\n";
             resultString += "    }\r\n";
@@ -160,7 +160,7 @@ namespace Dalvaza.ServiceAgents
             resultString += "    }\r\n";
             resultString += "    catch (Exception exp)\r\n";
             resultString += "    {\r\n";
-            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.ToString() };\r\n";
+            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.Message };\r\n";
             resultString += "        FaultException<ServiceError> fe = new FaultException<ServiceError >(ErrLog, new FaultReason(ErrLog.ErrorMessage));\r\n";
             resultString += "        throw fe;\r\n";
             resultString += "    }\r\n";
@@ -178,7 +178,7 @@ namespace Dalvaza.ServiceAgents
             resultString += "    }\r\n";
             resultString += "    catch (Exception exp)\r\n";
             resultString += "    {\r\n";
-            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.ToString() };\r\n";
+            resultString += "        ServiceError ErrLog = new ServiceError() { ErrorMessage = exp.Message };\r\n";
             resultString += "        FaultException<ServiceError> fe = new FaultException<ServiceError >(ErrLog, new FaultReason(ErrLog.ErrorMessage));\r\n";
             resultString += "        throw fe;\r\n";
             resultString += "    }\r\n";
