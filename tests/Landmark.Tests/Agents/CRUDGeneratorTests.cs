@@ -11,6 +11,15 @@ namespace Landmark.Tests.Agents
     public class CRUDGeneratorTests
     {
         [Fact]
+        public void GetClassNames_ListsEachRecordTypeOnce()
+        {
+            var names = CRUDGenerator.GetClassNames();
+
+            Assert.Equal(names.Distinct().ToList(), names);
+            Assert.Single(names, "BackPostBatch");
+        }
+
+        [Fact]
         public void GetClassTemplateForClass_FaultsCarryTheErrorMessageWithoutTheStackTrace()
         {
             var code = CRUDGenerator.GetClassTemplateForClass("Setting");

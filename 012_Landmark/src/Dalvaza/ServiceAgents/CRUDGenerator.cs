@@ -315,8 +315,8 @@ namespace Dalvaza.ServiceAgents
         }
 
         /// <summary>
-        /// The list is not kept sorted; Generate sorts it before use. BackPostBatch appears twice,
-        /// so its code is emitted twice.
+        /// The list is not kept sorted; Generate sorts it before use. A name added twice, as
+        /// BackPostBatch is, is returned once.
         /// </summary>
         public static List<string> GetClassNames()
         {
@@ -380,7 +380,7 @@ namespace Dalvaza.ServiceAgents
             list.Add("BackPostBatch");
             list.Add("Bin");
 
-            return list;
+            return list.Distinct().ToList();
         }
 
         public static void Generate()
@@ -401,8 +401,7 @@ namespace Dalvaza.ServiceAgents
             // ************************************************************
             List<string> items = GetClassNames();
 
-            // Sorting by name keeps the output order stable however the list is arranged;
-            // duplicates stay, side by side.
+            // Sorting by name keeps the output order stable however the list is arranged.
             foreach (string item in items.OrderBy(x => x))
             {
                 resultStringInterface += GetClassTemplateForInterface(item) + "\r\n";
