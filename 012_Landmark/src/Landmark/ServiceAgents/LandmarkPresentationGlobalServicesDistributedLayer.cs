@@ -88,6 +88,8 @@ namespace Landmark.ServiceAgents
             ((BasicHttpBinding)myBinding).ReaderQuotas.MaxDepth = 100000000;
             ((BasicHttpBinding)myBinding).ReaderQuotas.MaxNameTableCharCount = 100000000;
             ((BasicHttpBinding)myBinding).ReaderQuotas.MaxStringContentLength = 100000000;
+            if (myEndpoint.Uri.Scheme == Uri.UriSchemeHttps)
+                ((BasicHttpBinding)myBinding).Security.Mode = BasicHttpSecurityMode.Transport;
 
             // rep counts failed creations and is local, so each call starts with a full budget.
             // Every public method also calls this method from inside its own retry loop. One

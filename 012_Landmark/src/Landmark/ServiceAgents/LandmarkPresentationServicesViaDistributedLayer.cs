@@ -90,6 +90,8 @@ namespace Landmark.ServiceAgents
             ((BasicHttpBinding)binding).ReaderQuotas.MaxDepth = 100000000;
             ((BasicHttpBinding)binding).ReaderQuotas.MaxNameTableCharCount = 100000000;
             ((BasicHttpBinding)binding).ReaderQuotas.MaxStringContentLength = 100000000;
+            if (endpointAddress.Uri.Scheme == Uri.UriSchemeHttps)
+                ((BasicHttpBinding)binding).Security.Mode = BasicHttpSecurityMode.Transport;
 
             // Four attempts in all: the first plus three retries, because the counter must pass 3
             // before the error is rethrown.
