@@ -92,8 +92,9 @@ namespace Landmark.Tests.Application
             public FakeDocumentTypeRepository(params DocumentType[] d) : base(d) { }
             public List<DocumentType> GetDocumentTypes() => throw new NotImplementedException();
         }
-        // the stored state the numbering asks about: no receipt number, no document numbers yet
-        class FakeStoredNumbers : IRecentOrderRepository, IReceiptsForOrderRepository, IGlobalRepository
+        // the stored state the numbering and a closeout's sign-off ask about: no receipt number, no
+        // document numbers yet, no closeouts or payments
+        internal class FakeStoredNumbers : IRecentOrderRepository, IReceiptsForOrderRepository, IGlobalRepository
         {
             public long GetReceiptNumber(long receiptId) => 0;
             public bool DocHasCFNOrBookPage(long Id) => false;
@@ -115,8 +116,8 @@ namespace Landmark.Tests.Application
             public int HowManyCloseoutsAreOnThisOrder(long orderId) => throw new NotImplementedException();
             public long GetCloseoutIdForThisOrder(long orderId) => throw new NotImplementedException();
             public List<ReceiptForOrder> GetReceiptsForOrder(long Id) => throw new NotImplementedException();
-            public IEnumerable<Closeout> GetCloseoutsForDay(DateTime date) => throw new NotImplementedException();
-            public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutID(long closeoutID) => throw new NotImplementedException();
+            public IEnumerable<Closeout> GetCloseoutsForDay(DateTime date) => new Closeout[0];
+            public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutID(long closeoutID) => new ReceiptPayment[0];
             public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutIDs(IEnumerable<long> closeoutIDs) => throw new NotImplementedException();
             public List<long> GetDeferredOrders(long agentID) => throw new NotImplementedException();
             public List<long> GetDeferredOrders(long agentID, long orderID) => throw new NotImplementedException();
@@ -573,9 +574,7 @@ namespace Landmark.Tests.Application
                 return "<root><status>0</status><ordernumber>55</ordernumber></root>";
             }))
             {
-                var provider = (ICreditCardProvider)Activator.CreateInstance(
-                    typeof(Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.RalnoTraCreditCardProvider).Assembly.FullName,
-                    "Landmark.Infrastructure.Data.MainModule.Repositories.CreditCard.PointAndPayCreditCardProvider").Unwrap();
+                var provider = new FakeOrderRepository().GetCreditCardProvider("PointAndPay");
                 provider.SetupSettings(VendorSettings(vendor.Url,
                     new Setting { SettingKey = "CreditCardProviderVendorSpecific", SettingValue = "PointAndPay" },
                     new Setting { SettingKey = "PointAndPayURL_Payment", SettingValue = vendor.Url }));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Landmark.Application.MainModule.OrderManagementService;
@@ -141,38 +140,13 @@ namespace Landmark.Tests.Application
             Assert.Throws<InvalidOperationException>(() => service.ProcessACHRequest(request));
         }
 
-        // a closed day as the supervisor's sign-off reads it: the clock, no payments, no other closeouts
-        class ClosedDay : IReceiptsForOrderRepository, IGlobalRepository
-        {
-            public DateTime? GetCurrentDateTime() => new DateTime(2024, 3, 1, 17, 0, 0);
-            public IEnumerable<Closeout> GetCloseoutsForDay(DateTime date) => new Closeout[0];
-            public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutID(long closeoutID) => new ReceiptPayment[0];
-            public void InitConnection(LandmarkConnection connection) { }
-            public List<ReceiptForOrder> GetReceiptsForOrder(long Id) => throw new NotImplementedException();
-            public List<CloseOutItem> GetCloseOutId(long cashierId, DateTime date, string location) => throw new NotImplementedException();
-            public IEnumerable<ReceiptPayment> GetReceiptPaymentsByCloseoutIDs(IEnumerable<long> closeoutIDs) => throw new NotImplementedException();
-            public List<long> GetDeferredOrders(long agentID) => throw new NotImplementedException();
-            public List<long> GetDeferredOrders(long agentID, long orderID) => throw new NotImplementedException();
-            public bool DocHasCFNOrBookPage(long Id) => throw new NotImplementedException();
-            public decimal GetCloseoutSum(CloseoutFilter filter) => throw new NotImplementedException();
-            public long GetCloseIdForSum(CloseoutFilter filter) => throw new NotImplementedException();
-            public Receipt ByIdWithTransaction(long id) => throw new NotImplementedException();
-            public List<AccountingLink> GetUnProcessedAccountingLinks() => throw new NotImplementedException();
-            public System.Collections.ObjectModel.ObservableCollection<AccountingLink> GetCheckRequestAccountingLinks(long checkRequestId) => throw new NotImplementedException();
-            public System.Collections.ObjectModel.ObservableCollection<AccountingLink> GetRefundAccountingLinks(long Id) => throw new NotImplementedException();
-            public bool WebUserPurchasedDocument(long webuserId, long documentId) => throw new NotImplementedException();
-            public string GetSettingValue(string key, string category = null) => throw new NotImplementedException();
-            public void TurnServiceOff(string key) => throw new NotImplementedException();
-            public void LogMessage(string source, string message, string type, string category) => throw new NotImplementedException();
-            public List<ColumnInfo> GetColumnInfo(string tableList) => throw new NotImplementedException();
-        }
         class FakeCloseoutRepository : FakeRepository<Closeout>, ICloseoutRepository { }
 
         [Fact]
         public void SetCloseoutReconciled_BySupervisor_NamesTheSignedInSupervisorNotTheCashier()
         {
             var service = NewService();
-            var day = new ClosedDay();
+            var day = new OrderReceiptPostTests.FakeStoredNumbers();
             foreach (var field in new[] { "_receiptsForOrderRepository", "_globalRepository" })
                 typeof(OrderService).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, day);
             typeof(OrderService).GetField("_closeoutRepository", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new FakeCloseoutRepository());
