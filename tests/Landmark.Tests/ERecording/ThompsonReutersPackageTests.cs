@@ -1,12 +1,30 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("Landmark.Tests.ERecording.AfterTheDataTests", "Landmark.Tests")]
 
 namespace Landmark.Tests.ERecording
 {
+    // On Mono, which has no PresentationCore, a BenchmarkBelmeTro parse fails to load
+    // BelmeTroImagePage, and from then on EF can no longer read the entities assembly's
+    // types, unless it already has. So this collection runs after all the others: last in
+    // order, and after the parallel ones as it disables parallelization.
+    [CollectionDefinition("AfterTheDataTests", DisableParallelization = true)]
+    public class AfterTheDataTests : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName == "AfterTheDataTests");
+        }
+    }
+
+    [Collection("AfterTheDataTests")]
     public class ThompsonReutersPackageTests
     {
         private const string Recordation =
