@@ -32,7 +32,8 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             string moduleName = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             string exePath = Path.GetDirectoryName(moduleName);
-            exePath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
+            if (Directory.Exists(@"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin"))
+                exePath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
 
             //Instantiate ImGearRecognition
             ImGearRecognition recognition = new ImGearRecognition(exePath, true);

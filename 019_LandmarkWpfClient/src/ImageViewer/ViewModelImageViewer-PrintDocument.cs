@@ -809,7 +809,8 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             String Path = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             string dir = System.IO.Path.GetDirectoryName(Path);
-            dir = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
+            if (System.IO.Directory.Exists(@"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin"))
+                dir = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
             using (ImGearRecognition recognitionEngine = new ImGearRecognition(dir, true))
             {
                 ImGearRasterPage imgPage = (ImGearRasterPage)GetPage(page);

@@ -167,7 +167,8 @@ namespace Landmark.Wpf.Client.ImageViewer
             string executablePath = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
 
             string igBinPath = System.IO.Path.GetDirectoryName(executablePath);
-            igBinPath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
+            if (System.IO.Directory.Exists(@"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin"))
+                igBinPath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
             ImGearRecognition ocrEngine = new ImGearRecognition(igBinPath, true);
 
             // The raster page is imported into the recognition engine; preprocessing must run

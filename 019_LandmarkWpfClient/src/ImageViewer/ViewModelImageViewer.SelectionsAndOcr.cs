@@ -435,7 +435,8 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             string moduleDir = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             string moduleDirPath = System.IO.Path.GetDirectoryName(moduleDir);
-            moduleDirPath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
+            if (System.IO.Directory.Exists(@"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin"))
+                moduleDirPath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
 
             // Marks that are not rectangles give an empty string without running OCR.
             if (igARTMark.Type == ImGearARTMarkType.Rectangle)
@@ -484,7 +485,8 @@ namespace Landmark.Wpf.Client.ImageViewer
         {
             string moduleDir = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             string moduleDirPath = System.IO.Path.GetDirectoryName(moduleDir);
-            moduleDirPath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
+            if (System.IO.Directory.Exists(@"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin"))
+                moduleDirPath = @"C:\Program Files (x86)\Drarivan\ImageGear.NET v19\Bin";
 
             ImGearRecognition ImGearRecognition = new ImGearRecognition(moduleDirPath, true);
 
