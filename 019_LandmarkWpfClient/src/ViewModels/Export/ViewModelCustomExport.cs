@@ -54,6 +54,9 @@ public class ViewModelCustomExport : ViewModelBase, IRefresh
     public ICommand ExportCommand =>
         new DelegateCommand(() => {
 
+            // With no custom export query there are no groups to gather and nothing to run.
+            if (SelectedQuery == null) return;
+
             // Tab 0 means FTP; every other tab means the folder destination.
             ExportFilter.UseFTP = DestinationTab == 0;
 
