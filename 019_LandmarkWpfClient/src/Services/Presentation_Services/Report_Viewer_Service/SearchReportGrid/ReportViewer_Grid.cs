@@ -113,16 +113,15 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                 // Get the reference columns
                 var dateReferenceColumn = _editableColumns[e.Cell.Column][0];
                 var fieldReferenceColumn = _editableColumns[e.Cell.Column][1];
-                // The grid item index is used as the row index into Source.Rows, so the grid order
-                // is assumed to match the DataTable order.
-                var row = this.Grid.Items.IndexOf(e.Cell.DataContext);
+                // The edited item's own row, whatever the grid's sort or filter.
+                var row = ((DataRowView)e.Cell.DataContext).Row;
 
                 // DisplayIndex is used as the DataTable column ordinal. This holds only while the
                 // grid columns keep their DataTable order.
-                var columnName = Convert.ToString(Source.Rows[row][fieldReferenceColumn.DisplayIndex]);
+                var columnName = Convert.ToString(row[fieldReferenceColumn.DisplayIndex]);
                 // The table cell holds "Context|Id"; for example, "Document|42" gives context
                 // "Document" and entityID 42. A missing '|' or a non-numeric id throws.
-                var data = Convert.ToString(Source.Rows[row][dateReferenceColumn.DisplayIndex]).Split('|');
+                var data = Convert.ToString(row[dateReferenceColumn.DisplayIndex]).Split('|');
                 var context = data[0];
                 var entityID = Convert.ToInt64(data[1]);
 
