@@ -116,12 +116,12 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
                 // The edited item's own row, whatever the grid's sort or filter.
                 var row = ((DataRowView)e.Cell.DataContext).Row;
 
-                // DisplayIndex is used as the DataTable column ordinal. This holds only while the
-                // grid columns keep their DataTable order.
-                var columnName = Convert.ToString(row[fieldReferenceColumn.DisplayIndex]);
+                // A generated column's UniqueName is its DataTable column name, which holds wherever
+                // the user has moved the columns.
+                var columnName = Convert.ToString(row[fieldReferenceColumn.UniqueName]);
                 // The table cell holds "Context|Id"; for example, "Document|42" gives context
                 // "Document" and entityID 42. A missing '|' or a non-numeric id throws.
-                var data = Convert.ToString(row[dateReferenceColumn.DisplayIndex]).Split('|');
+                var data = Convert.ToString(row[dateReferenceColumn.UniqueName]).Split('|');
                 var context = data[0];
                 var entityID = Convert.ToInt64(data[1]);
 
