@@ -9,7 +9,7 @@
 // view that cannot filter keeps every item and collapses the rows that fail). The sort and group
 // descriptors are kept as data and not applied; a header sort shows in the columns' SortingState,
 // clearing the sort descriptors clears it, changing the filter or group descriptors raises
-// Filtered or Grouped. A committed cell edit raises CellEditEnded with its cell. A
+// Filtered or Grouped. A committed cell edit raises CellEditEnded with its cell and new value. A
 // KeyboardCommandProvider decides which keys the DataGrid handles. Export writes the items'
 // column values (with no column, their properties) as CSV or an HTML table, ExportToXlsx as a
 // workbook (ClosedXML). Its template is WPF's default DataGrid one with a GridViewScrollViewer.
@@ -399,7 +399,7 @@ namespace Telerik.Windows.Controls.GridView
             IsInEditMode = (base.CurrentCell.Column.GetCellContent(base.CurrentCell.Item)?.Parent as DataGridCell)?.IsEditing == true
         };
 
-        // A committed cell edit raises CellEditEnded once the value is in the item.
+        // A committed cell edit raises CellEditEnded once the value is in the item, with that value as NewData.
         protected override void OnCellEditEnding(DataGridCellEditEndingEventArgs e)
         {
             base.OnCellEditEnding(e);
@@ -407,7 +407,8 @@ namespace Telerik.Windows.Controls.GridView
             var cell = new GridViewCell { Column = TelerikColumn(e.Column), DataContext = e.Row.Item, EditingElement = e.EditingElement };
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                if (e.EditingElement == null || !Validation.GetHasError(e.EditingElement)) CellEditEnded?.Invoke(this, new GridViewCellEditEndedEventArgs { Cell = cell });
+                var member = (cell.Column as GridViewBoundColumnBase)?.DataMemberBinding?.Path?.Path;
+                if (e.EditingElement == null || !Validation.GetHasError(e.EditingElement)) CellEditEnded?.Invoke(this, new GridViewCellEditEndedEventArgs { Cell = cell, NewData = member == null ? null : TypeDescriptor.GetProperties(cell.DataContext)[member]?.GetValue(cell.DataContext) });
             }));
         }
 
