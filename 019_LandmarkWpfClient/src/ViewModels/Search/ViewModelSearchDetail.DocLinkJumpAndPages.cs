@@ -89,18 +89,18 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     }
                 }
 
+                if (doc == null)
+                {
+                    adr.Show("DocLink Not Found.", "Not Found");
+                    return;
+                }
+
                 // The linked result is placed just after the current position so it sits next to
                 // the document it came from. An empty list takes it as the only entry.
                 if (SearchResults.Count == 0)
                     SearchResults.Add(result);
                 else
                     SearchResults.Insert(CurrentPos() + 1, result);
-
-                if (doc == null)
-                {
-                    adr.Show("DocLink Not Found.", "Not Found");
-                    return;
-                }
 
                 result.DocumentInfo = doc;
 
