@@ -182,12 +182,14 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             {
                 result = new SearchResult();
                 result.DocumentId = indexDocLink.RefDocId.GetValueOrDefault();
-                
-                SearchResults.Insert(CurrentPos() + 1, result);
-
-
-                
                 Document doc = Main.Instance().OrderService.GetDocumentById(result.DocumentId);
+                if (doc == null)
+                {
+                    adr.Show("DocLink Not Found.", "Not Found");
+                    return;
+                }
+
+                SearchResults.Insert(CurrentPos() + 1, result);
             
                 result.DocumentInfo = doc;
 
