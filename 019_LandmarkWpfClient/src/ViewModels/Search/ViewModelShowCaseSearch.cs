@@ -108,11 +108,11 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 SetPropertyValue(value);
                 if (value != null)
                 {
-                    // Parties and dockets load at the same time on the thread pool. Both read
-                    // SelectedCase when they run, so if the case changes or is cleared before they
-                    // finish they can use the new value or hit null.
-                    _ = Task.Run(async () => await PartyInformation().ConfigureAwait(false));
-                    _ = Task.Run(async () => await Dockets().ConfigureAwait(false));
+                    // Parties and dockets load at the same time on the thread pool. Both are given
+                    // the case chosen here, and drop what they fetched if the case has changed or
+                    // been cleared before they finish.
+                    _ = Task.Run(async () => await PartyInformation(value).ConfigureAwait(false));
+                    _ = Task.Run(async () => await Dockets(value).ConfigureAwait(false));
                 }
             }
         }
@@ -397,10 +397,11 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             SelectedCase = null;
         }
 
-        public async Task PartyInformation()
+        public async Task PartyInformation(ShowCaseSearchItem selectedCase)
         {
             var token = await GetToken().ConfigureAwait(false);
-            var response = await GetParties(token).ConfigureAwait(false);
+            var response = await GetParties(token, selectedCase).ConfigureAwait(false);
+            if (selectedCase != SelectedCase) return;
             var parties = response?.ToList();
             if (parties != null)
             {
@@ -409,10 +410,10 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                     // The selected case's address is copied onto any party whose first, middle and
                     // last names match it exactly, using a case-sensitive ordinal comparison with
                     // null equal to null.
-                    if (party.FirstName == SelectedCase.FirstName
-                    && party.LastName == SelectedCase.LastName
-                    && party.MiddleName == SelectedCase.MiddleName)
-                        party.FullAddress = SelectedCase.FullAddress;
+                    if (party.FirstName == selectedCase.FirstName
+                    && party.LastName == selectedCase.LastName
+                    && party.MiddleName == selectedCase.MiddleName)
+                        party.FullAddress = selectedCase.FullAddress;
                 }
             }
             PartyItems = parties;
@@ -429,21 +430,21 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             return result;
         }
 
-        private async Task<IEnumerable<ShowCasePartyItem>> GetParties(string token)
+        private async Task<IEnumerable<ShowCasePartyItem>> GetParties(string token, ShowCaseSearchItem selectedCase)
         {
             if (Mock) return await MockGetParties().ConfigureAwait(false);
-            var result = await ServiceHelper.ServiceLogWrap(new { CaseID = SelectedCase.CaseID }, _settings.DataEndpoint
-                .AppendPathSegment($"sci/case/{SelectedCase.CaseID}/parties")
+            var result = await ServiceHelper.ServiceLogWrap(new { CaseID = selectedCase.CaseID }, _settings.DataEndpoint
+                .AppendPathSegment($"sci/case/{selectedCase.CaseID}/parties")
                 .WithOAuthBearerToken(token)
                 .GetJsonAsync<IEnumerable<ShowCasePartyItem>>()).ConfigureAwait(false);
             return result;
         }
 
-        private async Task<IEnumerable<ShowCaseDocketItem>> GetDockets(string token)
+        private async Task<IEnumerable<ShowCaseDocketItem>> GetDockets(string token, ShowCaseSearchItem selectedCase)
         {
             if (Mock) return MockGetDockets();
-            var result = await ServiceHelper.ServiceLogWrap(new { CaseID = SelectedCase.CaseID }, _settings.DataEndpoint
-                .AppendPathSegment($"sci/docket/{SelectedCase.CaseID}/list")
+            var result = await ServiceHelper.ServiceLogWrap(new { CaseID = selectedCase.CaseID }, _settings.DataEndpoint
+                .AppendPathSegment($"sci/docket/{selectedCase.CaseID}/list")
                 .WithOAuthBearerToken(token)
                 .GetJsonAsync<IEnumerable<ShowCaseDocketItem>>()).ConfigureAwait(false);
             return result;
@@ -510,13 +511,14 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 return ret;
             }
         }
-        public async Task Dockets()
+        public async Task Dockets(ShowCaseSearchItem selectedCase)
         {
             IsBusy = true;
             try
             {
                 var token = await GetToken().ConfigureAwait(false);
-                var response = await GetDockets(token).ConfigureAwait(false);
+                var response = await GetDockets(token, selectedCase).ConfigureAwait(false);
+                if (selectedCase != SelectedCase) return;
                 DocketItems = response?.ToList();
                 // ShowRedacted is set through SetPropertyValue rather than its setter, so a new
                 // case starts in redacted mode without starting a second image load. The
@@ -526,7 +528,7 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 // finally block still switches to the docket layout.
                 SelectedDocket = DocketItems.FirstOrDefault();
             }
-            finally { IsBusy = false; ShowDocketView(); }
+            finally { IsBusy = false; if (selectedCase == SelectedCase) ShowDocketView(); }
         }
         /// <summary>
         /// Posts the configured credentials as a form to the data endpoint's token path and returns
