@@ -146,9 +146,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
             get => GetPropertyValue<ShowCaseDocketItem>();
             set
             { 
-                // Setting the same docket again is treated as a refresh. The viewer is not
-                // reloaded here, so a self-assignment after a batch load only raises change
-                // notification and leaves the last batch document on screen.
+                // Setting the same docket again changes nothing: the viewer is reloaded only
+                // for a different docket.
                 bool follow = value == SelectedDocket;
                 SetPropertyValue(value);
                 if (!follow)
@@ -231,7 +230,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         // The list is emptied after counting so the images are not passed back to
                         // the caller as a selection.
                         SelectedImages.Clear();
-                        SelectedDocket = SelectedDocket;
+                        if (SelectedDocket?.HasImages == true) _ = Task.Run(async () => await ViewImage().ConfigureAwait(false));
+                        else _viewer.LoadDocument((byte[][])null, SaveFormat.TIFF_LZW);
                     });
                 }
                 else
@@ -291,7 +291,8 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                         }
                         _viewer.PrintDocument();
                         SelectedImages.Clear();
-                        SelectedDocket = SelectedDocket;
+                        if (SelectedDocket?.HasImages == true) _ = Task.Run(async () => await ViewImage().ConfigureAwait(false));
+                        else _viewer.LoadDocument((byte[][])null, SaveFormat.TIFF_LZW);
                     });
                 }
                 else
