@@ -453,32 +453,35 @@ namespace Landmark.Wpf.Client.ViewModels.Search
 
         public async Task ViewImage()
         {
+            var docket = SelectedDocket;
             // Returning here when no docket with images is selected leaves whatever image is
             // already in the viewer in place.
-            if (SelectedDocket?.HasImages != true) return;
+            if (docket?.HasImages != true) return;
             IsBusy = true;
             try
             {
-                var docketID = SelectedDocket.DocketID;
+                var docketID = docket.DocketID;
                 // The image reflects ShowRedacted at the time of the fetch. Toggling it starts
-                // another fetch that can overlap this one, and whichever finishes last overwrites
-                // _selectedImage.
-                _selectedImage = await GetImage(docketID.ToString()).ConfigureAwait(false);
+                // another fetch that can overlap this one, and whichever finishes last is shown.
+                // An image that arrives after another docket was chosen is not shown.
+                var image = await GetImage(docketID.ToString()).ConfigureAwait(false);
                 Application.Current.Dispatcher.Invoke(() =>
                 {
-                    if (_selectedImage.DocumentData == null)
+                    if (docket != SelectedDocket) return;
+                    _selectedImage = image;
+                    if (image.DocumentData == null)
                     {
                         RadWindow.Alert(new DialogParameters
                         {
-                            Content = $"Image not available.{Environment.NewLine}{_selectedImage.Message}",
+                            Content = $"Image not available.{Environment.NewLine}{image.Message}",
                             Theme = new Expression_DarkTheme()
                         });
                     }
                     else
                     {
                         _viewer.CloseDocument();
-                        TraceLogging.LogInfo("ViewModelShowCaseSearch.ViewImage() FileFormat= " + _selectedImage.FileFormat.ToString());
-                        _viewer.LoadDocument(_selectedImage.DocumentData, SaveFormat.TIFF_LZW);
+                        TraceLogging.LogInfo("ViewModelShowCaseSearch.ViewImage() FileFormat= " + image.FileFormat.ToString());
+                        _viewer.LoadDocument(image.DocumentData, SaveFormat.TIFF_LZW);
                         TraceLogging.LogInfo("ViewModelShowCaseSearch.ViewImage() LoadDocument Complete");
                     }
                 });
