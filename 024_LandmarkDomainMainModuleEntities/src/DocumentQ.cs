@@ -37,8 +37,8 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Returns null, not an empty sequence, when no document type matches. Callers that chain
-        /// LINQ onto the result depend on the type being present.
+        /// Returns null, not an empty sequence, when no document type matches. The indexed and
+        /// verified checks read a missing type as one whose document can't be marked either.
         /// </summary>
         public static IEnumerable<DocumentTypeField> GetDocTypeFieldsForDocument(Document doc)
         {
@@ -922,14 +922,14 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// A document is indexed only when all three checks pass: every required document-level
-        /// field, every required field on each legal, and the name count check.
+        /// A document of a known type is indexed only when all three checks pass: every required
+        /// document-level field, every required field on each legal, and the name count check.
         /// </summary>
         public static bool ShouldMarkDocumentIndexed(Document doc)
         {
             // Legal fields are left out here because they are checked per legal row below.
-            var fields = GetDocTypeFieldsForDocument(doc).Where(t => !t.FieldName.NullSafeTrim().ToLower().StartsWith("documentlegal."));
-            var allGood = !fields.Any(x => x.RequiredForIndexing && !DoesFieldHaveValue(doc, x));
+            var fields = GetDocTypeFieldsForDocument(doc)?.Where(t => !t.FieldName.NullSafeTrim().ToLower().StartsWith("documentlegal."));
+            var allGood = fields != null && !fields.Any(x => x.RequiredForIndexing && !DoesFieldHaveValue(doc, x));
 
             if (allGood)
             {
@@ -968,12 +968,12 @@ namespace Landmark.Domain.MainModule.Entities
         }
 
         /// <summary>
-        /// Verification is skipped only when no field of the type is marked BlindKeyVerify and the
-        /// type does not require sight verification.
+        /// Verification is skipped only when the type is known, no field of it is marked
+        /// BlindKeyVerify and the type does not require sight verification.
         /// </summary>
         public static bool ShouldMarkDocumentVerify(Document doc)
         {
-            return !GetDocTypeFieldsForDocument(doc).Any(x => x.BlindKeyVerify.GetValueOrDefault()) &&
+            return GetDocTypeFieldsForDocument(doc)?.Any(x => x.BlindKeyVerify.GetValueOrDefault()) == false &&
                    !NeedsToBeSightVerified(doc);
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business;
@@ -43,6 +44,23 @@ namespace Landmark.Tests.Domain
             var storedReverse = new Document();
             storedReverse.DocumentNames.Add(new DocumentName { FullName = "BANK OF TEST", NameType = 1, NameSequence = 1 });
             Assert.False(DocumentQ.DoesFieldHaveValue(new IndexField { Document = storedReverse, IsVerifyMode = true }, "reversenames"));
+        }
+
+        [Fact]
+        public void ShouldPutDocumentInQueues_TypeMissingFromDocumentTypes_QueuesTheDocumentInsteadOfThrowing()
+        {
+            var saved = DocumentQ.DocumentTypes;
+            try
+            {
+                DocumentQ.DocumentTypes = new List<DocumentType> { new DocumentType { Id = 1 } };
+
+                Assert.True(DocumentQ.ShouldPutDocumentInIndexQ(new Document { DocumentTypeId = 99 }));
+                Assert.True(DocumentQ.ShouldPutDocumentInVerifyQ(new Document { DocumentTypeId = 99 }));
+            }
+            finally
+            {
+                DocumentQ.DocumentTypes = saved;
+            }
         }
     }
 }
