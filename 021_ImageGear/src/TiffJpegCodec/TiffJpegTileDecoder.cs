@@ -38,7 +38,7 @@ namespace TiffJpegCodec
             bool ok;
             
             // check strip size
-            num = System.Math.Min(this.info.RowsPerStrip, ((ImGearDIB)this.target).Height - row);
+            num = System.Math.Min(this.info.RowsPerStrip > 0 ? this.info.RowsPerStrip : ((ImGearDIB)this.target).Height, ((ImGearDIB)this.target).Height - row);
             if (num <= 0)
                 return row;
             if (row <= 0) // first strip
