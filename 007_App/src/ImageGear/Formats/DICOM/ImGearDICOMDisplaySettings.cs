@@ -898,8 +898,9 @@ namespace ImageGear.Formats.DICOM
 				if (leafChild.Data is string)
 				{
 					string strData = (string)leafChild.Data;
-					// This is a prefix match, so any value starting with MONOCHROME1 counts. This
-					// method only ever sets the flag to true.
+					// This is a prefix match, so any value starting with MONOCHROME1 counts. Any
+					// other value clears the flag.
+					this.Inverted = false;
 					if (strData.IndexOf(ImGearDICOMPhotoInterpretations.MONOCHROME1.ToString()) == 0) 
 					{
 						this.Inverted = true;
