@@ -333,7 +333,7 @@ namespace PrintDoc
             var csv = new StringBuilder();
             for (int k = 0; k < table.Columns.Count; k++)
             {
-                csv.Append(table.Columns[k].ColumnName);
+                csv.Append(CsvValue(table.Columns[k].ColumnName, delimator));
                 csv.Append(k == table.Columns.Count - 1 ? "\n" : delimator);
             }
 
@@ -341,13 +341,24 @@ namespace PrintDoc
             {
                 for (int k = 0; k < table.Columns.Count; k++)
                 {
-                    csv.Append(row[k].ToString());
+                    csv.Append(CsvValue(row[k].ToString(), delimator));
                     csv.Append(k == table.Columns.Count - 1 ? "\n" : delimator);
                 }
             }
             // The trim only removes the final row's "\n"; rows inside the text keep bare "\n"
-            // separators, and values are not quoted or escaped.
+            // separators.
             return csv.ToString().TrimEnd('\r', '\n');
+        }
+
+        /// <summary>
+        /// A value holding the delimiter, a double quote or a line break is put in double quotes
+        /// with its own quotes doubled (RFC 4180), so it reads back as one value.
+        /// </summary>
+        private static string CsvValue(string value, string delimator)
+        {
+            if (value.Contains(delimator) || value.Contains("\"") || value.Contains("\r") || value.Contains("\n"))
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            return value;
         }
 
         public static string TruncateWithPreservation(this string s, int len)
