@@ -485,22 +485,33 @@ namespace Landmark.Domain.MainModule.Entities
             var result = new StringBuilder();
             for (int i = 0; i < table.Columns.Count; i++)
             {
-                result.Append(table.Columns[i].ColumnName);
-                // Lines end with "\n", not Environment.NewLine. Values are written as ToString()
-                // without quoting, and DBNull writes as an empty string.
+                result.Append(CsvValue(table.Columns[i].ColumnName, delimator));
+                // Lines end with "\n", not Environment.NewLine. Values are written as ToString(),
+                // and DBNull writes as an empty string.
                 result.Append(i == table.Columns.Count - 1 ? "\n" : delimator);
             }
             foreach (DataRow row in table.Rows)
             {
                 for (int i = 0; i < table.Columns.Count; i++)
                 {
-                    result.Append(row[i].ToString());
+                    result.Append(CsvValue(row[i].ToString(), delimator));
                     result.Append(i == table.Columns.Count - 1 ? "\n" : delimator);
                 }
             }
-            // Only the trailing break after the last row is meant to go, but any "\r" or "\n"
-            // ending the last value is trimmed as well.
+            // Only the trailing break after the last row goes; a last value ending in a line
+            // break is quoted, so it keeps it.
             return result.ToString().TrimEnd(new char[] { '\r', '\n' });
+        }
+
+        /// <summary>
+        /// A value holding the delimiter, a double quote or a line break is put in double quotes
+        /// with its own quotes doubled (RFC 4180), so it reads back as one value.
+        /// </summary>
+        private static string CsvValue(string value, string delimator)
+        {
+            if (value.Contains(delimator) || value.Contains("\"") || value.Contains("\r") || value.Contains("\n"))
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            return value;
         }
 
         /// <summary>
