@@ -58,9 +58,9 @@ namespace Landmark.Infrastructure.Data.MainModule.UnitOfWork
                     case ObjectState.Added:
                         audit.Action = ObjectState.Added.ToString();
                         audit.NewValue = SerializeObject(entity.Entity, audit.TableName, typeAccess);
-                        // For inserts, the creator set above is replaced by ModifyByUserId, or 0
-                        // when that is null.
-                        audit.ModifyByUserId = audit.CreateByUserId = entity.Entity.ModifyByUserId.GetValueOrDefault();
+                        // For inserts, both user ids are the user set above: ModifyByUserId when it
+                        // is positive, otherwise the entity's creator.
+                        audit.ModifyByUserId = audit.CreateByUserId;
                         break;
                     case ObjectState.Deleted:
                         audit.Action = ObjectState.Deleted.ToString();

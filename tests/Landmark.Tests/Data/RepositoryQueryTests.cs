@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
@@ -78,6 +79,25 @@ namespace Landmark.Tests.Data
             }
         }
     
+        [Fact]
+        public void AuditOfARegisteredNewEntity_NamesTheUserWhoAddedIt_NotUserZero()
+        {
+            using (var uow = NewUnitOfWork())
+            {
+                var order = new Order();
+                uow.RegisterChanges(order, 3);
+
+                var audits = (List<Audit>)typeof(RecordingMainModuleUnitOfWork).Assembly
+                    .GetType("Landmark.Infrastructure.Data.MainModule.UnitOfWork.AuditHelper")
+                    .GetMethod("SaveAuditRecords")
+                    .Invoke(null, new object[] { new List<LandmarkEntityChange> { new LandmarkEntityChange { Entity = order } }, uow.Audits });
+
+                var audit = Assert.Single(audits);
+                Assert.Equal(3L, audit.CreateByUserId);
+                Assert.Equal(3L, audit.ModifyByUserId);
+            }
+        }
+
         [Fact]
         public void RegisterChanges_MarksOnlyTheChangedColumnsOfAModifiedEntity()
         {
