@@ -138,8 +138,11 @@ namespace Landmark.Application.MainModule.ExportManagementService
                 foreach (string bookType in exportFile.BookTypes.Split(','))
                 {
                     // Each book type is a key. A book type listed under two authority or freeform
-                    // files makes Dictionary.Add throw and stops the whole export.
-                    exportFileBookTypeDescLookup.Add(bookType.Replace("'", ""), exportFile.ExportFormatDesc);
+                    // files keeps the description of the first file that lists it.
+                    if (!exportFileBookTypeDescLookup.ContainsKey(bookType.Replace("'", "")))
+                    {
+                        exportFileBookTypeDescLookup.Add(bookType.Replace("'", ""), exportFile.ExportFormatDesc);
+                    }
                 }
             }
             IEnumerable<long> ptIDs = this._exportRepository.GetTransferFormDocTypeIDs();

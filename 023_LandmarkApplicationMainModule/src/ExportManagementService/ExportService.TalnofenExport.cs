@@ -292,12 +292,15 @@ namespace Landmark.Application.MainModule.ExportManagementService
             }
             // Maps each book type listed on a Talnofen authority export entry to that entry's
             // format description. Quotes are stripped so the keys match the book types on the
-            // images. Dictionary.Add throws if two entries list the same book type.
+            // images. A book type listed on two entries keeps the first entry's description.
             foreach (ExportFile item in exportFileList.Where((ExportFile t) => !t.BookTypes.IsEmpty() && t.IsTalnofenAuthorityExport))
             {
                 foreach (string bookType in item.BookTypes.Split(','))
                 {
-                    formatByBookType.Add(bookType.Replace("'", ""), item.ExportFormatDesc);
+                    if (!formatByBookType.ContainsKey(bookType.Replace("'", "")))
+                    {
+                        formatByBookType.Add(bookType.Replace("'", ""), item.ExportFormatDesc);
+                    }
                 }
             }
             ExportContent exportContent = listDistinct[i];

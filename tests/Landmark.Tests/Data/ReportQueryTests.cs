@@ -3,7 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using FENRIZA.Domain.Core;
+using Landmark.Application.MainModule.ExportManagementService;
 using Landmark.Domain.MainModule;
 using Landmark.Application.MainModule.RightsManagementService;
 using Landmark.Domain.MainModule.Entities;
@@ -12,6 +15,7 @@ using Landmark.Infrastructure.CrossCutting.IoC;
 using Landmark.Infrastructure.Data.MainModule.Repositories.Redaction;
 using Landmark.Infrastructure.Data.MainModule.UnitOfWork;
 using Landmark.Tests.Agents;
+using Landmark.Tests.Application;
 using Unity.Lifetime;
 using Xunit;
 
@@ -230,6 +234,44 @@ namespace Landmark.Tests.Data
             Assert.Equal("update Book set ReleasedThroughDate = @p0, ReleasedThroughCFN = @p1, ReleasedThroughBookNumber = @p2, " +
                 "ReleasedThroughPageNumber = @p3 where Code in (@p4, @p5)", uow.Sql[1].Key);
             Assert.Equal(new object[] { released, "20240001000123", "100", "25", "OR", "PL" }, uow.Sql[1].Value);
+        }
+
+        /// <summary>An export repository whose Talnofen query finds no documents and keeps the file it was asked for.</summary>
+        private class NoTalnofenDocuments : RealProxy
+        {
+            public readonly List<string> FilesAsked = new List<string>();
+
+            public NoTalnofenDocuments() : base(typeof(IExportRepository)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                if (call.MethodName != "GetTalnofenExportItems")
+                    return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+                FilesAsked.Add(((TalnofenExportFilter)call.Args[0]).ExportFile.ExportFormatDesc);
+                return new ReturnMessage(new List<long>(), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private class FakeExportFileRepository : FakeRepository<ExportFile>, IExportFileRepository
+        {
+            public FakeExportFileRepository(params ExportFile[] files) : base(files) { }
+            public ExportFile ByIdWithNoLock(int id) => throw new NotImplementedException();
+        }
+
+        [Fact]
+        public void SaveExportFileTalnofen_TwoAuthorityFilesListingTheSameBookType_ExportsEachFile()
+        {
+            var documents = new NoTalnofenDocuments();
+            var files = new FakeExportFileRepository(
+                new ExportFile { Id = 1, ExportFormat = "DEED", ExportFormatDesc = "Deeds", BookTypes = "'D','M'", GoodThroughDate = new DateTime(2024, 3, 8) },
+                new ExportFile { Id = 2, ExportFormat = "PLAT", ExportFormatDesc = "Plats", BookTypes = "'P','D'", GoodThroughDate = new DateTime(2024, 3, 8) });
+            var service = new ExportService((IExportRepository)documents.GetTransparentProxy(), null,
+                new FakeSettingRepository(Setting("CountyNumber", "7")), null, null, files, null, null, null, null, null, null);
+
+            service.SaveExportFileTalnofen(new TalnofenExportFilter { TalnofenExportType = TalnofenExportModeType.GAItems, ExportFilesDates = new List<ExportFile>() });
+
+            Assert.Equal(new[] { "Deeds", "Plats" }, documents.FilesAsked);
         }
 
         [Fact]
