@@ -23,6 +23,7 @@ namespace Landmark.Application.MainModule.ExportManagementService
         {
             string backupLocation = null;
             bool result = false;
+            bool recordFailed = false;
 
             // 1 = FTP
             int useFTP = filter.UseFTP;
@@ -169,17 +170,18 @@ namespace Landmark.Application.MainModule.ExportManagementService
                     catch (Exception e1)
                     {
                         // Errors on one record are logged and the loop goes on, so one bad image
-                        // does not stop the rest of the export.
+                        // does not stop the rest of the export; the result then reports the failure.
+                        recordFailed = true;
                         TraceLogging.LogInfo("Exporting Image Exception: " + e1.Message);
                     }
                 }
 
-                // The result becomes true even if every record failed inside the loop. It stays
-                // false only when an exception escapes the outer try.
-                result = true;
-                // These fields are cleared only after a successful pass. The lazy properties below
-                // read _settingRepository, so they cannot load a value they have not already
-                // cached after this point.
+                // The result is true only when no record failed inside the loop. It also stays
+                // false when an exception escapes the outer try.
+                result = !recordFailed;
+                // These fields are cleared only after a pass that no exception escaped. The lazy
+                // properties below read _settingRepository, so they cannot load a value they have
+                // not already cached after this point.
                 _exportRepository = null;
                 _endorsementRepository = null;
                 _orderService = null;

@@ -124,6 +124,25 @@ namespace Landmark.Tests.Data
             Assert.Equal(new object[] { "OR", 10, 20 }, sql.Value);
         }
 
+        /// <summary>A document repository whose every call fails, as when the database cannot be reached.</summary>
+        private class UnreachableDocuments : RealProxy
+        {
+            public UnreachableDocuments() : base(typeof(IDocumentRepository)) { }
+
+            public override IMessage Invoke(IMessage msg) =>
+                new ReturnMessage(new InvalidOperationException("The database cannot be reached."), (IMethodCallMessage)msg);
+        }
+
+        [Fact]
+        public void ExportImages_EveryImageFailing_ReportsTheExportAsFailed()
+        {
+            var service = new ExportService(null, null, new FakeSettingRepository(), null, null, null, null, null, null,
+                (IDocumentRepository)new UnreachableDocuments().GetTransparentProxy(), null, null);
+
+            Assert.False(service.ExportImages(new List<ExportContent> { new ExportContent { DocumentId = 7, ClerkFileNumber = "2024000123" } },
+                new ExportFilter { DirectoryLocation = System.IO.Path.GetTempPath() }));
+        }
+
         [Fact]
         public void FirstRunOfAContiguousSchedule_HasNoLowerDateBound_InTheStandardOrAQueryExport()
         {
