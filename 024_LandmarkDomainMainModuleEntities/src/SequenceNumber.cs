@@ -107,9 +107,8 @@ namespace Landmark.Domain.MainModule.Entities
                 return CleanPrefix;
             }
 
-            // A null counter stays null here and .Value then throws; CreateNew starts the counter
-            // at 0.
-            SequenceNumber1 = SequenceNumber1.HasValue ? SequenceNumber1.Value + 1 : default(Int64?);
+            // A null counter counts as 0, as the other getters read it, so it advances to 1.
+            SequenceNumber1 = SequenceNumber1.HasValue ? SequenceNumber1.Value + 1 : 1;
             return SequenceNumber1.Value.ToString();
         }
 
@@ -142,9 +141,8 @@ namespace Landmark.Domain.MainModule.Entities
             {
                 tempSequenceNumber = SequenceNumber1.Value;
             }
-            // Reserves a block of cnt numbers; a null counter stays null through the lifted
-            // addition.
-            SequenceNumber1 = SequenceNumber1 + cnt;
+            // Reserves a block of cnt numbers; a null counter counts as 0.
+            SequenceNumber1 = tempSequenceNumber + cnt;
 
             if (!Format.IsEmpty())
             {

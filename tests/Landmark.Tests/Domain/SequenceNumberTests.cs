@@ -14,5 +14,16 @@ namespace Landmark.Tests.Domain
 
             Assert.Equal(long.Parse(DateTime.Now.ToString("yyMMdd") + "001"), seq.GetAndAdvanceSequenceNumber());
         }
+
+        [Fact]
+        public void ANullCounter_AdvancesFromZeroLikeTheOtherGetters()
+        {
+            var book = new SequenceNumber { SequenceNumber1 = null };
+            Assert.Equal("1", book.GetAndAdvanceBookSequenceNumber());
+
+            var pages = new SequenceNumber { SequenceNumber1 = null };
+            Assert.Equal("0", pages.GetAndAdvanceSequenceNumber(3));
+            Assert.Equal("3", pages.GetAndAdvanceSequenceNumber(2));
+        }
     }
 }
