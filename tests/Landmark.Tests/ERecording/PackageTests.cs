@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Xml;
 using System.Xml.Serialization;
 using Landmark.Domain.MainModule.Entities;
 using Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro;
 using NewVision = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.NewVision;
 using Pria24 = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.pria24;
+using Pria242 = Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaClasses.PriaRequestv242;
 using Xunit;
 
 namespace Landmark.Tests.ERecording
@@ -31,6 +34,34 @@ namespace Landmark.Tests.ERecording
             Assert.Equal("Fulton", read.EXECUTION._City);
             Assert.Equal("Smith", Assert.Single(read.GRANTOR)._LastName);
             Assert.Equal("Jones", Assert.Single(read.GRANTEE)._LastName);
+        }
+
+        [Fact]
+        public void Version242_IsLabelled242AndKeepsAccentedTextThroughItsClassRoundTrip()
+        {
+            var package = new Package(SaveFormat.BlackAndWhite);
+            package.AddDocument("LIS", "Doña Ana", "NM", new DateTime(2020, 1, 2));
+
+            Pria242.PRIA_DOCUMENT_Type read;
+            using (var reader = new StringReader(package.ToPriaString_Version_2_4_2()))
+                read = (Pria242.PRIA_DOCUMENT_Type)new XmlSerializer(typeof(Pria242.PRIA_DOCUMENT_Type)).Deserialize(reader);
+            Assert.Equal("2.4.2", read.PRIAVersionIdentifier);
+
+            var toClass = typeof(Package).GetMethod("ToClass_Version_2_4_2", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            var roundTrip = (Pria242.PRIA_DOCUMENT_Type)toClass.Invoke(package, null);
+            Assert.Equal("Doña Ana", roundTrip.EXECUTION._City);
+        }
+
+        [Fact]
+        public void Version20_GivesEachEmbeddedFileItsMimeType()
+        {
+            var package = new Package(SaveFormat.BlackAndWhite);
+            package.AddDocument("DEED", "Fulton", "GA", DateTime.Today).AddFile(new byte[] { 37, 80, 68, 70 }, BelmeTroEnums.eFileType.PDF);
+
+            var xml = new XmlDocument();
+            xml.LoadXml(package.Create20Package());
+
+            Assert.Equal("application/pdf", xml.GetElementsByTagName("EMBEDDED_FILE")[0].Attributes["_MIMEType"].Value);
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
             {
                 doc = _documents.GetItem(i);
 
-                doc.PriaVersion = "2.4.1";
+                doc.PriaVersion = "2.4.2";
                 package.EXECUTION = new Pria242.PRIA_EXECUTION_Type();
 
                 // The round-trip "o" pattern writes fractional seconds and the local zone's offset
@@ -233,9 +233,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                 // The attribute is added only when the serializer did not already write it. The
                 // Replace touches every start tag that begins with "<PRIA_DOCUMENT", including
                 // longer element names that share that prefix.
-                if (s.IndexOf("PRIAVersionIdentifier=\"2.4.1\"") <= -1 )
+                if (s.IndexOf("PRIAVersionIdentifier=\"2.4.2\"") <= -1 )
                 {
-                    s = s.Replace("<PRIA_DOCUMENT", "<PRIA_DOCUMENT PRIAVersionIdentifier=\"2.4.1\"");    // PRIA_DOCUMENT
+                    s = s.Replace("<PRIA_DOCUMENT", "<PRIA_DOCUMENT PRIAVersionIdentifier=\"2.4.2\"");    // PRIA_DOCUMENT
                 }
             }
             catch (Exception ex)
@@ -261,10 +261,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
             // declare no namespace of their own.
             System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(package.GetType(), "http://pria.org");
 
-            // Encoding.ASCII turns every character above 127 into '?', so non-ASCII names or
-            // descriptions come back altered after the round trip. Base64 file content is pure
-            // ASCII and survives unchanged.
-            using (System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+            // UTF-8, which the reader decodes by default, keeps non-ASCII names and descriptions
+            // through the round trip.
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)))
             {
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(ms))
                 {
@@ -530,7 +529,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
             Pria24.PRIA_DOCUMENT_Type package = new Pria24.PRIA_DOCUMENT_Type();
             System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(package.GetType(), "http://pria.org");
 
-           using (System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+           using (System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)))
             {
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(ms))
                 {
@@ -650,7 +649,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
 
             System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(package.GetType(), "http://pria.org");
 
-            using (System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)))
             {
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(ms))
                 {
@@ -914,7 +913,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                     System.Xml.XmlAttribute encoding = doc.CreateAttribute("_EncodingType");
                     encoding.Value = "BASE64";
                     System.Xml.XmlAttribute mimeType = doc.CreateAttribute("_MIMEType");
-                    mimeType.Value = f.FileType;
+                    mimeType.Value = f.MimeType;
                     System.Xml.XmlAttribute numPages = doc.CreateAttribute("_NumberOfPages");
                     // PageCount is formatted with the current culture, which for an int gives
                     // plain digits.
