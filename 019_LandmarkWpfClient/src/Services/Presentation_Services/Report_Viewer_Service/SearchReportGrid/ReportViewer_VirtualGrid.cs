@@ -271,10 +271,13 @@ namespace Landmark.Wpf.Client.Services.Presentation_Services.Report_Viewer_Servi
         protected override void SortDescriptorPrepared(SortedEventArgs e)
         {
             var name = _columns[e.ColumnIndex].Name;
+            // Values keep their column's type, so numbers and dates sort by value; a null sorts
+            // first and a value that cannot be compared sorts by its text.
+            Func<IDictionary<string, object>, object> key = x => x[name] is DBNull ? null : x[name] is IComparable ? x[name] : Convert.ToString(x[name]);
             if (e.SortDirection == SortingState.Descending)
-                _list = _list.OrderByDescending(x => Convert.ToString(x[name])).ToList();
+                _list = _list.OrderByDescending(key).ToList();
             else if (e.SortDirection == SortingState.Ascending)
-                _list = _list.OrderBy(x => Convert.ToString(x[name])).ToList();
+                _list = _list.OrderBy(key).ToList();
             else
                 _list = _olist;
         }
