@@ -485,10 +485,10 @@ namespace Landmark.Infrastructure.CrossCutting.Utility.Printing
         /// <param name="e">The System.Drawing.Printing.PrintPageEventArgs</param>
         public void PrintLabelPage(object sender, PrintPageEventArgs e)
         {
-            // The Font is built in every mode and is always used for measuring. AnnotationFontSize
-            // therefore has to be positive and the name set before printing, because a zero-size
-            // Font is rejected.
-            using (Font myfont = new Font(this.AnnotationFontName, this.AnnotationFontSize, GraphicsUnit.Point))
+            // The Font is built in every mode and is always used for measuring. Outside HTML mode
+            // AnnotationFontSize has to be positive, because a zero-size Font is rejected; in HTML
+            // mode an unset size takes the HTML default of 10, as GetHtmlImage does.
+            using (Font myfont = new Font(this.AnnotationFontName, this.IsHtml && this.AnnotationFontSize <= 0 ? 10 : this.AnnotationFontSize, GraphicsUnit.Point))
             {
                 // Aggregate throws on an empty or null list, so the Text setting must supply at
                 // least one non-empty line. In barcode mode this joined string is parsed as JSON,
