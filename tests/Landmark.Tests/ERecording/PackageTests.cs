@@ -53,6 +53,23 @@ namespace Landmark.Tests.ERecording
         }
 
         [Fact]
+        public void Version12_WritesEachDocumentWithItsNamesAndFiles()
+        {
+            var package = new Package(SaveFormat.BlackAndWhite);
+            var document = package.AddDocument("DEED", "Fulton", "GA", new DateTime(2020, 1, 2));
+            document.AddName("John", "Q", "Smith", true, BelmeTroEnums.eNameType.Grantor);
+            document.AddFile(new byte[] { 37, 80, 68, 70 }, BelmeTroEnums.eFileType.PDF);
+            package.AddDocument("LIS", "Fulton", "GA", new DateTime(2020, 1, 3));
+
+            var xml = new XmlDocument();
+            xml.LoadXml(package.ToPriaString_Version_1_2());
+
+            Assert.Equal(2, xml.GetElementsByTagName("PRIA_DOCUMENT").Count);
+            Assert.Equal("Smith", ((XmlElement)xml.GetElementsByTagName("GRANTOR")[0]).GetAttribute("_LastName"));
+            Assert.Equal("JVBERg==", xml.GetElementsByTagName("DOCUMENT")[0].InnerText);
+        }
+
+        [Fact]
         public void Version20_GivesEachEmbeddedFileItsMimeType()
         {
             var package = new Package(SaveFormat.BlackAndWhite);

@@ -573,6 +573,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
         private Pria.DOCUMENT_RECORDATION Create_Package_Version_1_2()
         {
             Pria.DOCUMENT_RECORDATION package = new Pria.DOCUMENT_RECORDATION();
+            package.PRIA_DOCUMENT = new Pria.PRIA_DOCUMENT[this._documents.Count];
             Pria.PRIA_DOCUMENT doc = null;
             BelmeTroDocument eDoc = null;
             string dt = string.Empty;
@@ -596,17 +597,16 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                 pd.EXECUTION._State = eDoc.State;
 
                 BelmeTroName n = null;
+                // Each array is sized to what the document holds before SetValue fills it; the
+                // party arrays get their one slot only when the party is set.
+                doc.GRANTOR = new Pria.GRANTOR[eDoc.Grantors.Count];
                 for (int marker = 0; marker <= eDoc.Grantors.Count - 1; marker++)
                 {
                     n = eDoc.Grantors[marker];
-                    // SetValue writes into the GRANTOR array already held by the new
-                    // PRIA_DOCUMENT, and nothing here sizes it. A null array throws
-                    // NullReferenceException, and one shorter than Grantors.Count throws
-                    // IndexOutOfRangeException. GRANTEE, EMBEDDED_FILE and the party arrays below
-                    // follow the same rule.
                     doc.GRANTOR.SetValue(PRIA_Grantor(n), marker);
                 }
 
+                doc.GRANTEE = new Pria.GRANTEE[eDoc.Grantees.Count];
                 for (int marker = 0; marker <= eDoc.Grantees.Count - 1; marker++)
                 {
                     n = eDoc.Grantees[marker];
@@ -614,6 +614,7 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
                 }
 
                 BelmeTroFile f = null;
+                doc.EMBEDDED_FILE = new Pria.EMBEDDED_FILE[eDoc.Files.Count];
                 for (int marker = 0; marker <= eDoc.Files.Count - 1; marker++)
                 {
                     f = eDoc.Files[marker];
@@ -624,11 +625,13 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
 
                 if (eDoc.PreparedByParty != null)
                 {
+                    doc.PARTIES._PREPARED_BY_PARTY = new Pria._PREPARED_BY_PARTY[1];
                     doc.PARTIES._PREPARED_BY_PARTY.SetValue(PRIA_PreparedBy(eDoc.PreparedByParty), 0);
                 }
 
                 if (eDoc.ReturnToParty != null)
                 {
+                    doc.PARTIES._RETURN_TO_PARTY = new Pria._RETURN_TO_PARTY[1];
                     doc.PARTIES._RETURN_TO_PARTY.SetValue(PRIA_ReturnTo(eDoc.ReturnToParty), 0);
                 }
 
@@ -759,8 +762,8 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro
             xmlNode = new System.Xml.XmlDocument().CreateNode(System.Xml.XmlNodeType.Text, null, null);
             xmlNode.Value = Convert.ToBase64String(f.File());
 
-            // In 1.2 the node itself goes into slot 0 of DOCUMENT.Any, which must already exist
-            // with at least one slot.
+            // In 1.2 the node itself goes into the one slot of DOCUMENT.Any.
+            d.Any = new System.Xml.XmlNode[1];
             d.Any.SetValue(xmlNode, 0);
             e.DOCUMENT = d;
         

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -30,7 +31,9 @@ namespace Landmark.Domain.MainModule.Entities.Business.Services.BelmeTro.PriaCla
         [XmlAttribute]
         public string _Code { get; set; }
 
-        [XmlAttribute]
+        // Left out of the serialized text at its one value; Package writes the attribute into the
+        // text itself.
+        [XmlAttribute, DefaultValue(PRIA_DOCUMENT_PRIAVersion.Item12)]
         public PRIA_DOCUMENT_PRIAVersion _PRIAVersion { get; set; }
 
         [XmlAttribute]
