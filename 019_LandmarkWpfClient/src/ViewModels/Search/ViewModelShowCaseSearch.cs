@@ -468,7 +468,6 @@ namespace Landmark.Wpf.Client.ViewModels.Search
                 Application.Current.Dispatcher.Invoke(() =>
                 {
                     if (docket != SelectedDocket) return;
-                    _selectedImage = image;
                     if (image.DocumentData == null)
                     {
                         RadWindow.Alert(new DialogParameters
